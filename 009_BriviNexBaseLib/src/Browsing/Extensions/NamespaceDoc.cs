@@ -1,0 +1,9 @@
+namespace BriviNex.BaseLib.Browsing.Extensions
+{
+    /// <summary>
+    /// Browsing-related extensions.
+    /// </summary>
+    class NamespaceDoc
+    {
+    }
+}

@@ -1,0 +1,90 @@
+using System;
+using System.ComponentModel;
+using System.ComponentModel.Design.Serialization;
+using System.Diagnostics.CodeAnalysis;
+using System.Globalization;
+using System.Reflection;
+using System.Security;
+using JetBrains.Annotations;
+
+
+namespace BriviNex.BaseLib
+{
+
+/// <summary>
+/// Lets designers create a leaf front end from an empty string and serialize it back as a
+/// constructor call.
+/// </summary>
+internal class LeafFrontEndConverter : ExpandableObjectConverter
+{
+    [SuppressMessage("BriviNex.Contracts", "CX5100:ArgumentNotNullRequires")]
+    public override bool CanConvertTo([CanBeNull] ITypeDescriptorContext context, Type destinationType)
+    {
+        if ( destinationType == typeof(InstanceDescriptor) )
+        {
+            return true;
+        }
+
+        return base.CanConvertTo(context, destinationType);
+    }
+
+    [SuppressMessage("Microsoft.Reliability", "CA2000:Dispose objects before losing scope")]
+    [SuppressMessage("BriviNex.Contracts", "CX5100:ArgumentNotNullRequires")]
+    public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
+    {
+        string stringValue = value as string;
+        // Only the empty string maps to a new default leaf; any other text goes to the base
+        // converter.
+        if ( stringValue != null && stringValue == "" )
+        {
+            return new LeafFrontEnd();
+        }
+
+        return base.ConvertFrom(context, culture, value);
+    }
+
+    [SecuritySafeCritical]
+    [SuppressMessage("BriviNex.Contracts", "CX5100:ArgumentNotNullRequires")]
+    public override object ConvertTo([CanBeNull] ITypeDescriptorContext context, [CanBeNull] CultureInfo culture,
+        [CanBeNull] object value, Type destinationType)
+    {
+        LeafFrontEnd descriptor = value as LeafFrontEnd;
+        // Null is allowed through, but any other non-leaf value is rejected before conversion.
+        if ( (value != null) && (descriptor == null) )
+        {
+            throw new ArgumentException(
+                string.Format(CultureInfo.CurrentCulture, Resource1.LeafFrontEndConverter_ConvertTo_NotALeafFrontEnd,
+                    value.GetType()), "value");
+        }
+
+        if ( destinationType == typeof(InstanceDescriptor) )
+        {
+            if ( value == null )
+            {
+                // A null value serializes as an empty string rather than as a descriptor.
+                return string.Empty;
+            }
+
+            // An unnamed leaf is recreated through the parameterless constructor; a named one
+            // through the string constructor carrying its name.
+            if ( string.IsNullOrEmpty(descriptor.Name) )
+            {
+                ConstructorInfo constructorInfo = typeof(LeafFrontEnd).GetConstructor(Type.EmptyTypes);
+                return new InstanceDescriptor(constructorInfo, new object[0]);
+            }
+
+            ConstructorInfo constructorInfo2 = typeof(LeafFrontEnd).GetConstructor(new Type[]
+            {
+                typeof(string)
+            });
+            return new InstanceDescriptor(constructorInfo2, new object[]
+            {
+                descriptor.Name
+            });
+        }
+
+        return base.ConvertTo(context, culture, value, destinationType);
+    }
+}
+
+}

@@ -1,0 +1,13 @@
+using System.Diagnostics.CodeAnalysis;
+using System.Diagnostics.Contracts;
+using JetBrains.Annotations;
+
+namespace BriviNex.BaseLib.Connectivity
+{
+    /// <summary>
+    /// A class to contain the namespace documentation for doxygen.
+    /// </summary>
+    internal class NamespaceDoc
+    {
+    }
+}

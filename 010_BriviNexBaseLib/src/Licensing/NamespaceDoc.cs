@@ -1,0 +1,9 @@
+namespace BriviNex.BaseLib.Licensing
+{
+    /// <summary>
+    /// <see cref="BriviNex.BaseLib.Licensing"/> namespace.
+    /// </summary>
+    class NamespaceDoc
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace BriviNex.BaseLib.Network
+{
+    // ReSharper disable once ClassNeverInstantiated.Global
+    class NamespaceDoc
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace BriviNex.BaseLib.OperationModel.Formatting
+{
+    /// <summary>
+    /// A placeholder type that carries the documentation of this namespace.
+    /// </summary>
+    internal class NamespaceDoc { }
+}

@@ -1,0 +1,23 @@
+namespace BriviNex.BaseLib.Parsing
+{
+    /// <summary>
+    /// Description of BriviNex.BaseLib.Parsing namespace.
+    /// This class is here just to list information about the namespace in documentation.
+    /// </summary>
+#if INCLUDE_BASE_TYPES
+    public
+#else
+    internal
+#endif
+    class NamespaceDoc
+    {
+        // ReSharper disable EmptyConstructor
+        /// <summary>
+        /// Description of BriviNex.BaseLib.Parsing namesace.
+        /// </summary>
+        public NamespaceDoc()
+        {
+        }
+        // ReSharper restore EmptyConstructor
+    }
+}

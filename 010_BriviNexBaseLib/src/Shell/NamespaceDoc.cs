@@ -1,0 +1,7 @@
+namespace BriviNex.BaseLib.Shell
+{
+    /// <exclude/>
+    class NamespaceDoc
+    {
+    }
+}

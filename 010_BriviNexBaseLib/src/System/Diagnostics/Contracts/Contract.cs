@@ -1,0 +1,117 @@
+using JetBrains.Annotations;
+
+
+namespace System.Diagnostics.Contracts {
+
+    /// <summary>
+    /// Indicates that the specified assembly includes declarative contracts.
+    /// </summary>
+    /// <remarks>
+    /// <para>
+    /// Code Contract tools (ccrewrite, cccheck) use this attribute to check if an assembly contains contract.
+    /// Apply this attribute only to assemblies that need to be processed by the Code Contract tools.
+    /// </para>
+    /// </remarks>
+    [AttributeUsage(AttributeTargets.Assembly)]
+    internal sealed class ContractDeclarativeAssemblyAttribute : Attribute
+    {
+        /// <summary>
+        /// The attribute carries no data. Tools that process contracts only check whether it is
+        /// applied to the assembly, so the constructor takes no arguments and stores nothing.
+        /// Adding required arguments would break every existing use of the attribute on an
+        /// assembly. Its usage is restricted to assemblies, so applying it to a type or member
+        /// fails to compile. The class is internal, so each assembly that wants the marker compiles
+        /// its own copy of this declaration.
+        /// </summary>
+        public ContractDeclarativeAssemblyAttribute()
+        {
+        } // ContractDeclarativeAssemblyAttribute
+    } // ContractDeclarativeAssemblyAttribute
+
+
+    /// <summary>
+    /// Contains static methods for representing program contracts such as preconditions, postconditions, and object
+    /// invariants.
+    /// </summary>
+    /// <remarks>
+    /// <para>
+    /// Use of <see cref="Contract"/> can help document and check important conditions in a component design.
+    /// <br/> <br/>
+    /// For more information and design rationale, see the Code Contracts page on 
+    /// <a href="http://www.microsoft.com/downloads/details.aspx?FamilyID=8f4371f1-84ee-4eb5-83c5-f12d4c77ee51&amp;displaylang=en">
+    /// the DevLabs site</a>.
+    /// </para>
+    /// </remarks>
+    internal sealed class Contract
+    {
+
+        #region Assertions
+
+        /// <summary>
+        /// Specifies a precondition contract for the enclosing method or property.
+        /// </summary>
+        /// <typeparam name="TException">
+        /// The type of exception to throw if <paramref name="condition"/> is <c>false</c>.
+        /// </typeparam>
+        /// <param name="condition">Boolean expression representing the precondition contract.</param>
+        /// <param name="userSuppliedString">The message to show if the condition is not met.</param>
+        /// <param name="sourceText">The source text of the condition.</param>
+        public static void Requires<TException>(bool condition, string userSuppliedString, string sourceText)
+        {
+            // This definition is only used at runtime.
+        } // Requires
+
+
+        /// <summary>
+        /// Specifies a post condition contract for the enclosing method or property.
+        /// </summary>
+        /// <param name="condition">Boolean expression representing the post-condition contract.</param>
+        /// <param name="userSuppliedString">The message to show if the condition is not met.</param>
+        /// <param name="sourceText">The source text of the condition.</param>
+        public static void Ensures(bool condition, string userSuppliedString, string sourceText)
+        {
+            // This definition is only used at runtime.
+        } // Ensures
+
+
+        /// <summary>
+        /// Specifies an object invariant contract for the enclosing method or property.
+        /// </summary>
+        /// <param name="condition">Boolean expression representing the invariant.</param>
+        /// <param name="userSuppliedString">The message to show if the condition is not met.</param>
+        /// <param name="sourceText">The source text of the condition.</param>
+        public static void Invariant(bool condition, string userSuppliedString, string sourceText)
+        {
+            // This definition is only used at runtime.
+        } // Invariant
+
+
+        /// <summary>
+        /// Specifies a precondition contract for the enclosing method or property.
+        /// </summary>
+        /// <param name="condition">Boolean expression representing the precondition contract.</param>
+        /// <param name="userSuppliedString">The message to show if the condition is not met.</param>
+        /// <param name="sourceText">The source text of the condition.</param>
+        public static void Requires(bool condition, string userSuppliedString, string sourceText)
+        {
+            // This definition is only used at runtime.
+        } // Requires
+
+
+        /// <summary>
+        /// Specifies a post condition contract for the enclosing method or property in the event of an exceptional
+        /// termination.
+        /// </summary>
+        /// <param name="condition">Boolean expression representing the post-condition contract.</param>
+        /// <param name="userSuppliedString">The message to show if the condition is not met.</param>
+        /// <param name="sourceText">The source text of the condition.</param>
+        public static void EnsuresOnThrow<TException>(bool condition, string userSuppliedString, string sourceText)
+        {
+            // This definition is only used at runtime.
+        } // EnsuresOnThrow
+
+        #endregion
+
+    } // Contract
+
+} // System.Diagnostics.Contracts

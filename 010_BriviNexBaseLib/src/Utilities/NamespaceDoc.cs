@@ -1,0 +1,7 @@
+namespace BriviNex.BaseLib.Utilities
+{
+    /// <exclude/>
+    class NamespaceDoc
+    {
+    }
+}

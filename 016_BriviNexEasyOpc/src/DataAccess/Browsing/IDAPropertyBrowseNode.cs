@@ -1,0 +1,48 @@
+using JetBrains.Annotations;
+using BriviNex.BaseLib;
+using BriviNex.BaseLib.Facets;
+using BriviNex.EasyOpc.DataAccess.AddressSpace;
+
+#region Using directives
+
+#endregion
+
+namespace BriviNex.EasyOpc.DataAccess.Browsing
+{
+    // ReSharper disable once CheckNamespace
+    /// <summary>
+    ///     Interface to view model of a property node in DA address space browsing (resulting from tree view based Browse Properties task).
+    /// </summary>
+    [System.Diagnostics.Contracts.ContractClass(typeof(IDAPropertyBrowseNodeContract))]
+    [Facet("BriviNex.EasyOpc.DataAccess.Forms.Browsing.DAPropertyBrowseNodeContent, BriviNex.EasyOpcClassicForms, Version=" + AssemblyProperties.AssemblyVersion + ", Culture=neutral, PublicKeyToken=" + PublicKeyTokens.BriviNex2004, typeof(IContent), "{A1DB0591-3E22-43A2-A072-2B76C04BE0C0}")]
+    public interface IDAPropertyBrowseNode
+    {
+        /// <summary>
+        ///     Gets NodeDescriptor.
+        /// </summary>
+        /// <value> The <see cref="DANodeDescriptor" />. </value>
+        [NotNull]
+        DANodeDescriptor NodeDescriptor { get; }
+
+        /// <summary>
+        ///     Gets PropertyDescriptor.
+        /// </summary>
+        /// <value> The <see cref="DAPropertyDescriptor" />. </value>
+        [NotNull]
+        DAPropertyDescriptor PropertyDescriptor { get; }
+
+        /// <summary>
+        ///     Gets PropertyElement.
+        /// </summary>
+        /// <value> The <see cref="DAPropertyElement" />. </value>
+        [CanBeNull]
+        DAPropertyElement PropertyElement { get; }
+
+        /// <summary>
+        ///     Gets ServerDescriptor.
+        /// </summary>
+        /// <value> The <see cref="EasyOpc.ServerDescriptor" />. </value>
+        [NotNull]
+        ServerDescriptor ServerDescriptor { get; }
+    }
+}

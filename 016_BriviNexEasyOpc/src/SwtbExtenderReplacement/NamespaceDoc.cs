@@ -1,0 +1,9 @@
+namespace BriviNex.EasyOpc.SwtbExtenderReplacement
+{
+    /// <summary>
+    /// Documentation-only class for the namespace.
+    /// </summary>
+    internal class NamespaceDoc
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace BriviNex.EasyOpc.AlarmsAndEvents.Forms.Browsing
+{
+	/// <exclude/>
+	internal class NamespaceDoc
+	{
+	}
+}

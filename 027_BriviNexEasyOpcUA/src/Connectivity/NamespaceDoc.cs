@@ -1,0 +1,7 @@
+namespace BriviNex.EasyOpc.UA.Connectivity
+{
+    /// <exclude/>
+    class NamespaceDoc
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+
+namespace BriviNex.EasyOpc.UA.Forms
+{
+    /// <summary>
+    /// The attribute hides this empty class; it carries only namespace documentation.
+    /// </summary>
+    [CompilerGenerated]
+    // ReSharper disable once ClassNeverInstantiated.Global
+    internal class NamespaceDoc
+    {
+    }
+}

@@ -1,0 +1,33 @@
+using System;
+using System.Diagnostics.CodeAnalysis;
+using System.Drawing.Design;
+using System.ComponentModel;
+using System.Runtime.InteropServices;
+
+using BriviNex.BaseLib.Annotations;
+
+namespace BriviNex.EasyOpc.UA.Parsing
+{
+    /// <summary>
+    ///   The flags for parsing OPC-UA browse paths.
+    /// </summary>
+    [SuppressMessage("Microsoft.Naming", "CA1726:UsePreferredTerms", MessageId = "Flags")]
+    [Flags, ComVisible(true), Guid("B8B14333-2BBC-4C0F-A0D3-73D783C7B19C")]
+    [CLSCompliant(true)]
+    [Description("The flags for parsing OPC-UA browse paths.")]
+    [Designable]
+    [Editor("BriviNex.BaseLib.Design.FlagsEnumEditor, BriviNex.BaseLibDesign, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddca41dacb409", typeof(UITypeEditor))]
+    public enum UABrowsePathParsingFlags
+    {
+        /// <summary>
+        ///   No OPC-UA browse path parsing flags.
+        /// </summary>
+        [Description("No OPC-UA browse path parsing flags.")]
+        None = 0,
+        /// <summary>
+        ///   Use extended syntax.
+        /// </summary>
+        [Description("Use extended syntax.")]
+        ExtendedSyntax = 0x0001,
+    }
+}

@@ -1,0 +1,61 @@
+using System.Diagnostics.Contracts;
+using JetBrains.Annotations;
+using BriviNex.BaseLib.Diagnostics.Contracts;
+
+using Opc.Ua;
+
+namespace BriviNex.EasyOpc.UA.AddressSpace
+{
+/// <summary>
+/// Contract class for IUANodeId; its bodies only state conditions, and the returned nulls are
+/// placeholders the contract rewriter never lets callers see.
+/// </summary>
+[ContractClassFor(typeof(IUANodeId))]
+internal abstract class IUANodeIdContract : IUANodeId
+{
+    public string ExpandedText
+    {
+        get {
+            // Every text and identifier property of a node id is promised to be non-null, so
+            // callers may use them without null checks.
+            ContractUtils.EnsuresNotNullResult<string>();
+            return null; }
+    }
+
+    public string GuidIdentifierString
+    {
+        get {
+            ContractUtils.EnsuresNotNullResult<string>();
+            return null; }
+    }
+
+    public string NamespaceUriString
+    {
+        get {
+            ContractUtils.EnsuresNotNullResult<string>();
+            return null; }
+    }
+
+    public byte[] OpaqueIdentifier
+    {
+        get {
+            ContractUtils.EnsuresNotNullResult<byte[]>();
+            return null; }
+    }
+
+    public string StandardName
+    {
+        get {
+            ContractUtils.EnsuresNotNullResult<string>();
+            return null; }
+    }
+
+    public string StringIdentifier
+    {
+        get {
+            ContractUtils.EnsuresNotNullResult<string>();
+            return null; }
+    }
+}
+
+} // namespace BriviNex.EasyOpc.UA.AddressSpace

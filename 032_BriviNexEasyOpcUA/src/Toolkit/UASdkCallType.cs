@@ -1,0 +1,17 @@
+namespace BriviNex.EasyOpc.UA.Toolkit
+{
+	/// <summary>
+	/// Type of SDK method callee.
+	/// </summary>
+	internal enum UASdkCallType
+	{
+		/// <summary>
+		/// A call is classed by its callee: an object, a method, a target, or the environment.
+		/// </summary>
+		Object,
+		Method,
+		Target,
+		Environment,
+	};
+
+} // namespace
