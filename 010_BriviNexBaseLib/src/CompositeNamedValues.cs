@@ -48,6 +48,40 @@ namespace BriviNex.BaseLib
             // A null dictionary is refused here; the parameterless constructor always passes a new
             // empty one.
             ContractUtils.RequiresNotNull(nameProviderDictionary, "nameProviderDictionary");
+            NameProviderDictionary = nameProviderDictionary;
+        }
+
+        #endregion
+
+        #region INamedValues Members
+
+        /// <summary>
+        /// Finds the name of a value in the first name provider that knows the value.
+        /// </summary>
+        public bool FindName(object value, out string name)
+        {
+            foreach (INamedValues namedValues in NameProviderDictionary.Values)
+            {
+                if (namedValues.FindName(value, out name))
+                    return true;
+            }
+            name = null;
+            return false;
+        }
+
+        /// <summary>
+        /// Finds the value of a name in the first name provider that knows the name.
+        /// </summary>
+        public bool FindValue(string name, out object value)
+        {
+            ContractUtils.RequiresNotNull(name, "name");
+            foreach (INamedValues namedValues in NameProviderDictionary.Values)
+            {
+                if (namedValues.FindValue(name, out value))
+                    return true;
+            }
+            value = null;
+            return false;
         }
 
         #endregion

@@ -38,6 +38,13 @@ namespace BriviNex.BaseLib;
 public class EndpointDescriptor : ResourceDescriptor, _EndpointDescriptor
 {
     /// <summary>
+    ///   Initializes a new instance that is empty.
+    /// </summary>
+    public EndpointDescriptor() : this(DefaultAsString)
+    {
+    }
+
+    /// <summary>
     ///   Initializes a new instance from a descriptor string.
     /// </summary>
     [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1720:IdentifiersShouldNotContainTypeNames")]

@@ -10,6 +10,8 @@ namespace BriviNex.BaseLib
     [ContractClassFor(typeof(INamedValues))]
     internal abstract class NamedValuesContract : INamedValues
     {
+        public abstract bool FindName(object value, out string name);
+
         public bool FindValue(string name, out object value)
         {
             // A missing name is a caller error, unlike an unknown name, which makes the method

@@ -5,6 +5,8 @@ using System.Diagnostics;
 using System.Diagnostics.Contracts;
 using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
+using System.Linq;
+using System.Text;
 using System.Runtime.Serialization;
 using System.Security.Permissions;
 using System.Xml.Serialization;
@@ -14,7 +16,7 @@ using BriviNex.BaseLib.Contracts;
 using BriviNex.BaseLib.Testing;
 using BriviNex.BaseLib.Utilities;
 
-namespace BriviNex.BaseLib
+namespace BriviNex.BaseLib.OperationModel
 {
 	/// <summary>
 	/// Information about the result of an operation.
@@ -80,6 +82,13 @@ namespace BriviNex.BaseLib
 			// Together with the previous check, this rules out an exception with a positive code
 			// and a negative code with no exception. A zero code is allowed either way.
 			Contract.Requires<ArgumentException>((exception != null) || (errorCode >= 0), "(exception != null) || (errorCode >= 0)");
+
+			this.State = state;
+			// Exception is assigned before ErrorCode, while the code is still 0, so nothing is reset
+			// and a negative code then finds the exception present.
+			this.Exception = exception;
+			this.ErrorCode = errorCode;
+			this.Diagnostics = new ExceptionCollection();
 		}
 
 		/// <summary>
@@ -98,6 +107,17 @@ namespace BriviNex.BaseLib
 		{
 			// Contracts
 			ContractUtils.RequiresNotNull(info, "info");
+
+			this.State = info.GetValue("State", typeof(object));
+			int loadedErrorCode = info.GetInt32("ErrorCode");
+			var loadedException = (Exception)info.GetValue("Exception", typeof(Exception));
+			if ((loadedException == null) && (loadedErrorCode < 0))
+				throw new SerializationException("An error code of the operation result must not be negative when there is no exception.");
+			if ((loadedException != null) && (loadedErrorCode > 0))
+				throw new SerializationException("An error code of the operation result must not be positive when there is an exception.");
+			this.ErrorCode = loadedErrorCode;
+			this.Exception = loadedException;
+			this.Diagnostics = (ExceptionCollection)info.GetValue("Diagnostics", typeof(ExceptionCollection)) ?? new ExceptionCollection();
 		}
 
 		#region Comparison utilities
@@ -151,6 +171,12 @@ namespace BriviNex.BaseLib
 		{
 			// Contracts
 			ContractUtils.RequiresNotNull(info, "info");
+
+			// Key names must match those read by the deserialization constructor.
+			info.AddValue("State", this.State);
+			info.AddValue("ErrorCode", this.ErrorCode);
+			info.AddValue("Exception", this.Exception);
+			info.AddValue("Diagnostics", this.Diagnostics);
 		}
 		#endregion
 
@@ -164,7 +190,34 @@ namespace BriviNex.BaseLib
 		[SuppressMessage("Microsoft.Design", "CA1002:DoNotExposeGenericLists")]
 		[SuppressMessage("Microsoft.Usage", "CA2227:CollectionPropertiesShouldBeReadOnly")]
 		[XmlIgnore]
-		public Collection<Exception> Diagnostics { get; set; }
+		public ExceptionCollection Diagnostics
+		{
+			get
+			{
+				return _diagnostics;
+			}
+			set
+			{
+				ContractUtils.RequiresNotNull(value, "value");
+				_diagnostics = value;
+			}
+		}
+
+		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+		[NotNull]
+		private ExceptionCollection _diagnostics = new ExceptionCollection();
+
+		/// <summary>
+		/// Count of diagnostic information elements assembled during the operation.
+		/// </summary>
+		[Description("Count of diagnostic information elements assembled during the operation.")]
+		public int DiagnosticsCount
+		{
+			get
+			{
+				return this.Diagnostics.Count;
+			}
+		}
 
 		/// <summary>
 		/// Textual summary of diagnostics information, one message per line.
@@ -173,11 +226,13 @@ namespace BriviNex.BaseLib
 		[Description("Textual summary of diagnostics information, one message per line.")]
 		public string DiagnosticsSummary
 		{
-			// Declared to never return null, yet the body returns null.
 			get
 			{
 				ContractUtils.EnsuresNotNullResult<string>();
-				return null;
+				var builder = new StringBuilder();
+				foreach (Exception exception in this.Diagnostics)
+					builder.AppendLine(exception.Message.Replace(Environment.NewLine, " "));
+				return builder.ToString();
 			}
 		}
 
@@ -251,6 +306,23 @@ namespace BriviNex.BaseLib
 		}
 
 		/// <summary>
+		/// The first line of the error message; an empty string if there is no error message.
+		/// </summary>
+		[NotNull]
+		[Description("The first line of the error message.")]
+		public string ErrorMessageBrief
+		{
+			get
+			{
+				ContractUtils.EnsuresNotNullResult<string>();
+				string errorMessage = this.ErrorMessage;
+				if (string.IsNullOrEmpty(errorMessage))
+					return "";
+				return errorMessage.Split(new[] { '\r', '\n' }, 2)[0];
+			}
+		}
+
+		/// <summary>
 		/// Exception caught in the course of the operation, or null if the operation has been successful.
 		/// </summary>
 		/// <remarks>
@@ -266,9 +338,7 @@ namespace BriviNex.BaseLib
 			{
 				return _exception;
 			}
-			// Private, so callers can change the exception only through ErrorCode or ErrorMessage,
-			// which keeps the sign rule.
-			private set
+			set
 			{
 				// If trying to assign null ...
 				if (value == null)
@@ -358,6 +428,23 @@ namespace BriviNex.BaseLib
 		/// the ThrowIfFailed method is not needed. However, some code place exceptions itself, in such cases,
 		/// the exception needs to be thrown too and that is the purpose of this method.
 		/// </remarks>
+		/// <summary>
+		/// Returns a string that represents the result: "Success" (with the count of diagnostics, if any), or
+		/// the failure with its error code and the first line of its error message.
+		/// </summary>
+		public override string ToString()
+		{
+			if (this.Succeeded)
+			{
+				int diagnosticsCount = this.DiagnosticsCount;
+				return (diagnosticsCount != 0)
+					? string.Format(CultureInfo.CurrentCulture, "Success ({0} diagnostics)", diagnosticsCount)
+					: "Success";
+			}
+			return string.Format(CultureInfo.CurrentCulture, "*** Failure {0} (0x{0:X8}): {1}",
+				this.ErrorCode, this.ErrorMessageBrief);
+		}
+
 		public void ThrowIfFailed()
 		{
 			// Rethrows the stored exception with throw, which resets its stack trace to this
@@ -375,8 +462,11 @@ namespace BriviNex.BaseLib
 			// Contracts
 			ContractUtils.RequiresNotNull(operationResult, "operationResult");
 
-			// Always returns false as written, so == is true only for the same reference.
-			return false;
+			// The message is compared rather than the exception, so two failures with the same
+			// message are equal.
+			return ObjectUtilities.ObjectsEqual(operationResult.State, this.State) &&
+				operationResult.ErrorCode == this.ErrorCode &&
+				string.Equals(operationResult.ErrorMessage, this.ErrorMessage);
 		}
 		#endregion
 	}

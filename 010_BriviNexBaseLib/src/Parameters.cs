@@ -74,7 +74,16 @@ namespace BriviNex.BaseLib
 			ContractUtils.RequiresNotNull(providingType, "providingType");
 			
 			ContractUtils.EnsuresNotNullResult<INamedValues>();
-			return default(INamedValues);
+			lock (Serialize)
+			{
+				INamedValues namedValues;
+				if (!NamedValuesDictionary.TryGetValue(providingType, out namedValues))
+				{
+					namedValues = new PropertyNamedValues(providingType);
+					NamedValuesDictionary.Add(providingType, namedValues);
+				}
+				return namedValues;
+			}
 		}
 
 		/// <summary>
@@ -130,7 +139,7 @@ namespace BriviNex.BaseLib
 			// Overrides must return a non-null name. ShouldSerializeStandardName compares against
 			// this value.
 			ContractUtils.EnsuresNotNullResult<string>();
-			return default(string);
+			return DefaultStandardName;
 		}
 
 		/// <summary>

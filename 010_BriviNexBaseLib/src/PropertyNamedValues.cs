@@ -27,6 +27,7 @@ namespace BriviNex.BaseLib
         {
             // The type is required; its static properties supply the values.
             ContractUtils.RequiresNotNull(providingType, "providingType");
+            ProvidingType = providingType;
         }
 
         /// <summary>

@@ -218,6 +218,14 @@ namespace BriviNex.BaseLib
         #region Constructor(s)
 
         /// <summary>
+        /// Initializes a new instance of the <see cref="ResourceDescriptor"/> class that is empty.
+        /// </summary>
+        public ResourceDescriptor()
+            : this(DefaultAsString)
+        {
+        }
+
+        /// <summary>
         /// Initializes a new instance of the <see cref="ResourceDescriptor"/> class with the specified compound name of
         /// the resource.
         /// </summary>
@@ -1067,6 +1075,11 @@ namespace BriviNex.BaseLib
             get
             {
                 return _uri;
+            }
+            set
+            {
+                // Same as the Uri constructor: a null Uri gives the empty descriptor string.
+                UrlString = (value == null) ? "" : value.AbsoluteUri;
             }
         }
 

@@ -22,7 +22,7 @@ namespace BriviNex.BaseLib
     [Tester("BriviNex.UnitTestLib.Testers.DefaultCtorTester, BriviNex.UnitTestLib, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddca41dacb409")]
     [MembersFrom(typeof(_TextParsingError))]
     [Description("Represents an error in string parsing.")]
-    public class StringParsingError : TextParsingError, _StringParsingError
+    public class StringParsingError : TextParsingError, _StringParsingError, IStringParsingError
     {
         #region Construction
 

@@ -10,7 +10,7 @@ using BriviNex.BaseLib.Testing;
 using BriviNex.BaseLib.Utilities;
 using BriviNex.BaseLib.VariantLib;
 
-namespace BriviNex.BaseLib
+namespace BriviNex.BaseLib.OperationModel
 {
     /// <summary>
     /// Holds the result of a provider or client operation using <see cref="Object"/> value.
@@ -158,6 +158,16 @@ namespace BriviNex.BaseLib
         /// </summary>
         [CanBeNull]
         public object Value { get; set; }
+
+        /// <summary>
+        /// Returns the type of the Value, or null if there is no value.
+        /// </summary>
+        [CanBeNull]
+        [Description("Returns the type of the Value, or null if there is no value.")]
+        public Type ValueType
+        {
+            get { return (Value == null) ? null : Value.GetType(); }
+        }
 
         /// <summary>Indicates whether this instance is equal to the specified object.</summary>
         /// <returns>

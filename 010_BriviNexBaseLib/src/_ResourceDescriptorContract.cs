@@ -44,6 +44,7 @@ namespace BriviNex.BaseLib
 
         public int Port
         {
+            get { return default(int); }
             // Allowed range is -1 through 65535 (0xFFFF); 65536 and -2 are rejected.
             set { Contract.Requires<ArgumentOutOfRangeException>(-1 <= value && value <= 0xFFFF, "value"); }
         }

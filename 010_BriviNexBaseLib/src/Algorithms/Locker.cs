@@ -10,7 +10,7 @@ namespace BriviNex.BaseLib.Algorithms
     [Tester("BriviNex.UnitTestLib.Testers.DefaultCtorTester, BriviNex.UnitTestLib, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddca41dacb409")]
     [ComVisible(false)]
     // ReSharper disable once ClassWithVirtualMembersNeverInherited.Global
-    public class Locker
+    public partial class Locker
     {
         /// <summary>
         /// Number of times this instance has been locked.

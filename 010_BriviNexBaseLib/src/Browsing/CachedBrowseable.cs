@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Diagnostics.Contracts;
+using System.Linq;
 using System.Runtime.InteropServices;
 using JetBrains.Annotations;
 using BriviNex.BaseLib.Diagnostics.Contracts;
@@ -229,6 +230,73 @@ namespace BriviNex.BaseLib.Browsing
 		#endregion
 
 		#region Implementation of IBrowseable
+
+		/// <summary>
+		/// Browses the branches through the base browseable once per parent node and filter; later calls
+		/// are answered from the cache until it is invalidated.
+		/// </summary>
+		public override void BrowseBranches(object parentNode, object nodeFilter, out IEnumerable<object> branches, out IEnumerable<Exception> exceptions)
+		{
+			BrowseNodesCacheValue value = this.GetOrBrowse(this._browseBranchesCache, parentNode, nodeFilter, base.BrowseBranches);
+			branches = value.Nodes;
+			exceptions = value.Exceptions;
+		}
+
+		/// <summary>
+		/// Browses the leaves through the base browseable once per parent node and filter; later calls
+		/// are answered from the cache until it is invalidated.
+		/// </summary>
+		public override void BrowseLeaves(object parentNode, object nodeFilter, out IEnumerable<object> leaves, out IEnumerable<Exception> exceptions)
+		{
+			BrowseNodesCacheValue value = this.GetOrBrowse(this._browseLeavesCache, parentNode, nodeFilter, base.BrowseLeaves);
+			leaves = value.Nodes;
+			exceptions = value.Exceptions;
+		}
+
+		/// <summary>
+		/// Determines through the base browseable once per parent node whether it has children; later calls
+		/// are answered from the cache until it is invalidated.
+		/// </summary>
+		public override void HasChildren(object parentNode, out bool parentHasChildren, out IEnumerable<Exception> exceptions)
+		{
+			HasChildrenCacheValue value;
+			lock (this._serialize)
+			{
+				if (!this._hasChildrenCache.TryGetValue(parentNode, out value))
+				{
+					bool baseHasChildren;
+					IEnumerable<Exception> baseExceptions;
+					base.HasChildren(parentNode, out baseHasChildren, out baseExceptions);
+					value = new HasChildrenCacheValue(baseHasChildren, baseExceptions.ToList());
+					this._hasChildrenCache.Add(parentNode, value);
+				}
+			}
+			parentHasChildren = value.ParentHasChildren;
+			exceptions = value.Exceptions;
+		}
+
+		private delegate void BrowseNodesFunction(object parentNode, object nodeFilter, out IEnumerable<object> nodes, out IEnumerable<Exception> exceptions);
+
+		[NotNull]
+		private BrowseNodesCacheValue GetOrBrowse([NotNull] IDictionary<BrowseNodesCacheKey, BrowseNodesCacheValue> cache,
+			[NotNull] object parentNode, [CanBeNull] object nodeFilter, [NotNull] BrowseNodesFunction browseNodes)
+		{
+			var key = new BrowseNodesCacheKey(parentNode, nodeFilter);
+			lock (this._serialize)
+			{
+				BrowseNodesCacheValue value;
+				if (!cache.TryGetValue(key, out value))
+				{
+					IEnumerable<object> nodes;
+					IEnumerable<Exception> exceptions;
+					browseNodes(parentNode, nodeFilter, out nodes, out exceptions);
+					// Materialized, so that the base browseable is not asked again when the result is enumerated.
+					value = new BrowseNodesCacheValue(nodes.ToList(), exceptions.ToList());
+					cache.Add(key, value);
+				}
+				return value;
+			}
+		}
 
 		/// <summary>
 		/// Invalidates the cache of browseable object.

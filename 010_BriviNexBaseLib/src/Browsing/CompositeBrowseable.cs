@@ -82,6 +82,23 @@ namespace BriviNex.BaseLib.Browsing
 		}
 
 		/// <summary>
+		/// Gets the browseables associated with the type of the parent node (or with any of its base types and
+		/// interfaces); with no parent node, all associated browseables.
+		/// </summary>
+		protected override IEnumerable<IBrowseable> GetBrowseables(object parentNode)
+		{
+			if (parentNode == null)
+				return this._associations.Values.SelectMany(browseables => browseables).Distinct().ToList();
+
+			Type parentType = parentNode.GetType();
+			return this._associations
+				.Where(pair => ShouldAssociateParentType(parentType, pair.Key))
+				.SelectMany(pair => pair.Value)
+				.Distinct()
+				.ToList();
+		}
+
+		/// <summary>
 		/// Tries to find association for the specified parent type.
 		/// </summary>
 		/// <param name="parentType">The parent type that the associated <see cref="IBrowseable"/> is registered for.</param>

@@ -39,6 +39,20 @@ namespace BriviNex.BaseLib.Browsing
         }
 
         /// <summary>
+        /// Browses leaves of a given branch node: one node for each member of the enum type.
+        /// </summary>
+        public void BrowseLeaves([CanBeNull] object parentNode,
+            [CanBeNull] object nodeFilter,
+            [NotNull] out IEnumerable<object> leaves,
+            [NotNull] out IEnumerable<Exception> exceptions)
+        {
+            leaves = Enum.GetValues(typeof(TEnum)).Cast<TEnum>()
+                .Select(value => (object)new EnumMemberBrowseNode<TEnum>(value))
+                .ToList();
+            exceptions = Enumerable.Empty<Exception>();
+        }
+
+        /// <summary>
         /// Creates a new instance representing a browse node of the given type and with the given
         /// name, relative to a parent browse node.
         /// </summary>

@@ -155,6 +155,36 @@ namespace BriviNex.BaseLib.Browsing
             // Errors throw Win32Exception, so an empty list only means the call found no entries.
             return computers;
         }
+        /// <summary>
+        /// Enumerates the servers of given types in a domain, as <see cref="Network.ServerInfo"/> objects.
+        /// </summary>
+        [NotNull]
+        public static IEnumerable<Network.ServerInfo> GetServerInfos(uint serverType, [CanBeNull] string domainName)
+        {
+            ContractUtils.EnsuresNotNullResult<IEnumerable<Network.ServerInfo>>();
+
+            IEnumerable<NetworkComputers> computers;
+            try
+            {
+                computers = GetNetworkComputers(serverType, domainName);
+            }
+            catch (Win32Exception exception)
+            {
+                throw new NetworkManagementException(exception.Message, exception);
+            }
+            var serverInfos = new List<Network.ServerInfo>();
+            foreach (NetworkComputers computer in computers)
+            {
+                serverInfos.Add(new Network.ServerInfo(computer.Name)
+                {
+                    Comment = computer.Comment,
+                    VersionMajor = computer.VersionMajor,
+                    VersionMinor = computer.VersionMinor,
+                });
+            }
+            return serverInfos;
+        }
+
         [NotNull]
         public static IEnumerable<NetworkComputers> GetDomains()
         {

@@ -30,6 +30,7 @@ namespace BriviNex.BaseLib.Browsing
             // constructor's parameter names.
             ContractUtils.RequiresNotNull(baseBrowseable, "baseBrowseable");
             ContractUtils.RequiresNotNull(objectTransformer, "objectTransformer");
+            ObjectTransformer = objectTransformer;
         }
 
         /// <summary>

@@ -35,6 +35,7 @@ namespace BriviNex.BaseLib.Browsing
             // parameter names.
             ContractUtils.RequiresNotNull(baseBrowseable, "baseBrowseable");
             ContractUtils.RequiresNotNull(parentNodePredicate, "parentNodePredicate");
+            ParentNodePredicate = parentNodePredicate;
         }
 
         /// <summary>

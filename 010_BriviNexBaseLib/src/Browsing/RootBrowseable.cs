@@ -289,6 +289,20 @@ namespace BriviNex.BaseLib.Browsing
             return BaseBrowseable.IsSelectable(parentNode, node);
         }
 
+        /// <summary>
+        /// Two nodes of one of the root types match by their type alone; other nodes are matched by the base
+        /// browseable.
+        /// </summary>
+        public bool MatchNode(object parentNode, object nodeA, object nodeB)
+        {
+            foreach (Type rootType in RootTypes)
+            {
+                if (rootType.IsInstanceOfType(nodeA) && rootType.IsInstanceOfType(nodeB))
+                    return true;
+            }
+            return BaseBrowseable.MatchNode(parentNode, nodeA, nodeB);
+        }
+
         #endregion // Public Methods
 
         #region Private Methods

@@ -75,7 +75,11 @@ namespace BriviNex.BaseLib.Browsing
         public bool IsKnownNode([NotNull] object node)
         {
             ContractUtils.RequiresNotNull(node, "node");
-            bool result = false;
+            bool result;
+            lock (_serialize)
+            {
+                result = _knownNodes.Contains(node);
+            }
             return result;
         }
 

@@ -29,7 +29,7 @@ namespace BriviNex.BaseLib.Browsing
 
         public abstract int Length { get; }
 
-        public abstract string PathString { set; }
+        public abstract string PathString { get; set; }
 
         public abstract void AppendBrowseName(string browseName);
 
@@ -87,6 +87,8 @@ namespace BriviNex.BaseLib.Browsing
         public abstract StringParsingError TryAssign(string absolute);
 
         public abstract StringParsingError TryCombine(string more);
+
+        public abstract bool TryRelativeTo(object toPath, int maximumParentDepth, out string relativeResult);
 
         Type _BrowsePath.GetType()
         {

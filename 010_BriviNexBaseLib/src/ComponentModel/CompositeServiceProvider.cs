@@ -39,6 +39,7 @@ namespace BriviNex.BaseLib.ComponentModel
         public CompositeServiceProvider([NotNull] IInterfaceCompositorFactory interfaceCompositorFactory)
         {
             ContractUtils.RequiresNotNull(interfaceCompositorFactory, "interfaceCompositorFactory");
+            InterfaceCompositorFactory = interfaceCompositorFactory;
         }
 
         /// <summary>
@@ -56,8 +57,8 @@ namespace BriviNex.BaseLib.ComponentModel
             get
             {
                 ContractUtils.EnsuresNotNullResult<IEnumerable<IServiceProvider>>();
-                IEnumerable<IServiceProvider> result = null;
-                return result;
+                lock (_synchronize)
+                    return _servicesByProviderAndType.Rows;
             }
         }
 
@@ -69,8 +70,20 @@ namespace BriviNex.BaseLib.ComponentModel
         public bool Add([NotNull] IServiceProvider serviceProvider)
         {
             ContractUtils.RequiresNotNull(serviceProvider, "serviceProvider");
-            bool result = false;
-            return result;
+            lock (_synchronize)
+            {
+                if (!_servicesByProviderAndType.AddRow(serviceProvider))
+                    return false;
+                // The services already composed get the new provider's service of their type.
+                foreach (KeyValuePair<Type, IInterfaceCompositor> pair in _serviceCompositorDictionary)
+                {
+                    object service = serviceProvider.GetService(pair.Key);
+                    _servicesByProviderAndType[serviceProvider, pair.Key] = service;
+                    if (service != null)
+                        pair.Value.AppendService(service);
+                }
+                return true;
+            }
         }
 
         /// <summary>
@@ -80,8 +93,57 @@ namespace BriviNex.BaseLib.ComponentModel
         public bool Remove([NotNull] IServiceProvider serviceProvider)
         {
             ContractUtils.RequiresNotNull(serviceProvider, "serviceProvider");
-            bool result = false;
-            return result;
+            lock (_synchronize)
+            {
+                if (!_servicesByProviderAndType.ContainsRow(serviceProvider))
+                    return false;
+                foreach (KeyValuePair<Type, IInterfaceCompositor> pair in _serviceCompositorDictionary)
+                {
+                    object service;
+                    if (_servicesByProviderAndType.TryGetValue(serviceProvider, pair.Key, out service) && (service != null))
+                        pair.Value.RemoveService(service);
+                }
+                _servicesByProviderAndType.RemoveRow(serviceProvider);
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// Determines whether the service provider is composed.
+        /// </summary>
+        /// <param name="serviceProvider">The service provider.</param>
+        public bool Contains([NotNull] IServiceProvider serviceProvider)
+        {
+            ContractUtils.RequiresNotNull(serviceProvider, "serviceProvider");
+            lock (_synchronize)
+                return _servicesByProviderAndType.ContainsRow(serviceProvider);
+        }
+
+        /// <summary>
+        /// Gets the service of the specified type: the composition of the services of that type that the composed
+        /// providers give, or the first of them if the type cannot be composed.
+        /// </summary>
+        /// <param name="serviceType">The type of the service.</param>
+        /// <returns>The service, or <c>null</c> if no composed provider gives a service of the type.</returns>
+        public object GetService(Type serviceType)
+        {
+            ContractUtils.RequiresNotNull(serviceType, "serviceType");
+            lock (_synchronize)
+            {
+                IInterfaceCompositor compositor;
+                if (_serviceCompositorDictionary.TryGetValue(serviceType, out compositor))
+                    return compositor;
+
+                List<object> services = GetTypeServiceList(serviceType);
+                if (services.Count == 0)
+                    return null;
+                compositor = InterfaceCompositorFactory.CreateInterfaceCompositor(serviceType);
+                if (compositor == null)
+                    return services[0];
+                services.ForEach(compositor.AppendService);
+                _serviceCompositorDictionary.Add(serviceType, compositor);
+                return compositor;
+            }
         }
 
         /// <summary>
@@ -110,7 +172,19 @@ namespace BriviNex.BaseLib.ComponentModel
         {
             ContractUtils.RequiresNotNull(serviceType, "serviceType");
             ContractUtils.EnsuresNotNullResult<List<object>>();
-            List<object> result = null;
+            // Each provider is asked once for each type; the answer (also a null one) is kept.
+            var result = new List<object>();
+            foreach (IServiceProvider serviceProvider in _servicesByProviderAndType.Rows)
+            {
+                object service;
+                if (!_servicesByProviderAndType.TryGetValue(serviceProvider, serviceType, out service))
+                {
+                    service = serviceProvider.GetService(serviceType);
+                    _servicesByProviderAndType[serviceProvider, serviceType] = service;
+                }
+                if (service != null)
+                    result.Add(service);
+            }
             return result;
         }
     }

@@ -43,6 +43,9 @@ namespace BriviNex.BaseLib.ComponentModel
             // before this check is reached.
             ContractUtils.RequiresNotNull(dictionary, nameof(dictionary));
             ContractUtils.RequiresNotNull(key, nameof(key));
+            Dictionary = dictionary;
+            Key = key;
+            ReadOnly = readOnly;
         }
 
         [NotNull]
@@ -58,7 +61,13 @@ namespace BriviNex.BaseLib.ComponentModel
         [NotNull]
         public override Type PropertyType
         {
-            get { ContractUtils.EnsuresNotNullResult<Type>(); return default(Type); }
+            get
+            {
+                ContractUtils.EnsuresNotNullResult<Type>();
+                // The type of the current value of the entry; an entry holding null is of type object.
+                object value = Dictionary[Key];
+                return (value == null) ? typeof(object) : value.GetType();
+            }
         }
 
         public bool ReadOnly { get; private set; }
@@ -134,7 +143,7 @@ namespace BriviNex.BaseLib.ComponentModel
         protected bool Equals([NotNull] DictionaryPropertyDescriptor other)
         {
             ContractUtils.RequiresNotNull(other, nameof(other));
-            return default(bool);
+            return base.Equals(other) && ReferenceEquals(Dictionary, other.Dictionary) && Equals(Key, other.Key) && (ReadOnly == other.ReadOnly);
         }
 
         [UsedImplicitly]

@@ -7,6 +7,7 @@ namespace BriviNex.BaseLib.ComponentModel
     using System.Diagnostics.Contracts;
     using System.Drawing.Design;
     using System.Globalization;
+    using System.Reflection;
     using System.Runtime.InteropServices;
     using System.Xml.Serialization;
 
@@ -61,6 +62,9 @@ namespace BriviNex.BaseLib.ComponentModel
             // An empty path is the unset state; null is not allowed, which keeps the _sourcePath
             // invariant.
             ContractUtils.RequiresNotNull(sourcePath, nameof(sourcePath));
+            _sourcePath = sourcePath;
+            _sourceComponent = sourceComponent;
+            _extenderEventProvider = extenderEventProvider;
         }
 
         /// <summary>
@@ -99,7 +103,11 @@ namespace BriviNex.BaseLib.ComponentModel
         public static string GetDefaultMemberPath([NotNull] Type type, [CanBeNull] IComponent component)
         {
             ContractUtils.RequiresNotNull(type, nameof(type));
-            return default(string);
+            // The default event of the type, as its DefaultEventAttribute names it; null when there is none.
+            var defaultEventAttribute = (DefaultEventAttribute)Attribute.GetCustomAttribute(type, typeof(DefaultEventAttribute));
+            if ((defaultEventAttribute == null) || string.IsNullOrEmpty(defaultEventAttribute.Name))
+                return null;
+            return ElementPath.Join(defaultEventAttribute.Name);
         }
 
         /// <summary>
@@ -215,8 +223,12 @@ namespace BriviNex.BaseLib.ComponentModel
         public string SourceElement
         {
             // Never null; an empty path gives an empty element.
-            get { ContractUtils.EnsuresNotNullResult<string>(); return default(string); }
-            set { ContractUtils.RequiresNotNull(value, nameof(value)); }
+            get { ContractUtils.EnsuresNotNullResult<string>(); return ElementPath.LastElement(SourcePathElements); }
+            set
+            {
+                ContractUtils.RequiresNotNull(value, nameof(value));
+                SourcePath = ElementPath.PathSetLastElement(SourcePathElements, value);
+            }
         }
 
         /// <summary>
@@ -232,12 +244,19 @@ namespace BriviNex.BaseLib.ComponentModel
         [NotNull]
         public string SourceMember
         {
+            // The member name only when the path has a single element.
+            get
+            {
+                string[] elements = SourcePathElements;
+                return (elements.Length == 1) ? new ElementPathSegment(elements[0]).Name : "";
+            }
             set
             {
                 ContractUtils.RequiresNotNull(value, nameof(value));
                 // Empty is accepted and clears the member; any other value must be a valid member
                 // name.
                 Contract.Requires<ArgumentException>(value.IsEmpty() || ElementPath.IsValidMemberName(value), "Source member name is not valid.");
+                SourcePath = value;
             }
         }
 
@@ -252,9 +271,17 @@ namespace BriviNex.BaseLib.ComponentModel
         [NotNull]
         public string SourcePath
         {
-            get { ContractUtils.EnsuresNotNullResult<string>(); return default(string); }
+            get { ContractUtils.EnsuresNotNullResult<string>(); return _sourcePath; }
             // Null is rejected; DefaultSourcePath (empty) means no path is set.
-            set { ContractUtils.RequiresNotNull(value, nameof(value)); }
+            set
+            {
+                ContractUtils.RequiresNotNull(value, nameof(value));
+                if (value == _sourcePath)
+                    return;
+                _sourcePath = value;
+                _sourcePathElements = null; // Discard the cache
+                OnPropertyChanged("SourcePath");
+            }
         }
 
         /// <summary>
@@ -280,7 +307,7 @@ namespace BriviNex.BaseLib.ComponentModel
         [NotNull]
         public EventSource Clone()
         {
-            ContractUtils.EnsuresNotNullResult<EventSource>(); return default(EventSource);
+            ContractUtils.EnsuresNotNullResult<EventSource>(); return new EventSource(this);
         }
 
         public override bool Equals([CanBeNull] object obj)
@@ -315,6 +342,34 @@ namespace BriviNex.BaseLib.ComponentModel
             // Linking needs a handler with a resolvable method; both link and unlink take this
             // same check.
             Contract.Requires<ArgumentException>(eventHandler.Method != null, "Event handler method must not be null when linking an event source.");
+
+            // An event source that is not configured links nothing.
+            if (!IsConfigured)
+                return;
+
+            // The members before the last element lead to the object that has the event.
+            string[] elements = SourcePathElements;
+            object sourceObject = SourceComponent;
+            for (int i = 0; i < elements.Length - 1; i++)
+            {
+                string memberName = new ElementPathSegment(elements[i]).Name;
+                MemberInfo[] memberInfos = sourceObject.GetType().GetMember(memberName,
+                    MemberTypes.Field | MemberTypes.Property, BindingFlags.Public | BindingFlags.Instance);
+                if (memberInfos.Length == 0)
+                    throw new Linking.MemberLinkingException(string.Format(CultureInfo.CurrentCulture,
+                        "The member '{0}' cannot be found in the type '{1}'.", memberName, sourceObject.GetType()));
+                sourceObject = (memberInfos[0] is FieldInfo)
+                    ? ((FieldInfo)memberInfos[0]).GetValue(sourceObject)
+                    : ((PropertyInfo)memberInfos[0]).GetValue(sourceObject, null);
+                if (sourceObject == null)
+                    throw new Linking.MemberLinkingException(string.Format(CultureInfo.CurrentCulture,
+                        "The member '{0}' of the event source path is null.", memberName));
+            }
+            var sourceSegment = new ElementPathSegment(ElementPath.LastElement(elements));
+            if (doLink)
+                AddHandler(sourceObject, sourceSegment, eventHandler);
+            else
+                RemoveHandler(sourceObject, sourceSegment, eventHandler);
         }
 
         [NotNull]
@@ -358,7 +413,9 @@ namespace BriviNex.BaseLib.ComponentModel
         protected bool Equals([NotNull] EventSource other)
         {
             ContractUtils.RequiresNotNull(other, nameof(other));
-            return default(bool);
+            return ReferenceEquals(_sourceComponent, other._sourceComponent)
+                && ReferenceEquals(_extenderEventProvider, other._extenderEventProvider)
+                && (_sourcePath == other._sourcePath);
         }
 
         protected void OnPropertyChanged([NotNull] string propertyName)
@@ -382,6 +439,23 @@ namespace BriviNex.BaseLib.ComponentModel
             // The delegate must have a method before it can be attached to the member named by the
             // segment.
             ContractUtils.RequiresNotNullState(del.Method, Resource1.EventSource_AddHandler_DelegateMethod_Null);
+
+            EventInfo eventInfo = GetEventInfo(sourceObject, sourceSegment);
+            // The handler is adapted to the delegate type of the event; the typed delegate is kept so
+            // that it can be removed later.
+            Delegate typedDelegate = Delegate.CreateDelegate(eventInfo.EventHandlerType, del, del.GetType().GetMethod("Invoke"));
+            eventInfo.AddEventHandler(sourceObject, typedDelegate);
+            _typedDelegateDictionary[del] = typedDelegate;
+        }
+
+        [NotNull]
+        private static EventInfo GetEventInfo([NotNull] object sourceObject, [NotNull] ElementPathSegment sourceSegment)
+        {
+            EventInfo eventInfo = sourceObject.GetType().GetEvent(sourceSegment.Name, BindingFlags.Public | BindingFlags.Instance);
+            if (eventInfo == null)
+                throw new Linking.MemberLinkingException(string.Format(CultureInfo.CurrentCulture,
+                    "The event '{0}' cannot be found in the type '{1}'.", sourceSegment.Name, sourceObject.GetType()));
+            return eventInfo;
         }
 
         [ContractInvariantMethod]
@@ -399,6 +473,12 @@ namespace BriviNex.BaseLib.ComponentModel
             ContractUtils.RequiresNotNull(sourceObject, nameof(sourceObject));
             ContractUtils.RequiresNotNull(sourceSegment, nameof(sourceSegment));
             ContractUtils.RequiresNotNull(del, nameof(del));
+
+            Delegate typedDelegate;
+            if (!_typedDelegateDictionary.TryGetValue(del, out typedDelegate))
+                return;
+            GetEventInfo(sourceObject, sourceSegment).RemoveEventHandler(sourceObject, typedDelegate);
+            _typedDelegateDictionary.Remove(del);
         }
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]

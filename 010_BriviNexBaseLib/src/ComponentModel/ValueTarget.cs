@@ -377,6 +377,12 @@ namespace BriviNex.BaseLib.ComponentModel
         [NotNull]
         public string TargetMember
         {
+            // The member name only when the path has a single element.
+            get
+            {
+                string[] elements = TargetPathElements;
+                return (elements.Length == 1) ? new ElementPathSegment(elements[0]).Name : "";
+            }
             set
             {
                 ContractUtils.RequiresNotNull(value, nameof(value));

@@ -212,8 +212,7 @@ public class LinearConverter : Component, IDataConverter
 
         #endregion
 
-        // The value and culture are not read here, so every input converts as zero.
-        return default(double);
+        return System.Convert.ToDouble(value, cultureInfo);
     }
 
 

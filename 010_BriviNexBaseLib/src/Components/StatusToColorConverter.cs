@@ -305,7 +305,8 @@ namespace BriviNex.BaseLib.Components
 		{
 			ContractUtils.RequiresNotNull(exception, "exception");
 
-			Color result = default(Color);
+			// An exception stands for an error.
+			Color result = ErrorColor;
 			return result;
 		}
 
@@ -317,7 +318,16 @@ namespace BriviNex.BaseLib.Components
 		{
 			Contract.Requires<ArgumentException>((sign == -1) || (sign == 0) || (sign == 1));
 
-			return default(Color);
+			// As with result codes: negative is an error, zero is success, positive is a warning.
+			switch (sign)
+			{
+				case -1:
+					return ErrorColor;
+				case 0:
+					return NormalColor;
+				default:
+					return WarningColor;
+			}
 		}
 
 		private Color DetermineColor(StatusInfo statusInfo)
@@ -344,7 +354,8 @@ namespace BriviNex.BaseLib.Components
 		{
 			ContractUtils.RequiresNotNull(s, "s");
 
-			return default(Color);
+			// A string is a message: an empty one means no error.
+			return (s.Length == 0) ? NormalColor : ErrorColor;
 		}
 
 

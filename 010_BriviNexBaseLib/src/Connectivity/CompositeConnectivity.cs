@@ -65,8 +65,7 @@ public class CompositeConnectivity : ConnectivityBase, IEnumerable<IConnectivity
         get
         {
             ContractUtils.EnsuresNotNullResult<IEnumerable<IConnectivity>>();
-            // The contract promises a non-null result, which a null default would break.
-            return default(IEnumerable<IConnectivity>);
+            return _compositeServiceProvider.Cast<IConnectivity>().ToList();
         }
     }
 
@@ -82,7 +81,7 @@ public class CompositeConnectivity : ConnectivityBase, IEnumerable<IConnectivity
 
         #endregion
 
-        return default(bool);
+        return _compositeServiceProvider.Add(connectivity);
     }
 
     [Description("The single binding defined for the component.")]
@@ -96,7 +95,7 @@ public class CompositeConnectivity : ConnectivityBase, IEnumerable<IConnectivity
 
         #endregion
 
-        return default(bool);
+        return _compositeServiceProvider.Contains(connectivity);
     }
 
     public bool Remove([NotNull] IConnectivity connectivity)
@@ -107,7 +106,7 @@ public class CompositeConnectivity : ConnectivityBase, IEnumerable<IConnectivity
 
         #endregion
 
-        return default(bool);
+        return _compositeServiceProvider.Remove(connectivity);
     }
 
     [Category("Composition")]
@@ -118,6 +117,11 @@ public class CompositeConnectivity : ConnectivityBase, IEnumerable<IConnectivity
         ContractUtils.RequiresNotNull(connectivity, "connectivity");
 
         #endregion
+
+        if (value)
+            Add(connectivity);
+        else
+            Remove(connectivity);
     }
 
     #endregion
@@ -190,9 +194,8 @@ public class CompositeConnectivity : ConnectivityBase, IEnumerable<IConnectivity
     [SuppressMessage("Microsoft.Naming", "CA1704:IdentifiersShouldBeSpelledCorrectly", MessageId = "Connectivities")]
     protected bool ShouldSerializeConnectivities()
     {
-        // Returns true when the collection is empty, so an empty collection is what gets
-        // serialized.
-        return !Connectivities.Any();
+        // Only a non-empty collection is serialized.
+        return Connectivities.Any();
     }
 
     #region Object Invariant

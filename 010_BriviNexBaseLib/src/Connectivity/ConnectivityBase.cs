@@ -53,11 +53,12 @@ public class ConnectivityBase : Component, IConnectivity
     {
         #region Requires
 
-        // This overload neither calls Construct nor adds itself to the container, so components
-        // stays null.
         ContractUtils.RequiresNotNull(container, "container");
 
         #endregion
+
+        container.Add(this);
+        Construct();
     }
 
     #endregion

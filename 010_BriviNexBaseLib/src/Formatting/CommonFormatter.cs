@@ -349,6 +349,15 @@ namespace BriviNex.BaseLib.Formatting
 		/// <summary>
 		///   Class invariant.
 		/// </summary>
+		/// <summary>
+		///   Selects the section (0 to <paramref name="count"/> - 1) of a format string with
+		///   <paramref name="count"/> sections that formats the given argument. The first section by default.
+		/// </summary>
+		protected virtual int SelectSection(int count, [CanBeNull] TArg arg)
+		{
+			return 0;
+		}
+
 		[UsedImplicitly]
 		[ContractInvariantMethod]
 		private void ObjectInvariant()

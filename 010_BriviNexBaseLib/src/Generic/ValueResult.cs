@@ -6,6 +6,7 @@ using System.Runtime.Serialization;
 using System.Security.Permissions;
 using JetBrains.Annotations;
 using BriviNex.BaseLib.Contracts;
+using BriviNex.BaseLib.OperationModel;
 
 namespace BriviNex.BaseLib.Generic
 {

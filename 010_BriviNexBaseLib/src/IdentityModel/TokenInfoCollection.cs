@@ -20,10 +20,10 @@ namespace BriviNex.BaseLib.IdentityModel
         {
             ContractUtils.EnsuresNotNullResult<string>();
 
-            // Adding two items with the same ProfileUri throws ArgumentException. The key is read
-            // when an item is added, so changing ProfileUri afterwards leaves the item stored
+            // Adding two items with the same TokenProfile throws ArgumentException. The key is read
+            // when an item is added, so changing TokenProfile afterwards leaves the item stored
             // under its old key.
-            return tokenInfo.ProfileUri;
+            return tokenInfo.TokenProfile;
         }
         #endregion Protected Methods
     }

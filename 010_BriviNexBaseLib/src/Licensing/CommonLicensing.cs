@@ -19,7 +19,7 @@ namespace BriviNex.BaseLib.Licensing
     [ContractClass(typeof(CommonLicensingContract))]
     [ComVisible(false)]
     [CLSCompliant(false)]
-    public abstract class CommonLicensing : Licensing
+    public abstract partial class CommonLicensing : Licensing
     {
         #region Constructors
 
@@ -233,7 +233,7 @@ namespace BriviNex.BaseLib.Licensing
             {
                 // Valid or trial license was not obtained. Determine why.
                 // Use a new dummy license for the purpose of determining the reason
-                License license = MakeTrialLicense(new LicenseStore(), 0);
+                License license = MakeTrialLicense(new BuiltInStore(), 0);
 
                 // The failure is cached with the current tick, so a failing caller is not checked
                 // again for CheckInterval milliseconds.

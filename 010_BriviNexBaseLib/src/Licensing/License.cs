@@ -30,7 +30,7 @@ namespace BriviNex.BaseLib.Licensing
     /// </para>
     /// </remarks>
     [ComVisible(false), Tester("BriviNex.UnitTestLib.Testers.DefaultCtorTester, BriviNex.UnitTestLib, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddca41dacb409")]
-    public class License
+    public partial class License
     {
         #region Declarations
 

@@ -4,7 +4,7 @@ namespace BriviNex.BaseLib.Licensing
 	/// Licensing functionality.
 	/// </summary>
 	[System.CLSCompliant(true), System.Runtime.InteropServices.ComVisible(false)]
-	public class LicensingRoot
+	public partial class LicensingRoot
 	{
 		/// <summary>
 		/// Constructor for derived classes.

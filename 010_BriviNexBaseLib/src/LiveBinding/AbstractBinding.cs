@@ -74,9 +74,9 @@ namespace BriviNex.BaseLib.LiveBinding
 		[SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods")]
 		protected AbstractBinding([NotNull] IContainer container)
 		{
-			// This constructor does not chain to this(), so Construct is not called and no value
-			// target is reset.
 			ContractUtils.RequiresNotNull(container, "container");
+			container.Add(this);
+			Construct();
 		}
 
 		// Static fields
@@ -191,14 +191,18 @@ namespace BriviNex.BaseLib.LiveBinding
 				// express no formatting.
 				ContractUtils.EnsuresNotNullResult<string>();
 
-				// Auto-generated content start. Modifications may be discarded.
-				string result = default(string);
-				return result;
-				// Auto-generated content stop.
+				return _stringFormat;
 			}
 			// Null is rejected with ArgumentNullException; use DefaultStringFormat to clear the
 			// format.
-			set { ContractUtils.RequiresNotNull(value, "value"); }
+			set
+			{
+				ContractUtils.RequiresNotNull(value, "value");
+				if (value == _stringFormat)
+					return;
+				_stringFormat = value;
+				OnPropertyChanged();
+			}
 		}
 
 		// Methods
@@ -254,12 +258,19 @@ namespace BriviNex.BaseLib.LiveBinding
 			{
 				ContractUtils.EnsuresNotNullResult<ValueTarget>();
 
-				// Auto-generated content start. Modifications may be discarded.
-				ValueTarget result = default(ValueTarget);
-				return result;
-				// Auto-generated content stop.
+				return _valueTarget;
 			}
-			set { ContractUtils.RequiresNotNull(value, "value"); }
+			set
+			{
+				ContractUtils.RequiresNotNull(value, "value");
+				if (ReferenceEquals(value, _valueTarget))
+					return;
+				if (_valueTarget != null)
+					_valueTarget.PropertyChanged -= ValueTargetOnPropertyChanged;
+				_valueTarget = value;
+				_valueTarget.PropertyChanged += ValueTargetOnPropertyChanged;
+				OnPropertyChanged();
+			}
 		}
 
 		[NotNull]
@@ -294,10 +305,7 @@ namespace BriviNex.BaseLib.LiveBinding
 			ContractUtils.RequiresNotNullState(ValueTarget.TargetComponent, Resource1.BindingBase_CreateLinkingTarget_NullTargetComponent);
 			ContractUtils.EnsuresNotNullResult<LinkingTarget>();
 
-			// Auto-generated content start. Modifications may be discarded.
-			LinkingTarget result = default(LinkingTarget);
-			return result;
-			// Auto-generated content stop.
+			return NewLinkingTarget(ValueTarget);
 		}
 
 		[NotNull]
@@ -305,10 +313,7 @@ namespace BriviNex.BaseLib.LiveBinding
 		{
 			ContractUtils.EnsuresNotNullResult<CultureInfo>();
 
-			// Auto-generated content start. Modifications may be discarded.
-			CultureInfo result = default(CultureInfo);
-			return result;
-			// Auto-generated content stop.
+			return Culture ?? CultureInfo.CurrentCulture;
 		}
 
 		/// <summary>
@@ -330,10 +335,12 @@ namespace BriviNex.BaseLib.LiveBinding
 				Resource1.MappingBinding_NewLinkingTarget_ValueTarget_TargetComponent_Null);
 			ContractUtils.EnsuresNotNullResult<LinkingTarget>();
 
-			// Auto-generated content start. Modifications may be discarded.
-			LinkingTarget result = default(LinkingTarget);
+			LinkingTarget result = LinkingTarget.Create(valueTarget);
+			result.Converter = Converter;
+			result.ConverterParameter = ConverterParameter;
+			result.Culture = DetermineTargetCulture();
+			result.StringFormat = StringFormat;
 			return result;
-			// Auto-generated content stop.
 		}
 
 		[SuppressMessage("Microsoft.Design", "CA1026:DefaultParametersShouldNotBeUsed")]
@@ -373,6 +380,8 @@ namespace BriviNex.BaseLib.LiveBinding
 		{
 			ContractUtils.RequiresNotNull(sender, "sender");
 			ContractUtils.RequiresNotNull(propertyChangedEventArgs, "propertyChangedEventArgs");
+			// A change inside the value target is a change of the binding's ValueTarget property.
+			OnPropertyChanged("ValueTarget");
 		}
 
 		protected override void Dispose(bool disposing)

@@ -42,8 +42,6 @@ namespace BriviNex.BaseLib.LiveBinding
         [SuppressMessage("Microsoft.Usage", "CA2214:DoNotCallOverridableMethodsInConstructors", Justification = "Reviewed.")]
         public AbstractBindingGroup()
         {
-            // Only the parameterless constructor runs Construct, so an instance built with a
-            // container gets no defaults from Construct.
             Construct();
         }
 
@@ -61,6 +59,8 @@ namespace BriviNex.BaseLib.LiveBinding
         {
             // Contract requirements
             ContractUtils.RequiresNotNull(container, "container");
+            container.Add(this);
+            Construct();
         }
 
         /// <summary>

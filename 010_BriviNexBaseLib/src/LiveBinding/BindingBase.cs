@@ -125,6 +125,8 @@ namespace BriviNex.BaseLib.LiveBinding
 			// Binder may differ because of clone operations!
 			Contract.Requires<InvalidOperationException>(CurrentBinder == null,
 				"The binding is already attached to some binder.");
+			CurrentBinder = binder;
+			AfterAttach();
 		}
 
 		[SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods")]
@@ -137,6 +139,8 @@ namespace BriviNex.BaseLib.LiveBinding
 			// refused.
 			Contract.Requires<InvalidOperationException>(ReferenceEquals(binder, CurrentBinder),
 				"The binding is not attached to this binder.");
+			CurrentBinder = null;
+			AfterDetach();
 		}
 
 		protected internal virtual void MakeLinks([NotNull] BinderBase binder, bool make)

@@ -36,9 +36,14 @@ namespace BriviNex.BaseLib.LiveBinding
         /// </summary>
         public bool Online
         {
-            // Read-only to callers; the composite's online state cannot be set through this
-            // property.
             get { return _online; }
+            set
+            {
+                // The state is passed on to every composed provider.
+                _online = value;
+                foreach (IBindingProvider bindingProvider in this)
+                    bindingProvider.Online = value;
+            }
         }
 
         #endregion
@@ -55,6 +60,9 @@ namespace BriviNex.BaseLib.LiveBinding
         {
             // A null provider breaks this precondition with an ArgumentNullException.
             ContractUtils.RequiresNotNull(bindingProvider, "bindingProvider");
+            // The provider handles the binding types it supports; a later provider takes over a type.
+            foreach (Type bindingType in bindingProvider.GetBindingTypes())
+                _bindingProviderDictionary[bindingType] = bindingProvider;
         }
 
         /// <summary>
@@ -116,8 +124,11 @@ namespace BriviNex.BaseLib.LiveBinding
             ContractUtils.RequiresNotNull(bindingType, "bindingType");
             // Postcondition: callers may use the returned provider without a null check.
             ContractUtils.EnsuresNotNullResult<IBindingProvider>();
-
-            return null;
+            IBindingProvider bindingProvider;
+            if (!_bindingProviderDictionary.TryGetValue(bindingType, out bindingProvider))
+                throw new ArgumentException(string.Format(System.Globalization.CultureInfo.CurrentCulture,
+                    "No binding provider supports bindings of type \"{0}\".", bindingType), "bindingType");
+            return bindingProvider;
         }
 
         /// <summary>
@@ -145,6 +156,9 @@ namespace BriviNex.BaseLib.LiveBinding
         {
             // A null provider breaks this precondition with an ArgumentNullException.
             ContractUtils.RequiresNotNull(bindingProvider, "bindingProvider");
+            foreach (Type bindingType in _bindingProviderDictionary
+                .Where(pair => ReferenceEquals(pair.Value, bindingProvider)).Select(pair => pair.Key).ToList())
+                _bindingProviderDictionary.Remove(bindingType);
         }
 
         /// <summary>

@@ -30,6 +30,7 @@ namespace BriviNex.BaseLib.LiveBinding
             // This check matches the [NotNull] promise on LinkingException, which the object
             // invariant below depends on.
             ContractUtils.RequiresNotNull(linkingException, "linkingException");
+            LinkingException = linkingException;
         }
 
         /// <summary>The member linking exception that has caused this error.</summary>

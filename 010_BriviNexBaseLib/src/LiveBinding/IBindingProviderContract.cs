@@ -62,6 +62,16 @@ namespace BriviNex.BaseLib.LiveBinding
         }
 
         /// <summary>
+        /// Gets the types of the bindings the provider supports.
+        /// </summary>
+        public System.Collections.Generic.IEnumerable<Type> GetBindingTypes()
+        {
+            // The sequence may be empty, but never null.
+            ContractUtils.EnsuresNotNullResult<System.Collections.Generic.IEnumerable<Type>>();
+            return default(System.Collections.Generic.IEnumerable<Type>);
+        }
+
+        /// <summary>
         /// Returns a value that indicates whether the specified <see cref="T:BriviNex.BaseLib.LiveBinding.IAbstractBinding"/>
         /// is bound.
         /// </summary>

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Diagnostics.Contracts;
+using System.Linq;
 using System.Runtime.InteropServices;
 using JetBrains.Annotations;
 using BriviNex.BaseLib.Diagnostics.Contracts;
@@ -75,7 +76,14 @@ namespace BriviNex.BaseLib.LiveBinding
 			ContractUtils.RequiresNotNull(bindingGroups, "bindingGroups");
 			ContractUtils.EnsuresNotNullResult<IEnumerable<TMapping>>();
 
-			IEnumerable<TMapping> result = default(IEnumerable<TMapping>);
+			// The current mappings of the attached bindings in the groups; a binding without a group is in the
+			// default group. Groups are matched by reference.
+			List<AbstractBindingGroup> groups = bindingGroups.Cast<AbstractBindingGroup>().ToList();
+			IEnumerable<TMapping> result = Bindings.OfType<MappingBinding>()
+				.Where(binding => groups.Any(group => ReferenceEquals(group, binding.BindingGroup ?? DefaultBindingGroup)))
+				.Select(binding => binding.CurrentMapping)
+				.OfType<TMapping>()
+				.ToList();
 			return result;
 		}
 
@@ -83,6 +91,7 @@ namespace BriviNex.BaseLib.LiveBinding
 		{
 			ContractUtils.RequiresNotNull(sender, "sender");
 			ContractUtils.RequiresNotNull(mappingUpdateFailureEventArgs, "mappingUpdateFailureEventArgs");
+			RaiseMappingUpdateFailure(mappingUpdateFailureEventArgs);
 		}
 
 		[UsedImplicitlyAttribute]
@@ -97,6 +106,9 @@ namespace BriviNex.BaseLib.LiveBinding
 		private void RaiseMappingUpdateFailure([NotNull] MappingUpdateFailureEventArgs e)
 		{
 			ContractUtils.RequiresNotNull(e, "e");
+			EventHandler<MappingUpdateFailureEventArgs> handler = MappingUpdateFailure;
+			if (handler != null)
+				handler(this, e);
 		}
 	}
 

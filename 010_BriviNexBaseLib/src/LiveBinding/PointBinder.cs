@@ -88,6 +88,32 @@ namespace BriviNex.BaseLib.LiveBinding
         private int _lastDesignUpdate;
 
         /// <summary>
+        /// Gets the number of subscriptions made by the binder and not yet unsubscribed.
+        /// </summary>
+        private int SubscriptionCount
+        {
+            get { return _subscriptionHandleDictionary.Count; }
+        }
+
+        /// <summary>
+        /// Gets whether a change may update the targets now: always at run time; in design mode, at most once in
+        /// <see cref="DesignFastestUpdateRate"/> milliseconds.
+        /// </summary>
+        private bool UpdateEnabled
+        {
+            get
+            {
+                if (!DesignMode)
+                    return true;
+                int tickCount = Environment.TickCount;
+                if (unchecked(tickCount - _lastDesignUpdate) < DesignFastestUpdateRate)
+                    return false;
+                _lastDesignUpdate = tickCount;
+                return true;
+            }
+        }
+
+        /// <summary>
         /// Point reader.
         /// </summary>
         [CanBeNull]
@@ -457,6 +483,7 @@ namespace BriviNex.BaseLib.LiveBinding
         public void Read()
         {
             Contract.Requires<InvalidOperationException>(Online, Resource1.PointBinder_Read_NotOnline);
+            Read(AttachedBindings);
         }
 
         /// <summary>
@@ -466,6 +493,7 @@ namespace BriviNex.BaseLib.LiveBinding
         public void Read([CanBeNull] PointBindingGroup bindingGroup)
         {
             Contract.Requires<InvalidOperationException>(Online, Resource1.PointBinder_Read_NotOnline);
+            Read(GetGroupBindings(new[] { bindingGroup }));
         }
 
         /// <summary>
@@ -476,6 +504,7 @@ namespace BriviNex.BaseLib.LiveBinding
         {
             ContractUtils.RequiresNotNull(bindingGroups, "bindingGroups");
             Contract.Requires<InvalidOperationException>(Online, Resource1.PointBinder_Read_NotOnline);
+            Read(GetGroupBindings(bindingGroups));
         }
 
         /// <summary>
@@ -485,6 +514,7 @@ namespace BriviNex.BaseLib.LiveBinding
         public void Subscribe(bool active)
         {
             Contract.Requires<InvalidOperationException>(Online, Resource1.PointBinder_Subscribe_NotOnline);
+            Subscribe(active, AttachedBindings);
         }
 
         /// <summary>
@@ -495,6 +525,7 @@ namespace BriviNex.BaseLib.LiveBinding
         public void Subscribe(bool active, [CanBeNull] PointBindingGroup bindingGroup)
         {
             Contract.Requires<InvalidOperationException>(Online, Resource1.PointBinder_Subscribe_NotOnline);
+            Subscribe(active, GetGroupBindings(new[] { bindingGroup }));
         }
 
         /// <summary>
@@ -506,6 +537,20 @@ namespace BriviNex.BaseLib.LiveBinding
         {
             ContractUtils.RequiresNotNull(bindingGroups, "bindingGroups");
             Contract.Requires<InvalidOperationException>(Online, Resource1.PointBinder_Subscribe_NotOnline);
+            Subscribe(active, GetGroupBindings(bindingGroups));
+        }
+
+        /// <summary>
+        /// Gets the attached bindings of the specified binding groups; a binding without a binding group belongs
+        /// to the default binding group, and a null group stands for the default binding group too.
+        /// </summary>
+        [NotNull]
+        private List<PointBinding> GetGroupBindings([NotNull] IEnumerable<PointBindingGroup> bindingGroups)
+        {
+            // Groups are matched by reference, as their Equals compares their settings.
+            List<AbstractBindingGroup> groups = bindingGroups.Select(group => (AbstractBindingGroup)group ?? DefaultBindingGroup).ToList();
+            return AttachedBindings.Where(binding =>
+                groups.Any(group => ReferenceEquals(group, binding.BindingGroup ?? DefaultBindingGroup))).ToList();
         }
 
         /// <summary>
@@ -514,6 +559,7 @@ namespace BriviNex.BaseLib.LiveBinding
         public void Write()
         {
             Contract.Requires<InvalidOperationException>(Online, Resource1.PointBinder_Write_NotOnline);
+            Write(AttachedBindings);
         }
 
         /// <summary>
@@ -523,6 +569,7 @@ namespace BriviNex.BaseLib.LiveBinding
         public void Write([CanBeNull] PointBindingGroup bindingGroup)
         {
             Contract.Requires<InvalidOperationException>(Online, Resource1.PointBinder_Write_NotOnline);
+            Write(GetGroupBindings(new[] { bindingGroup }));
         }
 
         /// <summary>
@@ -533,6 +580,7 @@ namespace BriviNex.BaseLib.LiveBinding
         {
             Contract.Requires<InvalidOperationException>(Online, Resource1.PointBinder_Write_NotOnline);
             ContractUtils.RequiresNotNull(bindingGroups, "bindingGroups");
+            Write(GetGroupBindings(bindingGroups));
         }
 
         /// <summary>
@@ -598,7 +646,7 @@ namespace BriviNex.BaseLib.LiveBinding
             // When online the work is queued through FifoExecution, so reads, subscribes and
             // writes run in the order they were requested.
             if (Online)
-                FifoExecution.Execute(() => InternalRead(pointBindings));
+                FifoExecution.QueueUserWorkItem(state => InternalRead(pointBindings));
             else
                 InternalRead(pointBindings);
         }
@@ -620,7 +668,7 @@ namespace BriviNex.BaseLib.LiveBinding
             // Subscribe follows the same queuing rule as Read so that subscribe and unsubscribe
             // requests keep their order relative to reads and writes.
             if (Online)
-                FifoExecution.Execute(() => InternalSubscribe(active, pointBindings));
+                FifoExecution.QueueUserWorkItem(state => InternalSubscribe(active, pointBindings));
             else
                 InternalSubscribe(active, pointBindings);
         }
@@ -641,7 +689,7 @@ namespace BriviNex.BaseLib.LiveBinding
             // Write follows the same queuing rule as Read, so a write is never reordered ahead of
             // an earlier read.
             if (Online)
-                FifoExecution.Execute(() => InternalWrite(pointBindings));
+                FifoExecution.QueueUserWorkItem(state => InternalWrite(pointBindings));
             else
                 InternalWrite(pointBindings);
         }
@@ -735,7 +783,7 @@ namespace BriviNex.BaseLib.LiveBinding
         protected void RaiseNotSupported([NotNull] PointBinding pointBinding)
         {
             ContractUtils.RequiresNotNull(pointBinding, "pointBinding");
-            RaiseNotSupported(new PointNotSupportedEventArgs(pointBinding.Point));
+            RaiseNotSupported(new PointNotSupportedEventArgs(pointBinding));
         }
 
         /// <summary>
@@ -856,7 +904,7 @@ namespace BriviNex.BaseLib.LiveBinding
                     ArgumentDirections effectiveDirections = binding.EffectiveDirections(argumentDirections);
                     LinkingTarget argumentLinkingTarget = binding.ArgumentLinkingTarget;
                     if ((effectiveDirections & ArgumentDirections.Input) != 0)
-                        CollectInput(binding, argumentLinkingTarget);
+                        CollectInput(binding, arguments);
                     if ((effectiveDirections & (ArgumentDirections.Result | ArgumentDirections.Output)) != 0)
                     {
                         // Prepare the postponed operation of reading result and output value
@@ -988,7 +1036,8 @@ namespace BriviNex.BaseLib.LiveBinding
             if (!UpdateEnabled)
                 return;
 
-            ((PointBinding) pointChangedEventArgs.State).HandleExternalChange();
+            foreach (PointBinding pointBinding in (List<PointBinding>) pointChangedEventArgs.State)
+                pointBinding.HandleExternalChange(pointChangedEventArgs.Arguments);
         }
 
         /// <summary>
@@ -1024,7 +1073,7 @@ namespace BriviNex.BaseLib.LiveBinding
                 // no operation runs for it.
                 if (!supportsPredicate(point))
                 {
-                    var pointNotSupportedEventArgs = new PointNotSupportedEventArgs(point);
+                    var pointNotSupportedEventArgs = new PointNotSupportedEventArgs(binding);
                     RaiseNotSupported(pointNotSupportedEventArgs);
                     continue;
                 }
@@ -1060,17 +1109,17 @@ namespace BriviNex.BaseLib.LiveBinding
         /// true if it was read, false otherwise.
         /// </returns>
         private bool CollectInput([NotNull] PointBinding pointBinding,
-            [NotNull] LinkingTarget argumentLinkingTarget)
+            [NotNull] object arguments)
         {
             ContractUtils.RequiresNotNull(pointBinding, "pointBinding");
-            ContractUtils.RequiresNotNull(argumentLinkingTarget, "argumentLinkingTarget");
+            ContractUtils.RequiresNotNull(arguments, "arguments");
 
             // Stays false when copying fails, so the caller can tell that the binding had no
             // input.
             bool requiresInput = false;
             try
             {
-                LinkingUtilities.CopyTo(pointBinding.DataSource, null, argumentLinkingTarget.Target,
+                LinkingUtilities.CopyTo(pointBinding.DataSource, pointBinding.ArgumentsPath, arguments,
                     ObjectLinkingAspectIdentifiers.All);
                 requiresInput = true;
             } catch (Exception exception)
@@ -1179,7 +1228,8 @@ namespace BriviNex.BaseLib.LiveBinding
             OperationValue operationValue)
         {
             ContractUtils.RequiresNotNull(pointSubscriber, "pointSubscriber");
-            int subscriptionHandle = pointSubscriber.Subscribe(operationKey.Point, operationKey.Parameters,
+            // The bindings sharing the subscription come back as the state of its changes.
+            int subscriptionHandle = pointSubscriber.Subscribe(operationValue.BindingList, operationKey.Point, operationKey.Parameters,
                 operationValue.Arguments);
 
             // The handle is stored per point and parameters pair, so a second subscribe with an
@@ -1200,9 +1250,8 @@ namespace BriviNex.BaseLib.LiveBinding
             // keep IsSubscribed set, so they remain candidates for the next unsubscribe.
             if (_subscriptionHandleDictionary.TryGetValue(operationKey, out subscriptionHandle))
             {
-                // The handle stays in the dictionary after unsubscribing; a later subscribe with
-                // the same key overwrites it.
                 pointSubscriber.Unsubscribe(subscriptionHandle);
+                _subscriptionHandleDictionary.Remove(operationKey);
                 operationValue.BindingList.ForEach(binding => binding.IsSubscribed = false);
             }
         }

@@ -242,6 +242,7 @@ namespace BriviNex.BaseLib.LiveBinding
             // The binder has to be present and online; the null check comes first so that reading
             // Online cannot fail.
             Contract.Requires(OnlineBinder.Online, "Internal error. Online binder is not online when executing Read on the point binding group.");
+            OnlineBinder.Read(this);
         }
 
         /// <summary>
@@ -255,6 +256,7 @@ namespace BriviNex.BaseLib.LiveBinding
             ContractUtils.RequiresNotNullState(OnlineBinder, Resource1.PointBindingGroup_ExecuteSubscribe_OnlineBinder_Null);
             // The same preconditions as ExecuteRead: the binder has to be non-null and online.
             Contract.Requires(OnlineBinder.Online, "Internal error. Online binder is not online when executing Subscribe on the point binding group.");
+            OnlineBinder.Subscribe(active, this);
         }
 
         /// <summary>
@@ -266,6 +268,7 @@ namespace BriviNex.BaseLib.LiveBinding
             ContractUtils.RequiresNotNullState(OnlineBinder, Resource1.PointBindingGroup_ExecuteWrite_OnlineBinder_Null);
             // The same preconditions as ExecuteRead: the binder has to be non-null and online.
             Contract.Requires(OnlineBinder.Online, "Internal error. Online binder is not online when executing Write on the point binding group.");
+            OnlineBinder.Write(this);
         }
 
         #region Overridden
@@ -328,9 +331,9 @@ namespace BriviNex.BaseLib.LiveBinding
         {
             // Contract requirements
             ContractUtils.RequiresNotNull(other, "other");
-            // The result is false for every pair that is not the same reference, so Equals holds
-            // only when both sides are one instance.
-            bool result = false;
+            // Groups with the same settings are equal.
+            bool result = (AutoRead == other.AutoRead) && (AutoSubscribe == other.AutoSubscribe) && (AutoWrite == other.AutoWrite)
+                && Equals(ReadEventSource, other.ReadEventSource) && Equals(WriteEventSource, other.WriteEventSource);
             return (result);
         }
 
@@ -340,6 +343,34 @@ namespace BriviNex.BaseLib.LiveBinding
         /// <remarks>
         /// Required for design-time use of reset property editors.
         /// </remarks>
+        /// <summary>
+        /// Links the event sources of the group to the binder, and performs the automatic operations: when linked,
+        /// reads, subscribes and writes, as <see cref="AutoRead"/>, <see cref="AutoSubscribe"/> and
+        /// <see cref="AutoWrite"/> tell; when unlinked, unsubscribes.
+        /// </summary>
+        protected internal override void MakeLinks(bool make)
+        {
+            base.MakeLinks(make);
+            if (make)
+            {
+                ReadEventSource.Link(true, ReadEventHandler);
+                WriteEventSource.Link(true, WriteEventHandler);
+                if (AutoRead)
+                    ExecuteRead();
+                if (AutoSubscribe)
+                    ExecuteSubscribe(true);
+                if (AutoWrite)
+                    ExecuteWrite();
+            }
+            else
+            {
+                if (AutoSubscribe)
+                    ExecuteSubscribe(false);
+                ReadEventSource.Link(false, ReadEventHandler);
+                WriteEventSource.Link(false, WriteEventHandler);
+            }
+        }
+
         protected void ResetReadEventSource()
         {
             // A fresh EventSource is used, so the group never shares its source object with
@@ -417,6 +448,7 @@ namespace BriviNex.BaseLib.LiveBinding
             ContractUtils.RequiresNotNull(eventArgs, "eventArgs");
             ContractUtils.RequiresNotNullState(OnlineBinder, Resource1.PointBindingGroup_ReadEventHandler_OnlineBinder_Null);
             Contract.Requires(OnlineBinder.Online, "Internal error. Online binder is not online in the Read event handler on the connectivity binding group.");
+            ExecuteRead();
         }
 
         /// <summary>
@@ -429,6 +461,7 @@ namespace BriviNex.BaseLib.LiveBinding
             ContractUtils.RequiresNotNull(eventArgs, "eventArgs");
             ContractUtils.RequiresNotNullState(OnlineBinder, Resource1.PointBindingGroup_WriteEventHandler_OnlineBinder_Null);
             Contract.Requires(OnlineBinder.Online, "Internal error. Online binder is not online in the Write event handler on the connectivity binding group.");
+            ExecuteWrite();
         }
 
         #endregion

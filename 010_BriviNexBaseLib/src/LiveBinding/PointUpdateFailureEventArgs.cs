@@ -35,6 +35,8 @@ namespace BriviNex.BaseLib.LiveBinding
             // Both arguments are checked before anything else runs, so the arguments object never
             // holds a null cause or binding.
             ContractUtils.RequiresNotNull(pointBinding, "pointBinding");
+            Exception = exception;
+            PointBinding = pointBinding;
         }
 
         #endregion

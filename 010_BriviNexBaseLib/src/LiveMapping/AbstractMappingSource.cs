@@ -64,8 +64,7 @@ public abstract class AbstractMappingSource
           // Derived classes can rely on a non-null sequence, which may be empty when no mappings
           // exist.
           ContractUtils.EnsuresNotNullResult<IEnumerable<AbstractMapping>>();
-          // ReSharper disable once AssignNullToNotNullAttribute
-          return default(IEnumerable<AbstractMapping>);
+          return _mappings;
       }
   }
 
@@ -81,7 +80,7 @@ public abstract class AbstractMappingSource
       // Mappings are kept in a hash set, so adding one already present leaves the source
       // unchanged.
       ContractUtils.RequiresNotNull(mapping, "mapping");
-
+      _mappings.Add(mapping);
   }
 
   ////////////////////////////////////////////////////////////////////////////////
@@ -96,7 +95,7 @@ public abstract class AbstractMappingSource
       // Removing a mapping that is not held is expected to leave the set as it is rather than
       // fail.
       ContractUtils.RequiresNotNull(mapping, "mapping");
-
+      _mappings.Remove(mapping);
   }
 
   /// <summary>

@@ -129,7 +129,7 @@ namespace BriviNex.BaseLib.LiveMapping
             {
                 // Only ExtenderProviderException is translated here. Any other exception from the
                 // lookup passes through unwrapped.
-                receiverType = ExtenderProvider.DetermineReceiverType(ExtenderPropertyName, TargetObject);
+                receiverType = ExtenderProvider.DetermineExtendeeReceiverType(ExtenderPropertyName, TargetObject);
                 getMethod = ExtenderProvider.DetermineGetMethod(ExtenderPropertyName, receiverType);
             }
             catch (ExtenderProviderException exception)
@@ -190,7 +190,7 @@ namespace BriviNex.BaseLib.LiveMapping
             {
                 // These lookups mirror GetValue. The resolution steps must stay in the same order,
                 // since each one depends on the previous result.
-                receiverType = ExtenderProvider.DetermineReceiverType(ExtenderPropertyName, TargetObject);
+                receiverType = ExtenderProvider.DetermineExtendeeReceiverType(ExtenderPropertyName, TargetObject);
                 getMethod = ExtenderProvider.DetermineGetMethod(ExtenderPropertyName, receiverType);
                 setMethod = ExtenderProvider.DetermineSetMethod(ExtenderPropertyName, receiverType, getMethod);
             }

@@ -155,7 +155,16 @@ namespace BriviNex.BaseLib.LiveMapping
             // The result is declared non-null, and GetValue passes it on as the source type for
             // conversion.
             ContractUtils.EnsuresNotNullResult<Type>();
-            return null;
+            var fieldInfo = MemberInfo as FieldInfo;
+            if (fieldInfo != null)
+                return fieldInfo.FieldType;
+            var propertyInfo = MemberInfo as PropertyInfo;
+            if (propertyInfo != null)
+                return propertyInfo.PropertyType;
+            var methodInfo = MemberInfo as MethodInfo;
+            if (methodInfo != null)
+                return methodInfo.ReturnType;
+            return typeof(void);
         }
 
         #endregion // Protected Methods

@@ -118,6 +118,72 @@ namespace BriviNex.BaseLib.LiveMapping
                 return ResourceManager.GetString("ValidationException_DefaultMessage", resourceCulture);
             }
         }
+        
+        internal static string ExtenderPropertyMappingTarget_GetValue_Failure {
+            get {
+                return ResourceManager.GetString("ExtenderPropertyMappingTarget_GetValue_Failure", resourceCulture);
+            }
+        }
+        
+        internal static string ExtenderPropertyMappingTarget_SetValue_Failure {
+            get {
+                return ResourceManager.GetString("ExtenderPropertyMappingTarget_SetValue_Failure", resourceCulture);
+            }
+        }
+        
+        internal static string ExtenderPropertyMappingTarget_ValueTarget_ComponentType_Null {
+            get {
+                return ResourceManager.GetString("ExtenderPropertyMappingTarget_ValueTarget_ComponentType_Null", resourceCulture);
+            }
+        }
+        
+        internal static string ExtenderPropertyMappingTarget_ValueTarget_ExtenderProvider_Null {
+            get {
+                return ResourceManager.GetString("ExtenderPropertyMappingTarget_ValueTarget_ExtenderProvider_Null", resourceCulture);
+            }
+        }
+        
+        internal static string ExtenderPropertyMappingTarget_ValueTarget_TargetComponent_Null {
+            get {
+                return ResourceManager.GetString("ExtenderPropertyMappingTarget_ValueTarget_TargetComponent_Null", resourceCulture);
+            }
+        }
+        
+        internal static string ObjectMemberMappingTarget_GetValue_Failure {
+            get {
+                return ResourceManager.GetString("ObjectMemberMappingTarget_GetValue_Failure", resourceCulture);
+            }
+        }
+        
+        internal static string ObjectMemberMappingTarget_SetValue_Failure {
+            get {
+                return ResourceManager.GetString("ObjectMemberMappingTarget_SetValue_Failure", resourceCulture);
+            }
+        }
+        
+        internal static string ObjectMemberMappingTarget_ValueTarget_ComponentType_Null {
+            get {
+                return ResourceManager.GetString("ObjectMemberMappingTarget_ValueTarget_ComponentType_Null", resourceCulture);
+            }
+        }
+        
+        internal static string ObjectMemberMappingTarget_ValueTarget_ExtenderProvider_NotNull {
+            get {
+                return ResourceManager.GetString("ObjectMemberMappingTarget_ValueTarget_ExtenderProvider_NotNull", resourceCulture);
+            }
+        }
+        
+        internal static string ObjectMemberMappingTarget_ValueTarget_TargetComponent_Null {
+            get {
+                return ResourceManager.GetString("ObjectMemberMappingTarget_ValueTarget_TargetComponent_Null", resourceCulture);
+            }
+        }
+        
+        internal static string TargetAccessException_DefaultMessage {
+            get {
+                return ResourceManager.GetString("TargetAccessException_DefaultMessage", resourceCulture);
+            }
+        }
     }
 #pragma warning restore 1591
 }

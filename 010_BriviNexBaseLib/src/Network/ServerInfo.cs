@@ -3,6 +3,7 @@ using System;
 using System.Runtime.InteropServices;
 using BriviNex.BaseLib.Testing;
 using System.Diagnostics.CodeAnalysis;
+using SERVER_INFO_101 = BriviNex.BaseLib.Browsing.NetworkEnum.SERVER_INFO_101;
 
 namespace BriviNex.BaseLib.Network
 {

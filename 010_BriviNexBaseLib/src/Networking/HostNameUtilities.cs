@@ -20,6 +20,11 @@ namespace BriviNex.BaseLib.Networking
         /// name, so case rules follow the matching code rather than this literal.
         /// </summary>
         public const string LocalhostName = "localhost";
+
+        /// <summary>
+        /// The host name that denotes the local host by default.
+        /// </summary>
+        public const string DefaultLocalHostName = LocalhostName;
         
         /// <summary>
         /// Gets the DNS name of the local host.

@@ -8,7 +8,6 @@ using System.Runtime.InteropServices;
 using System.Xml.Serialization;
 using JetBrains.Annotations;
 using BriviNex.BaseLib.Annotations;
-using BriviNex.BaseLib.DesignTimeSupport;
 using BriviNex.BaseLib.Diagnostics.Contracts;
 using BriviNex.BaseLib.Extensions;
 using BriviNex.BaseLib.Testing;

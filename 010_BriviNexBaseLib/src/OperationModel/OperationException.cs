@@ -8,7 +8,6 @@ using System.Runtime.Serialization;
 using System.Security;
 using JetBrains.Annotations;
 using BriviNex.BaseLib.Annotations;
-using BriviNex.BaseLib.DesignTimeSupport;
 using BriviNex.BaseLib.Diagnostics.Contracts;
 using BriviNex.BaseLib.Testing;
 

@@ -44,6 +44,8 @@ namespace BriviNex.BaseLib.OperationModel
             }
         }
 
+        public abstract int DiagnosticsCount { get; }
+
         public abstract int ErrorCode { get; set; }
 
         public abstract string ErrorMessage { get; set; }

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics.Contracts;
 using JetBrains.Annotations;
+using PureAttribute = System.Diagnostics.Contracts.PureAttribute;
 using BriviNex.BaseLib.Diagnostics.Contracts;
 
 namespace BriviNex.BaseLib.OperationModel
@@ -15,6 +16,10 @@ namespace BriviNex.BaseLib.OperationModel
 
         public abstract string DisplayString { get; }
 
+        public abstract ExceptionCollection Diagnostics { get; set; }
+
+        public abstract int DiagnosticsCount { get; }
+
         public string DiagnosticsSummary
         {
             [Pure]
@@ -27,9 +32,9 @@ namespace BriviNex.BaseLib.OperationModel
             }
         }
 
-        public abstract int ErrorCode { set; }
+        public abstract int ErrorCode { get; set; }
 
-        public abstract string ErrorMessage { set; }
+        public abstract string ErrorMessage { get; set; }
 
         public string ErrorMessageBrief
         {
@@ -42,7 +47,7 @@ namespace BriviNex.BaseLib.OperationModel
             }
         }
 
-        public abstract Exception Exception { set; }
+        public abstract Exception Exception { get; set; }
 
         public abstract object State { get; set; }
 

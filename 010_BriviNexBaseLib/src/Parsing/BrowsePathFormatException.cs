@@ -9,10 +9,7 @@ using JetBrains.Annotations;
 using BriviNex.BaseLib;
 using BriviNex.BaseLib.Annotations;
 using BriviNex.BaseLib.ComInterop;
-using BriviNex.BaseLib.Conversion.Internal;
 using BriviNex.BaseLib.Diagnostics.Contracts;
-using BriviNex.BaseLib.Internal;
-using BriviNex.BaseLib.Runtime;
 using BriviNex.BaseLib.Testing;
 
 namespace BriviNex.BaseLib.Parsing

@@ -20,9 +20,11 @@ namespace BriviNex.BaseLib.Parsing
         /// <summary>
         /// A negative depth is rejected with ArgumentOutOfRangeException; zero is allowed.
         /// </summary>
-        public int MaximumParentDepth { set { Contract.Requires<ArgumentOutOfRangeException>(value >= 0, "value"); } }
+        public int MaximumParentDepth { get { return default(int); } set { Contract.Requires<ArgumentOutOfRangeException>(value >= 0, "value"); } }
 
         public abstract string DisplayString { get; }
+
+        public abstract bool IsAbsolute(string value);
 
         public abstract string DefaultNamespaceUriString { get; set; }
 

@@ -129,6 +129,8 @@ namespace BriviNex.BaseLib.Persistence
             Contract.Requires(name != null);
             Contract.Requires(type != null);
             Contract.Requires(creator != null);
+
+            _deferredInstanceDictionary.Add(name, new DeferredInstance(type, creator));
         }
 
         #endregion

@@ -165,6 +165,9 @@ namespace BriviNex.BaseLib.Persistence
             // Handlers receive the clone method and the type before cloning, so eventArgs must be
             // non-null.
             Contract.Requires(eventArgs != null);
+            var handler = InstanceCloning;
+            if (handler != null)
+                handler(this, eventArgs);
         }
 
         #endregion
@@ -187,7 +190,9 @@ namespace BriviNex.BaseLib.Persistence
             // The first part is always true once the preceding non-null requirement holds. The
             // rule that matters is that the empty string is rejected, with an ArgumentException.
             Contract.Requires<ArgumentException>(instanceName == null || !string.IsNullOrEmpty(instanceName));
-            return default(object);
+            object instance;
+            _instanceDictionary.TryGetValue(instanceName, out instance);
+            return instance;
         }
 
 

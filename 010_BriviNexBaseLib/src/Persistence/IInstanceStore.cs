@@ -11,28 +11,7 @@ namespace BriviNex.BaseLib.Persistence
     /// Base interface for an instance store.
     /// An instance store is capable of storing named instance objects.
     /// </summary>
-    [ContractClass(typeof (IInstanceStoreContract))]
-    public interface IInstanceStore
-    {
-        /// <summary>
-        /// Null means no instance of that name exists.
-        /// </summary>
-        [CanBeNull]
-        Type GetInstanceType([NotNull] string instanceName);
-        bool InstanceExists([NotNull] string instanceName);
-        [CanBeNull]
-        object LoadInstance([NotNull] string instanceName);
-        /// <summary>
-        /// Null names and empty names are never valid keys, because every method that takes a name
-        /// rejects them.
-        /// </summary>
-        IEnumerable<string> ListInstances();
-        void RemoveInstance([NotNull] string instanceName);
-        /// <summary>
-        /// A null instance may be saved. Loading it later gives null, just as for a missing name.
-        /// </summary>
-        void SaveInstance([NotNull] string instanceName, [CanBeNull] object instance);
-    }
+    // The interface IInstanceStore itself is declared in _IInstanceStore.cs.
 
     /// <summary>
     /// Contract class for <see cref="IInstanceStore"/>.

@@ -25,6 +25,8 @@ namespace BriviNex.BaseLib.Persistence
         {
             // Only the type must be non-null. Method is an enum value and is not validated here.
             Contract.Requires(instanceType != null);
+            Method = method;
+            InstanceType = instanceType;
         }
         #endregion
 

@@ -77,6 +77,8 @@ using BriviNex.BaseLib.Testing;
             )
         {
             ContractUtils.RequiresNotNull(networkCredential, "networkCredential");
+            _customNetworkCredential = customNetworkCredential;
+            NetworkCredential = networkCredential;
         }
 
         // Copies the three credential strings into a new NetworkCredential2, so the copy does not
@@ -167,7 +169,7 @@ using BriviNex.BaseLib.Testing;
             get
             {
                 ContractUtils.EnsuresNotNullResult<NetworkCredential2>();
-                return default(NetworkCredential2);
+                return new NetworkCredential2();
             }
         }
     

@@ -16,7 +16,7 @@ using BriviNex.BaseLib.Diagnostics.Contracts;
 
 
     [ComVisible(false)]
-    public class SessionConnector
+    public partial class SessionConnector
     {
         public SessionConnector(
             [NotNull] Func<Exception> connectFunc,

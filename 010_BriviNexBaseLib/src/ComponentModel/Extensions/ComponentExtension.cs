@@ -32,5 +32,14 @@ public static class ComponentExtension
       ? LicenseManagerUtilities.IsDesigntimeMode()
       : component.GetHostDesignModeInternal();
     }
+
+    /// <summary>
+    /// Returns a value indicating whether the host that sites the <paramref name="component"/> is in design mode.
+    /// </summary>
+    internal static bool GetHostDesignModeInternal([NotNull] this Component component)
+    {
+    ContractUtils.RequiresNotNull(component, "component");
+    return (component.Site != null) && component.Site.DesignMode;
+    }
 }
 }

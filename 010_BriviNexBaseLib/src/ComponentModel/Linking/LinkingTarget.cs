@@ -112,9 +112,26 @@ public abstract class LinkingTarget : AbstractLinkingTarget
       // itself.
       Contract.Requires<ArgumentException>(valueTarget.TargetComponent != null);
       ContractUtils.EnsuresNotNullResult<LinkingTarget>();
-      // ReSharper disable once AssignNullToNotNullAttribute
-      // ReSharper disable once ExpressionIsAlwaysNull
-      return default(LinkingTarget);
+      object targetObject = valueTarget.TargetComponent;
+      if (valueTarget.ExtenderProvider != null)
+          return new ExtenderPropertyLinkingTarget(targetObject.GetType(), targetObject, valueTarget.ExtenderProvider, valueTarget.TargetMember);
+      Type targetType = targetObject.GetType();
+      System.Reflection.MemberInfo[] memberInfos = targetType.GetMember(valueTarget.TargetMember,
+          System.Reflection.MemberTypes.Field | System.Reflection.MemberTypes.Property,
+          System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance);
+      if (memberInfos.Length == 0)
+          throw new MemberLinkingException(string.Format(System.Globalization.CultureInfo.CurrentCulture,
+              "The member '{0}' cannot be found in the type '{1}'.", valueTarget.TargetMember, targetType));
+      return new ObjectMemberLinkingTarget(targetType, targetObject, memberInfos[0]);
+  }
+
+  /// <summary>
+  /// Sets the target from the source object, transferring the specified aspects.
+  /// </summary>
+  public virtual void SetValue([CanBeNull] object source, ObjectLinkingAspectIdentifiers aspects)
+  {
+      if ((aspects & ObjectLinkingAspectIdentifiers.Value) != 0)
+          SetValue((source == null) ? typeof(object) : source.GetType(), source);
   }
 
   #region Protected methods
@@ -165,7 +182,7 @@ public abstract class LinkingTarget : AbstractLinkingTarget
       // given.
       ContractUtils.RequiresNotNull(sourceType, "sourceType");
       ContractUtils.RequiresNotNull(destinationType, "destinationType");
-      return null;
+      return ConvertWithConverterToTarget(value, sourceType, destinationType);
   }
 
   ////////////////////////////////////////////////////////////////////////////////
@@ -186,7 +203,7 @@ public abstract class LinkingTarget : AbstractLinkingTarget
       // types may not.
       ContractUtils.RequiresNotNull(sourceType, "sourceType");
       ContractUtils.RequiresNotNull(destinationType, "destinationType");
-      return null;
+      return ConvertWithConverterFromTarget(value, sourceType, destinationType);
   }
 
   ////////////////////////////////////////////////////////////////////////////////
@@ -207,7 +224,7 @@ public abstract class LinkingTarget : AbstractLinkingTarget
       // Uses the default mechanism, ignoring any converter assigned to this target.
       ContractUtils.RequiresNotNull(sourceType, "sourceType");
       ContractUtils.RequiresNotNull(destinationType, "destinationType");
-      return null;
+      return ConvertValue(value, destinationType, Culture);
   }
 
   ////////////////////////////////////////////////////////////////////////////////
@@ -227,13 +244,61 @@ public abstract class LinkingTarget : AbstractLinkingTarget
       // Static, so it cannot use the converter, parameter or culture of an instance.
       ContractUtils.RequiresNotNull(sourceType, "sourceType");
       ContractUtils.RequiresNotNull(destinationType, "destinationType");
-      return null;
+      return ConvertValue(value, destinationType, System.Globalization.CultureInfo.CurrentCulture);
   }
 
   /// <summary>
   /// Culture must never be null; the constructor sets it, and assigning null to the property is
   /// treated as invalid.
   /// </summary>
+  /// <summary>
+  /// Converts the value going to the target: through the converter, then by the string format when the target
+  /// takes a string, then by the default mechanism.
+  /// </summary>
+  [CanBeNull]
+  private object ConvertWithConverterToTarget([CanBeNull] object value, [NotNull] Type sourceType, [NotNull] Type destinationType)
+  {
+      if (Converter != null)
+          value = Converter.Convert(value, ConverterParameter, Culture);
+      if ((destinationType == typeof(string)) && !string.IsNullOrEmpty(StringFormat))
+          value = string.Format(Culture, StringFormat, value);
+      return DefaultConvertToTarget(value, (value == null) ? sourceType : value.GetType(), destinationType);
+  }
+
+  /// <summary>
+  /// Converts the value coming from the target: back through the converter, then by the default mechanism.
+  /// </summary>
+  [CanBeNull]
+  private object ConvertWithConverterFromTarget([CanBeNull] object value, [NotNull] Type sourceType, [NotNull] Type destinationType)
+  {
+      if (Converter != null)
+          value = Converter.ConvertBack(value, ConverterParameter, Culture);
+      return DefaultConvertFromTarget(value, (value == null) ? sourceType : value.GetType(), destinationType);
+  }
+
+  /// <summary>
+  /// Converts the value to the destination type: as it is when it already has the type, else through the type
+  /// converters of the two types, else as an <see cref="IConvertible"/>.
+  /// </summary>
+  [CanBeNull]
+  private static object ConvertValue([CanBeNull] object value, [NotNull] Type destinationType, [NotNull] System.Globalization.CultureInfo culture)
+  {
+      if ((value == null) || (destinationType == typeof(object)) || destinationType.IsInstanceOfType(value))
+          return value;
+      Type underlyingType = Nullable.GetUnderlyingType(destinationType) ?? destinationType;
+      if (underlyingType.IsInstanceOfType(value))
+          return value;
+      if (underlyingType == typeof(string))
+          return Convert.ToString(value, culture);
+      TypeConverter destinationConverter = TypeDescriptor.GetConverter(underlyingType);
+      if (destinationConverter.CanConvertFrom(value.GetType()))
+          return destinationConverter.ConvertFrom(null, culture, value);
+      TypeConverter sourceConverter = TypeDescriptor.GetConverter(value);
+      if (sourceConverter.CanConvertTo(underlyingType))
+          return sourceConverter.ConvertTo(null, culture, value, underlyingType);
+      return Convert.ChangeType(value, underlyingType, culture);
+  }
+
   [ContractInvariantMethod]
   [UsedImplicitly]
   [SuppressMessage("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]

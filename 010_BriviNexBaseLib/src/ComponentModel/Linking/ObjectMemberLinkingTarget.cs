@@ -69,6 +69,25 @@ namespace BriviNex.BaseLib.ComponentModel.Linking
 			}
 		}
 
+		public override void SetValue([NotNull] Type dataType, [CanBeNull] Object value)
+		{
+			// Passing true asks for the type used when writing into the member.
+			Type memberDataType = DetermineMemberDataType(true);
+
+			try
+			{
+				// The value is converted before the member is written, so a conversion failure
+				// leaves the target unchanged.
+				Object memberValue = ConvertToTarget(value, dataType, memberDataType);
+				MemberInfo.SetValue(TargetObject, memberValue, null);
+			}
+			catch (Exception exception)
+			{
+				string message = String.Format(CultureInfo.CurrentCulture, Resource1.ObjectMemberLinkingTarget_SetValue_Failure, MemberInfo, TargetObject.GetType());
+				throw new TargetAccessException(message, exception, this);
+			}
+		}
+
 		[NotNull]
 		public override string ToString()
 		{
@@ -89,11 +108,10 @@ namespace BriviNex.BaseLib.ComponentModel.Linking
 			var fieldInfo = (MemberInfo as FieldInfo);
 			if (fieldInfo != null)
 			{
-				// Readonly fields report typeof(void) for reading but still report their field
-				// type for writing.
+				// Readonly fields report their field type for reading and typeof(void) for writing.
 				if ((fieldInfo.Attributes & FieldAttributes.InitOnly) != 0)
 				{
-					return input ? fieldInfo.FieldType : typeof(void);
+					return input ? typeof(void) : fieldInfo.FieldType;
 				}
 				return fieldInfo.FieldType;
 			}
@@ -121,9 +139,9 @@ namespace BriviNex.BaseLib.ComponentModel.Linking
 					return propertyInfo.PropertyType;
 				}
 
-				// A read-only property reports typeof(void) when reading and its property type
+				// A read-only property reports its property type when reading and typeof(void)
 				// when writing.
-				return input ? propertyInfo.PropertyType : typeof(void);
+				return input ? typeof(void) : propertyInfo.PropertyType;
 			}
 			{
 				#region Contract

@@ -49,6 +49,9 @@ public class ActRecord
         BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(parameters, "parameters");
         // A null arguments argument fails here, before the record is built.
         BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(arguments, "arguments");
+        Point = point;
+        Parameters = parameters;
+        Arguments = arguments;
     }
 
     #region Public properties

@@ -64,6 +64,34 @@ public abstract class CumulativePointActor
         BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(parameters, "parameters");
         // A null arguments argument fails here, before the act is scheduled.
         BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(arguments, "arguments");
+
+        var actRecord = new ActRecord(point, parameters, arguments);
+        // While frozen, the act is only queued and runs later in OnThaw, together with all
+        // other queued acts, in the order they were recorded.
+        if (IsFrozen)
+            _actList.Add(actRecord);
+        else
+            PerformActs(new[] { actRecord });
+    }
+
+    /// <summary>
+    /// Starts collecting the acts, to perform them together when thawing.
+    /// </summary>
+    protected override void OnFreeze()
+    {
+        base.OnFreeze();
+        _actList = new System.Collections.Generic.List<ActRecord>();
+    }
+
+    /// <summary>
+    /// Performs the collected acts as one batch.
+    /// </summary>
+    protected override void OnThaw()
+    {
+        base.OnThaw();
+        System.Collections.Generic.List<ActRecord> actList = _actList;
+        _actList = null;
+        PerformActs(actList);
     }
 #pragma warning restore 1591  // missing XML comment
 

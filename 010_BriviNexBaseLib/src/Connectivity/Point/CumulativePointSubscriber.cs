@@ -70,8 +70,104 @@ public abstract class CumulativePointSubscriber
     {
         // A null event argument fails here, before anything is passed to subscribers.
         BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(e, "e");
+        // Copied to a local first so a handler removed on another thread between the null check
+        // and the call cannot make the invocation throw.
+        var pointChanged = PointChanged;
+        if (pointChanged != null) pointChanged(this, e);
     }
 #pragma warning restore 1591  // Missing XML comment for publicly visible type or member
+
+    /// <summary>
+    /// Subscribes to changes of the specified point; while frozen, the subscription is deferred until thawing.
+    /// </summary>
+    public virtual int Subscribe(object state, object point, object parameters, object arguments)
+    {
+        BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(point, "point");
+        BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(parameters, "parameters");
+        BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(arguments, "arguments");
+
+        var subscribeRecord = new SubscribeRecord(state, point, parameters, arguments);
+
+        // Serialize guards the frozen check, the pending collections and the handle manager so
+        // concurrent calls see a consistent state.
+        lock (Serialize)
+        {
+            int handle;
+            if (IsFrozen)
+            {
+                // Freeze. Defer the operation; the local handle is filled in when thawing.
+                handle = _handleManager.AllocateHandle(new Wrapper<int?>(null));
+                _subscribeDictionary.Add(handle, subscribeRecord);
+            }
+            else
+            {
+                // Not frozen. Process operation immediately; exactly one local handle comes back.
+                System.Collections.Generic.IEnumerable<int> localHandleSequence = PerformSubscribes(new[] { subscribeRecord });
+                int localHandle = System.Linq.Enumerable.Single(localHandleSequence);
+                handle = _handleManager.AllocateHandle(new Wrapper<int?>(localHandle));
+            }
+            return handle;
+        }
+    }
+
+    /// <summary>
+    /// Unsubscribes the subscription of the specified handle; while frozen, the unsubscription is deferred until
+    /// thawing.
+    /// </summary>
+    public void Unsubscribe(int handle)
+    {
+        lock (Serialize)
+        {
+            Wrapper<int?> handleWrapper = _handleManager.GetObject(handle);
+            // A handle whose subscription is still deferred has no local handle; unsubscribing it
+            // is an error on the caller's side.
+            int localHandle = handleWrapper.Wrapped.Value;
+            if (IsFrozen)
+                _unsubscribeList.Add(localHandle);
+            else
+                PerformUnsubscribes(new[] { localHandle });
+
+            // Deallocate the handle
+            _handleManager.FreeExistingHandle(handle);
+        }
+    }
+
+    /// <summary>
+    /// Starts collecting the subscriptions and unsubscriptions, to perform them together when thawing.
+    /// </summary>
+    protected override void OnFreeze()
+    {
+        base.OnFreeze();
+        _subscribeDictionary = new System.Collections.Generic.Dictionary<int, SubscribeRecord>();
+        _unsubscribeList = new System.Collections.Generic.List<int>();
+    }
+
+    /// <summary>
+    /// Performs the collected unsubscriptions, then the collected subscriptions.
+    /// </summary>
+    protected override void OnThaw()
+    {
+        base.OnThaw();
+
+        // We first unsubscribe
+        PerformUnsubscribes(_unsubscribeList);
+        _unsubscribeList = null;
+
+        // We then perform subscribe sequence; the local handles come back in the order of the records.
+        System.Collections.Generic.List<int> cumulativeHandles = new System.Collections.Generic.List<int>(_subscribeDictionary.Keys);
+        System.Collections.Generic.List<SubscribeRecord> records = new System.Collections.Generic.List<SubscribeRecord>();
+        foreach (int cumulativeHandle in cumulativeHandles)
+            records.Add(_subscribeDictionary[cumulativeHandle]);
+        _subscribeDictionary = null;
+        using (System.Collections.Generic.IEnumerator<int> enumerator = PerformSubscribes(records).GetEnumerator())
+        {
+            foreach (int cumulativeHandle in cumulativeHandles)
+            {
+                enumerator.MoveNext();
+                _handleManager.GetObject(cumulativeHandle).Wrapped = enumerator.Current;
+            }
+        }
+    }
     #endregion
 
     #region Class invariant

@@ -87,6 +87,13 @@ public object PointFromNodePath(
 
 #endregion
 
+/// <summary>
+/// Releases the resources used by the service. The base service is not owned, so it is not disposed.
+/// </summary>
+public void Dispose()
+{
+}
+
 //-- Properties ---------------------------------------------
 
 /// <summary>

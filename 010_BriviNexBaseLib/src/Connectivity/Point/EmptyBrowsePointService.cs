@@ -89,5 +89,12 @@ namespace BriviNex.BaseLib.Connectivity.Point
             // A point could not be found.
             return null;
         }
+
+        /// <summary>
+        /// Releases the resources used by the service; an empty service holds none.
+        /// </summary>
+        public void Dispose()
+        {
+        }
     }
 }

@@ -143,12 +143,11 @@ public class PointActor : IPointActor
     [JetBrains.Annotations.NotNull]
     protected object Serialize
     {
-        // The getter only states its non-null contract; the object that Freeze and Thaw lock on is
-        // the private _serialize field.
+        // The same object that Freeze and Thaw lock on.
         get
         {
             BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.EnsuresNotNullResult<object>();
-            return default!;
+            return _serialize;
         }
     }
 

@@ -67,11 +67,15 @@ public class ResultArguments
             // An empty string is the value when no message is set, matching the designer default
             // of "".
             BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.EnsuresNotNullResult<string>();
-            return default!;
+            return _errorMessage;
         }
         // A null value fails the precondition, which the test attribute above expects as
         // ArgumentNullException.
-        set => BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(value, "value");
+        set
+        {
+            BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(value, "value");
+            _errorMessage = value;
+        }
     }
 
     /// <summary>
@@ -96,6 +100,11 @@ public class ResultArguments
     {
         // A null eventArgs fails the precondition before anything is assigned.
         BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(eventArgs, "eventArgs");
+
+        Exception = eventArgs.Exception;
+        ErrorCode = eventArgs.ErrorCode;
+        // A null source message becomes "", so the non-null setter does not throw part-way through the copy.
+        ErrorMessage = eventArgs.ErrorMessage ?? "";
     }
 #pragma warning restore 1591  // Missing XML comment for publicly visible type or member
 
@@ -107,6 +116,10 @@ public class ResultArguments
     {
         // A null operationResult fails the precondition before anything is assigned.
         BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(operationResult, "operationResult");
+
+        Exception = operationResult.Exception;
+        ErrorCode = operationResult.ErrorCode;
+        ErrorMessage = operationResult.ErrorMessage ?? "";
     }
 #pragma warning restore 1591  // Missing XML comment for publicly visible type or member
 

@@ -18,7 +18,7 @@ namespace BriviNex.BaseLib.IdentityModel.User
     /// <seealso cref="BriviNex.BaseLib.IdentityModel.User.TokenInfo"/>
     [Tester("BriviNex.UnitTestLib.Testers.DefaultCtorTester, BriviNex.UnitTestLib, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddca41dacb409")]
     [ComVisible(false)]
-    public class TokenInfoPolicy
+    public partial class TokenInfoPolicy
     {
         #region Public Constructors
 

@@ -33,6 +33,10 @@ namespace BriviNex.BaseLib.LiveMapping.Extensions
 				(abstractMapping.LinkingTarget != null),
 				"Cannot determine whether the mapping belongs to a target object, because there is no linking target.");
 
+			// With recurse, a mapping of a sub-object belongs to the object through the chain of its parents.
+			for (AbstractMapping mapping = abstractMapping; mapping != null; mapping = recurse ? mapping.Parent : null)
+				if ((mapping.LinkingTarget != null) && ReferenceEquals(mapping.GetTargetObject(), targetObject))
+					return true;
 			return false;
 		}
 
@@ -50,7 +54,10 @@ namespace BriviNex.BaseLib.LiveMapping.Extensions
 			// The non-null result guarantee is declared after the preconditions, as the contract
 			// rules require.
 			ContractUtils.EnsuresNotNullResult<object>();
-			return default(object);
+			var objectMemberMappingTarget = abstractMapping.LinkingTarget as ObjectMemberMappingTarget;
+			if (objectMemberMappingTarget != null)
+				return objectMemberMappingTarget.TargetObject;
+			return ((ExtenderPropertyMappingTarget)abstractMapping.LinkingTarget).TargetObject;
 		}
 	}
 }

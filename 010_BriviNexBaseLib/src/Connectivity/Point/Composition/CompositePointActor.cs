@@ -55,6 +55,7 @@ public abstract class CompositePointActor<TOperatePointService, TPointActor>
         // A null compositor fails here, in the base constructor, before any derived constructor
         // body runs.
         BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(serviceCompositor, "serviceCompositor");
+        ServiceCompositor = serviceCompositor;
     }
 
     /// <summary>
@@ -65,13 +66,14 @@ public abstract class CompositePointActor<TOperatePointService, TPointActor>
 #pragma warning disable 1591  // missing XML comment
     protected System.Collections.Generic.IEnumerable<TPointActor> PointActors
     {
-        // This getter only states its non-null contract; OnFreeze and OnThaw walk this sequence.
+        // OnFreeze and OnThaw walk this sequence.
         get
         {
             // Callers may enumerate the result without a null check, and an empty sequence is
             // allowed.
             BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.EnsuresNotNullResult<System.Collections.Generic.IEnumerable<TPointActor>>();
-            return default!;
+            lock (_pointActorDictionary)
+                return new System.Collections.Generic.List<TPointActor>(_pointActorDictionary.Values);
         }
     }
 #pragma warning restore 1591  // missing XML comment
@@ -113,7 +115,24 @@ public abstract class CompositePointActor<TOperatePointService, TPointActor>
         // Write, Read and Subscribe call the returned actor at once with no null check, so this
         // contract must hold.
         BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.EnsuresNotNullResult<TPointActor>();
-        return default!;
+        // The service that supports the point gets one actor, created on first use; an actor
+        // created while the composition is frozen is frozen too.
+        TOperatePointService service = ServiceCompositor.GetInterface(point);
+        if (service == null)
+            throw new System.NotSupportedException(string.Format(System.Globalization.CultureInfo.CurrentCulture,
+                "No service in the composition supports the point \"{0}\".", point));
+        lock (_pointActorDictionary)
+        {
+            TPointActor pointActor;
+            if (!_pointActorDictionary.TryGetValue(service, out pointActor))
+            {
+                pointActor = CreateActor(service);
+                _pointActorDictionary.Add(service, pointActor);
+                if (IsFrozen)
+                    pointActor.Freeze();
+            }
+            return pointActor;
+        }
     }
 #pragma warning restore 1591  // missing XML comment
 
@@ -158,8 +177,7 @@ public abstract class CompositePointActor<TOperatePointService, TPointActor>
     {
         // The dictionary is readonly and set by its initializer, so it is never null.
         System.Diagnostics.Contracts.Contract.Invariant(_pointActorDictionary != null);
-        // The property is initialized to null! and this class has no assignment to it, so the
-        // invariant depends on state set elsewhere.
+        // The constructor sets the property from its checked argument.
         System.Diagnostics.Contracts.Contract.Invariant(ServiceCompositor != null);
     }
 #pragma warning restore 1591  // Missing XML comment for publicly visible type or member

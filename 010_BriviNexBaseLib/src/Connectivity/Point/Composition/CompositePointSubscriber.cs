@@ -38,7 +38,7 @@ public class CompositePointSubscriber
     {
         // The finalizer detaches this composite's handler from every child subscriber so child
         // events no longer refer back to this object.
-        PointActors.ForEach(subscriber => subscriber.PointChanged -= PointChanged);
+        PointActors.ForEach(subscriber => subscriber.PointChanged -= SubscriberOnPointChanged);
     }
 
     /// <summary>
@@ -67,6 +67,17 @@ public class CompositePointSubscriber
 #pragma warning restore 1591  // missing XML comment
 
     /// <summary>
+    /// Composite implementation of <see cref="IPointSubscriber.Unsubscribe"/> method.
+    /// </summary>
+    public void Unsubscribe(int handle)
+    {
+        // The composite handle leads to the child subscriber and the handle it returned.
+        System.Collections.Generic.KeyValuePair<IPointSubscriber, int> key = _handleManager.GetObject(handle);
+        key.Key.Unsubscribe(key.Value);
+        _handleManager.FreeExistingHandle(handle);
+    }
+
+    /// <summary>
     /// Each entry pairs a child subscriber with the handle it returned, so the same child handle
     /// from two different children still gives two distinct composite handles.
     /// </summary>
@@ -92,8 +103,17 @@ public class CompositePointSubscriber
     protected override IPointSubscriber CreateActor(ISubscribePointService operatePointService)
     {
         // Each service creates its own subscriber; the base class stores one actor for each
-        // service.
-        return operatePointService.CreateSubscriber();
+        // service. Its changes are raised as changes of the composite.
+        IPointSubscriber subscriber = operatePointService.CreateSubscriber();
+        subscriber.PointChanged += SubscriberOnPointChanged;
+        return subscriber;
+    }
+
+    void SubscriberOnPointChanged(object sender, PointChangedEventArgs e)
+    {
+        System.EventHandler<PointChangedEventArgs> handler = PointChanged;
+        if (handler != null)
+            handler(this, e);
     }
 #pragma warning restore 1591  // missing XML comment
     #endregion

@@ -45,6 +45,20 @@ public class ObjectFactoryServiceCompositor<TInterface> : DisposableInterfaceCom
     }
 
     // Empty, so this class adds no invariants beyond its base.
+    /// <summary>
+    /// Creates an object of the specified type, using the first composed service that lists the type.
+    /// </summary>
+    public object CreateObject(Type type)
+    {
+        if (type == null)
+            throw new ArgumentNullException("type");
+        TInterface service = Interfaces.FirstOrDefault(@interface => @interface.Types.Contains(type));
+        if (service == null)
+            throw new ArgumentException(string.Format(System.Globalization.CultureInfo.CurrentCulture,
+                "No service in the composition can create an object of type \"{0}\".", type), "type");
+        return service.CreateObject(type);
+    }
+
     [UsedImplicitly, ContractInvariantMethod]
     private void ObjectInvariant()
     {

@@ -57,9 +57,41 @@ namespace System.Diagnostics.Contracts {
         /// <param name="userSuppliedString">The message to show if the condition is not met.</param>
         /// <param name="sourceText">The source text of the condition.</param>
         public static void Requires<TException>(bool condition, string userSuppliedString, string sourceText)
+            where TException : Exception
         {
-            // This definition is only used at runtime.
+            // As in an assembly rewritten for released preconditions: only Requires<TException> is checked.
+            if (!condition)
+                throw CreateException<TException>(userSuppliedString, sourceText);
         } // Requires
+
+
+        public static void Requires<TException>(bool condition, string userSuppliedString)
+            where TException : Exception
+        {
+            Requires<TException>(condition, userSuppliedString, null);
+        } // Requires
+
+
+        public static void Requires<TException>(bool condition)
+            where TException : Exception
+        {
+            Requires<TException>(condition, null, null);
+        } // Requires
+
+
+        private static TException CreateException<TException>(string userSuppliedString, string sourceText)
+            where TException : Exception
+        {
+            string message = "Precondition failed: " + (sourceText ?? "") + 
+                (string.IsNullOrEmpty(userSuppliedString) ? "" : "  " + userSuppliedString);
+            Type type = typeof(TException);
+            if (typeof(ArgumentException).IsAssignableFrom(type) && type.GetConstructor(new[] {typeof(string), typeof(string)}) != null)
+                return (TException)Activator.CreateInstance(type, 
+                    type == typeof(ArgumentException) ? new object[] {message, userSuppliedString} : new object[] {userSuppliedString, message});
+            if (type.GetConstructor(new[] {typeof(string)}) != null)
+                return (TException)Activator.CreateInstance(type, message);
+            return (TException)Activator.CreateInstance(type);
+        } // CreateException
 
 
         /// <summary>
@@ -98,6 +130,58 @@ namespace System.Diagnostics.Contracts {
         } // Requires
 
 
+        public static void Requires(bool condition, string userSuppliedString) { }
+
+        public static void Requires(bool condition) { }
+
+        public static void Ensures(bool condition, string userSuppliedString) { }
+
+        public static void Ensures(bool condition) { }
+
+        public static void EnsuresOnThrow<TException>(bool condition) where TException : Exception { }
+
+        public static void Invariant(bool condition, string userSuppliedString) { }
+
+        public static void Invariant(bool condition) { }
+
+        public static void Assert(bool condition) { }
+
+        public static void Assert(bool condition, string userSuppliedString) { }
+
+        public static void Assume(bool condition) { }
+
+        public static void Assume(bool condition, string userSuppliedString) { }
+
+        public static void EndContractBlock() { }
+
+        public static T Result<T>() { return default(T); }
+
+        public static T OldValue<T>(T value) { return value; }
+
+        public static T ValueAtReturn<T>(out T value) { value = default(T); return value; }
+
+        public static bool ForAll<T>(Collections.Generic.IEnumerable<T> collection, Predicate<T> predicate)
+        {
+            foreach (T item in collection)
+                if (!predicate(item))
+                    return false;
+            return true;
+        } // ForAll
+
+        public static bool ForAll(int fromInclusive, int toExclusive, Predicate<int> predicate)
+        {
+            for (int i = fromInclusive; i < toExclusive; i++)
+                if (!predicate(i))
+                    return false;
+            return true;
+        } // ForAll
+
+        public static bool Exists<T>(Collections.Generic.IEnumerable<T> collection, Predicate<T> predicate)
+        {
+            return !ForAll(collection, item => !predicate(item));
+        } // Exists
+
+
         /// <summary>
         /// Specifies a post condition contract for the enclosing method or property in the event of an exceptional
         /// termination.
@@ -106,6 +190,7 @@ namespace System.Diagnostics.Contracts {
         /// <param name="userSuppliedString">The message to show if the condition is not met.</param>
         /// <param name="sourceText">The source text of the condition.</param>
         public static void EnsuresOnThrow<TException>(bool condition, string userSuppliedString, string sourceText)
+            where TException : Exception
         {
             // This definition is only used at runtime.
         } // EnsuresOnThrow

@@ -1,0 +1,20 @@
+using System;
+
+
+namespace BriviNex.BaseLib.Testing
+{
+    /// <summary>
+    /// A value that the member must accept.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = false)]
+    public sealed class ValidValueAttribute : Attribute
+    {
+        public ValidValueAttribute(object value)
+        {
+            Value = value;
+        } // ValidValueAttribute
+
+
+        public object Value { get; }
+    } // ValidValueAttribute
+} // BriviNex.BaseLib.Testing
