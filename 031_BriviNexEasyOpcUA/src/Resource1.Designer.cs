@@ -2,7 +2,7 @@ namespace BriviNex.EasyOpc.UA
 {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    internal class Resource1 {
+    internal partial class Resource1 {
 
         private static global::System.Resources.ResourceManager resourceMan;
 

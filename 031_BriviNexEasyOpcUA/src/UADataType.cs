@@ -96,19 +96,19 @@ namespace BriviNex.EasyOpc.UA
             // int[,]. Ranks whose shape is not fixed map to object.
             switch (valueRank)
             {
-                case UAValueRank.ScalarOrOneDimension:
+                case UAValueRanks.ScalarOrOneDimension:
                     resultType = typeof(object);
                     break;
-                case UAValueRank.Any:
+                case UAValueRanks.Any:
                     resultType = typeof(object);
                     break;
-                case UAValueRank.Scalar:
+                case UAValueRanks.Scalar:
                     resultType = dataType;
                     break;
-                case UAValueRank.OneOrMoreDimensions:
+                case UAValueRanks.OneOrMoreDimensions:
                     resultType = typeof(object);
                     break;
-                case UAValueRank.OneDimension:
+                case UAValueRanks.OneDimension:
                     // MakeArrayType() gives a vector T[]. MakeArrayType(1) would give a different
                     // type, T[*], which is why this case is handled separately.
                     resultType = dataType.MakeArrayType();

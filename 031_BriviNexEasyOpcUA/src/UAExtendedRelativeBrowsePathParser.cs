@@ -12,6 +12,8 @@ using BriviNex.EasyOpc;
 using BriviNex.EasyOpc.UA.Extensions;
 
 
+using BriviNex.EasyOpc.UA.AddressSpace;
+
 namespace BriviNex.EasyOpc.UA
 {
 

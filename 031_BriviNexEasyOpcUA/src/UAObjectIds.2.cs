@@ -1,3 +1,5 @@
+using BriviNex.EasyOpc.UA.AddressSpace;
+
 namespace BriviNex.EasyOpc.UA
 {
 	/// <summary>

@@ -2,6 +2,8 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using JetBrains.Annotations;
 
+using BriviNex.EasyOpc.UA.AddressSpace;
+
 namespace BriviNex.EasyOpc.UA
 {
     // ReSharper disable InconsistentNaming
@@ -15,7 +17,7 @@ namespace BriviNex.EasyOpc.UA
     /// Please refer to the official version of UA Specification for any authoritative information,
     /// <see cref="O:BriviNex.EasyOpc.UA.UANodeId.IsStandard" text="See Also" />.
     /// </remarks>
-    public static class UAObjectIds
+    public static partial class UAObjectIds
     {
         /// <summary>
         /// Node that organizes nested elements that expose the diagnostics for the Server's <see cref="UASession" />s.

@@ -2,6 +2,8 @@ using System.Diagnostics.CodeAnalysis;
 using Opc.Ua;
 using JetBrains.Annotations;
 
+using BriviNex.EasyOpc.UA.AddressSpace;
+
 namespace BriviNex.EasyOpc.UA
 {
 	/// <summary>

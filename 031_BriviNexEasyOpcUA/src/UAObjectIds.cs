@@ -5,6 +5,8 @@ using Opc.Ua;
 
 #pragma warning disable 1591 // Missing XML comment for publicly visible type or member
 
+using BriviNex.EasyOpc.UA.AddressSpace;
+
 namespace BriviNex.EasyOpc.UA
 {
     public static partial class UAObjectIds

@@ -10,6 +10,8 @@ using BriviNex.EasyOpc.UA.Extensions;
 using BriviNex.EasyOpc.UA.Toolkit;
 
 
+using BriviNex.EasyOpc.UA.AddressSpace;
+
 namespace BriviNex.EasyOpc.UA
 {
 

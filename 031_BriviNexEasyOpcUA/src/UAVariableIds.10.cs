@@ -3,6 +3,8 @@ using JetBrains.Annotations;
 using CA = System.Diagnostics.CodeAnalysis;
 using Core = Opc.Ua;
 
+using BriviNex.EasyOpc.UA.AddressSpace;
+
 namespace BriviNex.EasyOpc.UA
 {
     /// <summary>

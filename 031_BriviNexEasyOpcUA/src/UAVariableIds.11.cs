@@ -4,6 +4,8 @@ using JetBrains.Annotations;
 
 using Opc.Ua;
 
+using BriviNex.EasyOpc.UA.AddressSpace;
+
 namespace BriviNex.EasyOpc.UA
 {
 /// <summary>

@@ -5,6 +5,8 @@ using Opc.Ua;
 
 using Contract = System.Diagnostics.Contracts.Contract;
 
+using BriviNex.EasyOpc.UA.AddressSpace;
+
 namespace BriviNex.EasyOpc.UA
 {
 /// <summary>

@@ -5,6 +5,8 @@ using Opc.Ua;
 
 #endregion
 
+using BriviNex.EasyOpc.UA.AddressSpace;
+
 namespace BriviNex.EasyOpc.UA
 {
 ////////////////////////////////////////////////////////////////////////////////

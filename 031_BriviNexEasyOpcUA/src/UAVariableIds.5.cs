@@ -1,5 +1,7 @@
 using JetBrains.Annotations;
 
+using BriviNex.EasyOpc.UA.AddressSpace;
+
 namespace BriviNex.EasyOpc.UA
 {
     public static partial class UAVariableIds

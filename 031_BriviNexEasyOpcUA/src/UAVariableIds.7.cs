@@ -2,6 +2,8 @@ using System.Diagnostics.CodeAnalysis;
 using JetBrains.Annotations;
 using Opc.Ua;
 
+using BriviNex.EasyOpc.UA.AddressSpace;
+
 namespace BriviNex.EasyOpc.UA
 {
     /// <summary>

@@ -1,6 +1,8 @@
 using JetBrains.Annotations;
 
 
+using BriviNex.EasyOpc.UA.AddressSpace;
+
 namespace BriviNex.EasyOpc.UA
 {
     /// <summary>

@@ -2,6 +2,8 @@ using JetBrains.Annotations;
 
 using CodeAnalysis = System.Diagnostics.CodeAnalysis;
 
+using BriviNex.EasyOpc.UA.AddressSpace;
+
 namespace BriviNex.EasyOpc.UA
 {
     /// <summary>

@@ -1,6 +1,7 @@
 using JetBrains.Annotations;
 
-using BriviNex.EasyOpc.UA.Implementation;
+
+using BriviNex.EasyOpc.UA.AddressSpace;
 
 namespace BriviNex.EasyOpc.UA
 {

@@ -2,6 +2,8 @@ using JetBrains.Annotations;
 using BriviNex.BaseLib.Contracts;
 using Opc.Ua;
 
+using BriviNex.EasyOpc.UA.AddressSpace;
+
 namespace BriviNex.EasyOpc.UA
 {
     public static partial class UAObjectIds

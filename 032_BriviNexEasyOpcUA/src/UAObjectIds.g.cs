@@ -1,9 +1,11 @@
+using BriviNex.EasyOpc.UA.AddressSpace;
+
 namespace BriviNex.EasyOpc.UA
 {
     /// <summary>
     /// Defines %OPC UA node ids for well-known objects.
     /// </summary>
-    public static class UAObjectIds
+    public static partial class UAObjectIds
     {
         /// <summary>
         /// <see cref="UANodeId"/> of the <c>MethodNode_Encoding_DefaultBinary</c> object.

@@ -1,3 +1,5 @@
+using BriviNex.EasyOpc.UA.AddressSpace;
+
 namespace BriviNex.EasyOpc.UA;
 
 /// <summary>
@@ -32,7 +34,7 @@ public static class UAReferenceTypeIds
             // getter, because Code Contracts only recognizes contract calls placed before any
             // other code in a member body. The same call opens every getter in this class.
             BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-            return default;
+            return new UANodeId(Opc.Ua.ReferenceTypeIds.References);
         }
     }
 
@@ -55,7 +57,7 @@ public static class UAReferenceTypeIds
         get
         {
             BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-            return default;
+            return new UANodeId(Opc.Ua.ReferenceTypeIds.NonHierarchicalReferences);
         }
     }
 
@@ -77,7 +79,7 @@ public static class UAReferenceTypeIds
         get
         {
             BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-            return default;
+            return new UANodeId(Opc.Ua.ReferenceTypeIds.HierarchicalReferences);
         }
     }
     
@@ -99,7 +101,7 @@ public static class UAReferenceTypeIds
         get
         {
             BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-            return default;
+            return new UANodeId(Opc.Ua.ReferenceTypeIds.HasChild);
         }
     }
 
@@ -120,7 +122,7 @@ public static class UAReferenceTypeIds
         get
         {
             BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-            return default;
+            return new UANodeId(Opc.Ua.ReferenceTypeIds.Organizes);
         }
     }
 
@@ -141,7 +143,7 @@ public static class UAReferenceTypeIds
         get
         {
             BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-            return default;
+            return new UANodeId(Opc.Ua.ReferenceTypeIds.HasEventSource);
         }
     }
     
@@ -161,7 +163,7 @@ public static class UAReferenceTypeIds
         get
         {
             BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-            return default;
+            return new UANodeId(Opc.Ua.ReferenceTypeIds.HasModellingRule);
         }
     }
 
@@ -180,7 +182,7 @@ public static class UAReferenceTypeIds
         get
         {
             BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-            return default;
+            return new UANodeId(Opc.Ua.ReferenceTypeIds.HasEncoding);
         }
     }
 
@@ -199,7 +201,7 @@ public static class UAReferenceTypeIds
         get
         {
             BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-            return default;
+            return new UANodeId(Opc.Ua.ReferenceTypeIds.HasDescription);
         }
     }
     
@@ -220,7 +222,7 @@ public static class UAReferenceTypeIds
         get
         {
             BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-            return default;
+            return new UANodeId(Opc.Ua.ReferenceTypeIds.HasTypeDefinition);
         }
     }
 
@@ -241,7 +243,7 @@ public static class UAReferenceTypeIds
         get
         {
             BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-            return default;
+            return new UANodeId(Opc.Ua.ReferenceTypeIds.GeneratesEvent);
         }
     }
 
@@ -261,7 +263,7 @@ public static class UAReferenceTypeIds
         get
         {
             BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-            return default;
+            return new UANodeId(Opc.Ua.ReferenceTypeIds.AlwaysGeneratesEvent);
         }
     }
     
@@ -280,7 +282,7 @@ public static class UAReferenceTypeIds
         get
         {
             BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-            return default;
+            return new UANodeId(Opc.Ua.ReferenceTypeIds.Aggregates);
         }
     }
 
@@ -301,7 +303,7 @@ public static class UAReferenceTypeIds
         get
         {
             BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-            return default;
+            return new UANodeId(Opc.Ua.ReferenceTypeIds.HasSubtype);
         }
     }
     
@@ -321,7 +323,7 @@ public static class UAReferenceTypeIds
         get
         {
             BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-            return default;
+            return new UANodeId(Opc.Ua.ReferenceTypeIds.HasProperty);
         }
     }
 
@@ -341,7 +343,7 @@ public static class UAReferenceTypeIds
         get
         {
             BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-            return default;
+            return new UANodeId(Opc.Ua.ReferenceTypeIds.HasComponent);
         }
     }
     
@@ -362,7 +364,7 @@ public static class UAReferenceTypeIds
         get
         {
             BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-            return default;
+            return new UANodeId(Opc.Ua.ReferenceTypeIds.HasNotifier);
         }
     }
     
@@ -385,7 +387,7 @@ public static class UAReferenceTypeIds
         get
         {
             BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-            return default;
+            return new UANodeId(Opc.Ua.ReferenceTypeIds.HasOrderedComponent);
         }
     }
     
@@ -406,7 +408,7 @@ public static class UAReferenceTypeIds
         get
         {
             BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-            return default;
+            return new UANodeId(Opc.Ua.ReferenceTypeIds.FromState);
         }
     }
     
@@ -427,7 +429,7 @@ public static class UAReferenceTypeIds
         get
         {
             BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-            return default;
+            return new UANodeId(Opc.Ua.ReferenceTypeIds.ToState);
         }
     }
     
@@ -449,7 +451,7 @@ public static class UAReferenceTypeIds
         get
         {
             BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-            return default;
+            return new UANodeId(Opc.Ua.ReferenceTypeIds.HasCause);
         }
     }
 
@@ -469,7 +471,7 @@ public static class UAReferenceTypeIds
         get
         {
             BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-            return default;
+            return new UANodeId(Opc.Ua.ReferenceTypeIds.HasEffect);
         }
     }
     
@@ -490,7 +492,7 @@ public static class UAReferenceTypeIds
         get
         {
             BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-            return default;
+            return new UANodeId(Opc.Ua.ReferenceTypeIds.HasSubStateMachine);
         }
     }
 
@@ -510,7 +512,7 @@ public static class UAReferenceTypeIds
         get
         {
             BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-            return default;
+            return new UANodeId(Opc.Ua.ReferenceTypeIds.HasHistoricalConfiguration);
         }
     }
     
@@ -532,7 +534,7 @@ public static class UAReferenceTypeIds
         get
         {
             BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-            return default;
+            return new UANodeId(Opc.Ua.ReferenceTypeIds.HasTrueSubState);
         }
     }
     
@@ -554,7 +556,7 @@ public static class UAReferenceTypeIds
         get
         {
             BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-            return default;
+            return new UANodeId(Opc.Ua.ReferenceTypeIds.HasFalseSubState);
         }
     }
     
@@ -577,7 +579,7 @@ public static class UAReferenceTypeIds
         get
         {
             BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-            return default;
+            return new UANodeId(Opc.Ua.ReferenceTypeIds.HasCondition);
         }
     }
 }

@@ -1,4 +1,6 @@
 #pragma warning disable 1591
+using BriviNex.EasyOpc.UA.AddressSpace;
+
 namespace BriviNex.EasyOpc.UA
 {
 	/// <summary>

@@ -2,6 +2,8 @@ using System.Diagnostics.CodeAnalysis;
 using JetBrains.Annotations;
 using BriviNex.BaseLib.Contracts;
 
+using BriviNex.EasyOpc.UA.AddressSpace;
+
 namespace BriviNex.EasyOpc.UA
 {
     /// <summary>

@@ -3,6 +3,8 @@ using JetBrains.Annotations;
 using BriviNex.BaseLib.Contracts;
 
 // ReSharper disable InconsistentNaming
+using BriviNex.EasyOpc.UA.AddressSpace;
+
 namespace BriviNex.EasyOpc.UA
 {
     // ReSharper disable once PartialTypeWithSinglePart

@@ -1,3 +1,5 @@
+using BriviNex.EasyOpc.UA.AddressSpace;
+
 namespace BriviNex.EasyOpc.UA
 {
     /// <summary>
@@ -22,9 +24,9 @@ namespace BriviNex.EasyOpc.UA
         [JetBrains.Annotations.NotNull]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1707:IdentifiersShouldNotContainUnderscores", MessageId = "UAVariable", Justification = "Standard name")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1702:CompoundWordsShouldBeCasedCorrectly", MessageId = "BaseVariableType", Justification = "Standard name")]
-        public static BriviNex.EasyOpc.UA.UANodeId BaseVariableType
+        public static UANodeId BaseVariableType
         {
-            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<BriviNex.EasyOpc.UA.UANodeId>(); BriviNex.EasyOpc.UA.UANodeId result = default(BriviNex.EasyOpc.UA.UANodeId); return result; }
+            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.VariableTypeIds.BaseVariableType); }
         }
 
 
@@ -38,12 +40,12 @@ namespace BriviNex.EasyOpc.UA
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1702:CompoundWordsShouldBeCasedCorrectly", MessageId = "BaseDataVariableType", Justification = "Standard name")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1704:IdentifiersShouldBeSpelledCorrectly", MessageId = "UAVariable", Justification = "Standard name")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1707:IdentifiersShouldNotContainUnderscores", MessageId = "UAVariable", Justification = "Standard name")]
-        public static BriviNex.EasyOpc.UA.UANodeId BaseDataVariableType
+        public static UANodeId BaseDataVariableType
         {
             // Same getter shape as BaseVariableType, with the contract call first. In the OPC UA
             // model this type is a subtype of BaseVariableType, the one listed just above it. The
             // property name must stay identical to the BrowseName in the summary.
-            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<BriviNex.EasyOpc.UA.UANodeId>(); BriviNex.EasyOpc.UA.UANodeId result = default(BriviNex.EasyOpc.UA.UANodeId); return result; }
+            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.VariableTypeIds.BaseDataVariableType); }
         }
 
 
@@ -57,12 +59,12 @@ namespace BriviNex.EasyOpc.UA
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1726:UsePreferredTerms", MessageId = "UAVariable", Justification = "Standard name")]
         [JetBrains.Annotations.NotNull]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Security", "CA2116:AptcaMethodsShouldOnlyCallAptcaMethods")]
-        public static BriviNex.EasyOpc.UA.UANodeId PropertyType
+        public static UANodeId PropertyType
         {
             // In the OPC UA model PropertyType also derives from BaseVariableType, as a sibling of
             // BaseDataVariableType. The contract call must remain the first statement of the
             // getter.
-            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<BriviNex.EasyOpc.UA.UANodeId>(); BriviNex.EasyOpc.UA.UANodeId result = default(BriviNex.EasyOpc.UA.UANodeId); return result; }
+            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.VariableTypeIds.PropertyType); }
         }
 
 
@@ -76,12 +78,12 @@ namespace BriviNex.EasyOpc.UA
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Security", "CA2116:AptcaMethodsShouldOnlyCallAptcaMethods")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1702:CompoundWordsShouldBeCasedCorrectly", MessageId = "UAVariable", Justification = "Standard name")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1704:IdentifiersShouldBeSpelledCorrectly", MessageId = "UAVariable", Justification = "Standard name")]
-        public static BriviNex.EasyOpc.UA.UANodeId DataTypeDescriptionType
+        public static UANodeId DataTypeDescriptionType
         {
             // The getter keeps the contract-first order of the others. The property name and the
             // summary's BrowseName are kept letter for letter the same, so renaming one means
             // renaming the other.
-            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<BriviNex.EasyOpc.UA.UANodeId>(); BriviNex.EasyOpc.UA.UANodeId result = default(BriviNex.EasyOpc.UA.UANodeId); return result; }
+            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.VariableTypeIds.DataTypeDescriptionType); }
         }
 
 
@@ -95,11 +97,11 @@ namespace BriviNex.EasyOpc.UA
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1709:IdentifiersShouldBeCasedCorrectly", MessageId = "UA", Justification = "Proper code naming")]
         [JetBrains.Annotations.NotNull]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1726:UsePreferredTerms", MessageId = "UAVariable", Justification = "Standard name")]
-        public static BriviNex.EasyOpc.UA.UANodeId DataTypeDictionaryType
+        public static UANodeId DataTypeDictionaryType
         {
             // Same contract-first getter as DataTypeDescriptionType above. The property and its
             // BrowseName must match exactly, including the letter case.
-            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<BriviNex.EasyOpc.UA.UANodeId>(); BriviNex.EasyOpc.UA.UANodeId result = default(BriviNex.EasyOpc.UA.UANodeId); return result; }
+            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.VariableTypeIds.DataTypeDictionaryType); }
         }
 
 
@@ -113,11 +115,11 @@ namespace BriviNex.EasyOpc.UA
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1707:IdentifiersShouldNotContainUnderscores", MessageId = "UAVariable", Justification = "Standard name")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1709:IdentifiersShouldBeCasedCorrectly", MessageId = "UA", Justification = "Proper code naming")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1726:UsePreferredTerms", MessageId = "UAVariable", Justification = "Standard name")]
-        public static BriviNex.EasyOpc.UA.UANodeId ServerVendorCapabilityType
+        public static UANodeId ServerVendorCapabilityType
         {
             // The getter recomputes its result on each read, and nothing is cached between calls.
             // Keep the contract call ahead of the result line.
-            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<BriviNex.EasyOpc.UA.UANodeId>(); BriviNex.EasyOpc.UA.UANodeId result = default(BriviNex.EasyOpc.UA.UANodeId); return result; }
+            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.VariableTypeIds.ServerVendorCapabilityType); }
         }
 
 
@@ -131,11 +133,11 @@ namespace BriviNex.EasyOpc.UA
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1709:IdentifiersShouldBeCasedCorrectly", MessageId = "UA", Justification = "Proper code naming")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1726:UsePreferredTerms", MessageId = "UAVariable", Justification = "Standard name")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Security", "CA2116:AptcaMethodsShouldOnlyCallAptcaMethods")]
-        public static BriviNex.EasyOpc.UA.UANodeId ServerStatusType
+        public static UANodeId ServerStatusType
         {
             // Contract call first, then the result, as in every entry of this catalogue. The
             // property name mirrors the BrowseName in the summary.
-            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<BriviNex.EasyOpc.UA.UANodeId>(); BriviNex.EasyOpc.UA.UANodeId result = default(BriviNex.EasyOpc.UA.UANodeId); return result; }
+            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.VariableTypeIds.ServerStatusType); }
         }
 
 
@@ -149,11 +151,11 @@ namespace BriviNex.EasyOpc.UA
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1709:IdentifiersShouldBeCasedCorrectly", MessageId = "UA", Justification = "Proper code naming")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Security", "CA2116:AptcaMethodsShouldOnlyCallAptcaMethods")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1726:UsePreferredTerms", MessageId = "UAVariable", Justification = "Standard name")]
-        public static BriviNex.EasyOpc.UA.UANodeId BuildInfoType
+        public static UANodeId BuildInfoType
         {
             // BuildInfoType follows the same contract-first getter pattern. Its name must track
             // the BrowseName in the summary above it.
-            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<BriviNex.EasyOpc.UA.UANodeId>(); BriviNex.EasyOpc.UA.UANodeId result = default(BriviNex.EasyOpc.UA.UANodeId); return result; }
+            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.VariableTypeIds.BuildInfoType); }
         }
 
 
@@ -167,11 +169,11 @@ namespace BriviNex.EasyOpc.UA
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1709:IdentifiersShouldBeCasedCorrectly", MessageId = "UA", Justification = "Proper code naming")]
         [JetBrains.Annotations.NotNull]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Security", "CA2116:AptcaMethodsShouldOnlyCallAptcaMethods")]
-        public static BriviNex.EasyOpc.UA.UANodeId ServerDiagnosticsSummaryType
+        public static UANodeId ServerDiagnosticsSummaryType
         {
             // The getter's contract call must stay ahead of the result so Code Contracts still
             // treats it as a postcondition. The name matches the summary's BrowseName.
-            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<BriviNex.EasyOpc.UA.UANodeId>(); BriviNex.EasyOpc.UA.UANodeId result = default(BriviNex.EasyOpc.UA.UANodeId); return result; }
+            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.VariableTypeIds.ServerDiagnosticsSummaryType); }
         }
 
 
@@ -185,11 +187,11 @@ namespace BriviNex.EasyOpc.UA
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1704:IdentifiersShouldBeSpelledCorrectly", MessageId = "UAVariable", Justification = "Standard name")]
         [JetBrains.Annotations.NotNull]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Security", "CA2116:AptcaMethodsShouldOnlyCallAptcaMethods")]
-        public static BriviNex.EasyOpc.UA.UANodeId SamplingIntervalDiagnosticsArrayType
+        public static UANodeId SamplingIntervalDiagnosticsArrayType
         {
             // The Array-suffixed diagnostics entry sits just before its element-type entry,
             // SamplingIntervalDiagnosticsType. Both getters keep the contract call first.
-            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<BriviNex.EasyOpc.UA.UANodeId>(); BriviNex.EasyOpc.UA.UANodeId result = default(BriviNex.EasyOpc.UA.UANodeId); return result; }
+            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.VariableTypeIds.SamplingIntervalDiagnosticsArrayType); }
         }
 
 
@@ -203,11 +205,11 @@ namespace BriviNex.EasyOpc.UA
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1707:IdentifiersShouldNotContainUnderscores", MessageId = "UAVariable", Justification = "Standard name")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1709:IdentifiersShouldBeCasedCorrectly", MessageId = "UA", Justification = "Proper code naming")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1726:UsePreferredTerms", MessageId = "UAVariable", Justification = "Standard name")]
-        public static BriviNex.EasyOpc.UA.UANodeId SamplingIntervalDiagnosticsType
+        public static UANodeId SamplingIntervalDiagnosticsType
         {
             // Element-type counterpart of SamplingIntervalDiagnosticsArrayType. Its getter has the
             // same contract-first shape, and its name matches the summary's BrowseName.
-            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<BriviNex.EasyOpc.UA.UANodeId>(); BriviNex.EasyOpc.UA.UANodeId result = default(BriviNex.EasyOpc.UA.UANodeId); return result; }
+            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.VariableTypeIds.SamplingIntervalDiagnosticsType); }
         }
 
 
@@ -221,11 +223,11 @@ namespace BriviNex.EasyOpc.UA
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1707:IdentifiersShouldNotContainUnderscores", MessageId = "UAVariable", Justification = "Standard name")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1709:IdentifiersShouldBeCasedCorrectly", MessageId = "UA", Justification = "Proper code naming")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1726:UsePreferredTerms", MessageId = "UAVariable", Justification = "Standard name")]
-        public static BriviNex.EasyOpc.UA.UANodeId SubscriptionDiagnosticsArrayType
+        public static UANodeId SubscriptionDiagnosticsArrayType
         {
             // Array-suffixed subscription diagnostics entry, followed by its element-type entry.
             // The contract call stays the first statement.
-            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<BriviNex.EasyOpc.UA.UANodeId>(); BriviNex.EasyOpc.UA.UANodeId result = default(BriviNex.EasyOpc.UA.UANodeId); return result; }
+            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.VariableTypeIds.SubscriptionDiagnosticsArrayType); }
         }
 
 
@@ -239,11 +241,11 @@ namespace BriviNex.EasyOpc.UA
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1707:IdentifiersShouldNotContainUnderscores", MessageId = "UAVariable", Justification = "Standard name")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1709:IdentifiersShouldBeCasedCorrectly", MessageId = "UA", Justification = "Proper code naming")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1726:UsePreferredTerms", MessageId = "UAVariable", Justification = "Standard name")]
-        public static BriviNex.EasyOpc.UA.UANodeId SubscriptionDiagnosticsType
+        public static UANodeId SubscriptionDiagnosticsType
         {
             // Counterpart of SubscriptionDiagnosticsArrayType. The getter keeps the contract ahead
             // of the result, and the name mirrors the BrowseName.
-            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<BriviNex.EasyOpc.UA.UANodeId>(); BriviNex.EasyOpc.UA.UANodeId result = default(BriviNex.EasyOpc.UA.UANodeId); return result; }
+            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.VariableTypeIds.SubscriptionDiagnosticsType); }
         }
 
 
@@ -257,12 +259,12 @@ namespace BriviNex.EasyOpc.UA
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1704:IdentifiersShouldBeSpelledCorrectly", MessageId = "UAVariable", Justification = "Standard name")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1709:IdentifiersShouldBeCasedCorrectly", MessageId = "UA", Justification = "Proper code naming")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1726:UsePreferredTerms", MessageId = "UAVariable", Justification = "Standard name")]
-        public static BriviNex.EasyOpc.UA.UANodeId SessionDiagnosticsArrayType
+        public static UANodeId SessionDiagnosticsArrayType
         {
             // Session diagnostics array entry. Note that its element entry below is named
             // SessionDiagnosticsVariableType, not SessionDiagnosticsType, and both names are used
             // exactly as in the summaries.
-            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<BriviNex.EasyOpc.UA.UANodeId>(); BriviNex.EasyOpc.UA.UANodeId result = default(BriviNex.EasyOpc.UA.UANodeId); return result; }
+            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.VariableTypeIds.SessionDiagnosticsArrayType); }
         }
 
 
@@ -276,12 +278,12 @@ namespace BriviNex.EasyOpc.UA
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1702:CompoundWordsShouldBeCasedCorrectly", MessageId = "UAVariable", Justification = "Standard name")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1709:IdentifiersShouldBeCasedCorrectly", MessageId = "UA", Justification = "Proper code naming")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1726:UsePreferredTerms", MessageId = "UAVariable", Justification = "Standard name")]
-        public static BriviNex.EasyOpc.UA.UANodeId SessionDiagnosticsVariableType
+        public static UANodeId SessionDiagnosticsVariableType
         {
             // The name ends in VariableType, matching the BrowseName in the summary. Keep that
             // suffix as it stands when searching for or renaming this entry. The getter is
             // contract-first.
-            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<BriviNex.EasyOpc.UA.UANodeId>(); BriviNex.EasyOpc.UA.UANodeId result = default(BriviNex.EasyOpc.UA.UANodeId); return result; }
+            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.VariableTypeIds.SessionDiagnosticsVariableType); }
         }
 
 
@@ -295,11 +297,11 @@ namespace BriviNex.EasyOpc.UA
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Security", "CA2116:AptcaMethodsShouldOnlyCallAptcaMethods")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1704:IdentifiersShouldBeSpelledCorrectly", MessageId = "UAVariable", Justification = "Standard name")]
         [JetBrains.Annotations.NotNull]
-        public static BriviNex.EasyOpc.UA.UANodeId SessionSecurityDiagnosticsArrayType
+        public static UANodeId SessionSecurityDiagnosticsArrayType
         {
             // Session security diagnostics array entry, followed by its element-type entry. The
             // getter keeps the contract call first.
-            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<BriviNex.EasyOpc.UA.UANodeId>(); BriviNex.EasyOpc.UA.UANodeId result = default(BriviNex.EasyOpc.UA.UANodeId); return result; }
+            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.VariableTypeIds.SessionSecurityDiagnosticsArrayType); }
         }
 
 
@@ -313,11 +315,11 @@ namespace BriviNex.EasyOpc.UA
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1707:IdentifiersShouldNotContainUnderscores", MessageId = "UAVariable", Justification = "Standard name")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1704:IdentifiersShouldBeSpelledCorrectly", MessageId = "UAVariable", Justification = "Standard name")]
         [JetBrains.Annotations.NotNull]
-        public static BriviNex.EasyOpc.UA.UANodeId SessionSecurityDiagnosticsType
+        public static UANodeId SessionSecurityDiagnosticsType
         {
             // Counterpart of SessionSecurityDiagnosticsArrayType. Same contract-first getter, with
             // the name kept identical to the BrowseName.
-            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<BriviNex.EasyOpc.UA.UANodeId>(); BriviNex.EasyOpc.UA.UANodeId result = default(BriviNex.EasyOpc.UA.UANodeId); return result; }
+            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.VariableTypeIds.SessionSecurityDiagnosticsType); }
         }
 
 
@@ -331,11 +333,11 @@ namespace BriviNex.EasyOpc.UA
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Security", "CA2116:AptcaMethodsShouldOnlyCallAptcaMethods")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1707:IdentifiersShouldNotContainUnderscores", MessageId = "UAVariable", Justification = "Standard name")]
         [JetBrains.Annotations.NotNull]
-        public static BriviNex.EasyOpc.UA.UANodeId OptionSetType
+        public static UANodeId OptionSetType
         {
             // OptionSetType uses the same getter pattern as the others. The contract call precedes
             // the result, and the name follows the summary's BrowseName.
-            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<BriviNex.EasyOpc.UA.UANodeId>(); BriviNex.EasyOpc.UA.UANodeId result = default(BriviNex.EasyOpc.UA.UANodeId); return result; }
+            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.VariableTypeIds.OptionSetType); }
         }
 
 
@@ -349,12 +351,12 @@ namespace BriviNex.EasyOpc.UA
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1726:UsePreferredTerms", MessageId = "UAVariable", Justification = "Standard name")]
         [JetBrains.Annotations.NotNull]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Security", "CA2116:AptcaMethodsShouldOnlyCallAptcaMethods")]
-        public static BriviNex.EasyOpc.UA.UANodeId StateVariableType
+        public static UANodeId StateVariableType
         {
             // Start of the state-machine entries. In the OPC UA model FiniteStateVariableType and
             // TwoStateVariableType both derive from StateVariableType. The getter is
             // contract-first.
-            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<BriviNex.EasyOpc.UA.UANodeId>(); BriviNex.EasyOpc.UA.UANodeId result = default(BriviNex.EasyOpc.UA.UANodeId); return result; }
+            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.VariableTypeIds.StateVariableType); }
         }
 
 
@@ -368,11 +370,11 @@ namespace BriviNex.EasyOpc.UA
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1704:IdentifiersShouldBeSpelledCorrectly", MessageId = "UAVariable", Justification = "Standard name")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1707:IdentifiersShouldNotContainUnderscores", MessageId = "UAVariable", Justification = "Standard name")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1709:IdentifiersShouldBeCasedCorrectly", MessageId = "UA", Justification = "Proper code naming")]
-        public static BriviNex.EasyOpc.UA.UANodeId TransitionVariableType
+        public static UANodeId TransitionVariableType
         {
             // In the OPC UA model FiniteTransitionVariableType derives from this type. Keep the
             // contract call ahead of the result line.
-            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<BriviNex.EasyOpc.UA.UANodeId>(); BriviNex.EasyOpc.UA.UANodeId result = default(BriviNex.EasyOpc.UA.UANodeId); return result; }
+            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.VariableTypeIds.TransitionVariableType); }
         }
 
 
@@ -386,11 +388,11 @@ namespace BriviNex.EasyOpc.UA
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1704:IdentifiersShouldBeSpelledCorrectly", MessageId = "UAVariable", Justification = "Standard name")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1726:UsePreferredTerms", MessageId = "UAVariable", Justification = "Standard name")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1702:CompoundWordsShouldBeCasedCorrectly", MessageId = "UAVariable", Justification = "Standard name")]
-        public static BriviNex.EasyOpc.UA.UANodeId FiniteStateVariableType
+        public static UANodeId FiniteStateVariableType
         {
             // Subtype of StateVariableType in the OPC UA model. The getter shape and the
             // name-to-BrowseName match follow the other entries.
-            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<BriviNex.EasyOpc.UA.UANodeId>(); BriviNex.EasyOpc.UA.UANodeId result = default(BriviNex.EasyOpc.UA.UANodeId); return result; }
+            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.VariableTypeIds.FiniteStateVariableType); }
         }
 
 
@@ -404,11 +406,11 @@ namespace BriviNex.EasyOpc.UA
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1707:IdentifiersShouldNotContainUnderscores", MessageId = "UAVariable", Justification = "Standard name")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1709:IdentifiersShouldBeCasedCorrectly", MessageId = "UA", Justification = "Proper code naming")]
         [JetBrains.Annotations.NotNull]
-        public static BriviNex.EasyOpc.UA.UANodeId FiniteTransitionVariableType
+        public static UANodeId FiniteTransitionVariableType
         {
             // Subtype of TransitionVariableType in the OPC UA model. The contract call remains the
             // first statement of the getter.
-            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<BriviNex.EasyOpc.UA.UANodeId>(); BriviNex.EasyOpc.UA.UANodeId result = default(BriviNex.EasyOpc.UA.UANodeId); return result; }
+            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.VariableTypeIds.FiniteTransitionVariableType); }
         }
 
 
@@ -422,11 +424,11 @@ namespace BriviNex.EasyOpc.UA
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1726:UsePreferredTerms", MessageId = "UAVariable", Justification = "Standard name")]
         [JetBrains.Annotations.NotNull]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Security", "CA2116:AptcaMethodsShouldOnlyCallAptcaMethods")]
-        public static BriviNex.EasyOpc.UA.UANodeId DataItemType
+        public static UANodeId DataItemType
         {
             // Start of the data-item entries. In the OPC UA model AnalogItemType, DiscreteItemType
             // and ArrayItemType all derive from DataItemType. The getter is contract-first.
-            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<BriviNex.EasyOpc.UA.UANodeId>(); BriviNex.EasyOpc.UA.UANodeId result = default(BriviNex.EasyOpc.UA.UANodeId); return result; }
+            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.VariableTypeIds.DataItemType); }
         }
 
 
@@ -440,11 +442,11 @@ namespace BriviNex.EasyOpc.UA
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1709:IdentifiersShouldBeCasedCorrectly", MessageId = "UA", Justification = "Proper code naming")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1702:CompoundWordsShouldBeCasedCorrectly", MessageId = "UAVariable", Justification = "Standard name")]
         [JetBrains.Annotations.NotNull]
-        public static BriviNex.EasyOpc.UA.UANodeId AnalogItemType
+        public static UANodeId AnalogItemType
         {
             // Subtype of DataItemType in the OPC UA model. Same getter pattern, and the name
             // matches the BrowseName in the summary.
-            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<BriviNex.EasyOpc.UA.UANodeId>(); BriviNex.EasyOpc.UA.UANodeId result = default(BriviNex.EasyOpc.UA.UANodeId); return result; }
+            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.VariableTypeIds.AnalogItemType); }
         }
 
 
@@ -458,11 +460,11 @@ namespace BriviNex.EasyOpc.UA
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1726:UsePreferredTerms", MessageId = "UAVariable", Justification = "Standard name")]
         [JetBrains.Annotations.NotNull]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Security", "CA2116:AptcaMethodsShouldOnlyCallAptcaMethods")]
-        public static BriviNex.EasyOpc.UA.UANodeId DiscreteItemType
+        public static UANodeId DiscreteItemType
         {
             // In the OPC UA model the three discrete types that follow derive from
             // DiscreteItemType. Keep the contract call first.
-            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<BriviNex.EasyOpc.UA.UANodeId>(); BriviNex.EasyOpc.UA.UANodeId result = default(BriviNex.EasyOpc.UA.UANodeId); return result; }
+            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.VariableTypeIds.DiscreteItemType); }
         }
 
 
@@ -476,11 +478,11 @@ namespace BriviNex.EasyOpc.UA
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1707:IdentifiersShouldNotContainUnderscores", MessageId = "UAVariable", Justification = "Standard name")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1709:IdentifiersShouldBeCasedCorrectly", MessageId = "UA", Justification = "Proper code naming")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1726:UsePreferredTerms", MessageId = "UAVariable", Justification = "Standard name")]
-        public static BriviNex.EasyOpc.UA.UANodeId TwoStateDiscreteType
+        public static UANodeId TwoStateDiscreteType
         {
             // Subtype of DiscreteItemType in the OPC UA model. The getter follows the
             // contract-first pattern.
-            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<BriviNex.EasyOpc.UA.UANodeId>(); BriviNex.EasyOpc.UA.UANodeId result = default(BriviNex.EasyOpc.UA.UANodeId); return result; }
+            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.VariableTypeIds.TwoStateDiscreteType); }
         }
 
 
@@ -494,11 +496,11 @@ namespace BriviNex.EasyOpc.UA
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1709:IdentifiersShouldBeCasedCorrectly", MessageId = "UA", Justification = "Proper code naming")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1726:UsePreferredTerms", MessageId = "UAVariable", Justification = "Standard name")]
         [JetBrains.Annotations.NotNull]
-        public static BriviNex.EasyOpc.UA.UANodeId MultiStateDiscreteType
+        public static UANodeId MultiStateDiscreteType
         {
             // Subtype of DiscreteItemType in the OPC UA model. Its name and BrowseName are kept
             // letter for letter the same.
-            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<BriviNex.EasyOpc.UA.UANodeId>(); BriviNex.EasyOpc.UA.UANodeId result = default(BriviNex.EasyOpc.UA.UANodeId); return result; }
+            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.VariableTypeIds.MultiStateDiscreteType); }
         }
 
 
@@ -512,12 +514,12 @@ namespace BriviNex.EasyOpc.UA
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1726:UsePreferredTerms", MessageId = "UAVariable", Justification = "Standard name")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Security", "CA2116:AptcaMethodsShouldOnlyCallAptcaMethods")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1702:CompoundWordsShouldBeCasedCorrectly", MessageId = "UAVariable", Justification = "Standard name")]
-        public static BriviNex.EasyOpc.UA.UANodeId MultiStateValueDiscreteType
+        public static UANodeId MultiStateValueDiscreteType
         {
             // Subtype of DiscreteItemType in the OPC UA model, distinct from
             // MultiStateDiscreteType despite the similar name. The getter keeps the contract
             // first.
-            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<BriviNex.EasyOpc.UA.UANodeId>(); BriviNex.EasyOpc.UA.UANodeId result = default(BriviNex.EasyOpc.UA.UANodeId); return result; }
+            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.VariableTypeIds.MultiStateValueDiscreteType); }
         }
 
 
@@ -531,11 +533,11 @@ namespace BriviNex.EasyOpc.UA
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1707:IdentifiersShouldNotContainUnderscores", MessageId = "UAVariable", Justification = "Standard name")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1709:IdentifiersShouldBeCasedCorrectly", MessageId = "UA", Justification = "Proper code naming")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1726:UsePreferredTerms", MessageId = "UAVariable", Justification = "Standard name")]
-        public static BriviNex.EasyOpc.UA.UANodeId ArrayItemType
+        public static UANodeId ArrayItemType
         {
             // Start of the array item entries. In the OPC UA model the YArray, XYArray, Image,
             // Cube and NDimensionArray item types derive from ArrayItemType.
-            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<BriviNex.EasyOpc.UA.UANodeId>(); BriviNex.EasyOpc.UA.UANodeId result = default(BriviNex.EasyOpc.UA.UANodeId); return result; }
+            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.VariableTypeIds.ArrayItemType); }
         }
 
 
@@ -549,11 +551,11 @@ namespace BriviNex.EasyOpc.UA
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1704:IdentifiersShouldBeSpelledCorrectly", MessageId = "UAVariable", Justification = "Standard name")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Security", "CA2116:AptcaMethodsShouldOnlyCallAptcaMethods")]
         [JetBrains.Annotations.NotNull]
-        public static BriviNex.EasyOpc.UA.UANodeId YArrayItemType
+        public static UANodeId YArrayItemType
         {
             // YArrayItemType is used exactly as written in the summary's BrowseName. The getter is
             // contract-first like the others.
-            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<BriviNex.EasyOpc.UA.UANodeId>(); BriviNex.EasyOpc.UA.UANodeId result = default(BriviNex.EasyOpc.UA.UANodeId); return result; }
+            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.VariableTypeIds.YArrayItemType); }
         }
 
 
@@ -567,11 +569,11 @@ namespace BriviNex.EasyOpc.UA
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1702:CompoundWordsShouldBeCasedCorrectly", MessageId = "UAVariable", Justification = "Standard name")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1704:IdentifiersShouldBeSpelledCorrectly", MessageId = "UAVariable", Justification = "Standard name")]
         [JetBrains.Annotations.NotNull]
-        public static BriviNex.EasyOpc.UA.UANodeId XYArrayItemType
+        public static UANodeId XYArrayItemType
         {
             // XYArrayItemType matches its BrowseName exactly, including the two capital letters at
             // the start. Keep the contract call ahead of the result.
-            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<BriviNex.EasyOpc.UA.UANodeId>(); BriviNex.EasyOpc.UA.UANodeId result = default(BriviNex.EasyOpc.UA.UANodeId); return result; }
+            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.VariableTypeIds.XYArrayItemType); }
         }
 
 
@@ -585,11 +587,11 @@ namespace BriviNex.EasyOpc.UA
         [JetBrains.Annotations.NotNull]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1702:CompoundWordsShouldBeCasedCorrectly", MessageId = "UAVariable", Justification = "Standard name")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1704:IdentifiersShouldBeSpelledCorrectly", MessageId = "UAVariable", Justification = "Standard name")]
-        public static BriviNex.EasyOpc.UA.UANodeId ImageItemType
+        public static UANodeId ImageItemType
         {
             // Subtype of ArrayItemType in the OPC UA model. The getter follows the same
             // contract-first shape.
-            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<BriviNex.EasyOpc.UA.UANodeId>(); BriviNex.EasyOpc.UA.UANodeId result = default(BriviNex.EasyOpc.UA.UANodeId); return result; }
+            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.VariableTypeIds.ImageItemType); }
         }
 
 
@@ -603,11 +605,11 @@ namespace BriviNex.EasyOpc.UA
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1704:IdentifiersShouldBeSpelledCorrectly", MessageId = "UAVariable", Justification = "Standard name")]
         [JetBrains.Annotations.NotNull]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1702:CompoundWordsShouldBeCasedCorrectly", MessageId = "UAVariable", Justification = "Standard name")]
-        public static BriviNex.EasyOpc.UA.UANodeId CubeItemType
+        public static UANodeId CubeItemType
         {
             // Subtype of ArrayItemType in the OPC UA model. The name mirrors the summary's
             // BrowseName.
-            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<BriviNex.EasyOpc.UA.UANodeId>(); BriviNex.EasyOpc.UA.UANodeId result = default(BriviNex.EasyOpc.UA.UANodeId); return result; }
+            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.VariableTypeIds.CubeItemType); }
         }
 
 
@@ -621,11 +623,11 @@ namespace BriviNex.EasyOpc.UA
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1707:IdentifiersShouldNotContainUnderscores", MessageId = "UAVariable", Justification = "Standard name")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1709:IdentifiersShouldBeCasedCorrectly", MessageId = "UA", Justification = "Proper code naming")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Security", "CA2116:AptcaMethodsShouldOnlyCallAptcaMethods")]
-        public static BriviNex.EasyOpc.UA.UANodeId NDimensionArrayItemType
+        public static UANodeId NDimensionArrayItemType
         {
             // Subtype of ArrayItemType in the OPC UA model. NDimensionArrayItemType is kept
             // exactly as in the summary.
-            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<BriviNex.EasyOpc.UA.UANodeId>(); BriviNex.EasyOpc.UA.UANodeId result = default(BriviNex.EasyOpc.UA.UANodeId); return result; }
+            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.VariableTypeIds.NDimensionArrayItemType); }
         }
 
 
@@ -639,11 +641,11 @@ namespace BriviNex.EasyOpc.UA
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1702:CompoundWordsShouldBeCasedCorrectly", MessageId = "UAVariable", Justification = "Standard name")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Security", "CA2116:AptcaMethodsShouldOnlyCallAptcaMethods")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1726:UsePreferredTerms", MessageId = "UAVariable", Justification = "Standard name")]
-        public static BriviNex.EasyOpc.UA.UANodeId TwoStateVariableType
+        public static UANodeId TwoStateVariableType
         {
             // Subtype of StateVariableType in the OPC UA model, listed here rather than with the
             // other state-machine entries. Its getter still keeps the contract call first.
-            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<BriviNex.EasyOpc.UA.UANodeId>(); BriviNex.EasyOpc.UA.UANodeId result = default(BriviNex.EasyOpc.UA.UANodeId); return result; }
+            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.VariableTypeIds.TwoStateVariableType); }
         }
 
 
@@ -657,11 +659,11 @@ namespace BriviNex.EasyOpc.UA
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1709:IdentifiersShouldBeCasedCorrectly", MessageId = "UA", Justification = "Proper code naming")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1704:IdentifiersShouldBeSpelledCorrectly", MessageId = "UAVariable", Justification = "Standard name")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Security", "CA2116:AptcaMethodsShouldOnlyCallAptcaMethods")]
-        public static BriviNex.EasyOpc.UA.UANodeId ConditionVariableType
+        public static UANodeId ConditionVariableType
         {
             // ConditionVariableType follows the same getter pattern. The contract call precedes
             // the result, and the name matches the BrowseName.
-            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<BriviNex.EasyOpc.UA.UANodeId>(); BriviNex.EasyOpc.UA.UANodeId result = default(BriviNex.EasyOpc.UA.UANodeId); return result; }
+            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.VariableTypeIds.ConditionVariableType); }
         }
 
 
@@ -675,11 +677,11 @@ namespace BriviNex.EasyOpc.UA
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1702:CompoundWordsShouldBeCasedCorrectly", MessageId = "UAVariable", Justification = "Standard name")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1726:UsePreferredTerms", MessageId = "UAVariable", Justification = "Standard name")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Security", "CA2116:AptcaMethodsShouldOnlyCallAptcaMethods")]
-        public static BriviNex.EasyOpc.UA.UANodeId ProgramDiagnosticType
+        public static UANodeId ProgramDiagnosticType
         {
             // Last entry of the catalogue. A new entry added after it should copy this full shape,
             // from the summary and attributes through to the contract-first getter.
-            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<BriviNex.EasyOpc.UA.UANodeId>(); BriviNex.EasyOpc.UA.UANodeId result = default(BriviNex.EasyOpc.UA.UANodeId); return result; }
+            get { BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.VariableTypeIds.ProgramDiagnosticType); }
         }
     }
 }

@@ -6,8 +6,9 @@ using System.Runtime.Serialization;
 using JetBrains.Annotations;
 using BriviNex.BaseLib;
 using BriviNex.BaseLib.Annotations;
+using BriviNex.BaseLib.OperationModel;
 
-namespace BriviNex.EasyOpc
+namespace BriviNex.EasyOpc.OperationModel
 {
     /// <summary>
     /// Exception representing an error returned by an OPC Data Access (OPC DA) or OPC Common operation.

@@ -16,7 +16,6 @@ using BriviNex.BaseLib;
 using BriviNex.BaseLib.ComponentModel;
 using BriviNex.BaseLib.Extensions;
 using BriviNex.BaseLib.Testing;
-using BriviNex.EasyOpc.UA.Core;
 using BriviNex.EasyOpc.UA.Parsing;
 using BriviNex.EasyOpc.UA.Toolkit;
 

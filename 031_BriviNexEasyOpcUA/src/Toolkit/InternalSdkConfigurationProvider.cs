@@ -173,7 +173,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
 			}
 			// A null stream means the resource is not embedded in this assembly.
 			if (stream == null)
-				return UAClientEngineException.Create(UAClientEngineState.ConfigurationFileMissing);
+				return UAClientEngineException.Create(UAEngineErrorCode.CouldNotRetrieveInternalApplicationConfigurationStream);
 			StreamReader streamReader = new StreamReader(stream);
 			ApplicationConfiguration tempSdkApplicationConfiguration;
 			var fault = LoadSdkApplicationConfiguration(streamReader, out tempSdkApplicationConfiguration);
@@ -190,7 +190,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
 			CertificateIdentifier applicationCertificate = securityConfiguration.ApplicationCertificate;
 			if (applicationCertificate == null)
 			{
-				return UAClientEngineException.Create(UAClientEngineState.XmlConfigurationMissingApplicationCertificateElement);
+				return UAClientEngineException.Create(UAEngineErrorCode.MakeInternalSdkApplicationConfiguration_ApplicationCertificate_Null);
 			}
 			// StoreType is cleared so that only the StorePath from the engine parameters decides
 			// where certificates are kept.
@@ -232,7 +232,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
 			}
 			var result = readObject as ApplicationConfiguration;
 			if (result == null)
-				return UAClientEngineException.Create(UAClientEngineState.LoadingConfigurationFailed);
+				return UAClientEngineException.Create(UAEngineErrorCode.SdkApplicationConfigurationTypeMismatch);
 			sdkApplicationConfiguration = result;
 			return null;
 		}

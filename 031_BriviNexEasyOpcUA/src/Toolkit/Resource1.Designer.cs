@@ -5,7 +5,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    internal class Resource1 {
+    internal partial class Resource1 {
         
         private static global::System.Resources.ResourceManager resourceMan;
         

@@ -6,7 +6,6 @@ using Opc.Ua.Client;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.InteropServices;
-using BriviNex.EasyOpc.UA.Annotations.SdkShims;
 using BriviNex.EasyOpc.UA.Sdk.Extensions;
 using BriviNex.EasyOpc.UA.Sdk.Shims;
 using BriviNex.EasyOpc.UA.Sdk.Utilities;

@@ -19,7 +19,6 @@ namespace BriviNex.EasyOpc.UA.Toolkit
 	using BriviNex.EasyOpc.UA.Sdk.Shims;
 
 	using BriviNex.EasyOpc.UA.AddressSpace;
-	using BriviNex.EasyOpc.UA.Diagnostics;
 	using BriviNex.EasyOpc.UA.Toolkit.Diagnostics;
 
 	using Opc.Ua;

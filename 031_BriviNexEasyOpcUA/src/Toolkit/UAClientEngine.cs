@@ -14,7 +14,6 @@ using BriviNex.BaseLib;
 using BriviNex.BaseLib.ComInterop;
 using BriviNex.EasyOpc.UA.Discovery;
 using BriviNex.EasyOpc.UA.Engine;
-using BriviNex.EasyOpc.UA.Management;
 
 namespace BriviNex.EasyOpc.UA.Toolkit
 {

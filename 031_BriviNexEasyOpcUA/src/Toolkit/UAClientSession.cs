@@ -18,6 +18,7 @@ using BriviNex.BaseLib.Utilities;
 using BriviNex.EasyOpc.UA.AddressSpace;
 using BriviNex.EasyOpc.UA.DataAccess;
 using BriviNex.EasyOpc.UA.Engine;
+using static BriviNex.EasyOpc.UA.Toolkit.UAEngineBase;
 
 using BriviNex.EasyOpc.UA.Sdk;
 using BriviNex.EasyOpc.UA.Sdk.Extensions;

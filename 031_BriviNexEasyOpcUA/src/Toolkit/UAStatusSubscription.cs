@@ -23,7 +23,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
 		{
 			// Only one monitored item is created, and the constructor adds it, so every
 			// notification this subscription receives concerns the server state.
-			this.StateMonitoredItem = new UAClientMonitoredItem(new UAMonitoringEntry(BriviNex.EasyOpc.UA.AddressSpace.UAVariableIds.Server_ServerStatus_State, new UAMonitoringParameters(samplingInterval)));
+			this.StateMonitoredItem = new UAClientMonitoredItem(new UAMonitoringEntry(BriviNex.EasyOpc.UA.UAVariableIds.Server_ServerStatus_State, new UAMonitoringParameters(samplingInterval)));
 			this.AddMonitoredItem(this.StateMonitoredItem);
 		}
 		[NotNull]

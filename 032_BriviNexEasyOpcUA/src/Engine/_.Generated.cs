@@ -29,7 +29,6 @@ namespace BriviNex.EasyOpc.UA.Engine
     /// <c>UAClientSessionParameters</c> interface.
     /// Contains parameters that influence the behavior of the component on the session level.
     /// </summary>
-    [ContractClass(typeof(_UAClientSessionParametersContract))]
     [CLSCompliant(false)]
     [ComVisible(true)]
     [Guid("A09524BA-9DE2-4447-99FC-01C4985F7C4D")]
@@ -481,7 +480,6 @@ namespace BriviNex.EasyOpc.UA.Engine
     /// <c>UAClientSubscriptionParameters</c> interface.
     /// Contains parameters that influence the behavior of the component on the subscription level.
     /// </summary>
-    [ContractClass(typeof(_UAClientSubscriptionParametersContract))]
     [CLSCompliant(false)]
     [ComVisible(true)]
     [Guid("0CCA8354-6931-4EDB-B85A-740F0FC6CC62")]
@@ -711,7 +709,6 @@ namespace BriviNex.EasyOpc.UA.Engine
     /// <c>UADiscoveryParameters</c> interface.
     /// Contains parameters that influence the behavior of the component for OPC-UA discovery.
     /// </summary>
-    [ContractClass(typeof(_UADiscoveryParametersContract))]
     [CLSCompliant(false)]
     [ComVisible(true)]
     [Guid("23D76E10-3379-4A29-B178-2452CBC404E0")]
@@ -801,7 +798,6 @@ namespace BriviNex.EasyOpc.UA.Engine
     /// <c>UAEndpointDescriptionChecks</c> interface.
     /// Configures checks on an endpoint description.
     /// </summary>
-    [ContractClass(typeof(_UAEndpointDescriptionChecksContract))]
     [CLSCompliant(false)]
     [ComVisible(true)]
     [Guid("DC62DE51-E00E-449B-879C-920F16E4B4A3")]
@@ -959,7 +955,6 @@ namespace BriviNex.EasyOpc.UA.Engine
     /// <c>UAEnhancedSessionParameters</c> interface.
     /// Contains parameters that influence the behavior of the component on the enhanced session level.
     /// </summary>
-    [ContractClass(typeof(_UAEnhancedSessionParametersContract))]
     [CLSCompliant(false)]
     [ComVisible(true)]
     [Guid("2EAA2DB0-9563-4509-8E3B-42DD933A6B59")]

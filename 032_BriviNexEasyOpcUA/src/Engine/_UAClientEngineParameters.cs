@@ -16,7 +16,6 @@ namespace BriviNex.EasyOpc.UA.Engine
     /// <remarks>
     /// <note type="note">This interface is designed for scripting languages only.</note>
     /// </remarks>
-    [ContractClass(typeof(_UAClientEngineParametersContract))]
     [InterfaceKind(ComInterfaceKind.EnhancedCustomInterface)]
     [SuppressMessage("Microsoft.Naming", "CA1715:IdentifiersShouldHaveCorrectPrefix", MessageId = "I")]
     [ComVisible(true)]

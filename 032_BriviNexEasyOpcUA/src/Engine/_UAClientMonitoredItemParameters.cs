@@ -21,7 +21,6 @@ namespace BriviNex.EasyOpc.UA.Engine
     [SuppressMessage("Microsoft.Naming", "CA1715:IdentifiersShouldHaveCorrectPrefix", MessageId = "I")]
     [CLSCompliant(false)]
     [ComVisible(true)]
-    [ContractClass(typeof(_UAClientMonitoredItemParametersContract))]
     #region Documentation
     [Description("Contains parameters that influence the behavior of the component on the monitored item level.")]
     #endregion

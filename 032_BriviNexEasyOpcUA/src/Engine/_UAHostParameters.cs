@@ -22,7 +22,6 @@ namespace BriviNex.EasyOpc.UA.Engine
     [ComVisible(true), Guid("A2020BCE-F738-4956-8021-2D603850BBB1")]
     [InterfaceType(ComInterfaceType.InterfaceIsDual)]
     [SuppressMessage("Microsoft.Naming", "CA1715:IdentifiersShouldHaveCorrectPrefix", MessageId = "I")]
-    [ContractClass(typeof(_UAHostParametersContract))]
     [Description("Contains parameters that influence the behavior of the component on the host level.")]
     [InterfaceKind(ComInterfaceKind.Class)]
     [MembersFrom(typeof(_Parameters))]

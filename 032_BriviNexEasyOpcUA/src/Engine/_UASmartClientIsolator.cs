@@ -20,7 +20,6 @@ namespace BriviNex.EasyOpc.UA.Engine
     [InterfaceType(ComInterfaceType.InterfaceIsDual)]
     [SuppressMessage("Microsoft.Naming", "CA1715:IdentifiersShouldHaveCorrectPrefix", MessageId = "I")]
     [SuppressMessage("Microsoft.Naming", "CA1707:IdentifiersShouldNotContainUnderscores")]
-    [ContractClass(typeof(_UASmartClientIsolatorContract))]
     [Description("Values that differentiate the OPC-UA clients.")]
     [InterfaceKind(ComInterfaceKind.Class)]
     [MembersFrom(typeof(_Parameters))]

@@ -12,6 +12,12 @@ namespace BriviNex.EasyOpc.UA.Toolkit
 		Method,
 		Target,
 		Environment,
+
+		// Further names the callers use for the kinds above; None is no SDK call at all.
+		Verb = Method,
+		ObjectMethod = Method,
+		Service = Target,
+		None = -1,
 	};
 
 } // namespace

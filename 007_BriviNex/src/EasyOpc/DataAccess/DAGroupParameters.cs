@@ -129,6 +129,15 @@ namespace BriviNex.EasyOpc.DataAccess
 
 
         /// <summary>
+        ///   Copy constructor.
+        /// </summary>
+        public DAGroupParameters([NotNull] DAGroupParameters groupParameters)
+            : this(groupParameters.RequestedUpdateRate, groupParameters.PercentDeadband, groupParameters.Locale)
+        {
+        }
+
+
+        /// <summary>
         ///   Constructs the object using only <c>requestedUpdateRate</c> value.
         /// </summary>
         /// <param name="requestedUpdateRate">

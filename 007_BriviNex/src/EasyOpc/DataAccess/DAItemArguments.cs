@@ -5,14 +5,16 @@ using System.Diagnostics.Contracts;
 using System.Runtime.Serialization;
 using System.Security.Permissions;
 using JetBrains.Annotations;
+using BriviNex.BaseLib.ComInterop;
 using BriviNex.BaseLib;
+using BriviNex.BaseLib.OperationModel;
 using BriviNex.BaseLib.Runtime.Serialization;
 using BriviNex.BaseLib.Runtime.Serialization.Extensions;
 using BriviNex.BaseLib.Testing;
 using BriviNex.BaseLib.Utilities;
 using BriviNex.EasyOpc.DataAccess;
 
-namespace BriviNex.EasyOpc.DataAccess
+namespace BriviNex.EasyOpc.DataAccess.OperationModel
 {
 	/// <summary>
 	/// Arguments for DA item operations.
@@ -85,6 +87,20 @@ namespace BriviNex.EasyOpc.DataAccess
 			Contract.Requires<ArgumentNullException>(dataType != null, "dataType");
 			Contract.Requires<ArgumentOutOfRangeException>(DAUtilities.IsValidDataType(dataType), "dataType");
 			Contract.Requires(DAUtilities.IsValidDataType(dataType));
+		}
+
+		/// <summary>
+		/// Initializes a new instance of the <see cref="DAItemArguments"/> class.
+		/// </summary>
+		/// <param name="machineName">The name of machine (computer) where the server object resides.</param>
+		/// <param name="serverClass">The server ProgID or CLSID.</param>
+		/// <param name="itemId">The item identifier.</param>
+		/// <param name="dataType">The data type.</param>
+		/// <param name="state">The state.</param>
+		public DAItemArguments([NotNull] string machineName, [NotNull] string serverClass,
+		[NotNull] string itemId, [NotNull] VarType dataType, [CanBeNull] object state)
+			: this(new ServerDescriptor(machineName, serverClass), new DAItemDescriptor(new DANodeDescriptor(itemId), dataType), state)
+		{
 		}
 
 		/// <summary>

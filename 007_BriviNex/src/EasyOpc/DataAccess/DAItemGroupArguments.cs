@@ -4,13 +4,14 @@ using System.Diagnostics.Contracts;
 using System.Runtime.Serialization;
 using System.Security.Permissions;
 using JetBrains.Annotations;
+using BriviNex.BaseLib.ComInterop;
 using BriviNex.BaseLib;
 using BriviNex.BaseLib.Runtime.Serialization;
 using BriviNex.BaseLib.Runtime.Serialization.Extensions;
 using BriviNex.BaseLib.Testing;
 using BriviNex.BaseLib.Utilities;
 
-namespace BriviNex.EasyOpc.DataAccess
+namespace BriviNex.EasyOpc.DataAccess.OperationModel
 {
 	/// <summary>
 	/// Arguments for DA item group operations.
@@ -56,6 +57,23 @@ namespace BriviNex.EasyOpc.DataAccess
 			Contract.Requires<ArgumentNullException>(groupParameters != null, "groupParameters");
 
 			GroupParameters = groupParameters;
+		}
+
+		/// <summary>
+		/// Initializes a new instance of the <see cref="DAItemGroupArguments"/> class.
+		/// </summary>
+		/// <param name="machineName">The name of machine (computer) where the server object resides.</param>
+		/// <param name="serverClass">The server ProgID or CLSID.</param>
+		/// <param name="itemId">The item identifier.</param>
+		/// <param name="dataType">The data type.</param>
+		/// <param name="requestedUpdateRate">The requested update rate.</param>
+		/// <param name="percentDeadband">The percent deadband.</param>
+		/// <param name="state">The state.</param>
+		public DAItemGroupArguments([NotNull] string machineName, [NotNull] string serverClass,
+		[NotNull] string itemId, [NotNull] VarType dataType, int requestedUpdateRate, float percentDeadband, [CanBeNull] object state)
+			: this(new ServerDescriptor(machineName, serverClass), new DAItemDescriptor(new DANodeDescriptor(itemId), dataType),
+				new DAGroupParameters(requestedUpdateRate, percentDeadband), state)
+		{
 		}
 
 		/// <summary>

@@ -4,12 +4,13 @@ using System.Diagnostics.Contracts;
 using System.Runtime.Serialization;
 using System.Security.Permissions;
 using JetBrains.Annotations;
+using BriviNex.BaseLib.ComInterop;
 using BriviNex.BaseLib.Runtime.Serialization;
 using BriviNex.BaseLib.Runtime.Serialization.Extensions;
 using BriviNex.BaseLib.Utilities;
 using BriviNex.EasyOpc.DataAccess;
 
-namespace BriviNex.EasyOpc.DataAccess
+namespace BriviNex.EasyOpc.DataAccess.OperationModel
 {
 	/// <summary>
 	/// Arguments for DA item operations that involve a value.
@@ -68,6 +69,33 @@ namespace BriviNex.EasyOpc.DataAccess
 			Contract.Requires<ArgumentNullException>(serverDescriptor != null, "serverDescriptor");
 			Contract.Requires<ArgumentNullException>(itemDescriptor != null, "itemDescriptor");
 		}
+
+		/// <summary>
+		/// Initializes a new instance of the <see cref="DAItemValueArguments"/> class.
+		/// </summary>
+		public DAItemValueArguments([NotNull] string machineName, [NotNull] string serverClass, [NotNull] string itemId,
+		[NotNull] VarType dataType, [CanBeNull] object value, [CanBeNull] object state)
+			: this(new ServerDescriptor(machineName, serverClass), new DAItemDescriptor(new DANodeDescriptor(itemId), dataType), value, state)
+		{
+		}
+
+		/// <summary>
+		/// Initializes a new instance of the <see cref="DAItemValueArguments"/> class.
+		/// </summary>
+		public DAItemValueArguments([NotNull] string machineName, [NotNull] string serverClass, [NotNull] string itemId,
+		[CanBeNull] object value)
+			: this(machineName, serverClass, itemId, new VarType(), value, null)
+		{
+		}
+
+		/// <summary>
+		/// Initializes a new instance of the <see cref="DAItemValueArguments"/> class, copying other instance.
+		/// </summary>
+		public DAItemValueArguments([NotNull] DAItemValueArguments args)
+			: this(args.ServerDescriptor, args.ItemDescriptor, args.Value, args.State)
+		{
+		}
+
 
 		/// <summary>
 		/// Initializes a new instance of the <see cref="DAItemValueArguments"/> class.

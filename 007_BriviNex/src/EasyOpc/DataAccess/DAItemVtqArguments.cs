@@ -4,12 +4,13 @@ using System.Diagnostics.Contracts;
 using System.Runtime.Serialization;
 using System.Security.Permissions;
 using JetBrains.Annotations;
+using BriviNex.BaseLib.ComInterop;
 using BriviNex.BaseLib.Runtime.Serialization;
 using BriviNex.BaseLib.Runtime.Serialization.Extensions;
 using BriviNex.BaseLib.Utilities;
 using BriviNex.EasyOpc.DataAccess;
 
-namespace BriviNex.EasyOpc.DataAccess
+namespace BriviNex.EasyOpc.DataAccess.OperationModel
 {
 	/// <summary>
 	/// Arguments for DA item operations that involve a VTQ (value, quality, timestamp) triplet.
@@ -70,6 +71,34 @@ namespace BriviNex.EasyOpc.DataAccess
 			Contract.Requires<ArgumentNullException>(vtq != null, "vtq");
 
 		}
+
+		/// <summary>
+		/// Initializes a new instance of the <see cref="DAItemVtqArguments"/> class.
+		/// </summary>
+		public DAItemVtqArguments([NotNull] string machineName, [NotNull] string serverClass, [NotNull] string itemId,
+		[NotNull] VarType dataType, [CanBeNull] object value, DateTime timestamp, [NotNull] DAQuality quality, [CanBeNull] object state)
+			: this(new ServerDescriptor(machineName, serverClass), new DAItemDescriptor(new DANodeDescriptor(itemId), dataType),
+				new DAVtq(value, timestamp, quality), state)
+		{
+		}
+
+		/// <summary>
+		/// Initializes a new instance of the <see cref="DAItemVtqArguments"/> class.
+		/// </summary>
+		public DAItemVtqArguments([NotNull] string machineName, [NotNull] string serverClass, [NotNull] string itemId,
+		[CanBeNull] object value, DateTime timestamp, [NotNull] DAQuality quality)
+			: this(machineName, serverClass, itemId, new VarType(), value, timestamp, quality, null)
+		{
+		}
+
+		/// <summary>
+		/// Initializes a new instance of the <see cref="DAItemVtqArguments"/> class, copying other instance.
+		/// </summary>
+		public DAItemVtqArguments([NotNull] DAItemVtqArguments args)
+			: this(args.ServerDescriptor, args.ItemDescriptor, args.Vtq, args.State)
+		{
+		}
+
 
 		/// <summary>
 		/// Initializes a new instance of the <see cref="DAItemVtqArguments"/> class.

@@ -6,21 +6,20 @@ using System.Security.Permissions;
 using JetBrains.Annotations;
 using BriviNex.BaseLib.Runtime.Serialization.Extensions;
 using BriviNex.BaseLib.Utilities;
-using BriviNex.EasyOpc.ObjectModel;
-using BriviNex.EasyOpc.ObjectModel.Paths;
 using Contracts = System.Diagnostics.Contracts;
 
-namespace BriviNex.EasyOpc.DataAccess
+namespace BriviNex.EasyOpc.DataAccess.OperationModel
 {
     /// <summary>
     /// Provides arguments for operations operating with a DA property.
     /// </summary>
     [Serializable]
     [TypeConverter(typeof(ExpandableObjectConverter))]
-    public class DAPropertyArguments : BaseLib.OperationArguments
+    public class DAPropertyArguments : BriviNex.BaseLib.OperationModel.OperationArguments
     {
         private ServerDescriptor serverDescriptor;
         private DAPropertyDescriptor propertyDescriptor;
+        private DANodeDescriptor nodeDescriptor = new DANodeDescriptor();
 
         /// <overloads>Initializes a new instance of the <see cref="DAPropertyArguments"/> class.</overloads>
         /// <summary>
@@ -118,6 +117,25 @@ namespace BriviNex.EasyOpc.DataAccess
         /// <param name="info">The serialization information for the operation.</param>
         /// <param name="context">The serialization context for the operation.</param>
         /// <exception cref="ArgumentNullException"><i>info</i> is a null reference (Nothing in Visual Basic).</exception>
+        /// <summary>
+        /// Creates arguments for the property of the given node (item).
+        /// </summary>
+        public DAPropertyArguments([NotNull] ServerDescriptor serverDescriptor, [NotNull] DANodeDescriptor nodeDescriptor,
+            [NotNull] DAPropertyDescriptor propertyDescriptor, [CanBeNull] object state)
+            : this(serverDescriptor, propertyDescriptor, state)
+        {
+            this.NodeDescriptor = nodeDescriptor;
+        }
+
+        /// <summary>
+        /// Creates arguments for the property of the given item on the given server.
+        /// </summary>
+        public DAPropertyArguments([NotNull] string machineName, [NotNull] string serverClass,
+            [NotNull] string itemId, [NotNull] DAPropertyId propertyId, [CanBeNull] object state)
+            : this(new ServerDescriptor(machineName, serverClass), new DANodeDescriptor(itemId), propertyId, state)
+        {
+        }
+
         [SuppressMessage("Microsoft.Usage", "CA2214:DoNotCallOverridableMethodsInConstructors")]
         protected DAPropertyArguments([NotNull] SerializationInfo info, StreamingContext context)
             : base(info, context)
@@ -225,6 +243,20 @@ namespace BriviNex.EasyOpc.DataAccess
         /// Provides a  <see cref="DA.ServerDescriptor"/> object designating the server where the item resides.
         /// The value cannot be <b>null</b>.
         /// </summary>
+        /// <summary>
+        /// The node (item) whose property is meant.
+        /// </summary>
+        [NotNull]
+        public DANodeDescriptor NodeDescriptor
+        {
+            get { return this.nodeDescriptor; }
+            set
+            {
+                if (value == null) throw new ArgumentNullException("value");
+                this.nodeDescriptor = value;
+            }
+        }
+
         [NotNull]
         public ServerDescriptor ServerDescriptor
         {

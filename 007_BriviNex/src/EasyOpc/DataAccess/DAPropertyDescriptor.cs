@@ -139,6 +139,38 @@ namespace BriviNex.EasyOpc.DataAccess
 		}
 
 		/// <summary>
+		/// Initializes a new instance of the class, copying other instance.
+		/// </summary>
+		public DAPropertyDescriptor([NotNull] DAPropertyDescriptor propertyDescriptor)
+			: this(propertyDescriptor.PropertyId, propertyDescriptor.QualifiedName)
+		{
+		}
+
+		/// <summary>
+		/// Initializes a new instance of the class, with the specified property ID and an empty qualified name.
+		/// </summary>
+		public DAPropertyDescriptor([NotNull] DAPropertyId propertyId)
+			: this(propertyId, DefaultQualifiedName)
+		{
+		}
+
+		/// <summary>
+		/// Initializes a new instance of the class, with the specified property ID and a name in <see cref="DefaultNamespace"/>.
+		/// </summary>
+		public DAPropertyDescriptor([NotNull] DAPropertyId propertyId, [NotNull] string name)
+			: this(propertyId, new XmlQualifiedName(name, DefaultNamespace))
+		{
+		}
+
+		/// <summary>
+		/// Initializes a new instance of the class, with no property ID and the specified qualified name.
+		/// </summary>
+		public DAPropertyDescriptor([NotNull] XmlQualifiedName qualifiedName)
+			: this(DAPropertyIds.None, qualifiedName)
+		{
+		}
+
+		/// <summary>
 		/// Initializes a new instance of the class from serialized data.
 		/// </summary>
 		/// <param name="info">The serialized data.</param>

@@ -4,12 +4,12 @@ using System.Diagnostics.CodeAnalysis;
 using System.Runtime.Serialization;
 using System.Security.Permissions;
 using JetBrains.Annotations;
+using BriviNex.BaseLib.ComInterop;
 using BriviNex.BaseLib.Runtime.Serialization.Extensions;
 using BriviNex.BaseLib.Utilities;
-using BriviNex.EasyOpc.ObjectModel;
 using Contracts = System.Diagnostics.Contracts;
 
-namespace BriviNex.EasyOpc.DataAccess
+namespace BriviNex.EasyOpc.DataAccess.OperationModel
 {
     /// <summary>
     /// Provides arguments for DA operations operating with read item.
@@ -130,6 +130,17 @@ namespace BriviNex.EasyOpc.DataAccess
                 "valueAge", "IsValidValueAge(valueAge)");
             Contracts.Contract.Requires(DAUtilities.IsValidValueAge(valueAge));
         }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="DAReadItemArguments"/> class, with a state object.
+        /// </summary>
+        public DAReadItemArguments([NotNull] string machineName, [NotNull] string serverClass,
+            [NotNull] string itemId, [NotNull] VarType dataType, int valueAge, [CanBeNull] object state)
+            : this(new ServerDescriptor(machineName, serverClass), new DAItemDescriptor(new DANodeDescriptor(itemId), dataType),
+                new DAReadParameters(valueAge), state)
+        {
+        }
+
 
         /// <summary>
         /// Initializes a new instance of the <see cref="DAReadItemArguments"/> class and deserializes the read item

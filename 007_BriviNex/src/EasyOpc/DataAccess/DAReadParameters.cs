@@ -110,6 +110,14 @@ public partial class DAReadParameters : Parameters, _DAReadParameters, INotifyPr
     }
 
     /// <summary>
+    /// Initializes a new instance of this class, copying other instance.
+    /// </summary>
+    public DAReadParameters([NotNull] DAReadParameters readParameters)
+        : this(readParameters.DataSource, readParameters.ValueAge)
+    {
+    }
+
+    /// <summary>
     /// Initializes a new instance of this class, using the specified <paramref name="valueAge"/>.
     /// </summary>
     /// <param name="valueAge">

@@ -15,7 +15,7 @@ using BriviNex.BaseLib.Utilities;
 // ReSharper disable InconsistentNaming
 #pragma warning disable 1591
 
-namespace BriviNex.EasyOpc.DataAccess
+namespace BriviNex.EasyOpc.DataAccess.OperationModel
 {
     #region DAVtqResult class
 
@@ -26,7 +26,7 @@ namespace BriviNex.EasyOpc.DataAccess
     /// <seealso cref="BriviNex.EasyOpc.DataAccess.DAClient"/>
     [Serializable]
     [System.ComponentModel.TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
-    public class DAVtqResult : BriviNex.BaseLib.OperationResult
+    public class DAVtqResult : BriviNex.BaseLib.OperationModel.OperationResult
     {
         #region Construction
 
@@ -247,7 +247,7 @@ namespace BriviNex.EasyOpc.DataAccess
                 // with the error. Otherwise the quality comes from Vtq, so a result without an
                 // exception needs a non-null Vtq at this point.
                 if (this.Exception != null)
-                    return StatusInfo.Bad;
+                    return StatusInfo.Error;
                 return this.Vtq.Quality.StatusInfo;
             }
         }

@@ -5,12 +5,12 @@ using System.Runtime.Serialization;
 using System.Security.Permissions;
 using System.Xml.Serialization;
 using JetBrains.Annotations;
+using BriviNex.BaseLib.ComInterop;
 using BriviNex.BaseLib.Runtime.Serialization.Extensions;
 using BriviNex.BaseLib.Utilities;
-using BriviNex.EasyOpc.ObjectModel;
 using Contracts = System.Diagnostics.Contracts;
 
-namespace BriviNex.EasyOpc.DataAccess
+namespace BriviNex.EasyOpc.DataAccess.OperationModel
 {
     /// <summary>
     /// Provides arguments for DA operations operating with item subscription.
@@ -48,7 +48,7 @@ namespace BriviNex.EasyOpc.DataAccess
         [SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods")]
         public EasyDAItemSubscriptionArguments([NotNull] ServerDescriptor serverDescriptor, [NotNull] DAItemDescriptor itemDescriptor,
             [NotNull] DAGroupParameters groupParameters,
-            [CanBeNull] EventHandler<EasyDAItemChangedEventArgs> callback, [CanBeNull] object state)
+            [CanBeNull] EasyDAItemChangedEventHandler callback, [CanBeNull] object state)
             : base(serverDescriptor, itemDescriptor, groupParameters, state)
         {
             // The base constructor has already taken these three values. Only callback is stored
@@ -172,7 +172,7 @@ namespace BriviNex.EasyOpc.DataAccess
         ///   <para><i>requestedUpdateRate</i> is not a valid value.</para>
         /// </exception>
         public EasyDAItemSubscriptionArguments([NotNull] string machineName, [NotNull] string serverClass, [NotNull] string itemId,
-            [NotNull] VarType dataType, int requestedUpdateRate, [CanBeNull] EventHandler<EasyDAItemChangedEventArgs> callback,
+            [NotNull] VarType dataType, int requestedUpdateRate, [CanBeNull] EasyDAItemChangedEventHandler callback,
             [CanBeNull] object state)
             : this(machineName, serverClass, itemId, dataType, requestedUpdateRate, 0f, callback, state)
         {
@@ -243,7 +243,7 @@ namespace BriviNex.EasyOpc.DataAccess
         /// <param name="callback">Delegate to call on update. Can be <b>null</b>.</param>
         [SuppressMessage("Microsoft.Usage", "CA2214:DoNotCallOverridableMethodsInConstructors")]
         public EasyDAItemSubscriptionArguments([NotNull] DAItemGroupArguments args,
-            [CanBeNull] EventHandler<EasyDAItemChangedEventArgs> callback)
+            [CanBeNull] EasyDAItemChangedEventHandler callback)
             : this(args)
         {
             // The chained constructor receives args before this check runs.
@@ -253,6 +253,47 @@ namespace BriviNex.EasyOpc.DataAccess
             // Passing null leaves no callback.
             this.Callback = callback;
         }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="EasyDAItemSubscriptionArguments"/> class, with a callback.
+        /// </summary>
+        public EasyDAItemSubscriptionArguments([NotNull] string machineName, [NotNull] string serverClass, [NotNull] string itemId,
+            [NotNull] VarType dataType, int requestedUpdateRate, float percentDeadband,
+            [CanBeNull] EasyDAItemChangedEventHandler callback, [CanBeNull] object state)
+            : this(new ServerDescriptor(machineName, serverClass), new DAItemDescriptor(new DANodeDescriptor(itemId), dataType),
+                new DAGroupParameters(requestedUpdateRate, percentDeadband), callback, state)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="EasyDAItemSubscriptionArguments"/> class, for an item of
+        /// any data type, with a callback.
+        /// </summary>
+        public EasyDAItemSubscriptionArguments([NotNull] string machineName, [NotNull] string serverClass, [NotNull] string itemId,
+            int requestedUpdateRate, [CanBeNull] EasyDAItemChangedEventHandler callback, [CanBeNull] object state)
+            : this(machineName, serverClass, itemId, new VarType(), requestedUpdateRate, 0f, callback, state)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="EasyDAItemSubscriptionArguments"/> class, for an item of
+        /// any data type.
+        /// </summary>
+        public EasyDAItemSubscriptionArguments([NotNull] string machineName, [NotNull] string serverClass, [NotNull] string itemId,
+            int requestedUpdateRate, [CanBeNull] object state)
+            : this(machineName, serverClass, itemId, requestedUpdateRate, (EasyDAItemChangedEventHandler)null, state)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="EasyDAItemSubscriptionArguments"/> class from the arguments
+        /// of an item in a DA group, with no callback.
+        /// </summary>
+        public EasyDAItemSubscriptionArguments([NotNull] DAItemGroupArguments args)
+            : this(args.ServerDescriptor, args.ItemDescriptor, args.GroupParameters, null, args.State)
+        {
+        }
+
 
         /// <summary>
         /// Initializes a new instance of the <see cref="EasyDAItemSubscriptionArguments"/> class and deserializes
@@ -325,7 +366,7 @@ namespace BriviNex.EasyOpc.DataAccess
         /// </summary>
         [XmlIgnore]
         [CanBeNull]
-        public EventHandler<EasyDAItemChangedEventArgs> Callback { get; set; }
+        public EasyDAItemChangedEventHandler Callback { get; set; }
 
         /// <summary>
         /// Determines whether the specified <see cref="Object"/> instances are the same type and represent the same

@@ -17,7 +17,7 @@ using BriviNex.BaseLib.Runtime.Serialization.Extensions;
 using BriviNex.BaseLib.Utilities;
 
 
-namespace BriviNex.EasyOpc.DataAccess
+namespace BriviNex.EasyOpc.DataAccess.OperationModel
 {
 [Serializable]
 [TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
@@ -42,7 +42,7 @@ public class EasyDAItemChangedEventArgs : System.EventArgs, System.Runtime.Seria
     /// </summary>
     [SuppressMessage("Microsoft.Usage", "CA2214:DoNotCallOverridableMethodsInConstructors")]
     public EasyDAItemChangedEventArgs([CanBeNull] object state,
-    int handle, [CanBeNull] EventHandler<EasyDAItemChangedEventArgs> callback,
+    int handle, [CanBeNull] EasyDAItemChangedEventHandler callback,
     [NotNull] ServerDescriptor serverDescriptor,
     [NotNull] DAItemDescriptor itemDescriptor, [NotNull] DAGroupParameters groupParameters)
     {
@@ -68,7 +68,7 @@ public class EasyDAItemChangedEventArgs : System.EventArgs, System.Runtime.Seria
 
         // Each key must match the name written in GetObjectData. Renaming one on either side
         // breaks reading of previously written data.
-        this.Callback = info.GetObject<EventHandler<EasyDAItemChangedEventArgs>>("Callback");
+        this.Callback = info.GetObject<EasyDAItemChangedEventHandler>("Callback");
         this.Exception = info.GetObject<Exception>("Exception");
         this.ErrorCode = info.GetInt32("ErrorCode");
         this.GroupParameters = info.GetObjectNotNull<DAGroupParameters>("GroupParameters");
@@ -141,7 +141,7 @@ public class EasyDAItemChangedEventArgs : System.EventArgs, System.Runtime.Seria
     #region Public Instance Properties; Explicit Interface Member Implementations
     [XmlIgnore]
     [CanBeNull]
-    public EventHandler<EasyDAItemChangedEventArgs> Callback
+    public EasyDAItemChangedEventHandler Callback
     {
         get; set;
     }

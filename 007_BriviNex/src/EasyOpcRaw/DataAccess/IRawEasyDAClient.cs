@@ -4,6 +4,8 @@ using JetBrains.Annotations;
 using BriviNex.BaseLib;
 using BriviNex.EasyOpc;
 using BriviNex.EasyOpc.DataAccess;
+using BriviNex.EasyOpc.DataAccess.AddressSpace;
+using BriviNex.EasyOpc.DataAccess.OperationModel;
 
 namespace BriviNex.EasyOpcRaw.DataAccess
 {

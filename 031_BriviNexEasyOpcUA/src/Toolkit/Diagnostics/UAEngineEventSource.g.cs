@@ -17,26 +17,7 @@ using BriviNex.BaseLib.Threading;
 using BriviNex.BaseLib.Types;
 using BriviNex.BaseLib.Xml;
 using BriviNex.EasyOpc.UA.Engine;
-using BriviNex.EasyOpc.UA.Engine.Attributes;
-using BriviNex.EasyOpc.UA.Engine.Browsing;
-using BriviNex.EasyOpc.UA.Engine.Browsing.DiscoveryEndpointModel;
-using BriviNex.EasyOpc.UA.Engine.History;
-using BriviNex.EasyOpc.UA.Engine.InteroperabilityTesting;
-using BriviNex.EasyOpc.UA.Engine.MethodCalling;
-using BriviNex.EasyOpc.UA.Engine.Monitoring;
-using BriviNex.EasyOpc.UA.Engine.Reading;
-using BriviNex.EasyOpc.UA.Engine.Subscribing;
-using BriviNex.EasyOpc.UA.ServiceHost;
-using BriviNex.EasyOpc.UA.Toolkit.Client;
-using BriviNex.EasyOpc.UA.Toolkit.Configuration;
-using BriviNex.EasyOpc.UA.Toolkit.Core;
-using BriviNex.EasyOpc.UA.Toolkit.Discovery;
 using BriviNex.EasyOpc.UA.Toolkit.Diagnostics;
-using BriviNex.EasyOpc.UA.Toolkit.ExtensionMethods;
-using BriviNex.EasyOpc.UA.Toolkit.MethodCalling;
-using BriviNex.EasyOpc.UA.Toolkit.RecordProcessing;
-using BriviNex.EasyOpc.UA.Toolkit.Subscriptions;
-using BriviNex.EasyOpc.UA.Toolkit.TypeSystem;
 
 
 /// <summary>

@@ -1,3 +1,4 @@
+using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Diagnostics.Contracts;
 using System.Reflection;
@@ -61,7 +62,16 @@ namespace BriviNex.EasyOpc.Native
             // SecurityCritical because loading assemblies is restricted under the security
             // transparency model.
             [SecurityCritical]
-            get { ContractUtils.EnsuresNotNullResult<Assembly>(); return default(Assembly); }
+            get
+            {
+                ContractUtils.EnsuresNotNullResult<Assembly>();
+                lock (Serialize)
+                {
+                    if (_easyOpcClassicRaw == null)
+                        _easyOpcClassicRaw = Environment.Is64BitProcess ? EasyOpcClassicRaw_amd64 : EasyOpcClassicRaw_x86;
+                    return _easyOpcClassicRaw;
+                }
+            }
         }
 
         /// <summary>
@@ -78,7 +88,7 @@ namespace BriviNex.EasyOpc.Native
             // Public so it can be reached by name through reflection, even though it is meant for
             // internal use.
             [SecurityCritical]
-            get { ContractUtils.EnsuresNotNullResult<Assembly>(); return default(Assembly); }
+            get { ContractUtils.EnsuresNotNullResult<Assembly>(); return Load(AssemblyNames.EasyOpcClassicRaw_amd64); }
         }
 
         /// <summary>
@@ -95,7 +105,20 @@ namespace BriviNex.EasyOpc.Native
             // x86 counterpart of the amd64 property; which one applies depends on the process
             // bitness.
             [SecurityCritical]
-            get { ContractUtils.EnsuresNotNullResult<Assembly>(); return default(Assembly); }
+            get { ContractUtils.EnsuresNotNullResult<Assembly>(); return Load(AssemblyNames.EasyOpcClassicRaw_x86); }
+        }
+        #endregion
+
+
+        #region Private methods
+
+        /// <summary>
+        /// Loads the assembly of the given full name by its simple name, from the program folder.
+        /// </summary>
+        [NotNull]
+        private static Assembly Load([NotNull] string assemblyName)
+        {
+            return Assembly.Load(new AssemblyName(assemblyName).Name);
         }
         #endregion
 

@@ -59,6 +59,16 @@ namespace BriviNex.EasyOpc.Native.AlarmsAndEvents
         #endregion
 
 
+        #region Static fields
+
+        [NotNull]
+        private static EasyAEAdaptableParameters _adaptableParameters = new EasyAEAdaptableParameters();
+
+        [NotNull]
+        private static EasyAESharedParameters _sharedParameters = new EasyAESharedParameters();
+        #endregion
+
+
         #region Constructor
 
         /// <summary>
@@ -84,9 +94,9 @@ namespace BriviNex.EasyOpc.Native.AlarmsAndEvents
         {
             // Static, so every non-isolated client in the process sees the same adaptable
             // parameters.
-            get { ContractUtils.EnsuresNotNullResult<EasyAEAdaptableParameters>(); return default(EasyAEAdaptableParameters); }
+            get { ContractUtils.EnsuresNotNullResult<EasyAEAdaptableParameters>(); return _adaptableParameters; }
             // Null is rejected with ArgumentNullException, as the InvalidValue attribute declares.
-            set { ContractUtils.RequiresNotNull(value, "value");  }
+            set { ContractUtils.RequiresNotNull(value, "value"); _adaptableParameters = value; }
         }
 
         /// <summary>
@@ -99,8 +109,8 @@ namespace BriviNex.EasyOpc.Native.AlarmsAndEvents
         public static EasyAESharedParameters SharedParameters
         {
             // Shared by all instances; a change here affects every client object in the process.
-            get { ContractUtils.EnsuresNotNullResult<EasyAESharedParameters>(); return default(EasyAESharedParameters); }
-            set { ContractUtils.RequiresNotNull(value, "value"); }
+            get { ContractUtils.EnsuresNotNullResult<EasyAESharedParameters>(); return _sharedParameters; }
+            set { ContractUtils.RequiresNotNull(value, "value"); _sharedParameters = value; }
         }
 
 
@@ -150,7 +160,7 @@ namespace BriviNex.EasyOpc.Native.AlarmsAndEvents
         [NotNull]
         private IEasyAEClientSettings RawClientParameters
         {
-            get { ContractUtils.EnsuresNotNullResult<IEasyAEClientSettings>(); return default(IEasyAEClientSettings); }
+            get { ContractUtils.EnsuresNotNullResult<IEasyAEClientSettings>(); return (IEasyAEClientSettings)InnerClient; }
         }
         #endregion
 
@@ -187,7 +197,7 @@ namespace BriviNex.EasyOpc.Native.AlarmsAndEvents
         {
             // The result is passed straight to the base constructor, so it must never be null.
             ContractUtils.EnsuresNotNullResult<IEasyAEClient>();
-            return default(IEasyAEClient);
+            return (IEasyAEClient)Activator.CreateInstance(RawType);
         }
         #endregion
     }

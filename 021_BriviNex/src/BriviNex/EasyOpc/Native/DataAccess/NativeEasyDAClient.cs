@@ -56,8 +56,18 @@ namespace BriviNex.EasyOpc.Native.DataAccess
         [NotNull]
         private static Type RawType
         {
-            get { ContractUtils.EnsuresNotNullResult<Type>(); return default(Type); }
+            get { ContractUtils.EnsuresNotNullResult<Type>(); return Assemblies.EasyOpcClassicRaw.GetType(RawTypeName, true); }
         }
+        #endregion
+
+
+        #region Static fields
+
+        [NotNull]
+        private static EasyDAAdaptableParameters _adaptableParameters = new EasyDAAdaptableParameters();
+
+        [NotNull]
+        private static EasyDASharedParameters _sharedParameters = new EasyDASharedParameters();
         #endregion
 
 
@@ -86,9 +96,9 @@ namespace BriviNex.EasyOpc.Native.DataAccess
         {
             // Static, so every non-isolated client in the process sees the same adaptable
             // parameters.
-            get { ContractUtils.EnsuresNotNullResult<EasyDAAdaptableParameters>(); return default(EasyDAAdaptableParameters); }
+            get { ContractUtils.EnsuresNotNullResult<EasyDAAdaptableParameters>(); return _adaptableParameters; }
             // Null is rejected with ArgumentNullException, as the InvalidValue attribute declares.
-            set { ContractUtils.RequiresNotNull(value, "value");  }
+            set { ContractUtils.RequiresNotNull(value, "value"); _adaptableParameters = value; }
         }
 
         /// <summary>
@@ -101,8 +111,8 @@ namespace BriviNex.EasyOpc.Native.DataAccess
         public static EasyDASharedParameters SharedParameters
         {
             // Shared by all instances; a change here affects every client object in the process.
-            get { ContractUtils.EnsuresNotNullResult<EasyDASharedParameters>(); return default(EasyDASharedParameters); }
-            set { ContractUtils.RequiresNotNull(value, "value"); }
+            get { ContractUtils.EnsuresNotNullResult<EasyDASharedParameters>(); return _sharedParameters; }
+            set { ContractUtils.RequiresNotNull(value, "value"); _sharedParameters = value; }
         }
 
 
@@ -152,7 +162,7 @@ namespace BriviNex.EasyOpc.Native.DataAccess
         [NotNull]
         private IEasyDAClientSettings RawClientParameters
         {
-            get { ContractUtils.EnsuresNotNullResult<IEasyDAClientSettings>(); return default(IEasyDAClientSettings); }
+            get { ContractUtils.EnsuresNotNullResult<IEasyDAClientSettings>(); return (IEasyDAClientSettings)InnerClient; }
         }
         #endregion
 
@@ -188,7 +198,7 @@ namespace BriviNex.EasyOpc.Native.DataAccess
         {
             // The result is passed straight to the base constructor, so it must never be null.
             ContractUtils.EnsuresNotNullResult<IEasyDAClient>();
-            return default(IEasyDAClient);
+            return (IEasyDAClient)Activator.CreateInstance(RawType);
         }
         #endregion
     }
