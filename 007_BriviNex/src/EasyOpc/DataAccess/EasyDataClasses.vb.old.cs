@@ -148,6 +148,33 @@ public class EasyDAItemChangedEventArgs : System.EventArgs, System.Runtime.Seria
 
 
 
+    /// <summary>
+    /// The subscription arguments the change belongs to: a view of <see cref="ServerDescriptor"/>,
+    /// <see cref="ItemDescriptor"/>, <see cref="GroupParameters"/>, <see cref="Callback"/> and <see cref="State"/>.
+    /// </summary>
+    [XmlIgnore]
+    [NotNull]
+    public EasyDAItemSubscriptionArguments Arguments
+    {
+        get
+        {
+            return new EasyDAItemSubscriptionArguments(this.ServerDescriptor, this.ItemDescriptor, this.GroupParameters,
+                this.Callback, this.State);
+        }
+
+        set
+        {
+            Contracts.Requires<ArgumentNullException>(value != null, "value");
+            this.ServerDescriptor = value.ServerDescriptor;
+            this.ItemDescriptor = value.ItemDescriptor;
+            this.GroupParameters = value.GroupParameters;
+            this.Callback = value.Callback;
+            this.State = value.State;
+        }
+    }
+
+
+
     [XmlIgnore]
     [CanBeNull]
     public Exception Exception

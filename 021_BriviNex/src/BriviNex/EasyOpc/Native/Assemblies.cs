@@ -8,7 +8,6 @@ using JetBrains.Annotations;
 
 using BriviNex.BaseLib.Diagnostics.Contracts;
 using BriviNex.BaseLib.Runtime;
-using BriviNex.BaseLib.Runtime.InteropServices.Utilities;
 using BriviNex.EasyOpc.AlarmsAndEvents.Engine;
 
 

@@ -1,0 +1,418 @@
+// Type: BriviNex.EasyOpc.DataAccess.Engine.EasyDAClientParameters
+namespace BriviNex.EasyOpc.DataAccess.Engine {
+    using System;
+    using System.Runtime.InteropServices;
+    using System.ComponentModel;
+    using System.Diagnostics;
+    using System.Diagnostics.CodeAnalysis;
+    using System.Diagnostics.Contracts;
+    using System.Drawing.Design;
+    using System.Xml.Serialization;
+    using System.Xml;
+    using Microsoft.Win32;
+    using BriviNex.BaseLib;
+    using BriviNex.BaseLib.Testing;
+    using BriviNex.BaseLib.Xml;
+    using BriviNex.BaseLib.Annotations;
+    using JetBrains.Annotations;
+    using BriviNex.EasyOpc;
+    using BriviNex.EasyOpc.Engine;
+    #region Types
+    /// <summary>
+    /// Contains parameters that influence operations that target a specific OPC server a whole.
+    /// </summary>
+    [Description("Contains parameters that influence operations that target a specific OPC server a whole.")]
+    [TypeConverter(typeof(ExpandableObjectConverter))]
+    [DesignableAttribute()]
+    [ComDefaultInterface(typeof(_EasyDAClientParameters))]
+    [ComVisible(true)]
+    [ClassInterface(ClassInterfaceType.None)]
+    [Guid("72F34A54-5DF7-3BAD-9A2C-E3B296EC213C")]
+    [Serializable()]
+    [CLSCompliantAttribute(true)]
+    [InstancesAttribute("BriviNex.EasyOpcClassicFactory.DataAccess.Engine.EasyDAClientParametersInstances, BriviNex." +
+        "EasyOpcClassicFactory, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddc" +
+        "a41dacb409")]
+    [InstancesAttribute(typeof(EasyDAClientParameters))]
+    [MembersFrom(typeof(_EasyClientParameters))]
+    [SuppressMessage("BriviNex.Design", "CX1006:SingleCtorCallingBase")]
+    public class EasyDAClientParameters : EasyClientParameters, _EasyDAClientParameters {
+        #region Constants
+        public const int DefaultBrowseNodesChunk = 100;
+        public const int DefaultLinkCallbackQueueSize = 2000;
+        public const int DefaultTopicRetrialPeriod = 10000;
+        public const int DefaultRequestQueueSize = 10000;
+        public const int DefaultResponseQueueSize = 50000;
+        #endregion
+        #region Internal Constants
+        /// <summary>
+        /// Both reading and writing qualify every element with this namespace. A document whose
+        /// elements use another namespace will not match on read.
+        /// </summary>
+        private const string XmlNs = 
+            "http://schemas.datacontract.org/2004/07/BriviNex.EasyOpc.DataAccess.Engine";
+        #endregion
+        #region Constructors
+        /// <summary>
+        /// The field initializers supply all five defaults here, so a new instance starts at 100,
+        /// 2000, 10000, 10000 and 50000.
+        /// </summary>
+        public EasyDAClientParameters() {
+        }
+
+        [SuppressMessage("Microsoft.Usage", "CA2214:DoNotCallOverridableMethodsInConstructors")]
+        [SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods")]
+        public EasyDAClientParameters([NotNullAttribute()] EasyClientParameters clientParameters) : 
+                base(clientParameters) {
+            Contract.Requires<ArgumentNullException>((clientParameters != null), "clientParameters");
+            _browseNodesChunk = DefaultBrowseNodesChunk;
+            _linkCallbackQueueSize = DefaultLinkCallbackQueueSize;
+            _topicRetrialPeriod = DefaultTopicRetrialPeriod;
+            _requestQueueSize = DefaultRequestQueueSize;
+            _responseQueueSize = DefaultResponseQueueSize;
+        }
+
+        /// <summary>
+        /// The base-typed constructor runs first and sets all five members to their defaults. They
+        /// are then overwritten with the source's values, so a copy never keeps a default where the
+        /// source held something else.
+        /// </summary>
+        [SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods")]
+        [SuppressMessage("Microsoft.Usage", "CA2214:DoNotCallOverridableMethodsInConstructors")]
+        public EasyDAClientParameters([NotNullAttribute()] EasyDAClientParameters clientParameters) : 
+                this(((EasyClientParameters)(clientParameters))) {
+            Contract.Requires<ArgumentNullException>((clientParameters != null), "clientParameters");
+            _browseNodesChunk = clientParameters.BrowseNodesChunk;
+            _linkCallbackQueueSize = clientParameters.LinkCallbackQueueSize;
+            _topicRetrialPeriod = clientParameters.TopicRetrialPeriod;
+            _requestQueueSize = clientParameters.RequestQueueSize;
+            _responseQueueSize = clientParameters.ResponseQueueSize;
+        }
+        #endregion
+        #region Public Properties
+        /// <summary>
+        /// The default EasyDAClientParameters instance.
+        /// </summary>
+        [NotNullAttribute()]
+        public static EasyDAClientParameters Default {
+            get {
+                return new EasyDAClientParameters();
+            }
+        }
+        #endregion
+        #region Public Operators
+        /// <summary>
+        /// The reference check comes first, so two nulls compare equal. After it, exactly one null
+        /// argument means the two are not equal, and Equals is never called on null.
+        /// </summary>
+        public static bool operator ==([CanBeNullAttribute()] EasyDAClientParameters clientParameters1, 
+                [CanBeNullAttribute()] EasyDAClientParameters clientParameters2)
+        {
+            if (Object.ReferenceEquals(clientParameters1, clientParameters2)) {
+                return true;
+            }
+            if ((Object.ReferenceEquals(clientParameters1, null) 
+                        || Object.ReferenceEquals(clientParameters2, null))) {
+                return false;
+            }
+            return clientParameters1.Equals(clientParameters2);
+        }
+
+        /// <summary>
+        /// Defined through ==, so the two operators can never disagree.
+        /// </summary>
+        public static bool operator !=([CanBeNullAttribute()] EasyDAClientParameters clientParameters1, 
+                [CanBeNullAttribute()] EasyDAClientParameters clientParameters2)
+        {
+            return !(clientParameters1 == clientParameters2);
+        }
+        #endregion
+        #region Public Instance Properties
+        /// <summary>
+        /// These attributes list sample values: 1 and int.MaxValue are accepted, while 0, -1 and
+        /// int.MinValue must throw ArgumentOutOfRangeException. They have to agree with the
+        /// setter's check of 1 or more.
+        /// </summary>
+        [ValidValueAttribute((int)(2147483647))]
+        [InvalidValueAttribute((int)(-1), typeof(ArgumentOutOfRangeException))]
+        [InvalidValueAttribute((int)(-2147483648), typeof(ArgumentOutOfRangeException))]
+        [ValidValueAttribute((int)(33333333))]
+        [InvalidValueAttribute((int)(0), typeof(ArgumentOutOfRangeException))]
+        [PropertyBehaviorAttribute(true)]
+        [ValidValueAttribute((int)(2222))]
+        [ValidValueAttribute((int)(1))]
+        [DefaultValue((int)(DefaultRequestQueueSize))]
+        [Description("The maximum number of requests in a global queue.")]
+        public int RequestQueueSize {
+            get {
+                return _requestQueueSize;
+            }
+            // Any value of 1 or more is accepted, up to int.MaxValue. Setting the current value
+            // returns early, so no change notification is raised for it.
+            set {
+                Contract.Requires<ArgumentOutOfRangeException>((value >= 1));
+                if (value == _requestQueueSize) {
+                    return;
+                }
+                _requestQueueSize = value;
+                OnPropertyChanged("RequestQueueSize");
+            }
+        }
+
+        [DefaultValue((int)(DefaultLinkCallbackQueueSize))]
+        [ValidValueAttribute((int)(2147483647))]
+        [ValidValueAttribute((int)(33333333))]
+        [Description("Size of the internal queue that holds callback data from the OPC server.")]
+        [InvalidValueAttribute((int)(-2147483648), typeof(ArgumentOutOfRangeException))]
+        [InvalidValueAttribute((int)(-1), typeof(ArgumentOutOfRangeException))]
+        [InvalidValueAttribute((int)(0), typeof(ArgumentOutOfRangeException))]
+        [PropertyBehaviorAttribute(true)]
+        [ValidValueAttribute((int)(1))]
+        [ValidValueAttribute((int)(2222))]
+        public int LinkCallbackQueueSize {
+            get {
+                return _linkCallbackQueueSize;
+            }
+            // Must be at least 1. Assigning the current value raises no change notification.
+            set {
+                Contract.Requires<ArgumentOutOfRangeException>((value >= 1));
+                if (value == _linkCallbackQueueSize) {
+                    return;
+                }
+                _linkCallbackQueueSize = value;
+                OnPropertyChanged("LinkCallbackQueueSize");
+            }
+        }
+
+        [ValidValueAttribute((int)(33333333))]
+        [ValidValueAttribute((int)(2147483647))]
+        [InvalidValueAttribute((int)(-1), typeof(ArgumentOutOfRangeException))]
+        [ValidValueAttribute((int)(2222))]
+        [Description("The maximum number of responses in a global queue.")]
+        [InvalidValueAttribute((int)(-2147483648), typeof(ArgumentOutOfRangeException))]
+        [DefaultValue((int)(DefaultResponseQueueSize))]
+        [InvalidValueAttribute((int)(0), typeof(ArgumentOutOfRangeException))]
+        [PropertyBehaviorAttribute(true)]
+        [ValidValueAttribute((int)(1))]
+        public int ResponseQueueSize {
+            get {
+                return _responseQueueSize;
+            }
+            // Must be at least 1. Assigning the current value raises no change notification.
+            set {
+                Contract.Requires<ArgumentOutOfRangeException>((value >= 1));
+                if (value == _responseQueueSize) {
+                    return;
+                }
+                _responseQueueSize = value;
+                OnPropertyChanged("ResponseQueueSize");
+            }
+        }
+
+        [ValidValueAttribute((int)(1))]
+        [Description("Number of nodes requested in one call when browsing for OPC nodes.")]
+        [InvalidValueAttribute((int)(-2147483648), typeof(ArgumentOutOfRangeException))]
+        [InvalidValueAttribute((int)(-1), typeof(ArgumentOutOfRangeException))]
+        [ValidValueAttribute((int)(33333333))]
+        [ValidValueAttribute((int)(2147483647))]
+        [DefaultValue((int)(DefaultBrowseNodesChunk))]
+        [ValidValueAttribute((int)(2222))]
+        [PropertyBehaviorAttribute(true)]
+        [InvalidValueAttribute((int)(0), typeof(ArgumentOutOfRangeException))]
+        public int BrowseNodesChunk {
+            get {
+                return _browseNodesChunk;
+            }
+            // Must be at least 1, because a call must ask for at least one node. Assigning the
+            // current value raises no change notification.
+            set {
+                Contract.Requires<ArgumentOutOfRangeException>((value >= 1));
+                if (value == _browseNodesChunk) {
+                    return;
+                }
+                _browseNodesChunk = value;
+                OnPropertyChanged("BrowseNodesChunk");
+            }
+        }
+
+        /// <summary>
+        /// The attribute list marks 0 as valid and -1 as invalid, matching the setter's check of 0
+        /// or more.
+        /// </summary>
+        [ValidValueAttribute((int)(0))]
+        [InvalidValueAttribute((int)(-1), typeof(ArgumentOutOfRangeException))]
+        [PropertyBehaviorAttribute(true)]
+        [ValidValueAttribute((int)(2147483647))]
+        [InvalidValueAttribute((int)(-2147483648), typeof(ArgumentOutOfRangeException))]
+        [ValidValueAttribute((int)(1))]
+        [ValidValueAttribute((int)(2222))]
+        [ValidValueAttribute((int)(33333333))]
+        [DefaultValue((int)(DefaultTopicRetrialPeriod))]
+        [Editor("BriviNex.EasyOpc.Design.OpcMillisecondsInt32Editor, BriviNex.EasyOpcClassicD" +
+            "esign, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddca41dacb409", typeof(UITypeEditor))]
+        [Description("Topic retrial period. Number of milliseconds.")]
+        public int TopicRetrialPeriod {
+            get {
+                return _topicRetrialPeriod;
+            }
+            // Zero is allowed here, unlike the other four members. The value is in milliseconds,
+            // so the default of 10000 is 10 seconds.
+            set {
+                Contract.Requires<ArgumentOutOfRangeException>((value >= 0));
+                if (value == _topicRetrialPeriod) {
+                    return;
+                }
+                _topicRetrialPeriod = value;
+                OnPropertyChanged("TopicRetrialPeriod");
+            }
+        }
+        #endregion
+        #region Public Instance Methods
+        /// <summary>
+        /// Values go through the target's setters, so the target is range-checked and raises a
+        /// change notification only for members whose value actually differs. The base members are
+        /// copied first.
+        /// </summary>
+        [SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods")]
+        public void CopyTo([NotNullAttribute()] EasyDAClientParameters target) {
+            Contract.Requires<ArgumentNullException>((target != null), "target");
+            base.CopyTo(target);
+            target.BrowseNodesChunk = BrowseNodesChunk;
+            target.LinkCallbackQueueSize = LinkCallbackQueueSize;
+            target.TopicRetrialPeriod = TopicRetrialPeriod;
+            target.RequestQueueSize = RequestQueueSize;
+            target.ResponseQueueSize = ResponseQueueSize;
+        }
+        #endregion
+        #region Public Instance Methods - Overridden
+        /// <summary>
+        /// The runtime types must be identical, so an instance of a derived class never equals an
+        /// instance of this class, even with the same member values. This keeps the comparison
+        /// symmetric.
+        /// </summary>
+        public override bool Equals([CanBeNullAttribute()] object obj) {
+            if (((obj == null) 
+                        || (this.GetType() != obj.GetType()))) {
+                return false;
+            }
+            return this.MembersEqual(((EasyDAClientParameters)(obj)));
+        }
+
+        /// <summary>
+        /// The hash combines the same members that MembersEqual compares, so equal instances always
+        /// hash alike. Because XOR ignores which member a value came from, swapping two values
+        /// gives the same hash. For example, RequestQueueSize 10000 with ResponseQueueSize 50000
+        /// hashes the same as the reverse. The members are mutable, so the hash changes whenever a
+        /// property changes.
+        /// </summary>
+        public override int GetHashCode() {
+            return ((((base.GetHashCode() ^ BrowseNodesChunk.GetHashCode()) 
+                        ^ LinkCallbackQueueSize.GetHashCode()) 
+                        ^ TopicRetrialPeriod.GetHashCode()) 
+                        ^ RequestQueueSize.GetHashCode()) 
+                        ^ ResponseQueueSize.GetHashCode();
+        }
+        #endregion
+        #region Internal Explicit Interface Properties
+        /// <summary>
+        /// Gives the interface the same text as ToString.
+        /// </summary>
+        string _EasyDAClientParameters.DisplayString {
+            get {
+                return this.ToString();
+            }
+        }
+
+        /// <summary>
+        /// Forwards to the _Parameters implementation, so both interfaces read and write one stored
+        /// name.
+        /// </summary>
+        string _EasyDAClientParameters.StandardName {
+            get {
+                return ((_Parameters)this).StandardName;
+            }
+            set {
+                ((_Parameters)this).StandardName = value;
+            }
+        }
+
+        [Description("Indicates execution contexts in which the OPC server object is to be run.")]
+        int _EasyDAClientParameters.ExecutionContext {
+            get {
+                return ((_EasyClientParameters)this).ExecutionContext;
+            }
+            set {
+                ((_EasyClientParameters)this).ExecutionContext = value;
+            }
+        }
+        #endregion
+        #region Internal Explicit Interface Methods
+        /// <summary>
+        /// Exposes the runtime type through the interface by calling base.GetType.
+        /// </summary>
+        Type _EasyDAClientParameters.GetType() {
+            return base.GetType();
+        }
+        #endregion
+        #region Protected Instance Methods
+        [SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods")]
+        [SuppressMessage("Microsoft.Naming", "CA1704:IdentifiersShouldBeSpelledCorrectly")]
+        protected bool MembersEqual([NotNullAttribute()] EasyDAClientParameters clientParameters) {
+            Contract.Requires<ArgumentNullException>((clientParameters != null), "clientParameters");
+            return (((((base.MembersEqual(clientParameters) 
+                        && (clientParameters.BrowseNodesChunk == BrowseNodesChunk)) 
+                        && (clientParameters.LinkCallbackQueueSize == LinkCallbackQueueSize)) 
+                        && (clientParameters.TopicRetrialPeriod == TopicRetrialPeriod)) 
+                        && (clientParameters.RequestQueueSize == RequestQueueSize)) 
+                        && (clientParameters.ResponseQueueSize == ResponseQueueSize));
+        }
+
+        /// <summary>
+        /// The elements are read in strict document order, so this sequence must match
+        /// WriteXmlElement exactly, with the base members first. Each value goes through its
+        /// property setter, so an out-of-range number in the XML, such as 0 for BrowseNodesChunk,
+        /// fails the setter's contract. Each value that differs also raises a change notification.
+        /// </summary>
+        protected override void ReadXmlElement(XmlReader reader) {
+            Contract.Requires<ArgumentNullException>((reader != null), "reader");
+            base.ReadXmlElement(reader);
+            BrowseNodesChunk = reader.ReadElementContentAsInt("BrowseNodesChunk", XmlNs);
+            LinkCallbackQueueSize = reader.ReadElementContentAsInt("LinkCallbackQueueSize", XmlNs);
+            TopicRetrialPeriod = reader.ReadElementContentAsInt("TopicRetrialPeriod", XmlNs);
+            RequestQueueSize = reader.ReadElementContentAsInt("RequestQueueSize", XmlNs);
+            ResponseQueueSize = reader.ReadElementContentAsInt("ResponseQueueSize", XmlNs);
+        }
+
+        /// <summary>
+        /// The order here is the order ReadXmlElement expects. Reordering, renaming or adding an
+        /// element must be done in both methods together.
+        /// </summary>
+        protected override void WriteXmlElement(XmlWriter writer) {
+            Contract.Requires<ArgumentNullException>((writer != null), "writer");
+            base.WriteXmlElement(writer);
+            XmlWriterExtension.WriteElementStringAsInt(writer, "BrowseNodesChunk", XmlNs, BrowseNodesChunk);
+            XmlWriterExtension.WriteElementStringAsInt(writer, "LinkCallbackQueueSize", XmlNs, LinkCallbackQueueSize);
+            XmlWriterExtension.WriteElementStringAsInt(writer, "TopicRetrialPeriod", XmlNs, TopicRetrialPeriod);
+            XmlWriterExtension.WriteElementStringAsInt(writer, "RequestQueueSize", XmlNs, RequestQueueSize);
+            XmlWriterExtension.WriteElementStringAsInt(writer, "ResponseQueueSize", XmlNs, ResponseQueueSize);
+        }
+        #endregion
+        #region Fields
+        /// <summary>
+        /// These initializers are what the parameterless constructor relies on for defaults, so
+        /// they must stay equal to the public Default constants.
+        /// </summary>
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        private int _browseNodesChunk = DefaultBrowseNodesChunk;
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        private int _linkCallbackQueueSize = DefaultLinkCallbackQueueSize;
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        private int _topicRetrialPeriod = DefaultTopicRetrialPeriod;
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        private int _requestQueueSize = DefaultRequestQueueSize;
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        private int _responseQueueSize = DefaultResponseQueueSize;
+        #endregion
+    }
+    #endregion
+}
