@@ -10,7 +10,7 @@ namespace BriviNex.BaseLib
     /// Contains methods for ampersand-escaping strings.
     /// </summary>
     [ComVisible(false)]
-    public static class AmpersandEscaped
+    public static partial class AmpersandEscaped
     {
         /// <summary>
         /// The character used to reserve/escape other characters, the ampersand ("&amp;") character.
@@ -38,7 +38,7 @@ namespace BriviNex.BaseLib
             // returned string.
             ContractUtils.EnsuresNotNullResult<string>();
 
-            return null;
+            return value.Replace(charToEscape.ToString(), EscapeCharacter.ToString() + charToEscape);
         }
 
         /// <summary>
@@ -66,7 +66,14 @@ namespace BriviNex.BaseLib
             // directly.
             ContractUtils.EnsuresNotNullResult<string>();
 
-            return null;
+            var builder = new System.Text.StringBuilder(value.Length);
+            foreach (char c in value)
+            {
+                if (charsToEscape.IndexOf(c) >= 0)
+                    builder.Append(EscapeCharacter);
+                builder.Append(c);
+            }
+            return builder.ToString();
         }
     }
 }

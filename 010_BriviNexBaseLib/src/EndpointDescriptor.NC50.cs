@@ -327,6 +327,7 @@ public class EndpointDescriptor : ResourceDescriptor, _EndpointDescriptor
         // This compares through NetworkSecurity's == operator, so whether two descriptors match
         // depends on how that type defines equality.
         bool equals =
+            base.Equals(other) &&
             NetworkSecurity == other.NetworkSecurity;
         return equals;
     }

@@ -52,10 +52,8 @@ public class ExceptionCollection: Collection<Exception>, _ExceptionCollection
 	/// </summary>
 	System.Collections.IEnumerator _ExceptionCollection.GetEnumerator()
 	{
-		// An enumerator is promised non-null, while this body returns null.
 		ContractUtils.EnsuresNotNullResult<IEnumerator>();
-		// The base collection enumerator is not used here.
-		return null;
+		return GetEnumerator();
 	}
 
 	/// <summary>

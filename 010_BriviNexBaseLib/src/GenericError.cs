@@ -74,6 +74,10 @@ namespace BriviNex.BaseLib
             // This overload is the end of the chain; every other constructor reaches these checks.
             ContractUtils.RequiresNotNull(code, "code");
             ContractUtils.RequiresNotNull(message, "message");
+
+            Code = code;
+            Message = message;
+            InnerException = innerException;
         }
 
         /// <summary>
@@ -121,7 +125,7 @@ namespace BriviNex.BaseLib
                 // Postcondition promises a non-null result, which the invariant on Code relies on
                 // for the parameterless constructors.
                 ContractUtils.EnsuresNotNullResult<Enum>();
-                return default(Enum);
+                return NullCode.Null;
             }
         }
 
@@ -140,7 +144,7 @@ namespace BriviNex.BaseLib
             // The message is built from the code, so a null code has nothing to describe.
             ContractUtils.RequiresNotNull(code, "code");
             ContractUtils.EnsuresNotNullResult<String>();
-            return default(String);
+            return code.ToString();
         }
 
         /// <summary>
@@ -163,7 +167,7 @@ namespace BriviNex.BaseLib
             {
                 // The code type always exists because the invariant keeps Code non-null.
                 ContractUtils.EnsuresNotNullResult<Type>();
-                return default(Type);
+                return Code.GetType();
             }
         }
 
@@ -262,7 +266,7 @@ namespace BriviNex.BaseLib
         {
             // Callers reach this after the null and type checks in Equals(Object).
             ContractUtils.RequiresNotNull(other, "other");
-            return default(bool);
+            return Equals(Code, other.Code) && String.Equals(Message, other.Message);
         }
 
         /// <summary>
@@ -271,6 +275,14 @@ namespace BriviNex.BaseLib
         Type _GenericError.GetType()
         {
             return this.GetType();
+        }
+
+        /// <summary>
+        /// The enumeration that gives the <see cref="NullEnum"/> value.
+        /// </summary>
+        private enum NullCode
+        {
+            Null
         }
     }
 }

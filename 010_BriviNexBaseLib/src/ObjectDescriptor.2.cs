@@ -164,6 +164,12 @@ namespace BriviNex.BaseLib
 		{
 			// Only the machine name is checked; a Guid is a value type and cannot be null.
 			BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(machineName, "machineName");
+
+			// The handler is attached before MachineName and Clsid are assigned, so changes made
+			// by the base class to the Uri are mirrored into the segment properties from the start.
+			PropertyChanged += OnPropertyChanged;
+			MachineName = machineName;
+			Clsid = clsid;
 		}
 
 		/// <summary>
@@ -182,6 +188,10 @@ namespace BriviNex.BaseLib
 			// and means "not set".
 			BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(machineName, "machineName");
 			BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(objectId, "objectId");
+
+			PropertyChanged += OnPropertyChanged;
+			MachineName = machineName;
+			ObjectId = objectId;
 		}
 
 		/// <summary>
@@ -198,6 +208,11 @@ namespace BriviNex.BaseLib
 			// Parsing of the descriptor string is left to the base constructor; this check only
 			// enforces the non-null contract.
 			BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(descriptorString, "descriptorString");
+
+			// The base constructor has already parsed the URL string; Refresh derives the machine
+			// name, ProgID and CLSID from it.
+			PropertyChanged += OnPropertyChanged;
+			Refresh();
 		}
 
 		/// <summary>
@@ -216,6 +231,9 @@ namespace BriviNex.BaseLib
 			// ArgumentNullException when null.
 			BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(descriptorString, "descriptorString");
 			BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(networkSecurity, "networkSecurity");
+
+			PropertyChanged += OnPropertyChanged;
+			Refresh();
 		}
 
 		/// <summary>
@@ -233,6 +251,15 @@ namespace BriviNex.BaseLib
 			BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(objectDescriptor, "objectDescriptor");
 			System.Diagnostics.Contracts.Contract.Requires(objectDescriptor.MachineName != null);
 			System.Diagnostics.Contracts.Contract.Requires(objectDescriptor.ServerClass != null);
+
+			PropertyChanged += OnPropertyChanged;
+			// The fields are copied directly, so no change handlers fire and nothing is derived again.
+			_clsid = objectDescriptor.Clsid;
+			_clsidString = objectDescriptor.ClsidString;
+			_machineName = objectDescriptor.MachineName;
+			_progId = objectDescriptor.ProgId;
+			_objectId = objectDescriptor.ObjectId;
+			_serverClass = objectDescriptor.ServerClass;
 		}
 
 		#endregion
@@ -260,7 +287,7 @@ namespace BriviNex.BaseLib
 			{
 				BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.EnsuresNotNullResult<System.Uri>();
 
-				return null;
+				return new System.Uri(DefaultUrlString);
 			}
 		}
 
@@ -275,7 +302,7 @@ namespace BriviNex.BaseLib
 			{
 				BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.EnsuresNotNullResult<BriviNex.BaseLib.ObjectDescriptor>();
 
-				return null;
+				return new ObjectDescriptor();
 			}
 		}
 
@@ -333,7 +360,7 @@ namespace BriviNex.BaseLib
 		{
 			BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.EnsuresNotNullResult<BriviNex.BaseLib.ObjectDescriptor>();
 
-			return null;
+			return FromGuid(clsid);
 		}
 
 		/// <summary>
@@ -382,7 +409,7 @@ namespace BriviNex.BaseLib
 		{
 			BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.EnsuresNotNullResult<BriviNex.BaseLib.ObjectDescriptor>();
 
-			return null;
+			return new ObjectDescriptor(clsid);
 		}
 
 		/// <summary>
@@ -415,7 +442,10 @@ namespace BriviNex.BaseLib
 			BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(input, "input");
 
 			result = System.Guid.Empty;
-			return false;
+			// Only a value that starts with '{' counts as a CLSID; other text is a ProgID.
+			if (string.IsNullOrEmpty(input) || (input[0] != '{'))
+				return false;
+			return System.Guid.TryParse(input, out result);
 		}
 
 		[JetBrains.Annotations.NotNull]
@@ -428,7 +458,22 @@ namespace BriviNex.BaseLib
 			BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(uriSegments, "uriSegments");
 			BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.EnsuresNotNullResult<System.Collections.Generic.IEnumerable<string>>();
 
-			return null;
+			string[] result = System.Linq.Enumerable.ToArray(uriSegments);
+			if ((result.Length >= 1) && (result[0] == "/"))
+				// Path is absolute - do not use base at all
+				result = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Skip(result, 1));
+			else
+				// Path is relative or empty - use base as a base
+				result = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Concat(baseSegments, result));
+			// Unescape segment strings, and remove the trailing slash
+			for (int i = 0; i < result.Length; i++)
+			{
+				string s = System.Uri.UnescapeDataString(result[i] ?? "");
+				if (s.EndsWith("/", System.StringComparison.Ordinal))
+					s = s.Substring(0, s.Length - 1);
+				result[i] = s;
+			}
+			return result;
 		}
 
 		/// <summary>
@@ -446,6 +491,14 @@ namespace BriviNex.BaseLib
 			// A null SerializationInfo is rejected; field values are restored from it under the
 			// names written by GetObjectData.
 			BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(info, "info");
+
+			// Restored directly under the names GetObjectData writes, so no change handler runs.
+			_machineName = info.GetString(nameof(MachineName)) ?? DefaultMachineName;
+			_clsid = (System.Guid)info.GetValue(nameof(Clsid), typeof(System.Guid));
+			_clsidString = info.GetString(nameof(ClsidString)) ?? DefaultClsidString;
+			_objectId = info.GetString(nameof(ObjectId)) ?? DefaultObjectId;
+			_progId = info.GetString(nameof(ProgId)) ?? DefaultProgId;
+			_serverClass = info.GetString(nameof(ServerClass)) ?? DefaultServerClass;
 		}
 
 		/// <summary>
@@ -499,7 +552,12 @@ namespace BriviNex.BaseLib
 			{
 				BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.EnsuresNotNullResult<System.Collections.Generic.IEnumerable<string>>();
 
-				return null;
+				// Parsed again on every read, so the value always reflects the current Uri.
+				string dummyProgId;
+				System.Guid dummyClsid;
+				System.Collections.Generic.IEnumerable<string> uninterpretedSegments;
+				ParseUriSegments(out dummyProgId, out dummyClsid, out uninterpretedSegments);
+				return uninterpretedSegments;
 			}
 		}
 

@@ -10,6 +10,11 @@ namespace BriviNex.BaseLib
 			// ArgumentNullException.
 			BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(sender, "sender");
 			BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(propertyChangedEventArgs, "propertyChangedEventArgs");
+
+			// Only changes to "Uri" are mirrored here; the segment properties propagate their own
+			// changes.
+			if (propertyChangedEventArgs.PropertyName == "Uri")
+				UpdateSegmentsFromUri();
 		}
 
 		#endregion

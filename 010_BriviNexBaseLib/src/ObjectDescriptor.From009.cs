@@ -102,5 +102,101 @@ namespace BriviNex.BaseLib
 				_updatingClsid--;
 			}
 		}
+
+		private void OnClsidStringChange([CanBeNull] string oldValue)
+		{
+			_updatingClsidString++;
+			try
+			{
+				UpdatePathFromSegments();
+				UpdateServerClassFromSegments();
+				UpdateObjectIdFromSegments();
+				UpdateClsidFromClsidString();
+				OnPropertyChanged("ClsidString");
+			}
+			finally
+			{
+				_updatingClsidString--;
+			}
+		}
+
+		private void OnMachineNameChange([CanBeNull] string oldValue)
+		{
+			_updatingMachineName++;
+			try
+			{
+				Host = _machineName;
+				OnPropertyChanged("MachineName");
+			}
+			finally
+			{
+				_updatingMachineName--;
+			}
+		}
+
+		private void OnObjectIdChange([CanBeNull] string oldValue)
+		{
+			_updatingObjectId++;
+			_updatingMachineName++;
+			try
+			{
+				UpdateSegmentsFromObjectId();
+				OnPropertyChanged("ObjectId");
+			}
+			finally
+			{
+				_updatingMachineName--;
+				_updatingObjectId--;
+			}
+		}
+
+		private void OnProgIdChange([CanBeNull] string oldValue)
+		{
+			_updatingProgId++;
+			try
+			{
+				UpdatePathFromSegments();
+				UpdateServerClassFromSegments();
+				UpdateObjectIdFromSegments();
+				OnPropertyChanged("ProgId");
+			}
+			finally
+			{
+				_updatingProgId--;
+			}
+		}
+
+		private void OnServerClassChange([CanBeNull] string oldValue)
+		{
+			_updatingServerClass++;
+			_updatingMachineName++;
+			try
+			{
+				UpdateSegmentsFromServerClass();
+				OnPropertyChanged("ServerClass");
+			}
+			finally
+			{
+				_updatingMachineName--;
+				_updatingServerClass--;
+			}
+		}
+
+		private void Refresh()
+		{
+			// Runs inside the base's Uri and UrlString update scopes, so deriving the properties
+			// does not rewrite the URL string that was just given.
+			BeginUpdatingUri();
+			BeginUpdatingUrlString();
+			try
+			{
+				UpdateSegmentsFromUri();
+			}
+			finally
+			{
+				EndUpdatingUrlString();
+				EndUpdatingUri();
+			}
+		}
 	} // ObjectDescriptor
 } // BriviNex.BaseLib

@@ -13,7 +13,7 @@ namespace BriviNex.BaseLib
 		{
 			BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.EnsuresNotNullResult<BriviNex.BaseLib.ObjectDescriptor>();
 
-			return null;
+			return new ObjectDescriptor(this);
 		}
 
 		/// <summary>
@@ -27,7 +27,7 @@ namespace BriviNex.BaseLib
 		{
 			BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(other, "other");
 
-			return false;
+			return base.Equals(other);
 		}
 
 		/// <summary>
@@ -82,7 +82,8 @@ namespace BriviNex.BaseLib
 		{
 			BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.EnsuresNotNullResult<string>();
 
-			return null;
+			// A null descriptor displays as an empty string.
+			return IsNull ? "" : base.ToString();
 		}
 		#endregion
 
@@ -99,7 +100,7 @@ namespace BriviNex.BaseLib
 			{
 				BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.EnsuresNotNullResult<string>();
 
-				return null;
+				return ((_ResourceDescriptor) this).UrlString;
 			}
 			set { ((_ResourceDescriptor) this).UrlString = value; }
 		}

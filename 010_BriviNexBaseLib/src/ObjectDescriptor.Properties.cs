@@ -88,12 +88,19 @@ namespace BriviNex.BaseLib
 			{
 				BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.EnsuresNotNullResult<string>();
 
-				return null;
+				return _clsidString;
 			}
 			set
 			{
 				// Null is rejected; use the empty string (DefaultClsidString) to clear the CLSID.
 				BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(value, "value");
+
+				if (_updatingClsidString > 0)
+					return;
+				string oldValue = _clsidString;
+				_clsidString = value;
+				if (value != oldValue)
+					OnClsidStringChange(oldValue);
 			}
 		}
 
@@ -132,13 +139,15 @@ namespace BriviNex.BaseLib
 			{
 				BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.EnsuresNotNullResult<string>();
 
-				return null;
+				return !string.IsNullOrEmpty(MachineName) ? MachineName : (Host ?? "");
 			}
 			[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods")]
 			set
 			{
 				// Null is rejected; the empty string is the default location.
 				BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(value, "value");
+
+				MachineName = value;
 			}
 		}
 
@@ -162,12 +171,19 @@ namespace BriviNex.BaseLib
 			{
 				BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.EnsuresNotNullResult<string>();
 
-				return null;
+				return _machineName;
 			}
 			set
 			{
 				// Null is rejected; the empty string means no machine is given.
 				BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(value, "value");
+
+				if (_updatingMachineName > 0)
+					return;
+				string oldValue = _machineName;
+				_machineName = value;
+				if (value != oldValue)
+					OnMachineNameChange(oldValue);
 			}
 		}
 
@@ -191,13 +207,20 @@ namespace BriviNex.BaseLib
 			{
 				BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.EnsuresNotNullResult<string>();
 
-				return null;
+				return _objectId;
 			}
 			set
 			{
 				// Null is rejected. Accepted forms are ProgID, {CLSID} and ProgID/{CLSID}, with
 				// the empty string meaning unset.
 				BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(value, "value");
+
+				if (_updatingObjectId > 0)
+					return;
+				string oldValue = _objectId;
+				_objectId = value;
+				if (value != oldValue)
+					OnObjectIdChange(oldValue);
 			}
 		}
 
@@ -220,12 +243,19 @@ namespace BriviNex.BaseLib
 			{
 				BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.EnsuresNotNullResult<string>();
 
-				return null;
+				return _progId;
 			}
 			set
 			{
 				// Null is rejected; the empty string means no ProgID.
 				BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(value, "value");
+
+				if (_updatingProgId > 0)
+					return;
+				string oldValue = _progId;
+				_progId = value;
+				if (value != oldValue)
+					OnProgIdChange(oldValue);
 			}
 		}
 
@@ -249,12 +279,19 @@ namespace BriviNex.BaseLib
 			{
 				BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.EnsuresNotNullResult<string>();
 
-				return null;
+				return _serverClass;
 			}
 			set
 			{
 				// Null is rejected. The value is either a ProgID or a braced CLSID.
 				BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(value, "value");
+
+				if (_updatingServerClass > 0)
+					return;
+				string oldValue = _serverClass;
+				_serverClass = value;
+				if (value != oldValue)
+					OnServerClassChange(oldValue);
 			}
 		}
 		#endregion

@@ -52,13 +52,14 @@ namespace BriviNex.BaseLib
                 // Declares to the contract tools that the URL string getter never yields null.
                 BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.EnsuresNotNullResult<string>();
 
-                return null;
+                return base.UrlString;
             }
             set
             {
                 // A null URL string is rejected with ArgumentNullException, as the InvalidValue
                 // attribute on this property expects.
                 BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(value, "value");
+                base.UrlString = value;
             }
         }
 

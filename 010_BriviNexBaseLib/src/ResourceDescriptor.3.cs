@@ -19,6 +19,8 @@ namespace BriviNex.BaseLib
                 ContractUtils.RequiresNotNull(value, nameof(value));
 
                 #endregion
+
+                Port = (value.Length == 0) ? DefaultPort : int.Parse(value, System.Globalization.CultureInfo.InvariantCulture);
             }
         }
     }

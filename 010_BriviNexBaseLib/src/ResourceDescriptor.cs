@@ -242,6 +242,9 @@ namespace BriviNex.BaseLib
             ContractUtils.RequiresNotNull(descriptorString, nameof(descriptorString));
 
             #endregion
+
+            _port = DefaultPort;
+            UrlString = descriptorString;
         }
 
         /// <summary>
@@ -338,6 +341,8 @@ namespace BriviNex.BaseLib
             ContractUtils.RequiresNotNull(info, nameof(info));
 
             #endregion
+
+            UrlString = info.GetString("UrlString") ?? "";
         }
 
         #endregion
@@ -354,7 +359,7 @@ namespace BriviNex.BaseLib
             get
             {
                 ContractUtils.EnsuresNotNullResult<ResourceDescriptor>();
-                return default(BriviNex.BaseLib.ResourceDescriptor);
+                return new ResourceDescriptor();
             }
         }
 
@@ -418,7 +423,7 @@ namespace BriviNex.BaseLib
         public static implicit operator ResourceDescriptor([CanBeNull] string descriptorString)
         {
             ContractUtils.EnsuresNotNullResult<ResourceDescriptor>();
-            return default(BriviNex.BaseLib.ResourceDescriptor);
+            return FromString(descriptorString);
         }
 
         /// <summary>
@@ -433,7 +438,7 @@ namespace BriviNex.BaseLib
         public static implicit operator ResourceDescriptor([CanBeNull] System.Uri uri)
         {
             ContractUtils.EnsuresNotNullResult<ResourceDescriptor>();
-            return default(BriviNex.BaseLib.ResourceDescriptor);
+            return FromUri(uri);
         }
         #endregion
 
@@ -455,7 +460,7 @@ namespace BriviNex.BaseLib
         public static ResourceDescriptor FromString([CanBeNull] string descriptorString)
         {
             ContractUtils.EnsuresNotNullResult<ResourceDescriptor>();
-            return default(BriviNex.BaseLib.ResourceDescriptor);
+            return new ResourceDescriptor(descriptorString ?? "");
         }
 
         /// <summary>
@@ -471,7 +476,7 @@ namespace BriviNex.BaseLib
         public static ResourceDescriptor FromUri([CanBeNull] System.Uri uri)
         {
             ContractUtils.EnsuresNotNullResult<ResourceDescriptor>();
-            return default(BriviNex.BaseLib.ResourceDescriptor);
+            return new ResourceDescriptor(uri);
         }
 
         [CanBeNull]
@@ -496,7 +501,17 @@ namespace BriviNex.BaseLib
 
             #endregion
 
-            return default(bool);
+            // A scheme is a letter followed by letters, digits, '+', '-' or '.', ended by a colon.
+            int colonIndex = uriString.IndexOf(':');
+            if (colonIndex <= 0 || !Char.IsLetter(uriString[0]))
+                return false;
+            for (int i = 1; i < colonIndex; i++)
+            {
+                char c = uriString[i];
+                if (!Char.IsLetterOrDigit(c) && c != '+' && c != '-' && c != '.')
+                    return false;
+            }
+            return true;
         }
 
         #endregion
@@ -754,7 +769,7 @@ namespace BriviNex.BaseLib
             get
             {
                 ContractUtils.EnsuresNotNullResult<string>();
-                return default(string);
+                return _urlString ?? "";
             }
             set
             {
@@ -763,6 +778,26 @@ namespace BriviNex.BaseLib
                 ContractUtils.RequiresNotNull(value, nameof(value));
 
                 #endregion
+
+                if (value == _urlString)
+                    return;
+                _urlString = value;
+                OnPropertyChanged(nameof(UrlString));
+                // The parts are refilled from the new string; while that happens, the part changes
+                // made by listeners do not rebuild the string.
+                if (UpdatingUri > 0)
+                    return;
+                BeginUpdatingUri();
+                BeginUpdatingUrlString();
+                try
+                {
+                    UpdateUriFromUrlString();
+                }
+                finally
+                {
+                    EndUpdatingUrlString();
+                    EndUpdatingUri();
+                }
             }
         }
 
@@ -966,7 +1001,7 @@ namespace BriviNex.BaseLib
             get
             {
                 ContractUtils.EnsuresNotNullResult<string>();
-                return default(string);
+                return String.IsNullOrEmpty(Scheme) ? "" : Scheme + ":";
             }
         }
 
@@ -1157,7 +1192,7 @@ namespace BriviNex.BaseLib
         public override string ToString()
         {
             ContractUtils.EnsuresNotNullResult<string>();
-            return default(string);
+            return UrlString;
         }
         #endregion
 

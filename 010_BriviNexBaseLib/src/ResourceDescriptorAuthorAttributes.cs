@@ -1,3 +1,4 @@
+using System;
 using System.Diagnostics.CodeAnalysis;
 using JetBrains.Annotations;
 using BriviNex.BaseLib.Diagnostics.Contracts;
@@ -69,7 +70,8 @@ namespace BriviNex.BaseLib
 
             #endregion
 
-            bool result = default(bool);
+            // Case-sensitive comparison of the URL strings.
+            bool result = String.Equals(UrlString, other.UrlString, StringComparison.Ordinal);
             return result;
         }
 
@@ -80,6 +82,8 @@ namespace BriviNex.BaseLib
             ContractUtils.RequiresNotNull(propertyName, nameof(propertyName));
 
             #endregion
+
+            lm?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
         }
 
         protected void ResetScheme()

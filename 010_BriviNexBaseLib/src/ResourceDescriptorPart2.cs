@@ -27,6 +27,10 @@ namespace BriviNex.BaseLib
         /// </summary>
         private void UpdateUrlString()
         {
+            // While the parts are being refilled from UrlString, the string is not rebuilt from them.
+            if (UpdatingUrlString > 0)
+                return;
+
             // UriBuilder needs a scheme, so an empty scheme falls back to InitialScheme and then
             // to "void". The leading '?' and '#' are stripped because the .NET Framework
             // UriBuilder adds them itself, which would otherwise produce "??" or "##". A password
@@ -44,7 +48,13 @@ namespace BriviNex.BaseLib
             };
             // This goes through the UrlString property rather than the field, so its setter logic
             // applies to the rebuilt string.
-            UrlString = uriBuilder.ToString();
+            string urlString = uriBuilder.ToString();
+            // With no authority and no path, UriBuilder still writes a root path ("scheme:/");
+            // the URL string is then just the scheme and a colon.
+            if (string.IsNullOrEmpty(_host) && string.IsNullOrEmpty(_path) && string.IsNullOrEmpty(_userName) &&
+                string.IsNullOrEmpty(_query) && string.IsNullOrEmpty(_fragment) && urlString == uriBuilder.Scheme + ":/")
+                urlString = uriBuilder.Scheme + ":";
+            UrlString = urlString;
         }
 
         /// <summary>

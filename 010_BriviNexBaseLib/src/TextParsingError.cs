@@ -165,7 +165,7 @@ namespace BriviNex.BaseLib
             // Only reached from Equals(Object) after the null check, so the precondition holds on
             // that path.
             ContractUtils.RequiresNotNull(other, "other");
-            return default(bool);
+            return base.Equals(other);
         }
 
         /// <summary>

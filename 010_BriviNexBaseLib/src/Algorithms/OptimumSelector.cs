@@ -21,7 +21,7 @@ namespace BriviNex.BaseLib.Algorithms
 /// </para>
 /// </remarks>
 [ComVisible(false)]
-public static class OptimumSelector
+public static partial class OptimumSelector
 {
     /// <summary>
     /// Find an object which is determined to be usable and also of highest preference.

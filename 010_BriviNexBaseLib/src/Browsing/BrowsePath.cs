@@ -12,6 +12,7 @@ using BriviNex.BaseLib.Collections.Generic.Extensions;
 using BriviNex.BaseLib.Collections.Specialized;
 using BriviNex.BaseLib.Diagnostics.Contracts;
 using BriviNex.BaseLib.Annotations;
+using BriviNex.BaseLib.Parsing;
 using BriviNex.BaseLib.Testing;
 
 namespace BriviNex.BaseLib.Browsing
@@ -59,6 +60,7 @@ namespace BriviNex.BaseLib.Browsing
 			ContractUtils.RequiresNotNull(browsePath, nameof(browsePath));
 			// Sequence must not be null.
 			Contract.Requires<ArgumentException>(browsePath.BrowseNames != null, "browsePath.BrowseName");
+			_browseNames = new StringCollection(browsePath.BrowseNames);
 		}
 
 		/// <summary>
@@ -92,9 +94,7 @@ namespace BriviNex.BaseLib.Browsing
 			get
 			{
 				ContractUtils.EnsuresNotNullResult<BrowsePath>();
-				// The returned default is a placeholder; callers may rely only on the non-null
-				// contract stated above it.
-				return default;
+				return new BrowsePath();
 			}
 		}
 
@@ -110,7 +110,7 @@ namespace BriviNex.BaseLib.Browsing
 			// added through this operator.
 			Contract.Requires<ArgumentException>(IsValidBrowseName(name), "Attempt to add an invalid browse name.");
 			ContractUtils.EnsuresNotNullResult<BrowsePath>();
-			return default;
+			return Add(browsePath, name);
 		}
 
 		/// <summary>
@@ -150,7 +150,9 @@ namespace BriviNex.BaseLib.Browsing
 			ContractUtils.RequiresNotNull(browsePath, nameof(browsePath));
 			Contract.Requires<ArgumentException>(IsValidBrowseName(name), "Attempt to add an invalid browse name.");
 			ContractUtils.EnsuresNotNullResult<BrowsePath>();
-			return default;
+			var result = new BrowsePath(browsePath);
+			result.AppendBrowseName(name);
+			return result;
 		}
 
 		/// <summary>
@@ -179,7 +181,10 @@ namespace BriviNex.BaseLib.Browsing
 
 			Contract.Requires<ArgumentException>(IsValidBrowseName(browseName), Resource1.BrowsePath_EscapeBrowseName_InvalidBrowseName);
 			ContractUtils.EnsuresNotNullResult<String>();
-			return default;
+			// The characters that have a meaning to the browse path parser are escaped.
+			return AmpersandEscaped.ReplaceByEscapeSequence(
+				new string(new[] { BrowsePathParser.EscapeCharacter, BrowsePathParser.SeparatorCharacter, BrowsePathParser.ReferenceCharacter }),
+				browseName);
 		}
 
 		/// <summary>
@@ -242,7 +247,7 @@ namespace BriviNex.BaseLib.Browsing
 			ContractUtils.RequiresNotNull(value, nameof(value));
 
 			ContractUtils.EnsuresNotNullResult<BrowsePath>();
-			return default;
+			return Parse(null, value);
 		}
 
 		/// <summary>
@@ -257,7 +262,7 @@ namespace BriviNex.BaseLib.Browsing
 			ContractUtils.RequiresNotNull(value, nameof(value));
 
 			ContractUtils.EnsuresNotNullResult<BrowsePath>();
-			return default;
+			return Parse(basePath, value, BrowsePathParser.DefaultMaximumParentDepth);
 		}
 
 		/// <summary>
@@ -275,7 +280,7 @@ namespace BriviNex.BaseLib.Browsing
 			Contract.Requires<ArgumentOutOfRangeException>(maximumParentDepth >= 0, nameof(maximumParentDepth));
 
 			ContractUtils.EnsuresNotNullResult<BrowsePath>();
-			return default;
+			return new BrowsePathParser(basePath, maximumParentDepth).Parse(value);
 		}
 
 		/// <summary>
@@ -297,7 +302,7 @@ namespace BriviNex.BaseLib.Browsing
 			// Only ArgumentNullException is declared as a possible throw; a malformed string is
 			// reported through the returned error rather than by throwing.
 			Contract.EnsuresOnThrow<ArgumentNullException>(true);
-			return default;
+			return BrowsePathParser.Standard.TryParse(value, out browsePath);
 		}
 
 		/// <summary>
@@ -335,11 +340,12 @@ namespace BriviNex.BaseLib.Browsing
 			get
 			{
 				ContractUtils.EnsuresNotNullResult<string>();
-				return default;
+				return BrowsePathParser.SeparatorCharacter + String.Join(BrowsePathParser.SeparatorCharacter.ToString(), _browseNames.Select(EscapeBrowseName));
 			}
 			set
 			{
 				ContractUtils.RequiresNotNull(value, nameof(value));
+				Combine(value);
 			}
 		}
 
@@ -367,6 +373,7 @@ namespace BriviNex.BaseLib.Browsing
 		public void AppendBrowseName([NotNull] String browseName)
 		{
 			Contract.Requires<ArgumentException>(IsValidBrowseName(browseName), Resource1.BrowsePath_AppendBrowseName_InvalidBrowseName);
+			_browseNames.Add(browseName);
 		}
 
 		/// <summary>
@@ -375,6 +382,7 @@ namespace BriviNex.BaseLib.Browsing
 		public void AppendRelative([NotNull] string more)
 		{
 			ContractUtils.RequiresNotNull(more, nameof(more));
+			AppendRelative(more, BrowsePathParser.DefaultMaximumParentDepth);
 		}
 
 		/// <summary>
@@ -385,6 +393,7 @@ namespace BriviNex.BaseLib.Browsing
 		{
 			ContractUtils.RequiresNotNull(more, nameof(more));
 			Contract.Requires<ArgumentOutOfRangeException>(maximumParentDepth >= 0, "maximumParentDepth");
+			BrowsePathParser.CheckFormatError(TryAppendRelative(more, maximumParentDepth), more);
 		}
 
 		/// <summary>
@@ -404,6 +413,7 @@ namespace BriviNex.BaseLib.Browsing
 		public void Combine([NotNull] string more)
 		{
 			ContractUtils.RequiresNotNull(more, nameof(more));
+			BrowsePathParser.CheckFormatError(TryCombine(more), more);
 		}
 
 		/// <summary>
@@ -438,7 +448,7 @@ namespace BriviNex.BaseLib.Browsing
 		public int CommonPrefixLength([NotNull] BrowsePath path2)
 		{
 			ContractUtils.RequiresNotNull(path2, nameof(path2));
-			int result = default;
+			int result = CommonPrefix(path2).Count();
 			return result;
 		}
 
@@ -482,7 +492,7 @@ namespace BriviNex.BaseLib.Browsing
 		public bool IsPrefix([NotNull] BrowsePath prefix)
 		{
 			ContractUtils.RequiresNotNull(prefix, nameof(prefix));
-			bool result = default;
+			bool result = (prefix.Length <= Length) && (CommonPrefixLength(prefix) == prefix.Length);
 			return result;
 		}
 
@@ -496,7 +506,7 @@ namespace BriviNex.BaseLib.Browsing
 		{
 			ContractUtils.RequiresNotNull(toPath, nameof(toPath));
 			ContractUtils.EnsuresNotNullResult<String>();
-			return default;
+			return RelativeTo(toPath, BrowsePathParser.DefaultMaximumParentDepth);
 		}
 
 		/// <summary>
@@ -511,7 +521,17 @@ namespace BriviNex.BaseLib.Browsing
 			ContractUtils.RequiresNotNull(toPath, nameof(toPath));
 			Contract.Requires<ArgumentOutOfRangeException>(maximumParentDepth >= 0, "maximumParentDepth");
 			ContractUtils.EnsuresNotNullResult<String>();
-			return default;
+
+			// Go up to the common prefix by parent references, then down by the remaining names of the target.
+			int commonPrefixLength = CommonPrefixLength(toPath);
+			int parentCount = Length - commonPrefixLength;
+			if (parentCount > maximumParentDepth)
+				throw new ArgumentOutOfRangeException("maximumParentDepth", maximumParentDepth,
+					"The relative path would need more parent references than the maximum parent depth.");
+			IEnumerable<string> elements = Enumerable.Repeat(new string(BrowsePathParser.ReferenceCharacter, 2), parentCount)
+				.Concat(toPath.BrowseNames.Skip(commonPrefixLength).Select(EscapeBrowseName));
+			string result = String.Join(BrowsePathParser.SeparatorCharacter.ToString(), elements);
+			return (result.Length == 0) ? BrowsePathParser.ReferenceCharacter.ToString() : result;
 		}
 
 		/// <summary>
@@ -537,7 +557,7 @@ namespace BriviNex.BaseLib.Browsing
 		{
 			ContractUtils.RequiresNotNull(more, nameof(more));
 
-			return default;
+			return TryAppendRelative(more, BrowsePathParser.DefaultMaximumParentDepth);
 		}
 
 		/// <summary>
@@ -550,7 +570,14 @@ namespace BriviNex.BaseLib.Browsing
 			ContractUtils.RequiresNotNull(more, nameof(more));
 			Contract.Requires<ArgumentOutOfRangeException>(maximumParentDepth >= 0, "maximumParentDepth");
 
-			return default;
+			var parser = new BrowsePathParser(null, maximumParentDepth);
+			if (parser.IsAbsolute(more))
+				return BrowsePathParserUtilities.CreateError(BrowsePathFormatErrorCode.NotRelative);
+			var browseNames = new StringCollection(_browseNames);
+			IStringParsingError formatError = parser.TryParseRelative(more, browseNames);
+			if (formatError == null)
+				_browseNames = browseNames;
+			return formatError;
 		}
 
 		/// <summary>
@@ -562,7 +589,11 @@ namespace BriviNex.BaseLib.Browsing
 		{
 			ContractUtils.RequiresNotNull(absolute, nameof(absolute));
 
-			return default;
+			BrowsePath browsePath;
+			IStringParsingError formatError = new BrowsePathParser().TryParse(absolute, out browsePath);
+			if (formatError == null)
+				_browseNames = new StringCollection(browsePath.BrowseNames);
+			return formatError;
 		}
 
 		/// <summary>
@@ -574,7 +605,12 @@ namespace BriviNex.BaseLib.Browsing
 		{
 			ContractUtils.RequiresNotNull(more, nameof(more));
 
-			return default;
+			// An absolute string replaces the path; a relative one is resolved against it.
+			BrowsePath browsePath;
+			IStringParsingError formatError = new BrowsePathParser(this).TryParse(more, out browsePath);
+			if (formatError == null)
+				_browseNames = new StringCollection(browsePath.BrowseNames);
+			return formatError;
 		}
 
 		#region _BrowsePath
@@ -685,7 +721,7 @@ namespace BriviNex.BaseLib.Browsing
 		{
 			ContractUtils.RequiresNotNull(other, nameof(other));
 			bool result;
-			result = default;
+			result = _browseNames.SequenceEqual(other._browseNames);
 			return result;
 		}
 

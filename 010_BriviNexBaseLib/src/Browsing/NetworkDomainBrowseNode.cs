@@ -58,7 +58,7 @@ namespace BriviNex.BaseLib.Browsing
 
         public override string ToString()
         {
-            return IsNetwork ? "Network" : DomainName;
+            return DomainName;
         }
 
         [ContractInvariantMethod]

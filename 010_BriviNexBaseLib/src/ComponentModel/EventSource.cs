@@ -421,6 +421,9 @@ namespace BriviNex.BaseLib.ComponentModel
         protected void OnPropertyChanged([NotNull] string propertyName)
         {
             ContractUtils.RequiresNotNull(propertyName, nameof(propertyName));
+            PropertyChangedEventHandler handler = PropertyChanged;
+            if (handler != null)
+                handler(this, new PropertyChangedEventArgs(propertyName));
         }
 
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Performance", "CA1820:TestForEmptyStringsUsingStringLength")]

@@ -2,6 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Diagnostics.Contracts;
+using System.Globalization;
+using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using JetBrains.Annotations;
@@ -73,6 +76,7 @@ namespace BriviNex.BaseLib.Console
             // Only the format must be non-null; null arguments are allowed and appear as empty
             // text in the formatted output.
             ContractUtils.RequiresNotNull(format, nameof(format));
+            System.Console.Write(IndentText + format, arg0);
         }
 
         /// <summary>
@@ -94,6 +98,7 @@ namespace BriviNex.BaseLib.Console
         public static void Write([NotNull] string format, [CanBeNull] object arg0, [CanBeNull] object arg1)
         {
             ContractUtils.RequiresNotNull(format, nameof(format));
+            System.Console.Write(IndentText + format, arg0, arg1);
         }
 
         /// <summary>
@@ -112,6 +117,7 @@ namespace BriviNex.BaseLib.Console
         {
             // Null is rejected here; use the parameterless WriteLine for an empty line.
             ContractUtils.RequiresNotNull(value, nameof(value));
+            System.Console.WriteLine(IndentText + value);
         }
 
         /// <summary>
@@ -134,6 +140,7 @@ namespace BriviNex.BaseLib.Console
         public static void WriteLine([NotNull] string format, [CanBeNull] object arg0, [CanBeNull] object arg1)
         {
             ContractUtils.RequiresNotNull(format, nameof(format));
+            System.Console.WriteLine(IndentText + format, arg0, arg1);
         }
 
         /// <summary>
@@ -151,6 +158,7 @@ namespace BriviNex.BaseLib.Console
             // The label must be non-null, but the value may be null, and printing a null value is
             // a valid call.
             ContractUtils.RequiresNotNull(labelText, nameof(labelText));
+            PrintValue(labelText, value, false);
         }
 
         /// <summary>
@@ -169,6 +177,7 @@ namespace BriviNex.BaseLib.Console
         public static void PrintValue([NotNull] string labelText, [CanBeNull] object value, bool withTypes)
         {
             ContractUtils.RequiresNotNull(labelText, nameof(labelText));
+            PrintValue(labelText, value, withTypes, DefaultMaximumDepth);
         }
 
         /// <summary>
@@ -193,6 +202,7 @@ namespace BriviNex.BaseLib.Console
             // Zero is the smallest valid depth; a negative depth throws
             // ArgumentOutOfRangeException naming maximumDepth.
             Contract.Requires<ArgumentOutOfRangeException>(maximumDepth >= 0, nameof(maximumDepth));
+            PrintValue(labelText, value, withTypes, maximumDepth, new Stack<string>(), new Stack<object>());
         }
 
         /// <summary>
@@ -228,6 +238,53 @@ namespace BriviNex.BaseLib.Console
             // forever.
             ContractUtils.RequiresNotNull(labelTextRecursionPreventionStack, nameof(labelTextRecursionPreventionStack));
             ContractUtils.RequiresNotNull(valueRecursionPreventionStack, nameof(valueRecursionPreventionStack));
+
+            if (value == null)
+            {
+                WriteLine(LabelFormat, labelText, Resource1.NullValueText);
+                return;
+            }
+
+            Type type = value.GetType();
+            var stringValue = value as string;
+            if (stringValue != null)
+            {
+                WriteLine(LabelFormat, labelText, String.Format(CultureInfo.CurrentCulture, Resource1.StringValueFormat, stringValue));
+                return;
+            }
+            if (IsScalar(type))
+            {
+                WriteLine(LabelFormat, labelText, String.Format(CultureInfo.CurrentCulture, Resource1.OtherValueFormat, value));
+                return;
+            }
+
+            // Non-scalars: the value text (with its type, if requested), then the elements or properties one level deeper.
+            string valueText = withTypes
+                ? String.Format(CultureInfo.CurrentCulture, Resource1.ValueFormatWithType, value, type)
+                : String.Format(CultureInfo.CurrentCulture, Resource1.ValueFormatNoType, value);
+            WriteLine(LabelFormat, labelText, valueText);
+            if (maximumDepth <= 0 || valueRecursionPreventionStack.Contains(value))
+                return;
+
+            labelTextRecursionPreventionStack.Push(labelText);
+            valueRecursionPreventionStack.Push(value);
+            Indent();
+            try
+            {
+                var array = value as Array;
+                if (array != null && array.Rank == 1)
+                    PrintArrayElements(array, withTypes, maximumDepth - 1, labelTextRecursionPreventionStack, valueRecursionPreventionStack);
+                else
+                    PrintProperties(value, withTypes, maximumDepth - 1,
+                        type.GetProperties(BindingFlags.Public | BindingFlags.Instance).Where(propertyInfo => propertyInfo.CanRead && propertyInfo.GetIndexParameters().Length == 0),
+                        labelTextRecursionPreventionStack, valueRecursionPreventionStack);
+            }
+            finally
+            {
+                Unindent();
+                valueRecursionPreventionStack.Pop();
+                labelTextRecursionPreventionStack.Pop();
+            }
         }
 
         /// <summary>
@@ -263,6 +320,23 @@ namespace BriviNex.BaseLib.Console
             ContractUtils.RequiresNotNull(propertyInfos, nameof(propertyInfos));
             ContractUtils.RequiresNotNull(labelTextRecursionPreventionStack, nameof(labelTextRecursionPreventionStack));
             ContractUtils.RequiresNotNull(valueRecursionPreventionStack, nameof(valueRecursionPreventionStack));
+
+            foreach (PropertyInfo propertyInfo in propertyInfos)
+            {
+                object propertyValue;
+                try
+                {
+                    propertyValue = propertyInfo.GetValue(value, null);
+                }
+                catch (Exception exception)
+                {
+                    propertyValue = (exception is TargetInvocationException && exception.InnerException != null) ? exception.InnerException : exception;
+                    // The exception thrown by the getter is printed in place of the value, without expanding it.
+                    PrintValue(propertyInfo.Name, propertyValue, withTypes, 0, labelTextRecursionPreventionStack, valueRecursionPreventionStack);
+                    continue;
+                }
+                PrintValue(propertyInfo.Name, propertyValue, withTypes, maximumDepth, labelTextRecursionPreventionStack, valueRecursionPreventionStack);
+            }
         }
 
         /// <summary>
@@ -279,6 +353,7 @@ namespace BriviNex.BaseLib.Console
             // Only one-dimensional arrays are accepted; a jagged array qualifies, a rectangular
             // [2,3] array has Rank 2 and throws ArgumentException.
             Contract.Requires<ArgumentException>(array.Rank == 1);
+            PrintArrayElements(array, false);
         }
 
         /// <summary>
@@ -296,6 +371,15 @@ namespace BriviNex.BaseLib.Console
         {
             // This overload checks only for null and states no rank requirement.
             ContractUtils.RequiresNotNull(array, nameof(array));
+            PrintArrayElements(array, withTypes, DefaultMaximumDepth - 1, new Stack<string>(), new Stack<object>());
+        }
+
+        private static void PrintArrayElements([NotNull] Array array, bool withTypes, int maximumDepth, [NotNull] Stack<string> labelTextRecursionPreventionStack, [NotNull] Stack<object> valueRecursionPreventionStack)
+        {
+            int index = 0;
+            foreach (object element in array)
+                PrintValue(String.Format(CultureInfo.CurrentCulture, Resource1.ArrayIndexFormat, index++), element, withTypes, Math.Max(maximumDepth, 0),
+                    labelTextRecursionPreventionStack, valueRecursionPreventionStack);
         }
 
         /// <summary>
@@ -318,7 +402,7 @@ namespace BriviNex.BaseLib.Console
             // T is limited to struct by the compiler but not to enum types, so the enum
             // requirement rests on the callers.
             ContractUtils.RequiresNotNull(promptText, nameof(promptText));
-            return default;
+            return SelectEnum<T>(promptText, null);
         }
 
         /// <summary>
@@ -343,7 +427,17 @@ namespace BriviNex.BaseLib.Console
         {
             // A null defaultValue means no option is selected at the start.
             ContractUtils.RequiresNotNull(promptText, nameof(promptText));
-            return default;
+            Type enumType = typeof(T);
+            Array values = Enum.GetValues(enumType);
+            if (values.Length == 0)
+                throw new InvalidOperationException(Resource1.ConsoleDialog_SelectEnum_NoFields);
+            foreach (object enumValue in values)
+                WriteLine(Resource1.EnumFieldFormat, Convert.ChangeType(enumValue, Enum.GetUnderlyingType(enumType), CultureInfo.InvariantCulture), enumValue);
+
+            // The user may enter either the name or the numeric value of a field.
+            bool isFlags = enumType.IsDefined(typeof(FlagsAttribute), false);
+            return Input(promptText, defaultValue, (string text, out T result) =>
+                Enum.TryParse(text, true, out result) && (isFlags || Enum.IsDefined(enumType, result)));
         }
 
         /// <summary>
@@ -374,7 +468,7 @@ namespace BriviNex.BaseLib.Console
             ContractUtils.RequiresNotNull(itemTextDictionary, nameof(itemTextDictionary));
             // A null result means the user chose the escape option, so callers must test for null
             // before using the selection.
-            return null;
+            return SelectItem<object>(promptText, escapeText, itemTextDictionary);
         }
 
         /// <summary>
@@ -407,7 +501,41 @@ namespace BriviNex.BaseLib.Console
             // For value-type keys, choosing escape yields default(T), which cannot be told apart
             // from a real key equal to default(T), such as 0.
             ContractUtils.RequiresNotNull(itemTextDictionary, nameof(itemTextDictionary));
-            return default;
+            List<T> items = itemTextDictionary.Keys.ToList();
+            for (int i = 0; i < items.Count; i++)
+                WriteLine(Resource1.ChoiceItemFormat, i + 1, itemTextDictionary[items[i]]);
+            WriteLine(Resource1.ChoiceItemFormat, 0, escapeText);
+
+            // Number 0 (or the end of input) selects the escape option.
+            int selection = Input(promptText, (int?)0, (string text, out int result) =>
+                Int32.TryParse(text, NumberStyles.Integer, CultureInfo.CurrentCulture, out result) && result >= 0 && result <= items.Count);
+            return (selection == 0) ? default(T) : items[selection - 1];
+        }
+
+        /// <summary>
+        /// Shows a numbered menu and returns the number selected by the user.
+        /// </summary>
+        /// <param name="promptText">
+        /// Text that will be shown as a selection prompt.
+        /// </param>
+        /// <param name="menuDictionary">
+        /// Menu item texts, keyed by their numbers.
+        /// </param>
+        /// <param name="defaultSelection">
+        /// The number returned if the user just presses "Enter", or when the input has ended.
+        /// </param>
+        /// <returns>
+        /// The number entered by the user.
+        /// </returns>
+        public static int SelectFromMenu([NotNull, LocalizationRequired(true)] string promptText, [NotNull] SortedDictionary<int, string> menuDictionary, int defaultSelection)
+        {
+            ContractUtils.RequiresNotNull(promptText, nameof(promptText));
+            ContractUtils.RequiresNotNull(menuDictionary, nameof(menuDictionary));
+            foreach (KeyValuePair<int, string> pair in menuDictionary)
+                WriteLine(Resource1.MenuItemLine, pair.Key, pair.Value);
+            string fullPromptText = String.Format(CultureInfo.CurrentCulture, Resource1.SelectMenuItemFormat, promptText, defaultSelection);
+            return InputCore(fullPromptText, defaultSelection, (string text, out int result) =>
+                Int32.TryParse(text, NumberStyles.Integer, CultureInfo.CurrentCulture, out result));
         }
 
         /// <summary>
@@ -423,7 +551,7 @@ namespace BriviNex.BaseLib.Console
         public static bool SelectYesNo([NotNull, LocalizationRequired(true)] string promptText)
         {
             ContractUtils.RequiresNotNull(promptText, nameof(promptText));
-            return default;
+            return SelectYesNo(promptText, null);
         }
 
         /// <summary>
@@ -443,7 +571,16 @@ namespace BriviNex.BaseLib.Console
         {
             // A null defaultSelection means neither yes nor no is preselected.
             ContractUtils.RequiresNotNull(promptText, nameof(promptText));
-            return default;
+            // The preselected choice, if any, is shown with its key in upper case.
+            string yesKey = (defaultSelection == true) ? Resource1.YesChoiceKey.ToUpper(CultureInfo.CurrentCulture) : Resource1.YesChoiceKey;
+            string noKey = (defaultSelection == false) ? Resource1.NoChoiceKey.ToUpper(CultureInfo.CurrentCulture) : Resource1.NoChoiceKey;
+            string fullPromptText = String.Format(CultureInfo.CurrentCulture, Resource1.ChoicesFullPromptFormat, promptText,
+                yesKey + Resource1.ChoicesSeparator + noKey);
+            return InputCore(fullPromptText, defaultSelection, (string text, out bool result) =>
+            {
+                result = IsChoice(text, Resource1.YesChoiceKey, Resource1.YesChoiceValue);
+                return result || IsChoice(text, Resource1.NoChoiceKey, Resource1.NoChoiceValue);
+            });
         }
 
         /// <summary>
@@ -458,7 +595,7 @@ namespace BriviNex.BaseLib.Console
         public static bool InputBoolean([NotNull, LocalizationRequired(true)] string promptText)
         {
             ContractUtils.RequiresNotNull(promptText, nameof(promptText));
-            return default;
+            return InputBoolean(promptText, null);
         }
 
         /// <summary>
@@ -477,7 +614,7 @@ namespace BriviNex.BaseLib.Console
         {
             // A null defaultValue means an empty entry does not supply a value.
             ContractUtils.RequiresNotNull(promptText, nameof(promptText));
-            return default;
+            return Input(promptText, defaultValue, (string text, out bool result) => Boolean.TryParse(text, out result));
         }
 
         /// <summary>
@@ -492,7 +629,7 @@ namespace BriviNex.BaseLib.Console
         public static byte InputByte([NotNull, LocalizationRequired(true)] string promptText)
         {
             ContractUtils.RequiresNotNull(promptText, nameof(promptText));
-            return default;
+            return InputByte(promptText, null);
         }
 
         /// <summary>
@@ -510,7 +647,7 @@ namespace BriviNex.BaseLib.Console
         public static byte InputByte([NotNull, LocalizationRequired(true)] string promptText, byte? defaultValue)
         {
             ContractUtils.RequiresNotNull(promptText, nameof(promptText));
-            return default;
+            return Input(promptText, defaultValue, (string text, out byte result) => Byte.TryParse(text, NumberStyles.Integer, CultureInfo.CurrentCulture, out result));
         }
 
         /// <summary>
@@ -525,7 +662,7 @@ namespace BriviNex.BaseLib.Console
         public static DateTime InputDateTime([NotNull, LocalizationRequired(true)] string promptText)
         {
             ContractUtils.RequiresNotNull(promptText, nameof(promptText));
-            return default;
+            return InputDateTime(promptText, null);
         }
 
         /// <summary>
@@ -543,7 +680,7 @@ namespace BriviNex.BaseLib.Console
         public static DateTime InputDateTime([NotNull, LocalizationRequired(true)] string promptText, DateTime? defaultValue)
         {
             ContractUtils.RequiresNotNull(promptText, nameof(promptText));
-            return default;
+            return Input(promptText, defaultValue, (string text, out DateTime result) => DateTime.TryParse(text, CultureInfo.CurrentCulture, DateTimeStyles.None, out result));
         }
 
         /// <summary>
@@ -558,7 +695,7 @@ namespace BriviNex.BaseLib.Console
         public static double InputDouble([NotNull, LocalizationRequired(true)] string promptText)
         {
             ContractUtils.RequiresNotNull(promptText, nameof(promptText));
-            return default;
+            return InputDouble(promptText, null);
         }
 
         /// <summary>
@@ -576,7 +713,7 @@ namespace BriviNex.BaseLib.Console
         public static double InputDouble([NotNull, LocalizationRequired(true)] string promptText, double? defaultValue)
         {
             ContractUtils.RequiresNotNull(promptText, nameof(promptText));
-            return default;
+            return Input(promptText, defaultValue, (string text, out double result) => Double.TryParse(text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out result));
         }
 
         /// <summary>
@@ -591,7 +728,7 @@ namespace BriviNex.BaseLib.Console
         public static int InputInt32([NotNull, LocalizationRequired(true)] string promptText)
         {
             ContractUtils.RequiresNotNull(promptText, nameof(promptText));
-            return default;
+            return InputInt32(promptText, null);
         }
 
         /// <summary>
@@ -609,7 +746,7 @@ namespace BriviNex.BaseLib.Console
         public static int InputInt32([NotNull, LocalizationRequired(true)] string promptText, int? defaultValue)
         {
             ContractUtils.RequiresNotNull(promptText, nameof(promptText));
-            return default;
+            return Input(promptText, defaultValue, (string text, out int result) => Int32.TryParse(text, NumberStyles.Integer, CultureInfo.CurrentCulture, out result));
         }
 
         /// <summary>
@@ -624,7 +761,7 @@ namespace BriviNex.BaseLib.Console
         public static long InputInt64([NotNull, LocalizationRequired(true)] string promptText)
         {
             ContractUtils.RequiresNotNull(promptText, nameof(promptText));
-            return default;
+            return InputInt64(promptText, null);
         }
 
         /// <summary>
@@ -642,7 +779,7 @@ namespace BriviNex.BaseLib.Console
         public static long InputInt64([NotNull, LocalizationRequired(true)] string promptText, long? defaultValue)
         {
             ContractUtils.RequiresNotNull(promptText, nameof(promptText));
-            return default;
+            return Input(promptText, defaultValue, (string text, out long result) => Int64.TryParse(text, NumberStyles.Integer, CultureInfo.CurrentCulture, out result));
         }
 
         /// <summary>
@@ -661,7 +798,7 @@ namespace BriviNex.BaseLib.Console
             // The result is never null, even if standard input has ended; an empty string is a
             // possible answer.
             ContractUtils.EnsuresNotNullResult<string>();
-            string stringResult = default;
+            string stringResult = InputString(promptText, null);
             return stringResult;
         }
 
@@ -683,7 +820,9 @@ namespace BriviNex.BaseLib.Console
             ContractUtils.RequiresNotNull(promptText, nameof(promptText));
             // The result is never null, even when defaultValue is null.
             ContractUtils.EnsuresNotNullResult<string>();
-            string stringResult = default;
+            string stringResult = ReadInput(promptText, defaultValue) ?? defaultValue ?? "";
+            if (stringResult.Length == 0 && defaultValue != null)
+                stringResult = defaultValue;
             return stringResult;
         }
 
@@ -703,6 +842,7 @@ namespace BriviNex.BaseLib.Console
             // The incoming value acts as the default, and it comes back unchanged when the user
             // enters nothing.
             ContractUtils.RequiresNotNull(promptText, nameof(promptText));
+            value = InputBoolean(promptText, value);
         }
 
         /// <summary>
@@ -720,6 +860,7 @@ namespace BriviNex.BaseLib.Console
             // The incoming value acts as the default, and it comes back unchanged when the user
             // enters nothing.
             ContractUtils.RequiresNotNull(promptText, nameof(promptText));
+            value = InputByte(promptText, value);
         }
 
         /// <summary>
@@ -738,6 +879,7 @@ namespace BriviNex.BaseLib.Console
             // The incoming value acts as the default, and it comes back unchanged when the user
             // enters nothing.
             ContractUtils.RequiresNotNull(promptText, nameof(promptText));
+            value = InputDateTime(promptText, value);
         }
 
         /// <summary>
@@ -755,6 +897,7 @@ namespace BriviNex.BaseLib.Console
             // The incoming value acts as the default, and it comes back unchanged when the user
             // enters nothing.
             ContractUtils.RequiresNotNull(promptText, nameof(promptText));
+            value = InputDouble(promptText, value);
         }
 
         /// <summary>
@@ -773,6 +916,7 @@ namespace BriviNex.BaseLib.Console
             // The incoming value acts as the default, and it comes back unchanged when the user
             // enters nothing.
             ContractUtils.RequiresNotNull(promptText, nameof(promptText));
+            value = InputInt32(promptText, value);
         }
 
         /// <summary>
@@ -790,6 +934,85 @@ namespace BriviNex.BaseLib.Console
             // The incoming value acts as the default, and it comes back unchanged when the user
             // enters nothing.
             ContractUtils.RequiresNotNull(promptText, nameof(promptText));
+            value = InputInt64(promptText, value);
+        }
+
+        private const int DefaultMaximumDepth = 1;
+
+        private const string LabelFormat = "{0}: {1}";
+
+        [NotNull]
+        private static string IndentText => new string(' ', 4 * Math.Max(IndentLevel, 0));
+
+        private delegate bool TryParser<T>([NotNull] string text, out T result);
+
+        private static bool IsScalar([NotNull] Type type)
+        {
+            return type.IsPrimitive || type.IsEnum || type == typeof(decimal) || type == typeof(DateTime) || type == typeof(DateTimeOffset)
+                || type == typeof(TimeSpan) || type == typeof(Guid);
+        }
+
+        private static bool IsChoice([NotNull] string text, [NotNull] string key, [NotNull] string value)
+        {
+            return String.Equals(text, key, StringComparison.CurrentCultureIgnoreCase)
+                || String.Equals(text, value, StringComparison.CurrentCultureIgnoreCase);
+        }
+
+        /// <summary>
+        /// Shows the prompt (with the default value, if any) and reads one line; <b>null</b> when the input has ended.
+        /// </summary>
+        [CanBeNull]
+        private static string ReadInput([NotNull] string promptText, [CanBeNull] object defaultValue)
+        {
+            string fullPromptText = (defaultValue == null)
+                ? String.Format(CultureInfo.CurrentCulture, Resource1.InputPromptNoDefault, promptText)
+                : String.Format(CultureInfo.CurrentCulture, Resource1.InputPromptWithDefault, promptText, defaultValue);
+            Write("{0}", fullPromptText);
+            return ReadInputLine();
+        }
+
+        [CanBeNull]
+        private static string ReadInputLine()
+        {
+            string line = ReadLine();
+            if (line == null)
+                System.Console.WriteLine();
+            return line;
+        }
+
+        private static T Input<T>([NotNull] string promptText, T? defaultValue, [NotNull] TryParser<T> tryParse)
+            where T : struct
+        {
+            string fullPromptText = defaultValue.HasValue
+                ? String.Format(CultureInfo.CurrentCulture, Resource1.InputPromptWithDefault, promptText, defaultValue.Value)
+                : String.Format(CultureInfo.CurrentCulture, Resource1.InputPromptNoDefault, promptText);
+            return InputCore(fullPromptText, defaultValue, tryParse);
+        }
+
+        /// <summary>
+        /// Prompts until the user enters a text that parses, or an empty line when there is a default value.
+        /// When the input ends, the default value is returned, or <see cref="EndOfStreamException"/> thrown without one.
+        /// </summary>
+        private static T InputCore<T>([NotNull] string fullPromptText, T? defaultValue, [NotNull] TryParser<T> tryParse)
+            where T : struct
+        {
+            for (;;)
+            {
+                Write("{0}", fullPromptText);
+                string line = ReadInputLine();
+                if (line == null)
+                {
+                    if (defaultValue.HasValue)
+                        return defaultValue.Value;
+                    throw new EndOfStreamException();
+                }
+                line = line.Trim();
+                if (line.Length == 0 && defaultValue.HasValue)
+                    return defaultValue.Value;
+                T result;
+                if (tryParse(line, out result))
+                    return result;
+            }
         }
 
         /// <summary>

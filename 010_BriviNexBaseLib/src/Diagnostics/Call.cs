@@ -12,7 +12,7 @@ namespace BriviNex.BaseLib.Diagnostics
     /// prolog and epilog actions fill in the details before and after the call.
     /// </summary>
     [CLSCompliant(true)]
-    public sealed class Call : IDisposable
+    public sealed partial class Call : IDisposable
     {
         private Call([NotNull] string area, [NotNull] string name, [CanBeNull] string details, [CanBeNull] Action<Call> epilog)
         {

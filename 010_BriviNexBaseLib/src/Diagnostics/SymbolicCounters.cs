@@ -8,7 +8,7 @@ namespace BriviNex.BaseLib.Diagnostics
     /// Counters of named events, for diagnostics. Thread-safe.
     /// </summary>
     [CLSCompliant(true)]
-    public class SymbolicCounters
+    public partial class SymbolicCounters
     {
         /// <summary>
         /// Adds one to the counter of the given name (a new counter starts at 0).

@@ -7,7 +7,7 @@ namespace BriviNex.BaseLib.Extensions
     /// Extension methods for <see cref="string"/>.
     /// </summary>
     [CLSCompliant(true)]
-    public static class StringExtension
+    public static partial class StringExtension
     {
         /// <summary>
         /// Determines whether the string is null or empty.

@@ -49,7 +49,7 @@ namespace BriviNex.BaseLib.Licensing
         {
             // The override keeps the base postcondition: the result is never null.
             ContractUtils.EnsuresNotNullResult<License>();
-            return default(License);
+            return new License();
         }
 
         /// <summary>

@@ -95,9 +95,12 @@ namespace BriviNex.BaseLib.Licensing
             ContractUtils.RequiresNotNull(callerName, nameof(callerName));
             Contract.Requires<InvalidOperationException>(License != null);
 
-            // ObtainLicense returns null when no license could be obtained, and that null is
-            // passed on to the private check, whose precondition requires a non-null license.
+            // ObtainLicense returns null when no license could be obtained; the reason is the
+            // exception it has cached for the caller.
             var license = ObtainLicense(callerName);
+            if (license == null)
+                lock (_serialize)
+                    return _cache[callerName.ToLowerInvariant()].LicenseException;
             return CheckLicenseValidity(license, instance, callerName);
         }
 

@@ -31,6 +31,11 @@ namespace BriviNex.BaseLib.Licensing
             Contract.Requires<ArgumentException>(!string.IsNullOrEmpty(name), "Name must be neither null nor empty.");
             // An empty kind is allowed; only null is rejected.
             ContractUtils.RequiresNotNull(kind, "kind");
+
+            Name = name;
+            Type = type;
+            Size = size;
+            Kind = kind;
         }
 
         /// <summary>Gets the name of the license field.</summary>
@@ -75,6 +80,8 @@ namespace BriviNex.BaseLib.Licensing
             Contract.Requires<ArgumentException>(sizeWithBug != 0, "sizeWithBug must be non-zero.");
             // Requires an explicit type first, since a type of 0 means the type is implicit.
             Contract.Requires<InvalidOperationException>(Type != 0);
+
+            Size = sizeWithBug;
         }
 
         #region ICloneable Members
@@ -88,7 +95,7 @@ namespace BriviNex.BaseLib.Licensing
         {
             // A clone always exists, so it is never null.
             ContractUtils.EnsuresNotNullResult<object>();
-            return default(object);
+            return MemberwiseClone();
         }
 
         #endregion
@@ -120,7 +127,7 @@ namespace BriviNex.BaseLib.Licensing
             // A null key would be rejected by the keyed collection, so the key is promised
             // non-null.
             ContractUtils.EnsuresNotNullResult<string>();
-            return default(string);
+            return dataFieldDefinition.Name;
         }
     }
 

@@ -2,11 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Diagnostics.Contracts;
+using System.Globalization;
+using System.Linq;
 using System.Runtime.InteropServices;
 using JetBrains.Annotations;
 using BriviNex.BaseLib.Collections.Specialized;
 using BriviNex.BaseLib.Diagnostics.Contracts;
 using BriviNex.BaseLib.Testing;
+using BriviNex.BaseLib.Utilities;
 
 namespace BriviNex.BaseLib.Licensing
 {
@@ -63,6 +66,11 @@ namespace BriviNex.BaseLib.Licensing
         /// </summary>
         int _startupTick;
 
+        /// <summary>
+        /// The version given to licenses read from the registry without a version; its activation data cannot be built.
+        /// </summary>
+        const int OlderVersion = 3;
+
         #endregion
 
 
@@ -89,6 +97,17 @@ namespace BriviNex.BaseLib.Licensing
             // This() runs first, so the copy starts at version 4; a null source fails the contract
             // after that.
             ContractUtils.RequiresNotNull(license, "license");
+
+            // Arrays, definitions and values are cloned so that the copy shares no mutable state with its source.
+            if (license.ActivationKey != null)
+                ActivationKey = (byte[]) license.ActivationKey.Clone();
+            foreach (DataFieldDefinition dataFieldDefinition in license._definitionDictionary)
+                _definitionDictionary.Add((DataFieldDefinition) dataFieldDefinition.Clone());
+            _activationData = (license._activationData == null) ? null : (byte[]) license._activationData.Clone();
+            foreach (KeyValuePair<string, object> keyValuePair in license._valueDictionary)
+                _valueDictionary[keyValuePair.Key] = ObjectUtilities.WeakClone(keyValuePair.Value);
+            Verified = license.Verified;
+            Version = license.Version;
         }
 
         #endregion
@@ -107,7 +126,16 @@ namespace BriviNex.BaseLib.Licensing
             ContractUtils.RequiresNotNull(value, "value");
             ContractUtils.EnsuresNotNullResult<byte[]>();
 
-            return new byte[0];
+            // UTF-16 little-endian characters, with a terminating \0 character.
+            int count = value.Length;
+            var result = new byte[2 * (count + 1)];
+            for (int n = 0; n < count; n++)
+            {
+                byte[] charBytes = BitConverter.GetBytes(value[n]);
+                result[2 * n + 0] = charBytes[0];
+                result[2 * n + 1] = charBytes[1];
+            }
+            return result;
         }
 
         /// <summary>
@@ -121,7 +149,16 @@ namespace BriviNex.BaseLib.Licensing
             ContractUtils.RequiresNotNull(values, "values");
             ContractUtils.EnsuresNotNullResult<byte[]>();
 
-            return new byte[0];
+            // Each string with its own terminator, concatenated; no extra final terminator.
+            var result = new byte[0];
+            foreach (string value in values)
+            {
+                byte[] stringBytes = GetBytes(value);
+                int oldLength = result.Length;
+                Array.Resize(ref result, oldLength + stringBytes.Length);
+                Array.Copy(stringBytes, 0, result, oldLength, stringBytes.Length);
+            }
+            return result;
         }
 
         #endregion
@@ -242,6 +279,27 @@ namespace BriviNex.BaseLib.Licensing
         public void AddDefinition([NotNull] DataFieldDefinition dataFieldDefinition)
         {
             ContractUtils.RequiresNotNull(dataFieldDefinition, "dataFieldDefinition");
+
+            _definitionDictionary.Add(dataFieldDefinition);
+
+            // The value of a new field is the zero of its type, so that getters and the encoder find a value.
+            object dataFieldValue = null;
+            switch (dataFieldDefinition.Type)
+            {
+                case LicenseDataType.DWordType:
+                    dataFieldValue = 0U;
+                    break;
+                case LicenseDataType.QWordType:
+                    dataFieldValue = 0UL;
+                    break;
+                case LicenseDataType.StringType:
+                    dataFieldValue = "";
+                    break;
+                case LicenseDataType.MultiStringType:
+                    dataFieldValue = new string[0];
+                    break;
+            }
+            _valueDictionary[dataFieldDefinition.Name] = dataFieldValue;
         }
 
         /// <summary>
@@ -255,7 +313,7 @@ namespace BriviNex.BaseLib.Licensing
             // throws ArgumentException before any lookup.
             Contract.Requires<ArgumentException>(!String.IsNullOrEmpty(name), "Field name must be neither null nor empty.");
 
-            return 0;
+            return (uint) GetFieldValue(name);
         }
 
         /// <summary>
@@ -273,7 +331,8 @@ namespace BriviNex.BaseLib.Licensing
         {
             Contract.Requires<ArgumentException>(!String.IsNullOrEmpty(name), "Field name must be neither null nor empty.");
 
-            return 0;
+            // FILETIMEs are stored as QWORDs; the unchecked cast keeps the bit pattern.
+            return (long) (ulong) GetFieldValue(name);
         }
 
         /// <summary>
@@ -289,7 +348,7 @@ namespace BriviNex.BaseLib.Licensing
             Contract.Requires<ArgumentException>(!String.IsNullOrEmpty(name), "Field name must be neither null nor empty.");
             ContractUtils.EnsuresNotNullResult<string[]>();
 
-            return new [] { "" };
+            return (string[]) GetFieldValue(name);
         }
 
         /// <summary>
@@ -303,7 +362,7 @@ namespace BriviNex.BaseLib.Licensing
             Contract.Requires<ArgumentException>(!String.IsNullOrEmpty(name), "Field name must be neither null nor empty.");
             ContractUtils.EnsuresNotNullResult<string>();
 
-            return "";
+            return (string) GetFieldValue(name);
         }
 
         /// <summary>
@@ -315,7 +374,8 @@ namespace BriviNex.BaseLib.Licensing
         {
             Contract.Requires<ArgumentException>(!String.IsNullOrEmpty(name), "Field name must be neither null nor empty.");
 
-            return false;
+            // Only definitions are consulted.
+            return _definitionDictionary.Contains(name);
         }
 
         /// <summary>
@@ -346,6 +406,47 @@ namespace BriviNex.BaseLib.Licensing
         public virtual void ReadRegistry([NotNull] Microsoft.Win32.RegistryKey registryKey)
         {
             ContractUtils.RequiresNotNull(registryKey, "registryKey");
+
+            Version = registryKey.GetValue("Version") is int version ? version : OlderVersion;
+            var activationKey = registryKey.GetValue("ActivationKey") as byte[];
+            // Without an activation key only the version is read.
+            if (activationKey == null || activationKey.Length == 0)
+                return;
+            ActivationKey = activationKey;
+
+            // Define the data fields, then read their values.
+            Lock();
+            RemoveAllDataFields();
+            foreach (string definitionString in registryKey.GetValue("DataFieldDefinitions") as string[] ?? new string[0])
+            {
+                DataFieldDefinition dataFieldDefinition = ParseDefinitionString(definitionString);
+                if (dataFieldDefinition != null)
+                    AddDefinition(dataFieldDefinition);
+            }
+            foreach (DataFieldDefinition dataFieldDefinition in _definitionDictionary)
+            {
+                object registryValue = registryKey.GetValue(dataFieldDefinition.Name);
+                switch (dataFieldDefinition.Type)
+                {
+                    case LicenseDataType.DWordType:
+                        if (registryValue is int dWord)
+                            _valueDictionary[dataFieldDefinition.Name] = unchecked((uint) dWord);
+                        break;
+                    case LicenseDataType.QWordType:
+                        if (registryValue is long qWord)
+                            _valueDictionary[dataFieldDefinition.Name] = unchecked((ulong) qWord);
+                        break;
+                    case LicenseDataType.StringType:
+                        if (registryValue is string stringValue)
+                            _valueDictionary[dataFieldDefinition.Name] = stringValue;
+                        break;
+                    case LicenseDataType.MultiStringType:
+                        if (registryValue is string[] multiStringValue)
+                            _valueDictionary[dataFieldDefinition.Name] = multiStringValue;
+                        break;
+                }
+            }
+            Unlock();
         }
 
         /// <summary>
@@ -378,6 +479,8 @@ namespace BriviNex.BaseLib.Licensing
         public void SetDWordField([NotNull] string name, uint value)
         {
             Contract.Requires<ArgumentException>(!String.IsNullOrEmpty(name), "Field name must be neither null nor empty.");
+
+            SetFieldValue(name, value);
         }
 
         /// <summary>
@@ -394,6 +497,8 @@ namespace BriviNex.BaseLib.Licensing
         public void SetFileTimeField([NotNull] string name, long value)
         {
             Contract.Requires<ArgumentException>(!String.IsNullOrEmpty(name), "Field name must be neither null nor empty.");
+
+            SetQWordField(name, unchecked((ulong) value));
         }
 
         /// <summary>
@@ -407,6 +512,8 @@ namespace BriviNex.BaseLib.Licensing
         {
             Contract.Requires<ArgumentException>(!String.IsNullOrEmpty(name), "Field name must be neither null nor empty.");
             ContractUtils.RequiresNotNull(value, "value");
+
+            SetFieldValue(name, value);
         }
 
         /// <summary>
@@ -417,6 +524,8 @@ namespace BriviNex.BaseLib.Licensing
         public void SetQWordField([NotNull] string name, ulong value)
         {
             Contract.Requires<ArgumentException>(!String.IsNullOrEmpty(name), "Field name must be neither null nor empty.");
+
+            SetFieldValue(name, value);
         }
 
         /// <summary>
@@ -428,6 +537,8 @@ namespace BriviNex.BaseLib.Licensing
         {
             Contract.Requires<ArgumentException>(!String.IsNullOrEmpty(name), "Field name must be neither null nor empty.");
             ContractUtils.RequiresNotNull(value, "value");
+
+            SetFieldValue(name, value);
         }
 
         #endregion
@@ -457,6 +568,9 @@ namespace BriviNex.BaseLib.Licensing
         protected virtual void RaiseError([NotNull] string message)
         {
             ContractUtils.RequiresNotNull(message, "message");
+
+            // The base implementation turns every reported error into an exception.
+            throw new InvalidOperationException(message);
         }
 
         /// <summary>
@@ -470,7 +584,11 @@ namespace BriviNex.BaseLib.Licensing
             // InvalidOperationException.
             Contract.Requires<InvalidOperationException>(Started, "Must be started in order to checked whether the license run time is over.");
 
-            return false;
+            if (!HasField("RunTimeLimit"))
+                return false;
+
+            // Milliseconds from Startup; the DWORD is taken as int, so 0xFFFFFFFF is Timeout.Infinite.
+            return TimePlus.IsIntervalOver(_startupTick, unchecked((int) GetDWordField("RunTimeLimit")));
         }
 
         /// <summary>
@@ -510,7 +628,101 @@ namespace BriviNex.BaseLib.Licensing
             ContractUtils.RequiresNotNull(name, "name");
             ContractUtils.EnsuresNotNullResult<object>();
 
-            return new object();
+            // A name that was never set throws KeyNotFoundException.
+            return _valueDictionary[name];
+        }
+
+        /// <summary>
+        /// Sets the value of the specified field; while locked, the activation data follow each change.
+        /// </summary>
+        void SetFieldValue([NotNull] string name, [NotNull] object value)
+        {
+            _valueDictionary[name] = value;
+            if (_lockCount > 0)
+                UpdateActivationData();
+        }
+
+        /// <summary>
+        /// Parses a data field definition string ("NAME=...;TYPE=...;SIZE=...;KIND=..."); reports an error and
+        /// returns null for a string without a name.
+        /// </summary>
+        [CanBeNull]
+        DataFieldDefinition ParseDefinitionString([CanBeNull] string definitionString)
+        {
+            var strings = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            foreach (string part in (definitionString ?? "").Split(';'))
+            {
+                int equalsIndex = part.IndexOf('=');
+                if (equalsIndex > 0)
+                    strings[part.Substring(0, equalsIndex).Trim()] = part.Substring(equalsIndex + 1).Trim();
+            }
+
+            string name, typeString, sizeString, kind;
+            strings.TryGetValue("NAME", out name);
+            strings.TryGetValue("TYPE", out typeString);
+            strings.TryGetValue("SIZE", out sizeString);
+            strings.TryGetValue("KIND", out kind);
+            if (String.IsNullOrEmpty(name))
+            {
+                RaiseError(String.Format(CultureInfo.CurrentCulture, "Empty license field invalid: \"{0}\".", definitionString));
+                return null;
+            }
+
+            // An unparsable TYPE or SIZE becomes 0; a size of 0 keeps the default size.
+            uint type, size;
+            UInt32.TryParse(typeString, out type);
+            UInt32.TryParse(sizeString, out size);
+            var dataFieldDefinition = new DataFieldDefinition(name, type, 0, kind ?? "");
+            if (size != 0 && type != 0)
+                dataFieldDefinition.SetSizeWithBug(size);
+            return dataFieldDefinition;
+        }
+
+        /// <summary>
+        /// Rebuilds the activation data: the fields in ordinal name order, each encoded by its type (strings
+        /// padded or cut to their defined size), concatenated.
+        /// </summary>
+        void UpdateActivationData()
+        {
+            if (Version <= OlderVersion)
+                throw new NotSupportedException(String.Format(CultureInfo.CurrentCulture, "License version {0} is too old.", Version));
+
+            var activationData = new byte[0];
+            string[] keys = _definitionDictionary.Select(dataFieldDefinition => dataFieldDefinition.Name).ToArray();
+            Array.Sort(keys, StringComparer.Ordinal);
+            foreach (string key in keys)
+            {
+                DataFieldDefinition dataFieldDefinition = _definitionDictionary[key];
+                object dataFieldValue;
+                _valueDictionary.TryGetValue(key, out dataFieldValue);
+
+                byte[] dataFieldBytes;
+                switch (dataFieldDefinition.Type)
+                {
+                    case LicenseDataType.DWordType:
+                        dataFieldBytes = BitConverter.GetBytes(dataFieldValue == null ? 0U : (uint) dataFieldValue);
+                        break;
+                    case LicenseDataType.QWordType:
+                        dataFieldBytes = BitConverter.GetBytes(dataFieldValue == null ? 0UL : (ulong) dataFieldValue);
+                        break;
+                    case LicenseDataType.StringType:
+                        dataFieldBytes = GetBytes((string) dataFieldValue ?? "");
+                        Array.Resize(ref dataFieldBytes, (int) dataFieldDefinition.Size);
+                        break;
+                    case LicenseDataType.MultiStringType:
+                        dataFieldBytes = GetBytes((string[]) dataFieldValue ?? new string[0]);
+                        Array.Resize(ref dataFieldBytes, (int) dataFieldDefinition.Size);
+                        break;
+                    default:
+                        throw new InvalidOperationException(String.Format(CultureInfo.CurrentCulture,
+                            "License field \"{0}\" has an unknown type {1}.", key, dataFieldDefinition.Type));
+                }
+
+                int oldLength = activationData.Length;
+                Array.Resize(ref activationData, oldLength + dataFieldBytes.Length);
+                Array.Copy(dataFieldBytes, 0, activationData, oldLength, dataFieldBytes.Length);
+            }
+            _activationData = activationData;
         }
 
         /// <summary>
@@ -527,6 +739,8 @@ namespace BriviNex.BaseLib.Licensing
             // Lock and Unlock must be paired: after Lock the count is at least 1, and Unlock may
             // only follow a Lock that is still outstanding.
             Contract.Ensures(_lockCount >= 1);
+
+            _lockCount++;
         }
 
         /// <summary>
@@ -543,6 +757,11 @@ namespace BriviNex.BaseLib.Licensing
             // An Unlock with no outstanding Lock breaks this precondition; the invariant forbids a
             // negative count.
             Contract.Requires(_lockCount >= 1);
+
+            // The activation data are rebuilt once the outermost Unlock brings the count back to zero.
+            _lockCount--;
+            if (_lockCount == 0)
+                UpdateActivationData();
         }
 
         #endregion

@@ -39,7 +39,8 @@ namespace BriviNex.BaseLib.Licensing
             ContractUtils.RequiresNotNull(license, "license");
             Contract.Requires<ArgumentException>(!String.IsNullOrEmpty(fieldName), "Field name must be neither null nor empty.");
 
-            return false;
+            // A present field must hold a DWORD; any nonzero value means true.
+            return license.HasField(fieldName) ? license.GetDWordField(fieldName) != 0 : defaultValue;
         }
 
         /// <summary>
@@ -52,7 +53,7 @@ namespace BriviNex.BaseLib.Licensing
             // A null license fails the contract before any field is examined.
             ContractUtils.RequiresNotNull(license, "license");
 
-            return false;
+            return license.GetBoolean("IsEvaluation", false);
         }
 
         /// <summary>
@@ -65,7 +66,8 @@ namespace BriviNex.BaseLib.Licensing
             // A null license fails the contract before any field is examined.
             ContractUtils.RequiresNotNull(license, "license");
 
-            return false;
+            // Defaults to true, so licenses without this field may run on servers.
+            return license.GetBoolean("RunOnServer", true);
         }
 
         #endregion

@@ -43,6 +43,10 @@ namespace BriviNex.BaseLib.Licensing
         {
             // A null or empty secret base throws ArgumentException.
             Contract.Requires<ArgumentException>(!String.IsNullOrEmpty(secretBase), "Secret base must be neither null nor empty.");
+
+            SecretBase = secretBase;
+            // The built-in store comes first in the lookup order.
+            AddBuiltInStore();
         }
 
         #endregion
@@ -149,6 +153,8 @@ namespace BriviNex.BaseLib.Licensing
             // lookup priority used by ObtainLicense.
             ContractUtils.RequiresNotNull(licenseStore, "licenseStore");
             Contract.Requires<InvalidOperationException>(!Requested);
+
+            _licenseStoreList.Add(licenseStore);
         }
 
         /// <summary>
@@ -186,7 +192,14 @@ namespace BriviNex.BaseLib.Licensing
         {
             ContractUtils.RequiresNotNull(license, "license");
 
-            return false;
+            // An activation key ties a license to the secret base, and only a licensor could check it; the
+            // Licensor class offers no such check, so a license that carries a key is not taken as valid.
+            // A license without a key is one that the code itself defines (the built-in store); it is valid
+            // when its own data fields hold for the licensed entity.
+            if (license.KeySize != 0)
+                return false;
+            string offendingDataField;
+            return !license.IsInvalid(licensedEntityInformation, out offendingDataField);
         }
 
         /// <summary>
@@ -210,6 +223,17 @@ namespace BriviNex.BaseLib.Licensing
         }
 
         /// <summary>
+        /// Requests the license handler: from now on, no license store can be added, and the licensor is
+        /// created if a non-secure store needs one.
+        /// </summary>
+        public void Request()
+        {
+            _requestCount++;
+            if (Licensor == null && NeedsLicensor)
+                Licensor = CreateLicensor();
+        }
+
+        /// <summary>
         /// Releases a license requested by the <see cref="Request"/> method.
         /// </summary>
         /// <remarks>
@@ -223,6 +247,10 @@ namespace BriviNex.BaseLib.Licensing
         {
             // Release without an outstanding request throws InvalidOperationException.
             Contract.Requires<InvalidOperationException>(Requested);
+
+            _requestCount--;
+            if (!Requested)
+                Licensor = null;
         }
 
         #endregion
@@ -336,6 +364,9 @@ namespace BriviNex.BaseLib.Licensing
             // Only meaningful while a built-in store exists; without one this throws
             // InvalidOperationException.
             Contract.Requires<InvalidOperationException>(BuiltInStore != null);
+
+            _licenseStoreList.Remove(BuiltInStore);
+            BuiltInStore = null;
         }
 
         /// <summary>
@@ -346,6 +377,8 @@ namespace BriviNex.BaseLib.Licensing
         {
             // Requires a built-in store; without one this throws InvalidOperationException.
             Contract.Requires<InvalidOperationException>(BuiltInStore != null);
+
+            RemoveBuiltInStore();
         }
 
         #endregion

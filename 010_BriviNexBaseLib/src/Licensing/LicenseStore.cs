@@ -99,7 +99,7 @@ namespace BriviNex.BaseLib.Licensing
         {
             // Derived stores must return a license object even when it holds nothing, never null.
             ContractUtils.EnsuresNotNullResult<License>();
-            return default(License);
+            return new License();
         }
     }
 

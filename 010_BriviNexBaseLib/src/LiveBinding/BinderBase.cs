@@ -134,10 +134,11 @@ namespace BriviNex.BaseLib.LiveBinding
             base.OnOnlineChanging(newValue);
             if (newValue)
                 return;
-            foreach (BindingBase binding in Bindings.OfType<BindingBase>())
-                binding.MakeLinks(this, false);
+            // The groups are unlinked first, while the bindings still have their links (e.g. for a final write).
             foreach (AbstractBindingGroup bindingGroup in AllBindingGroups)
                 bindingGroup.OnlineBinder = null;
+            foreach (BindingBase binding in Bindings.OfType<BindingBase>())
+                binding.MakeLinks(this, false);
         }
 
         /// <summary>
@@ -147,10 +148,11 @@ namespace BriviNex.BaseLib.LiveBinding
         {
             if (newValue)
             {
-                foreach (AbstractBindingGroup bindingGroup in AllBindingGroups)
-                    bindingGroup.OnlineBinder = this;
+                // The bindings are linked first, so that the groups (e.g. an automatic read) find them linked.
                 foreach (BindingBase binding in Bindings.OfType<BindingBase>())
                     binding.MakeLinks(this, true);
+                foreach (AbstractBindingGroup bindingGroup in AllBindingGroups)
+                    bindingGroup.OnlineBinder = this;
             }
             base.OnOnlineChanged(newValue);
         }

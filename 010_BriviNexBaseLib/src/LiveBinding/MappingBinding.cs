@@ -5,6 +5,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Diagnostics.Contracts;
 using System.Runtime.InteropServices;
 using JetBrains.Annotations;
+using BriviNex.BaseLib.ComponentModel;
 using BriviNex.BaseLib.Diagnostics.Contracts;
 using BriviNex.BaseLib.LiveMapping;
 
@@ -61,6 +62,54 @@ namespace BriviNex.BaseLib.LiveBinding
             // null mapping, or the reverse, throws ArgumentException.
             Contract.Requires<ArgumentException>((mapper == null) || (mapping != null));
             Contract.Requires<ArgumentException>((mapper != null) || (mapping == null));
+            _currentMapper = mapper;
+            _currentMapping = mapping;
+        }
+
+        /// <summary>
+        /// Makes (or breaks) the mapping of this binding in the mapper of the binder: the mapping links the
+        /// <see cref="AbstractBinding.ValueTarget"/> with the mapping source of the binding.
+        /// </summary>
+        protected internal override void MakeLinks(BinderBase binder, bool make)
+        {
+            base.MakeLinks(binder, make);
+            var mappingBinder = binder as MappingBinder;
+            if (mappingBinder == null)
+                return;
+            if (make)
+            {
+                AbstractMapping mapping = CreateMapping();
+                mapping.LinkingTarget = NewMappingTarget(ValueTarget);
+                mapping.MappingSource = CreateMappingSource();
+                mappingBinder.Mapper.AddMapping(mapping);
+                SetCurrentMapperAndMapping(mappingBinder.Mapper, mapping);
+            }
+            else if (_currentMapping != null)
+            {
+                _currentMapper.RemoveMapping(_currentMapping);
+                SetCurrentMapperAndMapping(null, null);
+            }
+        }
+
+        /// <summary>
+        /// Creates the mapping target for the value target: an extender property, or a member of the target component.
+        /// </summary>
+        [NotNull]
+        protected virtual MappingTarget NewMappingTarget([NotNull] ValueTarget valueTarget)
+        {
+            ContractUtils.RequiresNotNull(valueTarget, nameof(valueTarget));
+            Contract.Requires<ArgumentException>(valueTarget.TargetComponent != null,
+                Resource1.MappingBinding_NewLinkingTarget_ValueTarget_TargetComponent_Null);
+            ContractUtils.EnsuresNotNullResult<MappingTarget>();
+
+            MappingTarget result = (valueTarget.ExtenderProvider != null)
+                ? (MappingTarget) new ExtenderPropertyMappingTarget(valueTarget)
+                : new ObjectMemberMappingTarget(valueTarget);
+            result.Converter = Converter;
+            result.ConverterParameter = ConverterParameter;
+            result.Culture = DetermineTargetCulture();
+            result.StringFormat = StringFormat;
+            return result;
         }
         /// <summary>
         /// Initializes a new instance of the <see cref="MappingBinding"/> class.

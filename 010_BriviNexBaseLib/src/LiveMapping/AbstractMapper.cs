@@ -124,13 +124,23 @@ namespace BriviNex.BaseLib.LiveMapping
         }
 
         /// <summary>
-        /// Adds a mapping made for this mapper.
+        /// Adds a mapping made for this mapper (called by the mapping providers while mapping).
         /// </summary>
-        internal void AddMapping([NotNull] AbstractMapping mapping)
+        public void AddMapping([NotNull] AbstractMapping mapping)
         {
             ContractUtils.RequiresNotNull(mapping, "mapping");
             lock (_mappingsLock)
                 _mappings.Add(mapping);
+        }
+
+        /// <summary>
+        /// Removes a mapping made for this mapper.
+        /// </summary>
+        internal void RemoveMapping([NotNull] AbstractMapping mapping)
+        {
+            ContractUtils.RequiresNotNull(mapping, "mapping");
+            lock (_mappingsLock)
+                _mappings.Remove(mapping);
         }
 
         /// <summary>

@@ -51,7 +51,7 @@ namespace BriviNex.BaseLib.LiveMapping
         public AbstractMappingSource MappingSource
         {
             get { return _mappingSource; }
-            protected set
+            protected internal set
             {
                 if (ReferenceEquals(value, _mappingSource))
                     return;

@@ -123,7 +123,7 @@ namespace BriviNex.BaseLib.LiveMapping
 		{
 			ContractUtils.RequiresNotNull(other, "other");
 
-			return false;
+			return Equals(ParentMapping, other.ParentMapping);
 		}
 	}
 }

@@ -2,10 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics.Contracts;
 using System.Diagnostics.CodeAnalysis;
+using System.Globalization;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using JetBrains.Annotations;
 using BriviNex.BaseLib.Diagnostics.Contracts;
+using BriviNex.BaseLib.LiveMapping.Extensions;
+using BriviNex.BaseLib.Reflection.Extensions;
 
 // ReSharper disable once CheckNamespace
 namespace BriviNex.BaseLib.LiveMapping
@@ -104,6 +108,8 @@ public abstract class AbstractMappingProvider
       // it being rejected here.
       ContractUtils.RequiresNotNull(type, "type");
 
+      lock (_typeMappingDefinitionDictionary)
+          _typeMappingDefinitionDictionary[type] = typeMappingDefinition;
   }
 
   ////////////////////////////////////////////////////////////////////////////////
@@ -126,9 +132,16 @@ public abstract class AbstractMappingProvider
       // The definition for a given type comes back as null when the type cannot be mapped, so
       // callers must treat null as "not mappable" rather than as a failure.
       ContractUtils.RequiresNotNull(type, "type");
-      // This body returns null for every type, so every caller currently sees each type as not
-      // mappable.
-      return null;
+
+      AbstractTypeMappingDefinition typeMappingDefinition;
+      lock (_typeMappingDefinitionDictionary)
+          if (_typeMappingDefinitionDictionary.TryGetValue(type, out typeMappingDefinition))
+              return typeMappingDefinition;
+
+      // Not cached yet: load the declarative mapping of the type; a type that cannot be mapped is cached as null.
+      typeMappingDefinition = MappingDefinitionStore.LoadTypeMappingDefinition(type, this);
+      AddTypeMappingDefinition(type, typeMappingDefinition);
+      return typeMappingDefinition;
   }
 
   #endregion Type mapping definition management
@@ -186,6 +199,11 @@ public abstract class AbstractMappingProvider
       ContractUtils.RequiresNotNull(mappingContext, "mappingContext");
       ContractUtils.RequiresNotNull(mapper, "mapper");
 
+      // The type is mapped in its own context, so the settings of the type do not leak into the given context.
+      AbstractMappingContext typeMappingContext = CreateMappingContext(mappingContext);
+      typeMappingContext.ParentMapping = mappingContext.ParentMapping;
+      typeMappingContext.ApplyTypeMappingDefinition(typeMappingDefinition);
+      CollectTypeMappings(typeMappingDefinition, targetType, targetObject, typeMappingContext, mapper);
   }
 
   ////////////////////////////////////////////////////////////////////////////////
@@ -208,6 +226,11 @@ public abstract class AbstractMappingProvider
       ContractUtils.RequiresNotNull(mappingContext, "mappingContext");
       ContractUtils.RequiresNotNull(mapper, "mapper");
 
+      AbstractTypeMappingDefinition typeMappingDefinition = GetTypeMappingDefinition(targetType);
+      if (typeMappingDefinition == null)
+          throw new MappingException(String.Format(CultureInfo.CurrentCulture, "{0} ({1})",
+              Resource1.AbstractMappingProvider_CannotObtainTypeMappingDefinition, targetType));
+      MapType(typeMappingDefinition, targetType, targetObject, mappingContext, mapper);
   }
 
   ////////////////////////////////////////////////////////////////////////////////
@@ -234,6 +257,47 @@ public abstract class AbstractMappingProvider
       ContractUtils.RequiresNotNull(memberInfo, "memberInfo");
       ContractUtils.RequiresNotNull(mappingContext, "mappingContext");
       ContractUtils.RequiresNotNull(mapper, "mapper");
+
+      // A meta-member receives a value from the provider (e.g. the mappings of the object), and is not mapped.
+      MetaMemberAttribute metaMemberAttribute = memberMappingDefinition.MetaMemberAttribute;
+      if (metaMemberAttribute != null)
+      {
+          memberInfo.SetValue(targetObject, GetMetaValue(metaMemberAttribute.Name, targetObject, mappingContext, mapper), null);
+          return;
+      }
+
+      // The member is mapped in its own context, which receives the settings of the member.
+      AbstractMappingContext memberMappingContext = CreateMappingContext(mappingContext);
+      memberMappingContext.ParentMapping = mappingContext.ParentMapping;
+      memberMappingContext.ApplyMemberMappingDefinition(memberMappingDefinition);
+      CollectMemberMappings(memberMappingDefinition, targetType, targetObject, memberInfo, memberMappingContext, mapper);
+  }
+
+  ////////////////////////////////////////////////////////////////////////////////
+  /// <summary>
+  /// Gets the type of the data of a field, property, method (its result, or its single parameter) or event.
+  /// </summary>
+  /// <returns>The data type, or <c>null</c> if it cannot be determined.</returns>
+  ////////////////////////////////////////////////////////////////////////////////
+  [CanBeNull]
+  internal static Type GetMemberDataType([NotNull] MemberInfo memberInfo)
+  {
+      var fieldInfo = memberInfo as FieldInfo;
+      if (fieldInfo != null)
+          return fieldInfo.FieldType;
+      var propertyInfo = memberInfo as PropertyInfo;
+      if (propertyInfo != null)
+          return propertyInfo.PropertyType;
+      var eventInfo = memberInfo as EventInfo;
+      if (eventInfo != null)
+          return eventInfo.EventHandlerType;
+      var methodInfo = memberInfo as MethodInfo;
+      if (methodInfo == null)
+          return null;
+      if (methodInfo.ReturnType != typeof(void))
+          return methodInfo.ReturnType;
+      ParameterInfo[] parameterInfos = methodInfo.GetParameters();
+      return (parameterInfos.Length == 1) ? parameterInfos[0].ParameterType : null;
   }
 
   #endregion Actual mapping methods
@@ -264,6 +328,9 @@ public abstract class AbstractMappingProvider
       ContractUtils.RequiresNotNull(mappingContext, "mappingContext");
       ContractUtils.RequiresNotNull(mapper, "mapper");
 
+      // By default, a member whose data type can be mapped is mapped through: its value is mapped as a sub-object.
+      if (memberMappingDefinition.TypeMappingDefinition != null)
+          MapThroughMember(memberMappingDefinition, targetType, targetObject, memberInfo, mappingContext, mapper);
   }
 
 
@@ -289,6 +356,19 @@ public abstract class AbstractMappingProvider
       ContractUtils.RequiresNotNull(mappingContext, "mappingContext");
       ContractUtils.RequiresNotNull(mapper, "mapper");
 
+      // Meta-members come last, so that they see the mappings made for the other members.
+      IEnumerable<AbstractMemberMappingDefinition> memberMappingDefinitions = typeMappingDefinition.MemberMappingDefinitionList
+          .OrderBy(memberMappingDefinition => memberMappingDefinition.MetaMemberAttribute != null)
+          .ToList();
+      foreach (AbstractMemberMappingDefinition memberMappingDefinition in memberMappingDefinitions)
+      {
+          MemberInfo[] memberInfos = targetType.GetMember(memberMappingDefinition.Name, MemberTypes, MemberBindingFlags);
+          if (memberInfos.Length == 0)
+              throw new MappingException(String.Format(CultureInfo.CurrentCulture, "{0} ({1}.{2})",
+                  Resource1.AbstractMappingProvider_MemberNotFound, targetType, memberMappingDefinition.Name));
+          foreach (MemberInfo memberInfo in memberInfos)
+              MapMember(memberMappingDefinition, targetType, targetObject, memberInfo, mappingContext, mapper);
+      }
   }
 
   ////////////////////////////////////////////////////////////////////////////////
@@ -313,9 +393,20 @@ public abstract class AbstractMappingProvider
       ContractUtils.RequiresNotNull(mappingContext, "mappingContext");
       ContractUtils.RequiresNotNull(mapper, "mapper");
 
-      // The base implementation reports no metadata; derived providers override this to supply a
-      // value, and callers must accept null.
-      return null;
+      // The base knows the meta-members of MappedObject; derived providers add their own.
+      switch (metaName)
+      {
+          case "Mappings":
+              return mapper.Mappings
+                  .Where(mapping => (mapping.LinkingTarget != null) && mapping.BelongsTo(targetObject, false))
+                  .ToList();
+          case "Parent":
+              AbstractMapping parentMapping = mappingContext.ParentMapping;
+              return ((parentMapping == null) || (parentMapping.LinkingTarget == null)) ? null : parentMapping.GetTargetObject();
+          default:
+              throw new MappingException(String.Format(CultureInfo.CurrentCulture, "{0} (\"{1}\")",
+                  Resource1.AbstractMappingProvider_GetMetaValue_UnrecognizedMetaName, metaName));
+      }
   }
 
   ////////////////////////////////////////////////////////////////////////////////
@@ -342,6 +433,49 @@ public abstract class AbstractMappingProvider
       ContractUtils.RequiresNotNull(memberInfo, "memberInfo");
       ContractUtils.RequiresNotNull(mappingContext, "mappingContext");
       ContractUtils.RequiresNotNull(mapper, "mapper");
+
+      Type memberDataType = GetMemberDataType(memberInfo);
+      if (memberDataType == null)
+          throw new MappingException(String.Format(CultureInfo.CurrentCulture, "{0} ({1}.{2})",
+              Resource1.AbstractMappingProvider_CannotDetermineMemberDataType, targetType, memberInfo.Name));
+
+      // The sub-object is the current value of the member; a member without a value has nothing to map.
+      object memberValue = memberInfo.GetValue(targetObject, null);
+      if (memberValue == null)
+          return;
+      Type memberValueType = memberValue.GetType();
+      AbstractTypeMappingDefinition typeMappingDefinition = (memberValueType == memberDataType)
+          ? memberMappingDefinition.TypeMappingDefinition
+          : GetTypeMappingDefinition(memberValueType);
+      if (typeMappingDefinition == null)
+          typeMappingDefinition = memberMappingDefinition.TypeMappingDefinition;
+      if (typeMappingDefinition == null)
+          return;
+
+      // The mappings of the sub-object get, as their parent, a mapping that links to this member of the target
+      // object; it is how they are found as belonging to the target object.
+      var throughMapping = new MemberThroughMapping(mappingContext.ParentMapping)
+      {
+          LinkingTarget = new ObjectMemberMappingTarget(memberDataType, targetObject, memberInfo),
+          MappingTags = memberMappingDefinition.MappingTags,
+      };
+      AbstractMappingContext subMappingContext = CreateMappingContext(mappingContext);
+      subMappingContext.ParentMapping = throughMapping;
+      MapType(typeMappingDefinition, memberValueType, memberValue, subMappingContext, mapper);
+  }
+
+  ////////////////////////////////////////////////////////////////////////////////
+  /// <summary>
+  /// The mapping that stands for a member mapped through, as a parent of the mappings of the sub-object.
+  /// It is not kept by the mapper.
+  /// </summary>
+  ////////////////////////////////////////////////////////////////////////////////
+  private sealed class MemberThroughMapping : AbstractMapping
+  {
+      public MemberThroughMapping([CanBeNull] AbstractMapping parent)
+          : base(parent)
+      {
+      }
   }
 
   [ContractInvariantMethod]

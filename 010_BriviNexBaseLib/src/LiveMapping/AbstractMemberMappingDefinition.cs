@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Diagnostics.Contracts;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
 
@@ -22,14 +23,12 @@ public abstract class AbstractMemberMappingDefinition
 {
     #region Construction
 
-    /// <summary>
-    /// Only name is checked here; Name and MappingTags are not assigned in this constructor, while
-    /// the invariant requires both to be non-null.
-    /// </summary>
     [SuppressMessage("Microsoft.Usage", "CA2214:DoNotCallOverridableMethodsInConstructors")]
     protected AbstractMemberMappingDefinition([NotNull] string name)
     {
         ContractUtils.RequiresNotNull(name, nameof(name));
+        MappingTags = new List<string>();
+        Name = name;
     }
 
     #endregion
@@ -59,24 +58,31 @@ public abstract class AbstractMemberMappingDefinition
     #region Public instance methods
 
     /// <summary>
-    /// Override to read mapping data from a member; the base only checks its arguments.
+    /// Reads the mapping data of the member: the type mapping definition of its data type, its mapping tags and
+    /// its meta-member attribute.
     /// </summary>
     [SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods")]
     public virtual void LoadFromMemberInfo([NotNull] MemberInfo memberInfo, [NotNull] AbstractMappingProvider mappingProvider)
     {
         ContractUtils.RequiresNotNull(memberInfo, nameof(memberInfo));
         ContractUtils.RequiresNotNull(mappingProvider, nameof(mappingProvider));
+
+        Type memberDataType = AbstractMappingProvider.GetMemberDataType(memberInfo);
+        if (memberDataType != null)
+            TypeMappingDefinition = mappingProvider.GetTypeMappingDefinition(memberDataType);
+        MappingTags.AddRange(memberInfo.GetCustomAttributes<MappingTagAttribute>(true).Select(attribute => attribute.Tag));
+        MetaMemberAttribute = memberInfo.GetCustomAttribute<MetaMemberAttribute>(true);
     }
 
     /// <summary>
-    /// The base answers false for any non-null member, so a subclass must override this to take
-    /// part in loading.
+    /// The base loads members that have a mapping tag or a meta-member attribute.
     /// </summary>
     public virtual bool ShouldLoadFromMemberInfo([NotNull] MemberInfo memberInfo)
     {
         ContractUtils.RequiresNotNull(memberInfo, nameof(memberInfo));
 
-        return false;
+        return Attribute.IsDefined(memberInfo, typeof(MappingTagAttribute), true)
+            || Attribute.IsDefined(memberInfo, typeof(MetaMemberAttribute), true);
     }
 
     #endregion

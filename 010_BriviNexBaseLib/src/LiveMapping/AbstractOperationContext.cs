@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Diagnostics.Contracts;
 using System.Runtime.InteropServices;
@@ -31,6 +32,18 @@ namespace BriviNex.BaseLib.LiveMapping
             // Only the two arguments are checked here; mapping refers to the associated object,
             // and the mapping itself is not registered.
             ContractUtils.RequiresNotNull(operationDictionary, "operationDictionary");
+
+            var mappingSource = (TSource) mapping.MappingSource;
+            if (mappingSource == null)
+                throw new ExecutionException(Resource1.AbstractMapper_RegisterOperation_NoMappingSource);
+
+            List<TMapping> mappings;
+            if (!operationDictionary.TryGetValue(mappingSource, out mappings))
+            {
+                mappings = new List<TMapping>();
+                operationDictionary.Add(mappingSource, mappings);
+            }
+            mappings.Add(mapping);
         }
     }
 }

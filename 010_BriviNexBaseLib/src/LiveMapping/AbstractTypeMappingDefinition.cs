@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Diagnostics.Contracts;
+using System.Reflection;
 using System.Runtime.InteropServices;
 
 using JetBrains.Annotations;
@@ -38,6 +39,18 @@ public abstract class AbstractTypeMappingDefinition
     {
         ContractUtils.RequiresNotNull(type, nameof(type));
         ContractUtils.RequiresNotNull(mappingProvider, nameof(mappingProvider));
+
+        foreach (MemberInfo memberInfo in type.GetMembers(mappingProvider.MemberBindingFlags))
+        {
+            // Skip members that do not fit the filter set by the mapping provider.
+            if ((memberInfo.MemberType & mappingProvider.MemberTypes) == 0)
+                continue;
+            AbstractMemberMappingDefinition memberMappingDefinition = NewMemberMappingDefinition(memberInfo.Name);
+            if (!memberMappingDefinition.ShouldLoadFromMemberInfo(memberInfo))
+                continue;
+            memberMappingDefinition.LoadFromMemberInfo(memberInfo, mappingProvider);
+            _memberMappingDefinitionList.Add(memberMappingDefinition);
+        }
     }
 
     /// <summary>
@@ -48,6 +61,15 @@ public abstract class AbstractTypeMappingDefinition
         ContractUtils.RequiresNotNull(type, nameof(type));
 
         return false;
+    }
+
+    /// <summary>
+    /// Gets the member mapping definitions loaded from the type.
+    /// </summary>
+    [NotNull]
+    public IEnumerable<AbstractMemberMappingDefinition> MemberMappingDefinitionList
+    {
+        get { return _memberMappingDefinitionList; }
     }
 
     #endregion

@@ -259,7 +259,7 @@ namespace BriviNex.BaseLib.LiveMapping
             ContractUtils.RequiresNotNull(getMethod, "getMethod");
             ContractUtils.EnsuresNotNullResult<Type>();
 
-            return null;
+            return getMethod.ReturnType;
         }
 
         #endregion // Protected Methods

@@ -21,7 +21,12 @@ internal static class MappingDefinitionStore
     {
         ContractUtils.RequiresNotNull(type, "type");
         ContractUtils.RequiresNotNull(mappingProvider, "mappingProvider");
-        return null;
+
+        AbstractTypeMappingDefinition typeMappingDefinition = mappingProvider.NewTypeMappingDefinition();
+        if (!typeMappingDefinition.ShouldLoadFromType(type))
+            return null;
+        typeMappingDefinition.LoadFromType(type, mappingProvider);
+        return typeMappingDefinition;
     }
 }
 

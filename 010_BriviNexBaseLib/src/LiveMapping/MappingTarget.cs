@@ -114,7 +114,11 @@ namespace BriviNex.BaseLib.LiveMapping
             ContractUtils.RequiresNotNull(dataType, "data");
             ContractUtils.EnsuresNotNullResult<DataEventArgs>();
 
-            return null;
+            // DataEventArgs<TData, TTarget> when the target type is a class, else DataEventArgs<TData>.
+            Type eventArgsType = ((targetType != null) && targetType.IsClass)
+                ? typeof(DataEventArgs<,>).MakeGenericType(dataType, targetType)
+                : typeof(DataEventArgs<>).MakeGenericType(dataType);
+            return (DataEventArgs) Activator.CreateInstance(eventArgsType, data, targetObject);
         }
 
         #endregion // Event Helpers
@@ -135,7 +139,9 @@ namespace BriviNex.BaseLib.LiveMapping
             ContractUtils.RequiresNotNull(sourceType, "sourceType");
             ContractUtils.RequiresNotNull(destinationType, "destinationType");
 
-            return null;
+            if (Converter != null)
+                value = Converter.ConvertBack(value, ConverterParameter, Culture);
+            return DefaultConvertFromTarget(value, (value == null) ? sourceType : value.GetType(), destinationType);
         }
 
         /// <summary>
@@ -155,7 +161,11 @@ namespace BriviNex.BaseLib.LiveMapping
             ContractUtils.RequiresNotNull(sourceType, "sourceType");
             ContractUtils.RequiresNotNull(destinationType, "destinationType");
 
-            return null;
+            if (Converter != null)
+                value = Converter.Convert(value, ConverterParameter, Culture);
+            if ((destinationType == typeof(string)) && !String.IsNullOrEmpty(StringFormat))
+                value = String.Format(Culture, StringFormat, value);
+            return DefaultConvertToTarget(value, (value == null) ? sourceType : value.GetType(), destinationType);
         }
 
         /// <summary>
@@ -173,7 +183,7 @@ namespace BriviNex.BaseLib.LiveMapping
             ContractUtils.RequiresNotNull(sourceType, "sourceType");
             ContractUtils.RequiresNotNull(destinationType, "destinationType");
 
-            return null;
+            return ConvertValue(value, destinationType, Culture);
         }
 
         /// <summary>
@@ -193,7 +203,34 @@ namespace BriviNex.BaseLib.LiveMapping
             ContractUtils.RequiresNotNull(sourceType, "sourceType");
             ContractUtils.RequiresNotNull(destinationType, "destinationType");
 
-            return null;
+            return ConvertValue(value, destinationType, CultureInfo.CurrentCulture);
+        }
+
+        /// <summary>
+        /// Converts the value to the destination type: as it is when it already has the type, else through the type
+        /// converters of the two types, else as an <see cref="IConvertible"/>.
+        /// </summary>
+        [CanBeNull]
+        private static object ConvertValue([CanBeNull] object value, [NotNull] Type destinationType, [NotNull] CultureInfo culture)
+        {
+            if ((value == null) || (destinationType == typeof(object)) || destinationType.IsInstanceOfType(value))
+                return value;
+            Type underlyingType = Nullable.GetUnderlyingType(destinationType) ?? destinationType;
+            if (underlyingType.IsInstanceOfType(value))
+                return value;
+            if (underlyingType == typeof(string))
+                return Convert.ToString(value, culture);
+            if (underlyingType.IsEnum && (value is string))
+                return Enum.Parse(underlyingType, (string) value, true);
+            if (underlyingType.IsEnum)
+                return Enum.ToObject(underlyingType, value);
+            TypeConverter destinationConverter = TypeDescriptor.GetConverter(underlyingType);
+            if (destinationConverter.CanConvertFrom(value.GetType()))
+                return destinationConverter.ConvertFrom(null, culture, value);
+            TypeConverter sourceConverter = TypeDescriptor.GetConverter(value);
+            if (sourceConverter.CanConvertTo(underlyingType))
+                return sourceConverter.ConvertTo(null, culture, value, underlyingType);
+            return Convert.ChangeType(value, underlyingType, culture);
         }
 
         #endregion // Value Conversions

@@ -54,6 +54,7 @@ public class ValidationException : Exception
     {
         ContractUtils.RequiresNotNull(message, nameof(message));
         ContractUtils.RequiresNotNull(mapping, nameof(mapping));
+        Mapping = mapping;
     }
 
     #endregion
@@ -79,15 +80,12 @@ public class ValidationException : Exception
 
     #region Public instance methods, overrides
 
-    /// <summary>
-    /// Runs the null check on info and nothing more; no state of this type is added to the
-    /// serialized data here.
-    /// </summary>
     [SecurityCritical]
     [SuppressMessage("BriviNex.Contracts", "CX5100:ArgumentNotNullRequires")]
     public override void GetObjectData([NotNull] SerializationInfo info, StreamingContext context)
     {
         ContractUtils.RequiresNotNull(info, nameof(info));
+        base.GetObjectData(info, context);
     }
 
     #endregion

@@ -80,6 +80,7 @@ namespace BriviNex.BaseLib.Network
             // Null is rejected, while an empty string is accepted and means the local computer, as
             // IsLocal and DefaultMachineName show.
             ContractUtils.RequiresNotNull(machineName, nameof(machineName));
+            _machineName = machineName;
         }
 
         /// <summary>
@@ -96,7 +97,7 @@ namespace BriviNex.BaseLib.Network
                 // Callers may always rely on a non-null instance that represents the local
                 // computer, with an empty MachineName.
                 ContractUtils.EnsuresNotNullResult<ComputerElement>();
-                return default;
+                return new ComputerElement(DefaultMachineName);
             }
         }
 
@@ -168,7 +169,7 @@ namespace BriviNex.BaseLib.Network
         {
             // A null host element is allowed, and the result is still never null.
             ContractUtils.EnsuresNotNullResult<ComputerElement>();
-            return default;
+            return (hostElement == null) ? new ComputerElement() : new ComputerElement(hostElement.HostName);
         }
 
         /// <summary>
@@ -189,7 +190,7 @@ namespace BriviNex.BaseLib.Network
                 // Callers may rely on a non-null name, so ToString, GetHashCode and IsLocal can
                 // use it without null checks.
                 ContractUtils.EnsuresNotNullResult<string>();
-                return default;
+                return _machineName;
             }
 
             set
@@ -197,6 +198,7 @@ namespace BriviNex.BaseLib.Network
                 // Null is rejected with ArgumentNullException, as the InvalidValue test attribute
                 // also requires; the empty string is a valid value meaning the local computer.
                 ContractUtils.RequiresNotNull(value, nameof(value));
+                _machineName = value;
             }
         }
 
@@ -336,7 +338,7 @@ namespace BriviNex.BaseLib.Network
             // screen out null before they get here.
             ContractUtils.RequiresNotNull(other, nameof(other));
 
-            return default;
+            return string.Equals(MachineName, other.MachineName, StringComparison.Ordinal);
         }
 
         [ContractInvariantMethod, UsedImplicitly]

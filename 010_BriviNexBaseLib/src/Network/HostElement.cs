@@ -79,6 +79,7 @@ namespace BriviNex.BaseLib.Network
             // A null name is rejected, which keeps the _hostName invariant from the start. The
             // empty string is allowed because it is DefaultHostName.
             Contract.Requires(hostName != null);
+            _hostName = hostName;
         }
 
         // ReSharper restore DoNotCallOverridableMethodsInConstructor
@@ -113,7 +114,7 @@ namespace BriviNex.BaseLib.Network
         public static HostElement Local
         {
             // The getter never returns null, so callers can use the result directly.
-            get { Contract.Ensures(Contract.Result<HostElement>() != null); return default(HostElement); }
+            get { Contract.Ensures(Contract.Result<HostElement>() != null); return new HostElement(HostNameUtilities.DefaultLocalHostName); }
         }
 
         #endregion
@@ -181,7 +182,7 @@ namespace BriviNex.BaseLib.Network
             // need to check for null.
             Contract.Ensures(Contract.Result<HostElement>() != null);
 
-            return default(HostElement);
+            return (computerElement == null) ? new HostElement() : new HostElement(computerElement.MachineName);
         }
 
         #endregion
@@ -229,7 +230,7 @@ namespace BriviNex.BaseLib.Network
                 // This postcondition is what lets ToString keep its NotNull promise.
                 Contract.Ensures(Contract.Result<string>() != null);
 
-                return default(string);
+                return _hostName;
             }
 
             // Changing HostName changes GetHashCode. An instance held in a hash set or used as a
@@ -239,6 +240,7 @@ namespace BriviNex.BaseLib.Network
                 // Assigning null breaks this contract. The InvalidValue attribute above declares
                 // that case as ArgumentNullException.
                 Contract.Requires(value != null);
+                _hostName = value;
             }
         }
 
@@ -365,7 +367,7 @@ namespace BriviNex.BaseLib.Network
             // always a non-null instance of the same type.
             Contract.Requires(other != null);
 
-            return default(bool);
+            return string.Equals(HostName, other.HostName, StringComparison.Ordinal);
         }
 
         #endregion

@@ -49,7 +49,20 @@ namespace BriviNex.BaseLib.Networking
             // The getter may never return null, even when resolution of the local host fails.
             // Callers may use the result directly as a name without a null check.
             [NotNull]
-            get { Contract.Ensures(Contract.Result<string>() != null); return default(string); }
+            get
+            {
+                Contract.Ensures(Contract.Result<string>() != null);
+                string hostName;
+                try
+                {
+                    hostName = Dns.GetHostName();
+                }
+                catch (System.Net.Sockets.SocketException)
+                {
+                    hostName = null;
+                }
+                return string.IsNullOrEmpty(hostName) ? DefaultLocalHostName : hostName;
+            }
         }
 
         #endregion
@@ -113,7 +126,8 @@ namespace BriviNex.BaseLib.Networking
             // cannot be resolved must still yield some string.
             Contract.Ensures(Contract.Result<string>() != null);
 
-            return default(string);
+            string canonical = IsLocal(hostName) ? LocalDnsHostName : Resolve(hostName);
+            return canonical.ToLowerInvariant();
         }
 
         /// <summary>
@@ -131,7 +145,15 @@ namespace BriviNex.BaseLib.Networking
             // name, so it must be handled without throwing.
             Contract.Requires(hostName != null);
 
-            return default(bool);
+            // The empty name and "." stand for this computer, as do the loopback names.
+            if ((hostName.Length == 0) || (hostName == "."))
+                return true;
+            if (string.Equals(hostName, LocalhostName, System.StringComparison.OrdinalIgnoreCase))
+                return true;
+            IPAddress address;
+            if (IPAddress.TryParse(hostName, out address) && IPAddress.IsLoopback(address))
+                return true;
+            return IsThisComputerName(hostName);
         }
 
         /// <summary>
@@ -151,7 +173,18 @@ namespace BriviNex.BaseLib.Networking
             // yields.
             Contract.Requires(hostName != null);
 
-            return default(bool);
+            // A name matches in full, or by its first label against the first label of a name of
+            // this computer (e.g. "pc1" against "pc1.example.com").
+            string shortName = hostName.Split('.')[0];
+            foreach (string name in System.Linq.Enumerable.Concat(ThisComputerNames, new[] { System.Environment.MachineName }))
+            {
+                if (string.Equals(hostName, name, System.StringComparison.OrdinalIgnoreCase))
+                    return true;
+                if ((shortName.Length != 0) && string.Equals(shortName, name.Split('.')[0], System.StringComparison.OrdinalIgnoreCase)
+                    && ((shortName == hostName) || (name.IndexOf('.') < 0)))
+                    return true;
+            }
+            return false;
         }
 
         /// <summary>
@@ -173,7 +206,7 @@ namespace BriviNex.BaseLib.Networking
             Contract.Requires(hostName1 != null);
             Contract.Requires(hostName2 != null);
 
-            return default(bool);
+            return string.Equals(Canonicalize(hostName1), Canonicalize(hostName2), System.StringComparison.OrdinalIgnoreCase);
         }
 
         /// <summary>
@@ -199,7 +232,20 @@ namespace BriviNex.BaseLib.Networking
             Contract.Requires(hostName != null);
             Contract.Ensures(Contract.Result<string>() != null);
 
-            return default(string);
+            // A name that cannot be resolved is returned as it is.
+            try
+            {
+                string resolved = Dns.GetHostEntry(hostName).HostName;
+                return string.IsNullOrEmpty(resolved) ? hostName : resolved;
+            }
+            catch (System.Net.Sockets.SocketException)
+            {
+                return hostName;
+            }
+            catch (System.ArgumentException)
+            {
+                return hostName;
+            }
         }
 
         #endregion

@@ -51,6 +51,7 @@ public ValueArrayResult([CanBeNull] object state, [NotNull] object[] valueArray)
 : base(state)
 {
 	ContractUtils.RequiresNotNull(valueArray, "valueArray");
+	ValueArray = valueArray;
 }
 
 
@@ -79,6 +80,7 @@ public ValueArrayResult([CanBeNull] object state, [CanBeNull] Exception exceptio
 		"(exception == null) || (errorCode <= 0)");
 	Contract.Requires<ArgumentException>((exception != null) || (errorCode >= 0),
 		"(exception != null) || (errorCode >= 0)");
+	ValueArray = valueArray;
 }
 
 #endregion
@@ -250,7 +252,7 @@ protected bool Equals([NotNull] ValueArrayResult other)
 {
 	// Requires a non-null argument.
 	ContractUtils.RequiresNotNull(other, "other");
-	return default(bool);
+	return Equals((object)other);
 }
 
 
@@ -274,7 +276,7 @@ protected bool MembersEqual([NotNull] ValueArrayResult valueArrayResult)
 {
 	// Requires a non-null argument.
 	ContractUtils.RequiresNotNull(valueArrayResult, "valueArrayResult");
-	return default(bool);
+	return base.MembersEqual(valueArrayResult) && ValueArray.ValueEquals(valueArrayResult.ValueArray);
 }
 
 #endregion

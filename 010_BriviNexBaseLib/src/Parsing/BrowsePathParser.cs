@@ -86,6 +86,9 @@ namespace BriviNex.BaseLib.Parsing
             // Ends the legacy if-throw contract block so the rewriter treats the check above as a
             // precondition.
             Contract.EndContractBlock();
+
+            _basePath = basePath;
+            _maximumParentDepth = maximumParentDepth;
         }
 
         /// <summary>
@@ -115,7 +118,7 @@ namespace BriviNex.BaseLib.Parsing
                 // Ensures clause only. The body's return value exists only to satisfy the
                 // compiler.
                 ContractUtils.EnsuresNotNullResult<BrowsePathParser>();
-                return null;
+                return new BrowsePathParser();
             }
         }
 
@@ -167,6 +170,9 @@ namespace BriviNex.BaseLib.Parsing
             // EnsuresOnThrow states the reverse direction: a thrown BrowsePathFormatException
             // always means an error was passed in.
             Contract.EnsuresOnThrow<BrowsePathFormatException>(formatError != null);
+
+            if (formatError != null)
+                throw MakeFormatException(formatError, s);
         }
 
         /// <summary>
@@ -190,7 +196,9 @@ namespace BriviNex.BaseLib.Parsing
             ContractUtils.RequiresNotNull(parsingError, "parsingError");
             ContractUtils.RequiresNotNull(s, "s");
             ContractUtils.EnsuresNotNullResult<string>();
-            return null;
+            return String.Format(System.Globalization.CultureInfo.CurrentCulture,
+                "Browse path format error: {0}\nThe string to be parsed: \"{1}\".\nSymbolic code: {2}.",
+                parsingError.Message, s, parsingError.Code);
         }
 
         /// <summary>
@@ -209,7 +217,7 @@ namespace BriviNex.BaseLib.Parsing
             ContractUtils.RequiresNotNull(formatError, "formatError");
             ContractUtils.RequiresNotNull(s, "s");
             ContractUtils.EnsuresNotNullResult<FormatException>();
-            return null;
+            return new BrowsePathFormatException(formatError, s);
         }
 
         /// <summary>
@@ -241,7 +249,32 @@ namespace BriviNex.BaseLib.Parsing
             // Exactly one builder is non-empty. An element is either a browse name, such as "abc",
             // or a parent reference, such as "..", never both.
             Contract.Requires<ArgumentException>((browseNameBuilder.Length == 0) == (referenceBuilder.Length != 0));
-            return null;
+
+            // A browse name has been started, and ended
+            if (browseNameBuilder.Length != 0)
+            {
+                browseNames.Add(browseNameBuilder.ToString());
+                browseNameBuilder.Length = 0;
+                return null;
+            }
+            // Otherwise, process the reference
+            string reference = referenceBuilder.ToString();
+            if (reference == ".")
+            {
+                // Current reference means no-op
+                referenceBuilder.Length = 0;
+                return null;
+            }
+            if (reference == "..")
+            {
+                // The number of parent references must not go below the minimum length
+                if (browseNames.Count <= minimumLength)
+                    return BrowsePathParserUtilities.CreateError(BrowsePathFormatErrorCode.ReferenceTooDeep);
+                browseNames.RemoveAt(browseNames.Count - 1);
+                referenceBuilder.Length = 0;
+                return null;
+            }
+            return BrowsePathParserUtilities.CreateError(BrowsePathFormatErrorCode.UnknownReference);
         }
 
         /// <summary>
@@ -263,7 +296,10 @@ namespace BriviNex.BaseLib.Parsing
             // A successful parse always yields a path. Invalid input throws and never produces
             // null.
             Contract.Ensures(Contract.Result<BrowsePath>() != null);
-            return null;
+
+            BrowsePath browsePath;
+            CheckFormatError(TryParse(value, out browsePath), value);
+            return browsePath;
         }
 
         /// <summary>
@@ -279,7 +315,10 @@ namespace BriviNex.BaseLib.Parsing
             if (value == null)
                 throw new ArgumentNullException("value");
             ContractUtils.EnsuresNotNullResult<StringCollection>();
-            return null;
+
+            var browseNames = new StringCollection();
+            CheckFormatError(TryParseRelative(value, browseNames), value);
+            return browseNames;
         }
 
         /// <summary>
@@ -303,6 +342,49 @@ namespace BriviNex.BaseLib.Parsing
             // on success.
             ContractUtils.RequiresNotNull(value, "value");
             ContractUtils.RequiresNotNull(browseNames, "browseNames");
+
+            // Calculate the minimum length of the collection
+            int minimumLength = Math.Max(browseNames.Count - MaximumParentDepth, 0);
+
+            var browseNameBuilder = new System.Text.StringBuilder();
+            var referenceBuilder = new System.Text.StringBuilder();
+            for (int i = 0; i < value.Length; i++)
+            {
+                char c = value[i];
+                if (c == EscapeCharacter)
+                {
+                    if (referenceBuilder.Length != 0)
+                        return BrowsePathParserUtilities.CreateError(BrowsePathFormatErrorCode.InvalidReference);
+                    i++;
+                    if (i >= value.Length)
+                        return BrowsePathParserUtilities.CreateError(BrowsePathFormatErrorCode.BadlyFormedEscape);
+                    browseNameBuilder.Append(value[i]);
+                    continue;
+                }
+                if (c == ReferenceCharacter)
+                {
+                    // A reference cannot follow a browse name
+                    if (browseNameBuilder.Length != 0)
+                        return BrowsePathParserUtilities.CreateError(BrowsePathFormatErrorCode.InvalidBrowseName);
+                    referenceBuilder.Append(c);
+                    continue;
+                }
+                if (c == SeparatorCharacter)
+                {
+                    if ((browseNameBuilder.Length == 0) && (referenceBuilder.Length == 0))
+                        return BrowsePathParserUtilities.CreateError(BrowsePathFormatErrorCode.EmptyElement);
+                    IStringParsingError elementError = ProcessElement(browseNameBuilder, referenceBuilder, minimumLength, browseNames);
+                    if (elementError != null)
+                        return elementError;
+                    continue;
+                }
+                if (referenceBuilder.Length != 0)
+                    return BrowsePathParserUtilities.CreateError(BrowsePathFormatErrorCode.InvalidReference);
+                browseNameBuilder.Append(c);
+            }
+            // Process the last element
+            if ((browseNameBuilder.Length != 0) || (referenceBuilder.Length != 0))
+                return ProcessElement(browseNameBuilder, referenceBuilder, minimumLength, browseNames);
             return null;
         }
 
@@ -355,7 +437,7 @@ namespace BriviNex.BaseLib.Parsing
         protected bool Equals([NotNull] BrowsePathParser other)
         {
             ContractUtils.RequiresNotNull(other, "other");
-            return false;
+            return (BasePath == other.BasePath) && (MaximumParentDepth == other.MaximumParentDepth);
         }
 
         /// <summary>

@@ -24,7 +24,7 @@ namespace BriviNex.BaseLib.Parsing
         {
             // The factory never returns null, so every error code maps to an error object.
             ContractUtils.EnsuresNotNullResult<IStringParsingError>();
-            return null;
+            return CreateError(code, null);
         }
 
         // ReSharper restore UnusedMember.Global
@@ -42,7 +42,38 @@ namespace BriviNex.BaseLib.Parsing
             // The inner exception may be null. The result is still always a non-null error object
             // for any code.
             ContractUtils.EnsuresNotNullResult<IStringParsingError>();
-            return null;
+
+            string message;
+            switch (code)
+            {
+                case BrowsePathFormatErrorCode.BadlyFormedEscape:
+                    message = Resource1.BrowsePath_FormatErrorMessage_BadlyFormedEscape;
+                    break;
+                case BrowsePathFormatErrorCode.RelativeWithNoBase:
+                    message = Resource1.BrowsePath_FormatErrorMessage_RelativeWithNoBase;
+                    break;
+                case BrowsePathFormatErrorCode.NotRelative:
+                    message = Resource1.BrowsePath_FormatErrorMessage_NotRelative;
+                    break;
+                case BrowsePathFormatErrorCode.InvalidReference:
+                    message = Resource1.BrowsePath_FormatErrorMessage_InvalidReference;
+                    break;
+                case BrowsePathFormatErrorCode.UnknownReference:
+                    message = Resource1.BrowsePath_FormatErrorMessage_UnknownReference;
+                    break;
+                case BrowsePathFormatErrorCode.ReferenceTooDeep:
+                    message = Resource1.BrowsePath_FormatErrorMessage_ReferenceTooDeep;
+                    break;
+                case BrowsePathFormatErrorCode.EmptyElement:
+                    message = Resource1.BrowsePath_FormatErrorMessage_EmptyElement;
+                    break;
+                case BrowsePathFormatErrorCode.InvalidBrowseName:
+                    message = Resource1.BrowsePath_FormatErrorMessage_InvalidBrowseName;
+                    break;
+                default:
+                    throw new System.ComponentModel.InvalidEnumArgumentException("code", (int)code, typeof(BrowsePathFormatErrorCode));
+            }
+            return new StringParsingError(code, message, innerException);
         }
     }
 }

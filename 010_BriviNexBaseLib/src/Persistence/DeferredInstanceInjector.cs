@@ -50,6 +50,8 @@ namespace BriviNex.BaseLib.Persistence
             {
                 Contract.Requires(type != null);
                 Contract.Requires(creator != null);
+                Type = type;
+                Creator = creator;
             }
 
             /// <summary>

@@ -132,6 +132,12 @@ using BriviNex.BaseLib.Testing;
             : this()
         {
             ContractUtils.RequiresNotNull(info, "info");
+            // Read back under the keys GetObjectData writes.
+            _customNetworkCredential = info.GetBoolean("CustomNetworkCredential");
+            NetworkCredential = new NetworkCredential2(
+                info.GetString("NetworkCredential.UserName") ?? "",
+                info.GetString("NetworkCredential.Password") ?? "",
+                info.GetString("NetworkCredential.Domain") ?? "");
         }
 
 
@@ -143,7 +149,8 @@ using BriviNex.BaseLib.Testing;
             get
             {
                 ContractUtils.EnsuresNotNullResult<NetworkSecurity>();
-                return default(NetworkSecurity);
+                // A custom credential with no user name is not configured.
+                return new NetworkSecurity(true, DefaultNetworkCredential);
             }
         }
 
@@ -186,7 +193,7 @@ using BriviNex.BaseLib.Testing;
             ContractUtils.RequiresNotNull(domain, "domain");
             ContractUtils.RequiresNotNull(userName, "userName");
             ContractUtils.EnsuresNotNullResult<string>();
-            return default(string);
+            return (domain.Length == 0) ? userName : domain + @"\" + userName;
         }
 
         #endregion Private Class Methods
@@ -334,7 +341,8 @@ using BriviNex.BaseLib.Testing;
         protected bool MembersEqual([NotNull] NetworkSecurity other)
         {
             ContractUtils.RequiresNotNull(other, "other");
-            return default(bool);
+            return (CustomNetworkCredential == other.CustomNetworkCredential) &&
+                Equals(NetworkCredential, other.NetworkCredential);
         }
 
         protected void ResetNetworkCredential()
@@ -356,6 +364,8 @@ using BriviNex.BaseLib.Testing;
         {
             ContractUtils.RequiresNotNull(sender, "sender");
             ContractUtils.RequiresNotNull(propertyChangedEventArgs, "propertyChangedEventArgs");
+            // A change inside the credential is a change of this object's NetworkCredential.
+            OnPropertyChanged("NetworkCredential");
         }
 
         [ContractInvariantMethod]

@@ -35,7 +35,7 @@ public static class AmpersandEscaped
         // non-null.
         ContractUtils.RequiresNotNull(value, "value");
         ContractUtils.EnsuresNotNullResult<string>();
-        return null;
+        return ReplaceByEscapeSequence(charToEscape.ToString(), value);
     }
 
     /// <summary>
@@ -54,7 +54,14 @@ public static class AmpersandEscaped
         ContractUtils.RequiresNotNull(charsToEscape, "charsToEscape");
         ContractUtils.RequiresNotNull(value, "value");
         ContractUtils.EnsuresNotNullResult<string>();
-        return null;
+        var builder = new System.Text.StringBuilder(value.Length);
+        foreach (char c in value)
+        {
+            if (charsToEscape.IndexOf(c) >= 0)
+                builder.Append(EscapeCharacter);
+            builder.Append(c);
+        }
+        return builder.ToString();
     }
 }
 

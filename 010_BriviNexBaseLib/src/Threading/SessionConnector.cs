@@ -34,6 +34,9 @@ using BriviNex.BaseLib.Diagnostics.Contracts;
         {
             ContractUtils.RequiresNotNull(connectFunc, "connectFunc");
             ContractUtils.RequiresNotNull(disconnectAction, "disconnectAction");
+            _connectFunc = connectFunc;
+            _disconnectAction = disconnectAction;
+            _connectCallbackAction = connectCallbackAction;
         }
 
 
@@ -75,6 +78,7 @@ using BriviNex.BaseLib.Diagnostics.Contracts;
         {
             ContractUtils.RequiresNotNull(name, "name");
             ContractUtils.RequiresNotNull(action, "action");
+            action();
         }
 
         [NotNull]
@@ -83,20 +87,22 @@ using BriviNex.BaseLib.Diagnostics.Contracts;
         private IAsyncResult BeginConnect([CanBeNull] AsyncCallback userCallback, [CanBeNull] object stateObject)
         {
             ContractUtils.EnsuresNotNullResult<IAsyncResult>();
-            return default(IAsyncResult);
+            _beginConnectTick = Environment.TickCount;
+            return _connectFunc.BeginInvoke(userCallback, stateObject);
         }
 
         private void ConnectCallback([NotNull] Action<Exception> callbackAction, [NotNull] IAsyncResult asyncResult)
         {
             ContractUtils.RequiresNotNull(callbackAction, "callbackAction");
             ContractUtils.RequiresNotNull(asyncResult, "asyncResult");
+            callbackAction(EndConnectOnce(asyncResult));
         }
 
         [CanBeNull]
         private Exception EndConnect([NotNull] IAsyncResult asyncResult)
         {
             ContractUtils.RequiresNotNull(asyncResult, "asyncResult");
-            return default(Exception);
+            return _connectFunc.EndInvoke(asyncResult);
         }
 
         private bool GetIsDisconnected()
@@ -125,6 +131,8 @@ using BriviNex.BaseLib.Diagnostics.Contracts;
             Contract.Requires(_connectAsyncResult == null, "_connectAsyncResult == null");
             Contract.Ensures(_connectAsyncResult != null, "_connectAsyncResult != null");
             Contract.Ensures(_lastEndConnectCalledOn == null, "_lastEndConnectCalledOn == null");
+            // Called under the lock, so the completion (which takes the lock) sees the request stored.
+            _connectAsyncResult = BeginConnect(OnConnectCompleted, null);
         }
 
         [SuppressMessage("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
@@ -148,9 +156,10 @@ using BriviNex.BaseLib.Diagnostics.Contracts;
 
         private void OnConnectCompleted(IAsyncResult asyncResult)
         {
-            // Passes the optional callback, which may be null, to ConnectCallback, although
-            // ConnectCallback requires a non-null value.
-            ConnectCallback(_connectCallbackAction, asyncResult);
+            if (_connectCallbackAction == null)
+                EndConnectOnce(asyncResult);
+            else
+                ConnectCallback(_connectCallbackAction, asyncResult);
         }
 
         /// <summary>

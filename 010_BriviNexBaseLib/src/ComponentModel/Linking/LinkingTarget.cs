@@ -7,6 +7,7 @@ using System.Runtime.InteropServices;
 using JetBrains.Annotations;
 using BriviNex.BaseLib.Data;
 using BriviNex.BaseLib.Diagnostics.Contracts;
+using BriviNex.BaseLib.Reflection.Extensions;
 
 // ReSharper disable once CheckNamespace
 namespace BriviNex.BaseLib.ComponentModel.Linking
@@ -61,8 +62,8 @@ public abstract class LinkingTarget : AbstractLinkingTarget
       ContractUtils.RequiresNotNull(targetPathSegments, "targetPathSegments");
       // Callers can rely on a linking target being returned and need no null check.
       ContractUtils.EnsuresNotNullResult<LinkingTarget>();
-      // ReSharper disable once AssignNullToNotNullAttribute
-      return default(LinkingTarget);
+      string[] targetPathElements = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(targetPathSegments, segment => segment.Name));
+      return Create(targetObject.GetType(), targetObject, targetPathElements, null);
   }
 
   ////////////////////////////////////////////////////////////////////////////////
@@ -88,8 +89,35 @@ public abstract class LinkingTarget : AbstractLinkingTarget
       ContractUtils.RequiresNotNull(targetPathElements, "targetPathElements");
       // A linking target is always promised to the caller, never null.
       ContractUtils.EnsuresNotNullResult<LinkingTarget>();
-      // ReSharper disable once AssignNullToNotNullAttribute
-      return default(LinkingTarget);
+      if (targetPathElements.Length == 0)
+          throw new MemberLinkingException("The target path is empty.");
+
+      // The members before the last element lead to the object that has the target member.
+      object memberOwner = targetObject;
+      Type memberOwnerType = objectType;
+      System.Reflection.MemberInfo memberInfo = null;
+      for (int index = 0; index < targetPathElements.Length; index++)
+      {
+          if (index > 0)
+          {
+              memberOwner = memberInfo.GetValue(memberOwner, null);
+              if (memberOwner == null)
+                  throw new MemberLinkingException(string.Format(System.Globalization.CultureInfo.CurrentCulture,
+                      "The member '{0}' in the type '{1}' has no value.", memberInfo.Name, memberOwnerType));
+              memberOwnerType = memberOwner.GetType();
+          }
+          // A single-element path with an extender provider names an extender property of the target object.
+          if ((index == 0) && (targetPathElements.Length == 1) && (extenderProvider != null))
+              return new ExtenderPropertyLinkingTarget(objectType, targetObject, extenderProvider, targetPathElements[0]);
+          System.Reflection.MemberInfo[] memberInfos = memberOwnerType.GetMember(targetPathElements[index],
+              System.Reflection.MemberTypes.Field | System.Reflection.MemberTypes.Property,
+              System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance);
+          if (memberInfos.Length == 0)
+              throw new MemberLinkingException(string.Format(System.Globalization.CultureInfo.CurrentCulture,
+                  "The member '{0}' cannot be found in the type '{1}'.", targetPathElements[index], memberOwnerType));
+          memberInfo = memberInfos[0];
+      }
+      return new ObjectMemberLinkingTarget(memberOwnerType, memberOwner, memberInfo);
   }
 
   ////////////////////////////////////////////////////////////////////////////////
@@ -156,8 +184,11 @@ public abstract class LinkingTarget : AbstractLinkingTarget
       // be null.
       ContractUtils.RequiresNotNull(dataType, "dataType");
       ContractUtils.EnsuresNotNullResult<DataEventArgs>();
-      // ReSharper disable once AssignNullToNotNullAttribute
-      return default(DataEventArgs);
+      // DataEventArgs<TData, TTarget> when the target type is a class, else DataEventArgs<TData>.
+      Type eventArgsType = ((targetType != null) && targetType.IsClass)
+          ? typeof(DataEventArgs<,>).MakeGenericType(dataType, targetType)
+          : typeof(DataEventArgs<>).MakeGenericType(dataType);
+      return (DataEventArgs) Activator.CreateInstance(eventArgsType, data, targetObject);
   }
 
   #endregion Protected methods
