@@ -342,7 +342,7 @@ namespace BriviNex.EasyOpc.UA
         int Count { get; }
 
         #region _Enumerable-derived
-        [return: NotNull]
+        [NotNull]
         [Description("Returns an enumerator that iterates through a collection.")]
         IEnumerator GetEnumerator();
         #endregion _Enumerable-derived

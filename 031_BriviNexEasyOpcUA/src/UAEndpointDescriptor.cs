@@ -13,6 +13,7 @@ using BriviNex.BaseLib.Annotations;
 using BriviNex.BaseLib.Runtime.Serialization.Extensions;
 using BriviNex.BaseLib.Security;
 using BriviNex.BaseLib.Testing;
+using BriviNex.EasyOpc.UA.Discovery;
 using BriviNex.EasyOpc.UA.Toolkit;
 using Opc.Ua;
 using UserIdentity = BriviNex.BaseLib.IdentityModel.User.UserIdentity;
@@ -67,6 +68,21 @@ namespace BriviNex.EasyOpc.UA
             // Every descriptor built from text or an address starts with the default identity, so
             // UserIdentity is never null after construction.
             UserIdentity = DefaultUserIdentity;
+        }
+
+        // The endpoint of a discovered application is its discovery URL.
+        [SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods"), SuppressMessage("Microsoft.Usage", "CA2234:PassSystemUriObjectsInsteadOfStrings")]
+        public UAEndpointDescriptor([NotNull] IUAApplicationElement applicationElement)
+            : this(applicationElement.DiscoveryUriString)
+        {
+        }
+
+        // Copy constructor (see Clone); the copy gets its own user identity.
+        [SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods"), SuppressMessage("Microsoft.Usage", "CA2214:DoNotCallOverridableMethodsInConstructors")]
+        public UAEndpointDescriptor([NotNull] UAEndpointDescriptor endpointDescriptor)
+            : base(endpointDescriptor)
+        {
+            UserIdentity = new UserIdentity(endpointDescriptor.UserIdentity);
         }
 
         // ReSharper disable once CSharpWarnings::CS1591

@@ -71,6 +71,14 @@ public partial class UAIndexRangeList : List<UAIndexRange>, _UAIndexRangeList
     {
     }
 
+    // Copy constructor (see Clone); the copy gets its own index ranges.
+    [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods")]
+    public UAIndexRangeList([NotNull] UAIndexRangeList indexRangeList)
+    {
+        foreach (UAIndexRange indexRange in indexRangeList)
+            Add(new UAIndexRange(indexRange));
+    }
+
     [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Security", "CA2116:AptcaMethodsShouldOnlyCallAptcaMethods", Justification = "Code is in BriviNex.BaseLib assembly, which is APTCA.")]
     internal UAIndexRangeList(Opc.Ua.NumericRange sdkNumericRange)
     {

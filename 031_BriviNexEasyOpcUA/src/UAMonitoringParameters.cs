@@ -111,6 +111,14 @@ namespace BriviNex.EasyOpc.UA
         /// <param name="dataChangeFilter">Optional data change filter.</param>
         /// <param name="queueSize">The requested size of the MonitoredItem queue.</param>
         [SuppressMessage("Microsoft.Usage", "CA2214:DoNotCallOverridableMethodsInConstructors")]
+        // Copy constructor (see Clone); the copy gets its own data change filter.
+        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods")]
+        public UAMonitoringParameters([NotNull] UAMonitoringParameters monitoringParameters)
+            : this(monitoringParameters.SamplingInterval, CloneDataChangeFilter(monitoringParameters.DataChangeFilter),
+                monitoringParameters.QueueSize)
+        {
+        }
+
         public UAMonitoringParameters(int samplingInterval, [CanBeNull] UADataChangeFilter dataChangeFilter, int queueSize)
         {
             // All public constructors funnel into this one, so these checks are the ones that

@@ -72,6 +72,40 @@ public partial class UANodeDescriptor : _UANodeDescriptor, INotifyPropertyChange
     {
     }
 
+    // The single-argument forms (as FromString, FromUABrowsePath, FromUANodeElement, FromUANodeId and
+    // Clone call them) leave the other member at its default.
+    [SuppressMessage("Microsoft.Usage", "CA2214:DoNotCallOverridableMethodsInConstructors")]
+    public UANodeDescriptor([NotNull] string expandedNodeIdText)
+        : this(new UANodeId(expandedNodeIdText))
+    {
+    }
+
+    [SuppressMessage("Microsoft.Usage", "CA2214:DoNotCallOverridableMethodsInConstructors")]
+    public UANodeDescriptor([NotNull] UABrowsePath browsePath)
+        : this(DefaultNodeId, browsePath)
+    {
+    }
+
+    [SuppressMessage("Microsoft.Usage", "CA2214:DoNotCallOverridableMethodsInConstructors")]
+    [SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods")]
+    public UANodeDescriptor([NotNull] UANodeDescriptor nodeDescriptor)
+        : this(nodeDescriptor.NodeId.Clone(), new UABrowsePath(nodeDescriptor.BrowsePath))
+    {
+    }
+
+    [SuppressMessage("Microsoft.Usage", "CA2214:DoNotCallOverridableMethodsInConstructors")]
+    [SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods")]
+    public UANodeDescriptor([NotNull] IUANodeElement nodeElement)
+        : this(nodeElement.NodeId.Clone(), new UABrowsePath(nodeElement.BrowsePath))
+    {
+    }
+
+    [SuppressMessage("Microsoft.Usage", "CA2214:DoNotCallOverridableMethodsInConstructors")]
+    public UANodeDescriptor([NotNull] UANodeId nodeId)
+        : this(nodeId, DefaultBrowsePath)
+    {
+    }
+
     /// <summary>
     ///   Initializes a new instance of the <see cref="UANodeDescriptor"/> class.
     /// </summary>
@@ -312,7 +346,7 @@ public partial class UANodeDescriptor : _UANodeDescriptor, INotifyPropertyChange
     /// </summary>
     /// <param name="nodeElement">The UA node element.</param>
     /// <returns>Node descriptor that contains the converted value.</returns>
-    [return: CanBeNull]
+    [CanBeNull]
     public static implicit operator UANodeDescriptor([CanBeNull] UANodeElement nodeElement)
     {
         return FromUANodeElement(nodeElement);
@@ -323,7 +357,7 @@ public partial class UANodeDescriptor : _UANodeDescriptor, INotifyPropertyChange
     /// </summary>
     /// <param name="expandedNodeIdText">UA expanded node ID, in string format.</param>
     /// <returns>Node descriptor that contains the converted value.</returns>
-    [return: CanBeNull]
+    [CanBeNull]
     public static implicit operator UANodeDescriptor([CanBeNull] string expandedNodeIdText)
     {
         return FromString(expandedNodeIdText);
@@ -334,7 +368,7 @@ public partial class UANodeDescriptor : _UANodeDescriptor, INotifyPropertyChange
     /// </summary>
     /// <param name="browsePath">The UA browse path.</param>
     /// <returns>Node descriptor that contains the converted value.</returns>
-    [return: CanBeNull]
+    [CanBeNull]
     public static implicit operator UANodeDescriptor([CanBeNull] UABrowsePath browsePath)
     {
         return FromUABrowsePath(browsePath);
@@ -345,7 +379,7 @@ public partial class UANodeDescriptor : _UANodeDescriptor, INotifyPropertyChange
     /// </summary>
     /// <param name="nodeId">The UA node ID.</param>
     /// <returns>Node descriptor that contains the converted value.</returns>
-    [return: CanBeNull]
+    [CanBeNull]
     public static implicit operator UANodeDescriptor([CanBeNull] UANodeId nodeId)
     {
         return FromUANodeId(nodeId);
@@ -385,7 +419,7 @@ public partial class UANodeDescriptor : _UANodeDescriptor, INotifyPropertyChange
     ///   Node descriptor object equivalent to the string.
     /// </returns>
     [SuppressMessage("Microsoft.Interoperability", "CA1407:AvoidStaticMembersInComVisibleTypes")]
-    [return: CanBeNull]
+    [CanBeNull]
     public static UANodeDescriptor FromString([CanBeNull] string expandedNodeIdText)
     {
         // Any non-null text, including an empty string, goes to the string constructor. Only null
@@ -405,7 +439,7 @@ public partial class UANodeDescriptor : _UANodeDescriptor, INotifyPropertyChange
     ///   Node descriptor object equivalent to the UA browse path.
     /// </returns>
     [SuppressMessage("Microsoft.Interoperability", "CA1407:AvoidStaticMembersInComVisibleTypes")]
-    [return: CanBeNull]
+    [CanBeNull]
     public static UANodeDescriptor FromUABrowsePath([CanBeNull] UABrowsePath browsePath)
     {
         // Null in gives null out, so the implicit conversion passes null through instead of
@@ -425,7 +459,7 @@ public partial class UANodeDescriptor : _UANodeDescriptor, INotifyPropertyChange
     ///   Node descriptor object containing the UA node element.
     /// </returns>
     [SuppressMessage("Microsoft.Interoperability", "CA1407:AvoidStaticMembersInComVisibleTypes")]
-    [return: CanBeNull]
+    [CanBeNull]
     public static UANodeDescriptor FromUANodeElement([CanBeNull] IUANodeElement nodeElement)
     {
         // Null in gives null out, the same as the other From methods.
@@ -444,7 +478,7 @@ public partial class UANodeDescriptor : _UANodeDescriptor, INotifyPropertyChange
     ///   Node descriptor object equivalent to the UA node ID.
     /// </returns>
     [SuppressMessage("Microsoft.Interoperability", "CA1407:AvoidStaticMembersInComVisibleTypes")]
-    [return: CanBeNull]
+    [CanBeNull]
     public static UANodeDescriptor FromUANodeId([CanBeNull] UANodeId nodeId)
     {
         // Null in gives null out, the same as the other From methods.

@@ -82,6 +82,13 @@ namespace BriviNex.EasyOpc.UA
         /// </summary>
         /// <param name="maximumAge">Maximum age of the value to be read.</param>
         [SuppressMessage("Microsoft.Usage", "CA2214:DoNotCallOverridableMethodsInConstructors")]
+        // Copy constructor (see Clone).
+        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods")]
+        public UAReadParameters([NotNull] UAReadParameters readParameters)
+            : this(readParameters.MaximumAge)
+        {
+        }
+
         public UAReadParameters(double maximumAge)
         {
             // Every way of building an instance passes through this check, so an instance can

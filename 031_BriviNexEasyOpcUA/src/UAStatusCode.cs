@@ -718,13 +718,13 @@ namespace BriviNex.EasyOpc.UA
             {
                 if (IsBad)
                 {
-                    return StatusInfo.Bad;
+                    return StatusInfo.Error;
                 }
                 if (IsUncertain)
                 {
-                    return StatusInfo.Uncertain;
+                    return StatusInfo.Warning;
                 }
-                return StatusInfo.Good;
+                return StatusInfo.Normal;
             }
         }
 

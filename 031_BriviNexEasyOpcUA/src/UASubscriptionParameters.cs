@@ -92,6 +92,13 @@ public class UASubscriptionParameters : Parameters, _UASubscriptionParameters, I
     /// <param name="publishingInterval">The publishing interval.</param>
     /// <param name="priority">The priority.</param>
     [SuppressMessage("Microsoft.Usage", "CA2214:DoNotCallOverridableMethodsInConstructors")]
+    // Copy constructor.
+    [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods")]
+    public UASubscriptionParameters([NotNull] UASubscriptionParameters subscriptionParameters)
+        : this(subscriptionParameters.PublishingInterval, subscriptionParameters.Priority)
+    {
+    }
+
     public UASubscriptionParameters(int publishingInterval, byte priority)
     {
         // The interval is validated before any field is assigned, so no partially initialised

@@ -67,7 +67,8 @@ public static class UAUtilities
     {
         Contract.Requires<ArgumentNullException>(name != null, "name");
 
-        bool result = StandardNamedValues.FindValue(name, out standardNodeId);
+        bool result = StandardNamedValues.FindValue(name, out object value);
+        standardNodeId = value as UANodeId;
         return result;
     }
 

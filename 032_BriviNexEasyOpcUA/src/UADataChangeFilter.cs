@@ -65,6 +65,13 @@ public partial class UADataChangeFilter :
 
     #region Construction and destruction
 
+    /// <summary>
+    /// Initializes a filter with the default deadband type, deadband value and trigger (the field defaults).
+    /// </summary>
+    public UADataChangeFilter()
+    {
+    }
+
     // This constructor sets only the trigger. Deadband type and value keep their field defaults
     // from this().
     [SuppressMessage("Microsoft.Usage", "CA2214:DoNotCallOverridableMethodsInConstructors")]

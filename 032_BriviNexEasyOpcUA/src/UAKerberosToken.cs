@@ -19,6 +19,7 @@ using BriviNex.BaseLib.Annotations;
 using BriviNex.BaseLib.Contracts;
 using BriviNex.BaseLib.Net;
 using BriviNex.BaseLib.Testing;
+using NetworkCredentialSurrogate = BriviNex.BaseLib.Net.NetworkCredential2;
 
 namespace BriviNex.EasyOpc.UA
 {
@@ -127,7 +128,7 @@ namespace BriviNex.EasyOpc.UA
             {
                 ContractUtils.EnsuresNotNullResult<NetworkCredential>();
 
-                return SystemNetworkCredential.Current.Credential;
+                return CredentialCache.DefaultNetworkCredentials;
             }
         }
 
@@ -216,7 +217,7 @@ namespace BriviNex.EasyOpc.UA
                 ContractUtils.RequiresNotNull(value, "value");
 
                 _networkCredentialSurrogate = value;
-                _networkCredential = value.ToNetworkCredential();
+                _networkCredential = (NetworkCredential)value;
             }
         }
 
@@ -309,6 +310,14 @@ namespace BriviNex.EasyOpc.UA
         /// Designer hook: the credential is written only when at least one of domain, user name or
         /// password is non-empty.
         /// </summary>
+        /// <summary>
+        /// Whether no credential is given (domain, user name and password all empty).
+        /// </summary>
+        public override bool IsNull
+        {
+            get { return !ShouldSerializeNetworkCredential(); }
+        }
+
         protected bool ShouldSerializeNetworkCredential()
         {
             return !String.IsNullOrEmpty(NetworkCredential.Domain)

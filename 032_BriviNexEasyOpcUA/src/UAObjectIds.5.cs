@@ -29,7 +29,7 @@ namespace BriviNex.EasyOpc.UA
             // grows. The getter body runs on every read. No identifier number is written in this
             // library: the value comes from the Opc.Ua.Constants member of the same name, so
             // renaming or removing that member breaks the build here.
-            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return (Opc.Ua.Constants.ServerStatusDataType_Encoding_DefaultXml); }
+            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.Constants.ServerStatusDataType_Encoding_DefaultXml); }
         }
 
         /// <summary>
@@ -47,7 +47,7 @@ namespace BriviNex.EasyOpc.UA
         {
             // Same pattern as every getter here: postcondition first, then a single return of the
             // matching stack member.
-            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return (Opc.Ua.Constants.SessionDiagnosticsDataType_Encoding_DefaultXml); }
+            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.Constants.SessionDiagnosticsDataType_Encoding_DefaultXml); }
         }
 
         /// <summary>
@@ -63,7 +63,7 @@ namespace BriviNex.EasyOpc.UA
         [NotNull, PublicAPI]
         public static UANodeId SessionSecurityDiagnosticsDataType_Encoding_DefaultXml
         {
-            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return (Opc.Ua.Constants.SessionSecurityDiagnosticsDataType_Encoding_DefaultXml); }
+            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.Constants.SessionSecurityDiagnosticsDataType_Encoding_DefaultXml); }
         }
 
         /// <summary>
@@ -80,7 +80,7 @@ namespace BriviNex.EasyOpc.UA
         public static UANodeId ServiceCounterDataType_Encoding_DefaultXml
         {
             // The parentheses around the returned member have no effect on the value.
-            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return (Opc.Ua.Constants.ServiceCounterDataType_Encoding_DefaultXml); }
+            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.Constants.ServiceCounterDataType_Encoding_DefaultXml); }
         }
 
         /// <summary>
@@ -96,7 +96,7 @@ namespace BriviNex.EasyOpc.UA
         [NotNull, PublicAPI]
         public static UANodeId StatusResult_Encoding_DefaultXml
         {
-            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return (Opc.Ua.Constants.StatusResult_Encoding_DefaultXml); }
+            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.Constants.StatusResult_Encoding_DefaultXml); }
         }
 
         /// <summary>
@@ -113,7 +113,7 @@ namespace BriviNex.EasyOpc.UA
         [NotNull, PublicAPI]
         public static UANodeId SubscriptionDiagnosticsDataType_Encoding_DefaultXml
         {
-            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return (Opc.Ua.Constants.SubscriptionDiagnosticsDataType_Encoding_DefaultXml); }
+            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.Constants.SubscriptionDiagnosticsDataType_Encoding_DefaultXml); }
         }
 
         /// <summary>
@@ -129,7 +129,7 @@ namespace BriviNex.EasyOpc.UA
         [NotNull, PublicAPI]
         public static UANodeId ModelChangeStructureDataType_Encoding_DefaultXml
         {
-            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return (Opc.Ua.Constants.ModelChangeStructureDataType_Encoding_DefaultXml); }
+            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.Constants.ModelChangeStructureDataType_Encoding_DefaultXml); }
         }
 
         /// <summary>
@@ -145,7 +145,7 @@ namespace BriviNex.EasyOpc.UA
         [NotNull, PublicAPI]
         public static UANodeId SemanticChangeStructureDataType_Encoding_DefaultXml
         {
-            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return (Opc.Ua.Constants.SemanticChangeStructureDataType_Encoding_DefaultXml); }
+            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.Constants.SemanticChangeStructureDataType_Encoding_DefaultXml); }
         }
 
         /// <summary>
@@ -160,7 +160,7 @@ namespace BriviNex.EasyOpc.UA
         [NotNull, PublicAPI]
         public static UANodeId Range_Encoding_DefaultXml
         {
-            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return (Opc.Ua.Constants.Range_Encoding_DefaultXml); }
+            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.Constants.Range_Encoding_DefaultXml); }
         }
 
         /// <summary>
@@ -176,7 +176,7 @@ namespace BriviNex.EasyOpc.UA
         [NotNull, PublicAPI]
         public static UANodeId EUInformation_Encoding_DefaultXml
         {
-            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return (Opc.Ua.Constants.EUInformation_Encoding_DefaultXml); }
+            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.Constants.EUInformation_Encoding_DefaultXml); }
         }
 
         /// <summary>
@@ -192,7 +192,7 @@ namespace BriviNex.EasyOpc.UA
         [NotNull, PublicAPI]
         public static UANodeId ComplexNumberType_Encoding_DefaultXml
         {
-            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return (Opc.Ua.Constants.ComplexNumberType_Encoding_DefaultXml); }
+            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.Constants.ComplexNumberType_Encoding_DefaultXml); }
         }
 
         /// <summary>
@@ -208,7 +208,7 @@ namespace BriviNex.EasyOpc.UA
         [NotNull, PublicAPI]
         public static UANodeId DoubleComplexNumberType_Encoding_DefaultXml
         {
-            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return (Opc.Ua.Constants.DoubleComplexNumberType_Encoding_DefaultXml); }
+            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.Constants.DoubleComplexNumberType_Encoding_DefaultXml); }
         }
 
         /// <summary>
@@ -224,7 +224,7 @@ namespace BriviNex.EasyOpc.UA
         [NotNull, PublicAPI]
         public static UANodeId AxisInformation_Encoding_DefaultXml
         {
-            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return (Opc.Ua.Constants.AxisInformation_Encoding_DefaultXml); }
+            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.Constants.AxisInformation_Encoding_DefaultXml); }
         }
 
         /// <summary>
@@ -239,7 +239,7 @@ namespace BriviNex.EasyOpc.UA
         [NotNull, PublicAPI]
         public static UANodeId XVType_Encoding_DefaultXml
         {
-            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return (Opc.Ua.Constants.XVType_Encoding_DefaultXml); }
+            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.Constants.XVType_Encoding_DefaultXml); }
         }
 
         /// <summary>
@@ -255,7 +255,7 @@ namespace BriviNex.EasyOpc.UA
         [NotNull, PublicAPI]
         public static UANodeId ProgramDiagnosticDataType_Encoding_DefaultXml
         {
-            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return (Opc.Ua.Constants.ProgramDiagnosticDataType_Encoding_DefaultXml); }
+            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.Constants.ProgramDiagnosticDataType_Encoding_DefaultXml); }
         }
 
         /// <summary>
@@ -270,7 +270,7 @@ namespace BriviNex.EasyOpc.UA
         [NotNull, PublicAPI]
         public static UANodeId Annotation_Encoding_DefaultXml
         {
-            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return (Opc.Ua.Constants.Annotation_Encoding_DefaultXml); }
+            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.Constants.Annotation_Encoding_DefaultXml); }
         }
 
         /// <summary>
@@ -289,7 +289,7 @@ namespace BriviNex.EasyOpc.UA
         {
             // The binary entries follow the same contract as the XML ones: postcondition first,
             // then the same-named stack member, with a result that is never null.
-            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return (Opc.Ua.Constants.Node_Encoding_DefaultBinary); }
+            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.Constants.Node_Encoding_DefaultBinary); }
         }
 
         [System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Naming", "CA1707:IdentifiersShouldNotContainUnderscores", Justification = "Intentional.")]
@@ -303,7 +303,7 @@ namespace BriviNex.EasyOpc.UA
         {
             // The node-class entries each return their own member. A member for a base class such
             // as Node is not interchangeable with one for a derived class such as InstanceNode.
-            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return (Opc.Ua.Constants.InstanceNode_Encoding_DefaultBinary); }
+            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.Constants.InstanceNode_Encoding_DefaultBinary); }
         }
 
         [System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Naming", "CA1707:IdentifiersShouldNotContainUnderscores", Justification = "Intentional.")]
@@ -317,7 +317,7 @@ namespace BriviNex.EasyOpc.UA
         {
             // Same pattern as the other binary entries. Only the name and the referenced member
             // change from one entry to the next.
-            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return (Opc.Ua.Constants.TypeNode_Encoding_DefaultBinary); }
+            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.Constants.TypeNode_Encoding_DefaultBinary); }
         }
 
         [System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Naming", "CA1707:IdentifiersShouldNotContainUnderscores", Justification = "Intentional.")]
@@ -331,7 +331,7 @@ namespace BriviNex.EasyOpc.UA
         {
             // The object entry and the object-type entry below are distinct identifiers despite
             // their shared prefix.
-            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return (Opc.Ua.Constants.ObjectNode_Encoding_DefaultBinary); }
+            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.Constants.ObjectNode_Encoding_DefaultBinary); }
         }
 
         [System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Naming", "CA1707:IdentifiersShouldNotContainUnderscores", Justification = "Intentional.")]
@@ -344,7 +344,7 @@ namespace BriviNex.EasyOpc.UA
         public static UANodeId ObjectTypeNode_Encoding_DefaultBinary
         {
             // The name must match the stack member exactly, "TypeNode" included.
-            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return (Opc.Ua.Constants.ObjectTypeNode_Encoding_DefaultBinary); }
+            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.Constants.ObjectTypeNode_Encoding_DefaultBinary); }
         }
 
         [System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Naming", "CA1707:IdentifiersShouldNotContainUnderscores", Justification = "Intentional.")]
@@ -358,7 +358,7 @@ namespace BriviNex.EasyOpc.UA
         {
             // The variable entry and the variable-type entry below are distinct identifiers;
             // neither may stand in for the other.
-            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return (Opc.Ua.Constants.VariableNode_Encoding_DefaultBinary); }
+            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.Constants.VariableNode_Encoding_DefaultBinary); }
         }
 
         [System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Naming", "CA1707:IdentifiersShouldNotContainUnderscores", Justification = "Intentional.")]
@@ -371,7 +371,7 @@ namespace BriviNex.EasyOpc.UA
         public static UANodeId VariableTypeNode_Encoding_DefaultBinary
         {
             // The name must match the stack member exactly, "TypeNode" included.
-            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return (Opc.Ua.Constants.VariableTypeNode_Encoding_DefaultBinary); }
+            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.Constants.VariableTypeNode_Encoding_DefaultBinary); }
         }
 
         [System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Naming", "CA1707:IdentifiersShouldNotContainUnderscores", Justification = "Intentional.")]
@@ -385,7 +385,7 @@ namespace BriviNex.EasyOpc.UA
         {
             // This is the last binary entry. New entries go inside the class body with the full
             // binary suppression block.
-            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return (Opc.Ua.Constants.ReferenceTypeNode_Encoding_DefaultBinary); }
+            get { ContractUtils.EnsuresNotNullResult<UANodeId>(); return new UANodeId(Opc.Ua.Constants.ReferenceTypeNode_Encoding_DefaultBinary); }
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using System.Diagnostics.Contracts;
+using System.Linq;
 using System.Runtime.InteropServices;
 
 using JetBrains.Annotations;
@@ -72,13 +73,14 @@ namespace BriviNex.BaseLib.Formatting
 				// The default format is never null. It starts as an empty string and null is
 				// rejected when it is set.
 				ContractUtils.EnsuresNotNullResult<string>();
-				return default(string);
+				return _defaultFormat;
 			}
 
 			set
 			{
 				// A null value throws ArgumentNullException, as the InvalidValue attribute states.
 				ContractUtils.RequiresNotNull(value, "value");				
+				_defaultFormat = value;
 			}
 		}
 
@@ -103,6 +105,7 @@ namespace BriviNex.BaseLib.Formatting
 		    // rejected for either one.
 		    ContractUtils.RequiresNotNull(formatSpecifier, "formatSpecifier");
 			ContractUtils.RequiresNotNull(formattingFunction, "formattingFunction");
+			DefineCustomSpecifier(formatSpecifier, (arg, parameter, formatProvider) => formattingFunction(arg, formatProvider));
 	    }
 
 		/// <summary>
@@ -125,6 +128,7 @@ namespace BriviNex.BaseLib.Formatting
 		    // held once, whatever its TDerived.
 		    ContractUtils.RequiresNotNull(formatSpecifier, "formatSpecifier");
 		    ContractUtils.RequiresNotNull(formattingFunction, "formattingFunction");
+			DefineCustomSpecifier<TDerived>(formatSpecifier, (arg, parameter, formatProvider) => formattingFunction(arg, formatProvider));
 	    }
 
 		/// <summary>
@@ -148,7 +152,12 @@ namespace BriviNex.BaseLib.Formatting
 			// full format text.
 			ContractUtils.RequiresNotNull(formatSpecifier, "formatSpecifier");
 			ContractUtils.RequiresNotNull(formattingFunction, "formattingFunction");
-			
+			lock (_customSpecifierDictionary)
+			{
+				_customSpecifierDictionary[formatSpecifier] = formattingFunction;
+				// The parsed formats depend on the set of specifiers.
+				_parseFormatCache.Clear();
+			}
 		}
 
 		/// <summary>
@@ -169,6 +178,9 @@ namespace BriviNex.BaseLib.Formatting
 		{
 			ContractUtils.RequiresNotNull(formatSpecifier, "formatSpecifier");
 			ContractUtils.RequiresNotNull(formattingFunction, "formattingFunction");
+			// An argument that is not a TDerived gives an empty string.
+			DefineCustomSpecifier(formatSpecifier, (arg, parameter, formatProvider) =>
+				(arg is TDerived) ? formattingFunction((TDerived)(object)arg, parameter, formatProvider) : "");
 		}
 
 		/// <summary>
@@ -191,6 +203,7 @@ namespace BriviNex.BaseLib.Formatting
 		    // format to use.
 		    ContractUtils.RequiresNotNull(formatString, "formatString");
 		    ContractUtils.RequiresNotNull(customFormatFunction, "customFormatFunction");
+			DefineStandardFormat(formatString, customFormatFunction, false);
 	    }
 
 		/// <summary>
@@ -218,6 +231,13 @@ namespace BriviNex.BaseLib.Formatting
 		    // definition is replaced silently, with false InvalidOperationException is thrown.
 		    ContractUtils.RequiresNotNull(formatString, "formatString");
 		    ContractUtils.RequiresNotNull(customFormatFunction, "customFormatFunction");
+			lock (_standardFormatDictionary)
+			{
+				if (!@override && _standardFormatDictionary.ContainsKey(formatString))
+					throw new InvalidOperationException(String.Format(System.Globalization.CultureInfo.CurrentCulture,
+						"The standard format \"{0}\" is already defined.", formatString));
+				_standardFormatDictionary[formatString] = customFormatFunction;
+			}
 	    }
 
 		/// <summary>
@@ -238,6 +258,7 @@ namespace BriviNex.BaseLib.Formatting
 			// The custom format is a fixed string that is used in place of formatString.
 			ContractUtils.RequiresNotNull(formatString, "formatString");
 		    ContractUtils.RequiresNotNull(customFormat, "customFormat");
+			DefineStandardFormat(formatString, customFormat, false);
 	    }
 
 		/// <summary>
@@ -264,6 +285,7 @@ namespace BriviNex.BaseLib.Formatting
 			// InvalidOperationException. With true it replaces the first one.
 			ContractUtils.RequiresNotNull(formatString, "formatString");
 		    ContractUtils.RequiresNotNull(customFormat, "customFormat");
+			DefineStandardFormat(formatString, formatProvider => customFormat, @override);
 	    }
 
 		/// <summary>
@@ -292,7 +314,27 @@ namespace BriviNex.BaseLib.Formatting
 			ContractUtils.RequiresNotNull(arg, "arg");
 			
 			ContractUtils.EnsuresNotNullResult<string>();
-			return default(string);
+
+			// An empty format means the default one; a standard format stands for its custom format.
+			if (String.IsNullOrEmpty(format))
+				format = DefaultFormat;
+			Func<IFormatProvider, string> customFormatFunction;
+			lock (_standardFormatDictionary)
+				_standardFormatDictionary.TryGetValue(format, out customFormatFunction);
+			string customFormat = (customFormatFunction != null) ? (customFormatFunction(formatProvider) ?? "") : format;
+
+			IEnumerable<IEnumerable<FormatElement>> sections;
+			lock (_customSpecifierDictionary)
+			{
+				if (!_parseFormatCache.TryGetValue(customFormat, out sections))
+				{
+					sections = FormatParser.Parse(customFormat, _customSpecifierDictionary.Keys).ToList();
+					_parseFormatCache[customFormat] = sections;
+				}
+			}
+			var sectionList = sections.ToList();
+			int index = Math.Min(Math.Max(SelectSection(sectionList.Count, arg), 0), sectionList.Count - 1);
+			return Format(sectionList[index], arg, formatProvider);
 		}
 
 		/// <summary>
@@ -304,7 +346,13 @@ namespace BriviNex.BaseLib.Formatting
 			[CanBeNull] string format, [NotNull] object arg, [CanBeNull] IFormatProvider formatProvider)
 		{			
 			ContractUtils.EnsuresNotNullResult<string>();
-			return default(string);
+			if (arg is TArg)
+				return Format(format, (TArg)arg, formatProvider);
+			// Other arguments are formatted by themselves.
+			var formattable = arg as IFormattable;
+			if (formattable != null)
+				return formattable.ToString(format, formatProvider) ?? "";
+			return (arg == null) ? "" : (arg.ToString() ?? "");
 		}
 
 		/// <summary>
@@ -318,7 +366,7 @@ namespace BriviNex.BaseLib.Formatting
 				// The parser is created when first needed, so its backing field may still be null
 				// although this getter never returns null.
 				ContractUtils.EnsuresNotNullResult<FormatParser>();
-				return default(FormatParser);
+				return _formatParser ?? (_formatParser = new FormatParser());
 			}
 		}
 
@@ -343,7 +391,29 @@ namespace BriviNex.BaseLib.Formatting
 			ContractUtils.RequiresNotNull(elements, "elements");
 			
 			ContractUtils.EnsuresNotNullResult<string>();			
-		    return default(string);
+
+			var builder = new System.Text.StringBuilder();
+			foreach (FormatElement element in elements)
+			{
+				if (element.ElementType == FormatElementType.Literal)
+				{
+					builder.Append(element.Text);
+					continue;
+				}
+				// A custom format element is "name" or "name(parameter)".
+				string text = element.Text;
+				int parenthesisIndex = text.IndexOf('(');
+				string name = (parenthesisIndex > 0) ? text.Substring(0, parenthesisIndex) : text;
+				string parameter = (parenthesisIndex > 0) ? text.Substring(parenthesisIndex + 1, text.Length - parenthesisIndex - 2) : null;
+				Func<TArg, string, IFormatProvider, string> formattingFunction;
+				lock (_customSpecifierDictionary)
+				{
+					if ((parameter != null) || !_customSpecifierDictionary.TryGetValue(name, out formattingFunction))
+						_customSpecifierDictionary.TryGetValue(name + "()", out formattingFunction);
+				}
+				builder.Append((formattingFunction != null) ? formattingFunction(arg, parameter, formatProvider) : text);
+			}
+		    return builder.ToString();
 	    }
 
 		/// <summary>

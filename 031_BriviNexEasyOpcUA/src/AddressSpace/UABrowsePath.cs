@@ -84,6 +84,25 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
             StartingNodeId = startingNodeId;
         }
 
+        // Copy constructor: the starting node and every element are cloned, so the copy shares no
+        // mutable member with the source.
+        [Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods")]
+        public UABrowsePath([NotNull] UABrowsePath browsePath)
+            : this(browsePath.StartingNodeId.Clone())
+        {
+            Contract.Requires<ArgumentNullException>(browsePath != null, "browsePath");
+
+            foreach (UABrowsePathElement element in browsePath.Elements)
+                Elements.Add(element.Clone());
+        }
+
+        // A path with the default starting node and the given elements.
+        [Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods")]
+        public UABrowsePath([NotNull] IEnumerable<UABrowsePathElement> elements)
+            : this(DefaultStartingNodeId, elements)
+        {
+        }
+
         [Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods")]
         public UABrowsePath([NotNull] UANodeId startingNodeId, [NotNull] IEnumerable<UABrowsePathElement> elements)
             : this(startingNodeId)

@@ -111,6 +111,14 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
             TargetName = targetName;
         }
 
+        // Copy constructor (see Clone).
+        [SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods")]
+        public UABrowsePathElement([NotNull] UABrowsePathElement element)
+            : this(element.ElementType, new UAQualifiedName(element.TargetName.NamespaceUriString, element.TargetName.Name),
+                  element.ReferenceTypeId.Clone(), element.IncludeSubtypes)
+        {
+        }
+
         // ----------------------------------------------------------------------------------------
 
         /// <summary>

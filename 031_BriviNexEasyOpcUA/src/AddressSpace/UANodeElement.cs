@@ -62,6 +62,12 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
         {
         }
 
+        // A node known only by its node id; the other members take their null values.
+        public UANodeElement([NotNull] UANodeId nodeId)
+            : this(nodeId, UANodeClass.None, UAQualifiedName.Null, "", UANodeId.Null, UANodeId.Null, false, UABrowsePath.Null)
+        {
+        }
+
         // Every argument is assigned through its public property, so the setters' null checks
         // apply here too. The contract checks come first, so a null argument fails before any
         // state is assigned.

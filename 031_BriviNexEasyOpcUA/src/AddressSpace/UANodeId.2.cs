@@ -217,6 +217,12 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
             Identifier = sdkNodeId.Identifier;
         }
 
+        // A numeric node Id in the given namespace (the generated node-id tables use it).
+        internal UANodeId(int identifier, int namespaceIndex)
+            : this(new Opc.Ua.NodeId((uint)identifier, (ushort)namespaceIndex))
+        {
+        }
+
         #endregion
 
         #region Public and internal properties

@@ -461,14 +461,14 @@ namespace BriviNex.EasyOpc.UA.Discovery
             // element as not a server.
             switch (sdkApplicationType)
             {
-                case ApplicationType.Server:
+                case Opc.Ua.ApplicationType.Server:
                     return UAApplicationTypes.Server;
-                case ApplicationType.Client:
+                case Opc.Ua.ApplicationType.Client:
                     return UAApplicationTypes.Client;
                 // The SDK's ClientAndServer maps to ClientOrServer.
-                case ApplicationType.ClientAndServer:
+                case Opc.Ua.ApplicationType.ClientAndServer:
                     return UAApplicationTypes.ClientOrServer;
-                case ApplicationType.DiscoveryServer:
+                case Opc.Ua.ApplicationType.DiscoveryServer:
                     return UAApplicationTypes.DiscoveryServer;
                 default:
                     return UAApplicationTypes.None;
@@ -501,7 +501,7 @@ namespace BriviNex.EasyOpc.UA.Discovery
         [SuppressMessage("Microsoft.Usage", "CA2234:PassSystemUriObjectsInsteadOfStrings")]
         public UAEndpointDescriptor ToUAEndpointDescriptor()
         {
-            return new UAEndpointDescriptor(this);
+            return new UAEndpointDescriptor((IUAApplicationElement)this);
         }
 
         public static bool operator ==([CanBeNull] UAApplicationElement left, [CanBeNull] UAApplicationElement right)

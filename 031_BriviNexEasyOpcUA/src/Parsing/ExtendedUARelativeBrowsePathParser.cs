@@ -323,7 +323,7 @@ namespace BriviNex.EasyOpc.UA.Parsing
             string extendedReference;
             // Text up to the first unescaped ']' is unescaped and handed to the node ID parser.
             // The ']' stays in remainder so that the caller can check for it.
-            AmpersandEscaped.ParseAndUnescapeUntil(escapedExtendedReference, (s) => s[0] == ']', out extendedReference, out remainder);
+            BriviNex.BaseLib.AmpersandEscaped.ParseAndUnescapeUntil(escapedExtendedReference, (s) => s[0] == ']', out extendedReference, out remainder);
 
             // Try parsing the extended reference itself
             IStringParsingError referenceTypeIdTryParse = NodeIdParser.TryParse(extendedReference, out referenceTypeId);
@@ -523,7 +523,7 @@ namespace BriviNex.EasyOpc.UA.Parsing
             string escapedExtendedTarget = remainder;
             string extendedTarget;
             // Stops at the first unescaped ']'; a ']' inside the name has to be written as "&]".
-            AmpersandEscaped.ParseAndUnescapeUntil(escapedExtendedTarget, (s) => s[0] == ']', out extendedTarget, out remainder);
+            BriviNex.BaseLib.AmpersandEscaped.ParseAndUnescapeUntil(escapedExtendedTarget, (s) => s[0] == ']', out extendedTarget, out remainder);
 
             // Try parsing the extended target itself
             IStringParsingError targetNameTryParse = QualifiedNameParser.TryParse(extendedTarget, out targetName);

@@ -28,6 +28,12 @@ namespace BriviNex.EasyOpc.UA.Parsing
     [SuppressMessage("Microsoft.Design", "CA1032:ImplementStandardExceptionConstructors")]
     public partial class UABrowsePathFormatException : FormatException
     {
+        // The message is made from the format error and the parsed string.
+        public UABrowsePathFormatException([NotNull] IStringParsingError formatError, [NotNull] string s)
+            : this(UABrowsePathParser.FormatErrorMessage(formatError, s), formatError)
+        {
+        }
+
         /// <summary>
         /// Initializes a new instance of the <see cref="UABrowsePathFormatException"/> class.
         /// </summary>

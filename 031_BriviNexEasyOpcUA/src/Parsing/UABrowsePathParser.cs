@@ -461,7 +461,7 @@ namespace BriviNex.EasyOpc.UA.Parsing
                 // The node id may itself contain ']' when it is ampersand-escaped, so scanning
                 // goes through the unescaping helper rather than an IndexOf on ']'. The remainder
                 // starts at the terminating ']' when one is found.
-                AmpersandEscaped.ParseAndUnescapeUntil(value, s => s[0] == ArgumentEndCharacter, out nodeIdString, out value);
+                BriviNex.BaseLib.AmpersandEscaped.ParseAndUnescapeUntil(value, s => s[0] == ArgumentEndCharacter, out nodeIdString, out value);
                 // An empty remainder means no unescaped ']' followed the node id, as in
                 // "[ns=2;s=Tank" with no closing bracket.
                 if (value.IsEmpty())

@@ -322,7 +322,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
                 BrowseName = browseName,
                 DisplayName = displayName,
                 IsForward = sdkTarget.IsForward,
-                NodeClass = sdkTarget.NodeClass,
+                NodeClass = (UANodeClass)sdkTarget.NodeClass,
                 ReferenceTypeId = referenceTypeId,
                 TypeDefinition = typeDefinition,
                 BrowsePath = effectiveBrowsePath,

@@ -818,7 +818,7 @@ public class UAClientSessionBase : UASession, IDisposable
        Contract.Requires<ArgumentNullException>(sessionRecord != null, "sessionRecord");
        // Shortcut to SDK session
        ToolkitSession sdkSession = sessionRecord.SdkSession;
-       sdkSession.ReturnDiagnostics = ClientSessionParameters.DiagnosticsMasks;
+       sdkSession.ReturnDiagnostics = (DiagnosticsMasks)ClientSessionParameters.DiagnosticsMasks;
 
        // Hook up events.
        sdkSession.PublishError += Session_PublishError;

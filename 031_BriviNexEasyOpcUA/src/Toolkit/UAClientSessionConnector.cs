@@ -10,6 +10,14 @@ namespace BriviNex.EasyOpc.UA.Toolkit
     internal class UAClientSessionConnector : BaseLib.Threading.SessionConnector
     {
         /// <summary>
+        /// A connector that connects and disconnects the given client session.
+        /// </summary>
+        public UAClientSessionConnector([JetBrains.Annotations.NotNull] UAClientSessionBase clientSession)
+            : base(clientSession.Connect, clientSession.Disconnect)
+        {
+        }
+
+        /// <summary>
         /// Routes each connection step through the engine's guarded operation, so session
         /// connection work shares the engine's guard instead of running the action directly.
         /// </summary>

@@ -12,6 +12,15 @@ namespace BriviNex.EasyOpc.UA.Toolkit
     [BaseLib.Testing.InheritTestersAttribute(false)]
     public class UAClientSessionState : BaseLib.Algorithms.LockingRetriableState
     {
+        // -- Constructor --
+
+        public UAClientSessionState([JetBrains.Annotations.NotNull] UAClientSessionBase clientSession)
+            : base(clientSession.Serialize)
+        {
+            ClientSession = clientSession;
+        }
+
+
         // -- Properties --
 
 

@@ -22,6 +22,12 @@ namespace BriviNex.EasyOpc.UA.Toolkit {
         }
 
 
+        // Monitors the Value attribute of the whole node.
+        public UAMonitoringEntry([JetBrains.Annotations.NotNullAttribute] UANodeDescriptor nodeDescriptor, [JetBrains.Annotations.NotNullAttribute] UAMonitoringParameters monitoringParameters)
+            : this(nodeDescriptor, UAAttributeId.Value, new UAIndexRangeList(), monitoringParameters) {
+        }
+
+
         [JetBrains.Annotations.NotNullAttribute]
         [BriviNex.BaseLib.Testing.InvalidValue(null, typeof(System.ArgumentNullException))]
         public UANodeDescriptor NodeDescriptor {

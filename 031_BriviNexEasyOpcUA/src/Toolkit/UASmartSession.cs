@@ -41,6 +41,14 @@ namespace BriviNex.EasyOpc.UA.Toolkit
         /// <summary>
         /// The smart subscriptions, keyed by their subscription parameters.
         /// </summary>
+        /// <summary>
+        /// A smart session with the endpoint of the descriptor.
+        /// </summary>
+        public UASmartSession([NotNull] UASmartSessionDescriptor smartSessionDescriptor)
+            : base(smartSessionDescriptor.EndpointDescriptor)
+        {
+        }
+
         [NotNull]
         private readonly Dictionary<UASubscriptionParameters, UASmartSubscription>
             _smartSubscriptionDictionary = new Dictionary<UASubscriptionParameters, UASmartSubscription>();

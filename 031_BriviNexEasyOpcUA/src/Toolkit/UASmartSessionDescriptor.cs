@@ -29,6 +29,12 @@ namespace BriviNex.EasyOpc.UA.Toolkit
             this.Isolator = isolator;
         }
 
+        // Copy constructor: its own copy of the endpoint descriptor, the same isolator (the isolator identifies).
+        public UASmartSessionDescriptor([NotNull] UASmartSessionDescriptor smartSessionDescriptor)
+            : this(new UAEndpointDescriptor(smartSessionDescriptor.EndpointDescriptor), smartSessionDescriptor.Isolator)
+        {
+        }
+
         public static bool operator ==([CanBeNull] UASmartSessionDescriptor left,
             [CanBeNull] UASmartSessionDescriptor right)
         {

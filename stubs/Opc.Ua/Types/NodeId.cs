@@ -251,6 +251,12 @@ namespace Opc.Ua
         private static string Escape(string s) { return s.Replace("%", "%25").Replace(";", "%3B"); }
         private static string Unescape(string s) { return s.Replace("%3B", ";").Replace("%3b", ";").Replace("%25", "%"); }
 
+        public static void Format(StringBuilder buffer, object identifier, IdType identifierType, ushort namespaceIndex, string namespaceUri, uint serverIndex)
+        {
+            var nodeId = new ExpandedNodeId(new NodeId(identifier, namespaceIndex), namespaceUri) { ServerIndex = serverIndex };
+            buffer.Append(nodeId.Format());
+        }
+
         public string Format()
         {
             var builder = new StringBuilder();

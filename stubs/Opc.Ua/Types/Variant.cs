@@ -1,5 +1,5 @@
 // Stand-in for the OPC UA .NET stack (Opc.Ua.BuiltInType, TypeInfo, Variant, DataValue, ExtensionObject,
-// NumericRange, Range, EUInformation, Argument): values as the protocol carries them.
+// NumericRange, Range, EUInformation, Argument, Uuid): values as the protocol carries them.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -9,6 +9,22 @@ using System.Xml;
 
 namespace Opc.Ua
 {
+    /// <summary>A Guid value as the protocol carries it.</summary>
+    public struct Uuid : IEquatable<Uuid>
+    {
+        public Uuid(Guid guid) { _guid = guid; }
+
+        public static explicit operator Guid(Uuid uuid) { return uuid._guid; }
+        public static implicit operator Uuid(Guid guid) { return new Uuid(guid); }
+
+        public bool Equals(Uuid other) { return _guid == other._guid; }
+        public override bool Equals(object obj) { return obj is Uuid other && Equals(other) || obj is Guid guid && _guid == guid; }
+        public override int GetHashCode() { return _guid.GetHashCode(); }
+        public override string ToString() { return _guid.ToString(); }
+
+        private readonly Guid _guid;
+    } // Uuid
+
     public enum BuiltInType
     {
         Null = 0, Boolean = 1, SByte = 2, Byte = 3, Int16 = 4, UInt16 = 5, Int32 = 6, UInt32 = 7, Int64 = 8, UInt64 = 9,
@@ -66,6 +82,7 @@ namespace Opc.Ua
                 type = type.GetGenericArguments()[0];
             }
             if (type.IsEnum) return new TypeInfo(BuiltInType.Enumeration, rank);
+            if (type == typeof(Uuid)) return new TypeInfo(BuiltInType.Guid, rank);
             foreach (KeyValuePair<BuiltInType, Type> pair in SystemTypes)
                 if (pair.Value == type && pair.Key != BuiltInType.Enumeration) return new TypeInfo(pair.Key, rank);
             if (typeof(XmlElement).IsAssignableFrom(type)) return new TypeInfo(BuiltInType.XmlElement, rank);
