@@ -36,6 +36,23 @@ namespace BriviNex.BaseLib
             }
         }
 
+        /// <summary>
+        /// The CLS-compliant type that holds all values of the given type, as <see cref="ConvertToClsType"/> converts
+        /// them (one-dimensional arrays element by element); other types as they are.
+        /// </summary>
+        [NotNull]
+        public static Type GetClsType([NotNull] Type type)
+        {
+            if (type == null) throw new ArgumentNullException("type");
+            if (type.IsArray && (type.GetArrayRank() == 1))
+            {
+                Type elementType = type.GetElementType();
+                Type clsElementType = ClsType(elementType);
+                return (clsElementType == elementType) ? type : clsElementType.MakeArrayType();
+            }
+            return ClsType(type);
+        }
+
         [NotNull]
         private static Type ClsType([NotNull] Type type)
         {

@@ -28,6 +28,7 @@ namespace BriviNex.BaseLib
         {
             // The type is required; its values are what names are looked up for.
             ContractUtils.RequiresNotNull(providingType, "providingType");
+            ProvidingType = providingType;
         }
 
         /// <summary>
@@ -49,7 +50,8 @@ namespace BriviNex.BaseLib
             get
             {
                 ContractUtils.EnsuresNotNullResult<Dictionary<object, string>>();
-                return default(Dictionary<object, string>);
+                BuildNameDictionaries();
+                return _obsoleteNameDictionary;
             }
         }
 
@@ -125,7 +127,8 @@ namespace BriviNex.BaseLib
             get
             {
                 ContractUtils.EnsuresNotNullResult<Dictionary<object, string>>();
-                return default(Dictionary<object, string>);
+                BuildNameDictionaries();
+                return _nameDictionary;
             }
         }
 
@@ -135,7 +138,42 @@ namespace BriviNex.BaseLib
             get
             {
                 ContractUtils.EnsuresNotNullResult<IEnumerable<FieldInfo>>();
-                return default(IEnumerable<FieldInfo>);
+                lock (_serialize)
+                    return _fieldInfos ?? (_fieldInfos = ProvidingType.GetFields(BindingFlags.Public | BindingFlags.Static));
+            }
+        }
+
+        /// <summary>
+        /// Fills the value-to-name dictionaries from the public static fields of the providing type, once;
+        /// fields marked obsolete go to the obsolete dictionary. The first name of a value wins.
+        /// </summary>
+        private void BuildNameDictionaries()
+        {
+            IEnumerable<FieldInfo> fieldInfos = FieldInfos;
+            lock (_serialize)
+            {
+                if (_nameDictionary != null)
+                    return;
+                var nameDictionary = new Dictionary<object, string>();
+                var obsoleteNameDictionary = new Dictionary<object, string>();
+                foreach (FieldInfo fieldInfo in fieldInfos)
+                {
+                    bool isObsolete = fieldInfo.IsDefined(typeof(ObsoleteAttribute), false);
+                    object value = fieldInfo.GetValue(null);
+                    if (value == null)
+                    {
+                        if (isObsolete)
+                            _obsoleteNullName = _obsoleteNullName ?? fieldInfo.Name;
+                        else
+                            _nullName = _nullName ?? fieldInfo.Name;
+                        continue;
+                    }
+                    Dictionary<object, string> dictionary = isObsolete ? obsoleteNameDictionary : nameDictionary;
+                    if (!dictionary.ContainsKey(value))
+                        dictionary.Add(value, fieldInfo.Name);
+                }
+                _obsoleteNameDictionary = obsoleteNameDictionary;
+                _nameDictionary = nameDictionary;
             }
         }
 

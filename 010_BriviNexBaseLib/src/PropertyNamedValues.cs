@@ -47,7 +47,11 @@ namespace BriviNex.BaseLib
             {
                 // Always returns a list, empty when there are no names, never null.
                 ContractUtils.EnsuresNotNullResult<IReadOnlyList<string>>();
-                return default(IReadOnlyList<string>);
+                var names = new List<string>();
+                foreach (PropertyInfo propertyInfo in PropertyInfos)
+                    if (!propertyInfo.IsDefined(typeof(ObsoleteAttribute), false))
+                        names.Add(propertyInfo.Name);
+                return names;
             }
         }
 
@@ -68,6 +72,7 @@ namespace BriviNex.BaseLib
         {
             // Set first so the out parameter is null on every false return.
             name = null;
+            BuildDictionaries();
             if (value == null)
             {
                 // A null value cannot be a dictionary key, so null has dedicated names; the
@@ -121,7 +126,8 @@ namespace BriviNex.BaseLib
             get
             {
                 ContractUtils.EnsuresNotNullResult<Dictionary<object, string>>();
-                return default(Dictionary<object, string>);
+                BuildDictionaries();
+                return _nameDictionary;
             }
         }
 
@@ -137,7 +143,8 @@ namespace BriviNex.BaseLib
             get
             {
                 ContractUtils.EnsuresNotNullResult<Dictionary<object, string>>();
-                return default(Dictionary<object, string>);
+                BuildDictionaries();
+                return _obsoleteNameDictionary;
             }
         }
 
@@ -147,7 +154,48 @@ namespace BriviNex.BaseLib
             get
             {
                 ContractUtils.EnsuresNotNullResult<IEnumerable<PropertyInfo>>();
-                return default(IEnumerable<PropertyInfo>);
+                lock (_serialize)
+                {
+                    if (_propertyInfos == null)
+                        _propertyInfos = Array.FindAll(ProvidingType.GetProperties(BindingFlags.Public | BindingFlags.Static),
+                            propertyInfo => propertyInfo.CanRead && (propertyInfo.GetIndexParameters().Length == 0));
+                    return _propertyInfos;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Builds both name dictionaries (and the null names) from the values of the static properties, once.
+        /// </summary>
+        private void BuildDictionaries()
+        {
+            lock (_serialize)
+            {
+                if (_nameDictionary != null)
+                    return;
+                var nameDictionary = new Dictionary<object, string>();
+                var obsoleteNameDictionary = new Dictionary<object, string>();
+                foreach (PropertyInfo propertyInfo in PropertyInfos)
+                {
+                    bool obsolete = propertyInfo.IsDefined(typeof(ObsoleteAttribute), false);
+                    object value = propertyInfo.GetValue(null, null);
+                    // The first property with a given value names it.
+                    if (value == null)
+                    {
+                        if (obsolete)
+                            _obsoleteNullName = _obsoleteNullName ?? propertyInfo.Name;
+                        else
+                            _nullName = _nullName ?? propertyInfo.Name;
+                    }
+                    else
+                    {
+                        Dictionary<object, string> dictionary = obsolete ? obsoleteNameDictionary : nameDictionary;
+                        if (!dictionary.ContainsKey(value))
+                            dictionary.Add(value, propertyInfo.Name);
+                    }
+                }
+                _obsoleteNameDictionary = obsoleteNameDictionary;
+                _nameDictionary = nameDictionary;
             }
         }
 

@@ -58,7 +58,9 @@ public static partial class OptimumSelector
         ContractUtils.RequiresNotNull(eligibility, "eligibility");
         ContractUtils.RequiresNotNull(preference, "preference");
 
-        return 0;
+        CandidateSelectionStatus[] selectionStatuses;
+        object[] selectionDetails;
+        return FindWinner(candidates, validity, eligibility, preference, out selectionStatuses, out selectionDetails);
     }
 
 #if !PORTABLE
@@ -74,7 +76,12 @@ public static partial class OptimumSelector
         Contract.Requires(selectionStatusArray.Length == selectionArgumentsArray.Length);
         ContractUtils.EnsuresNotNullResult<string>();
 
-        return null;
+        // One line per candidate: its index, its selection status and the reason or detail.
+        var builder = new System.Text.StringBuilder();
+        for (int index = 0; index < selectionStatusArray.Length; index++)
+            builder.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "[{0}] {1}: {2}",
+                index, selectionStatusArray[index], selectionArgumentsArray[index]).AppendLine();
+        return builder.ToString();
     }
 #endif
 }

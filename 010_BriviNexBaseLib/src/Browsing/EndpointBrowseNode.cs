@@ -41,6 +41,8 @@ namespace BriviNex.BaseLib.Browsing
         public EndpointBrowseNode([NotNull] EndpointDescriptor endpointDescriptor, [CanBeNull] string applicationName)
         {
             ContractUtils.RequiresNotNull(endpointDescriptor, "endpointDescriptor");
+            EndpointDescriptor = endpointDescriptor;
+            ApplicationName = applicationName;
         }
 
         /// <summary>
@@ -168,7 +170,7 @@ namespace BriviNex.BaseLib.Browsing
             // Only reached from Equals(object) after null and type checks, so other is never null
             // there.
             ContractUtils.RequiresNotNull(other, "other");
-            bool result = false;
+            bool result = (EndpointDescriptor == other.EndpointDescriptor) && (ApplicationName == other.ApplicationName);
             return result;
         }
 

@@ -132,6 +132,10 @@ public class ComClassRegistration : INotifyPropertyChanged, ISupportInitialize
         ContractUtils.RequiresNotNull(progId, "progId");
         ContractUtils.RequiresNotNull(versionIndependentProgId, "versionIndependentProgId");
         ContractUtils.RequiresNotNull(implementedCategories, "implementedCategories");
+        _clsid = clsid;
+        _progId = progId;
+        _versionIndependentProgId = versionIndependentProgId;
+        ImplementedCategories = implementedCategories;
     }
 
     /// <summary>
@@ -350,6 +354,10 @@ public class ComClassRegistration : INotifyPropertyChanged, ISupportInitialize
             // Null is rejected; the empty string is the default and means there is no ProgId,
             // which changes ObjectId to the CLSID string alone.
             ContractUtils.RequiresNotNull(value, "value");
+            string oldValue = _progId;
+            _progId = value;
+            if (_progId != oldValue)
+                OnPropertyChanged();
         }
     }
 
@@ -394,6 +402,10 @@ public class ComClassRegistration : INotifyPropertyChanged, ISupportInitialize
         {
             // Null is rejected; an empty string is allowed and is the default.
             ContractUtils.RequiresNotNull(value, "value");
+            string oldValue = _versionIndependentProgId;
+            _versionIndependentProgId = value;
+            if (_versionIndependentProgId != oldValue)
+                OnPropertyChanged();
         }
     }
 

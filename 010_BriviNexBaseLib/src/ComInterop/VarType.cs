@@ -437,7 +437,7 @@ public sealed partial class VarType :
         Contract.Requires<ArgumentOutOfRangeException>(IsValidTypeValue(typeValue));
         ContractUtils.EnsuresNotNullResult<string>();
 
-        return StandardNamedValues.GetDisplayStringByValue(typeValue);
+        return StandardNamedValues.GetDisplayStringByValue((VarTypes) typeValue);
     }
 
     #pragma warning disable 1591

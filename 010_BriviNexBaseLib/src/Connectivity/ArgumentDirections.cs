@@ -22,6 +22,18 @@ namespace BriviNex.BaseLib.Connectivity
         /// <summary>The member is both an input and an output of the operation.</summary>
         InputOutput = Input | Output,
 
+        /// <summary>Same as <see cref="Input"/>.</summary>
+        In = Input,
+
+        /// <summary>Same as <see cref="Output"/>.</summary>
+        Out = Output,
+
+        /// <summary>Same as <see cref="InputOutput"/>.</summary>
+        Inout = InputOutput,
+
+        /// <summary>Same as <see cref="InputOutput"/>.</summary>
+        InOut = InputOutput,
+
         /// <summary>The member holds the result of the operation.</summary>
         Result = 4,
     } // ArgumentDirections

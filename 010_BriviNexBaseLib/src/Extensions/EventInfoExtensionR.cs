@@ -25,7 +25,7 @@ public static class EventInfoExtensionR
         // The event must be non-null, and a null result means the event type has no delegate.
         ContractUtils.RequiresNotNull(eventInfo, "eventInfo");
 
-        return null;
+        return (eventInfo.EventHandlerType == null) ? null : eventInfo.EventHandlerType.GetDelegateParameters();
     }
 } // EventInfoExtensionR
 } // BriviNex.BaseLib.Extensions

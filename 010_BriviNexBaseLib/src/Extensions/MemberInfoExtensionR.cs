@@ -29,9 +29,7 @@ public static class MemberInfoExtensionR
         // A null member is rejected here, before the constant result.
         ContractUtils.RequiresNotNull(memberInfo, "memberInfo");
 
-        // The body returns false for every member, so callers get no real obsolete check from this
-        // class.
-        return false;
+        return memberInfo.IsDefined(typeof(ObsoleteAttribute), true);
     }
 
     /// <summary>
@@ -46,8 +44,8 @@ public static class MemberInfoExtensionR
     {
         ContractUtils.RequiresNotNull(memberInfo, "memberInfo");
 
-        // A null result is allowed by the CanBeNull annotation, which callers must handle.
-        return null;
+        var attribute = memberInfo.GetCustomAttributeOnNearestLevel<System.ComponentModel.CategoryAttribute>(true);
+        return (attribute == null) ? null : attribute.Category;
     }
 
     /// <summary>
@@ -62,8 +60,8 @@ public static class MemberInfoExtensionR
     {
         ContractUtils.RequiresNotNull(memberInfo, "memberInfo");
 
-        // A null result means no description, so callers must be ready for it.
-        return null;
+        var attribute = memberInfo.GetCustomAttributeOnNearestLevel<System.ComponentModel.DescriptionAttribute>(true);
+        return (attribute == null) ? null : attribute.Description;
     }
 
     /// <summary>
@@ -78,8 +76,12 @@ public static class MemberInfoExtensionR
     {
         ContractUtils.RequiresNotNull(memberInfo, "memberInfo");
 
-        // A null result stands for a member with no descriptions.
-        return null;
+        // All the descriptions, one per line.
+        var descriptions = new List<string>();
+        foreach (System.ComponentModel.DescriptionAttribute attribute in memberInfo.GetCustomAttributes(typeof(System.ComponentModel.DescriptionAttribute), true))
+            if (!String.IsNullOrEmpty(attribute.Description))
+                descriptions.Add(attribute.Description);
+        return (descriptions.Count == 0) ? null : String.Join(Environment.NewLine, descriptions);
     }
 
     #endregion // Attributes
@@ -103,7 +105,11 @@ public static class MemberInfoExtensionR
         // contract on its own.
         ContractUtils.EnsuresNotNullResult<string>();
 
-        return null;
+        // Constructors are shown under the name of their type.
+        var constructorInfo = memberInfo as ConstructorInfo;
+        if ((constructorInfo != null) && (constructorInfo.DeclaringType != null))
+            return constructorInfo.DeclaringType.Name;
+        return memberInfo.Name;
     }
 
     /// <summary>
@@ -131,7 +137,19 @@ public static class MemberInfoExtensionR
         // rather than null.
         ContractUtils.EnsuresNotNullResult<string>();
 
-        return null;
+        ParameterInfo[] parameters = GetParameters(memberInfo);
+        if (parameters == null)
+            return "";
+        var items = new List<string>();
+        for (int i = 0; i < parameters.Length; i++)
+        {
+            string item = parameters[i].GetParameterString(withDelegateParameters, typeNameFormatInfo);
+            // The first parameter of an extension method is the extended object.
+            if ((i == 0) && asExtension && (memberInfo is MethodInfo) && memberInfo.IsDefined(typeof(System.Runtime.CompilerServices.ExtensionAttribute), false))
+                item = "this " + item;
+            items.Add(item);
+        }
+        return String.Join(", ", items);
     }
 
     /// <summary>
@@ -158,7 +176,11 @@ public static class MemberInfoExtensionR
 
         // A null result is meant to show that this parameter and all the ones after it are
         // dropped.
-        return null;
+        ParameterInfo[] parameters = GetParameters(memberInfo);
+        if ((parameters == null) || (index < 0) || (index >= parameters.Length))
+            return null;
+        bool isIn, isOut;
+        return parameters[index].GetParameterString(withDelegateParameters, parameterFormat, out isIn, out isOut, typeNameFormatInfo);
     }
 
     /// <summary>
@@ -176,7 +198,8 @@ public static class MemberInfoExtensionR
         // The index is not range checked here, and a null result stands for a removed parameter.
         ContractUtils.RequiresNotNull(memberInfo, "memberInfo");
 
-        return null;
+        ParameterInfo[] parameters = GetParameters(memberInfo);
+        return ((parameters == null) || (index < 0) || (index >= parameters.Length)) ? null : parameters[index].ParameterType;
     }
 
     /// <summary>
@@ -192,7 +215,29 @@ public static class MemberInfoExtensionR
         // string.
         ContractUtils.RequiresNotNull(memberInfo, "memberInfo");
 
-        return null;
+        Type type;
+        switch (memberInfo.MemberType)
+        {
+            case MemberTypes.Field:
+                type = ((FieldInfo)memberInfo).FieldType;
+                break;
+            case MemberTypes.Property:
+                type = ((PropertyInfo)memberInfo).PropertyType;
+                break;
+            case MemberTypes.Method:
+                type = ((MethodInfo)memberInfo).ReturnType;
+                break;
+            case MemberTypes.Event:
+                type = ((EventInfo)memberInfo).EventHandlerType;
+                break;
+            case MemberTypes.Constructor:
+                type = memberInfo.DeclaringType;
+                break;
+            default:
+                type = null;
+                break;
+        }
+        return (type == typeof(void)) ? null : type;
     }
 
     /// <summary>
@@ -202,10 +247,10 @@ public static class MemberInfoExtensionR
     /// <returns>Count of parameters.</returns>
     public static int GetMethodParameterCount([NotNull] this MemberInfo memberInfo)
     {
-        // The count is zero for every member in this body.
         ContractUtils.RequiresNotNull(memberInfo, "memberInfo");
 
-        return 0;
+        var methodBase = memberInfo as MethodBase;
+        return (methodBase == null) ? 0 : methodBase.GetParameters().Length;
     }
 
     #endregion // Presentation
@@ -238,7 +283,12 @@ public static class MemberInfoExtensionR
         ContractUtils.RequiresNotNull(memberInfo, "memberInfo");
         ContractUtils.EnsuresNotNullResult<string>();
 
-        return null;
+        // E.g. "int Count" or "Count : int"; methods, constructors, indexers and events with their parameters.
+        string typeString = memberInfo.GetReturnedTypeString(withDelegateParameters, typeNameFormatInfo);
+        string name = memberInfo.GetMemberName();
+        if ((memberInfo is MethodBase) || (memberInfo is EventInfo) || ((memberInfo is PropertyInfo) && (((PropertyInfo)memberInfo).GetIndexParameters().Length != 0)))
+            name += "(" + memberInfo.GetParametersString(withDelegateParameters, typeNameFormatInfo, asExtension) + ")";
+        return memberTypeToEnd ? (name + " : " + typeString) : (typeString + " " + name);
     }
 
     /// <summary>
@@ -258,7 +308,7 @@ public static class MemberInfoExtensionR
         ContractUtils.RequiresNotNull(memberInfo, "memberInfo");
         ContractUtils.EnsuresNotNullResult<string>();
 
-        return null;
+        return TypeExtensionR.TypeToString(memberInfo.GetReturnedType(), "void", withDelegateParameters, typeNameFormatInfo);
     }
 
     #endregion // Overloaded Presentation
@@ -287,10 +337,28 @@ public static class MemberInfoExtensionR
     [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes")]
     public static bool GetIsStaticMember([NotNull] this MemberInfo memberInfo)
     {
-        // The body returns false, so every member reads as an instance member.
         ContractUtils.RequiresNotNull(memberInfo, "memberInfo");
 
-        return false;
+        switch (memberInfo.MemberType)
+        {
+            case MemberTypes.Field:
+                return ((FieldInfo)memberInfo).IsStatic;
+            case MemberTypes.Property:
+                MethodInfo accessor = ((PropertyInfo)memberInfo).GetGetMethod(true) ?? ((PropertyInfo)memberInfo).GetSetMethod(true);
+                return (accessor != null) && accessor.IsStatic;
+            case MemberTypes.Method:
+            case MemberTypes.Constructor:
+                return ((MethodBase)memberInfo).IsStatic;
+            case MemberTypes.Event:
+                MethodInfo addMethod = ((EventInfo)memberInfo).GetAddMethod(true);
+                return (addMethod != null) && addMethod.IsStatic;
+            case MemberTypes.TypeInfo:
+            case MemberTypes.NestedType:
+                var type = (Type)memberInfo;
+                return type.IsAbstract && type.IsSealed;
+            default:
+                return false;
+        }
     }
 
     /// <summary>
@@ -301,10 +369,10 @@ public static class MemberInfoExtensionR
     [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes")]
     public static bool GetIsConstant([NotNull] this MemberInfo memberInfo)
     {
-        // The body returns false, so no member reads as a constant.
         ContractUtils.RequiresNotNull(memberInfo, "memberInfo");
 
-        return false;
+        var fieldInfo = memberInfo as FieldInfo;
+        return (fieldInfo != null) && fieldInfo.IsLiteral;
     }
 
     /// <summary>
@@ -321,10 +389,25 @@ public static class MemberInfoExtensionR
         ContractUtils.RequiresNotNull(memberInfo, "memberInfo");
         ContractUtils.EnsuresNotNullResult<string>();
 
-        return null;
+        if (memberInfo.GetIsConstant())
+            return "const";
+        return memberInfo.GetIsStaticMember() ? "static" : "";
     }
 
     #endregion // Other members
+
+    [CanBeNull]
+    private static ParameterInfo[] GetParameters([NotNull] MemberInfo memberInfo)
+    {
+        var methodBase = memberInfo as MethodBase;
+        if (methodBase != null)
+            return methodBase.GetParameters();
+        var propertyInfo = memberInfo as PropertyInfo;
+        if (propertyInfo != null)
+            return propertyInfo.GetIndexParameters();
+        var eventInfo = memberInfo as EventInfo;
+        return (eventInfo != null) ? eventInfo.GetDelegateParameters() : null;
+    }
 
     #region Custom Attributes
 
@@ -344,7 +427,12 @@ public static class MemberInfoExtensionR
         ContractUtils.RequiresNotNull(memberInfo, "memberInfo");
         ContractUtils.EnsuresNotNullResult<IEnumerable<T>>();
 
-        return null;
+        // The attributes of the member itself; if none and inherit is set, those of the nearest
+        // base level that has any.
+        var attributes = (T[])Attribute.GetCustomAttributes(memberInfo, typeof(T), false);
+        if ((attributes.Length != 0) || !inherit)
+            return attributes;
+        return (T[])Attribute.GetCustomAttributes(memberInfo, typeof(T), true);
     }
 
     /// <summary>
@@ -362,7 +450,7 @@ public static class MemberInfoExtensionR
         // A null result means no attribute of type T was found.
         ContractUtils.RequiresNotNull(memberInfo, "memberInfo");
 
-        return null;
+        return System.Linq.Enumerable.FirstOrDefault(memberInfo.GetCustomAttributesOnNearestLevel<T>(inherit));
     }
     #endregion
 } // MemberInfoExtensionR

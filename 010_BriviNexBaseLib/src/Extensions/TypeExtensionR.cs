@@ -42,7 +42,33 @@ public static class TypeExtensionR
 		// which relies on this promise.
 		ContractUtils.EnsuresNotNullResult<string>();
 
-		return null;
+		if (type == null)
+			return nullTypeText;
+		type = type.WithoutRef();
+		string result;
+		if (type.IsArray)
+			result = TypeToString(type.GetElementType(), nullTypeText, false, typeNameFormatInfo) + "[" + new string(',', type.GetArrayRank() - 1) + "]";
+		else if (type.IsGenericType)
+		{
+			string name = FormatElementaryTypeName(type.Namespace == null ? type.Name : type.Namespace + "." + type.Name, typeNameFormatInfo);
+			int backtickIndex = name.IndexOf('`');
+			if (backtickIndex >= 0)
+				name = name.Substring(0, backtickIndex);
+			result = name + "<" + String.Join(", ", Array.ConvertAll(type.GetGenericArguments(),
+				t => TypeToString(t, nullTypeText, false, typeNameFormatInfo))) + ">";
+		}
+		else
+			result = FormatElementaryTypeName(type.FullName ?? type.Name, typeNameFormatInfo);
+
+		// A delegate type can show the types of its parameters.
+		if (withDelegateParameters)
+		{
+			Type[] parameterTypes = type.GetDelegateParameterTypes();
+			if (parameterTypes != null)
+				result += "(" + String.Join(", ", Array.ConvertAll(parameterTypes,
+					t => TypeToString(t, nullTypeText, false, typeNameFormatInfo))) + ")";
+		}
+		return result;
 	} // TypeToString
 
 	/// <summary>
@@ -58,7 +84,11 @@ public static class TypeExtensionR
 		ContractUtils.RequiresNotNull(typeName, "typeName");
 		ContractUtils.EnsuresNotNullResult<string>();
 
-		return null;
+		// The generic arguments in brackets are formatted one by one.
+		int bracketIndex = typeName.IndexOf('[');
+		if (bracketIndex < 0)
+			return FormatElementaryTypeName(typeName, typeNameFormatInfo);
+		return FormatElementaryTypeName(typeName.Substring(0, bracketIndex), typeNameFormatInfo) + typeName.Substring(bracketIndex);
 	}
 
 	/// <summary>
@@ -77,7 +107,24 @@ public static class TypeExtensionR
 		ContractUtils.RequiresNotNull(typeName, "typeName");
 		ContractUtils.EnsuresNotNullResult<string>();
 
-		return null;
+		TypeNameFormat typeNameFormat = (typeNameFormatInfo == null) ? TypeNameFormat.FullyQualified : typeNameFormatInfo.TypeNameFormat;
+		int dotIndex = typeName.LastIndexOf('.');
+		string namespaceName = (dotIndex < 0) ? "" : typeName.Substring(0, dotIndex);
+		string unqualifiedName = typeName.Substring(dotIndex + 1).Replace('+', '.');
+		switch (typeNameFormat)
+		{
+			case TypeNameFormat.None:
+				return "";
+			case TypeNameFormat.Unqualified:
+				return unqualifiedName;
+			case TypeNameFormat.QualifiedAsNeeded:
+				// Unqualified when the namespace has been imported.
+				if ((namespaceName.Length == 0) || System.Linq.Enumerable.Contains(typeNameFormatInfo.ImportedNamespaces, namespaceName))
+					return unqualifiedName;
+				return namespaceName + "." + unqualifiedName;
+			default:
+				return typeName.Replace('+', '.');
+		}
 	}
 
 	#endregion // Type Name (as Description)
@@ -96,6 +143,12 @@ public static class TypeExtensionR
 		// A null result means there is no enumerable type for this one.
 		ContractUtils.RequiresNotNull(type, "type");
 
+		// The element type of the IEnumerable<T> the type is or implements.
+		if (type.IsGenericType && (type.GetGenericTypeDefinition() == typeof(System.Collections.Generic.IEnumerable<>)))
+			return type.GetGenericArguments()[0];
+		foreach (Type interfaceType in type.GetInterfaces())
+			if (interfaceType.IsGenericType && (interfaceType.GetGenericTypeDefinition() == typeof(System.Collections.Generic.IEnumerable<>)))
+				return interfaceType.GetGenericArguments()[0];
 		return null;
 	}
 
@@ -111,7 +164,7 @@ public static class TypeExtensionR
 		// Only a non-null type may be passed.
 		ContractUtils.RequiresNotNull(type, "type");
 
-		return false;
+		return type.IsValueType && !type.IsPrimitive && !type.IsEnum;
 	}
 
 
@@ -128,10 +181,19 @@ public static class TypeExtensionR
 	[SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods")]
 	public static object GetDefault([NotNull] this Type type, bool createRefTypes)
 	{
-		// The body always returns null, whatever createRefTypes is.
 		ContractUtils.RequiresNotNull(type, "type");
 
-		return null;
+		// Value types give their default value; reference types give null, or a new instance
+		// when createRefTypes is set and one can be created.
+		if (type.IsValueType)
+			return Activator.CreateInstance(type);
+		if (!createRefTypes)
+			return null;
+		if (type == typeof(string))
+			return "";
+		object instance;
+		Exception catchException;
+		return type.TryCreateInstance(out instance, out catchException) ? instance : null;
 	} // GetDefault
 
 	/// <summary>
@@ -183,10 +245,11 @@ public static class TypeExtensionR
 	[CanBeNull]
 	public static object GetDefaultGeneric([NotNull] this Type type)
 	{
-		// The body always returns null, even for value types.
 		ContractUtils.RequiresNotNull(type, "type");
 
-		return null;
+		// Calls GetDefaultGeneric<T> for the type.
+		MethodInfo methodInfo = typeof(TypeExtensionR).GetMethod("GetDefaultGeneric", Type.EmptyTypes);
+		return methodInfo.MakeGenericMethod(type).Invoke(null, null);
 	} // GetDefaultGeneric
 
 	/// <summary>
@@ -216,7 +279,10 @@ public static class TypeExtensionR
 		// A null result is allowed, and the summary ties a non-null one to an IEnumerable type.
 		ContractUtils.RequiresNotNull(type, "type");
 
-		return null;
+		Type elementType = type.GetEnumerableType();
+		if (elementType == null)
+			return null;
+		return Array.CreateInstance(elementType, 0);
 	}
 
 	#endregion // GetDefault and TryCreateInstance
@@ -237,7 +303,7 @@ public static class TypeExtensionR
 		// ParameterInfoExtensionR uses this result right away, so it relies on the promise.
 		ContractUtils.EnsuresNotNullResult<Type>();
 
-		return null;
+		return type.IsByRef ? type.GetElementType() : type;
 	}
 	#endregion // Type Manipulation
 
@@ -255,7 +321,10 @@ public static class TypeExtensionR
 		// A null result means the type is not a delegate.
 		ContractUtils.RequiresNotNull(type, "type");
 
-		return null;
+		if (!typeof(Delegate).IsAssignableFrom(type))
+			return null;
+		MethodInfo invokeMethod = type.GetMethod("Invoke");
+		return (invokeMethod == null) ? null : invokeMethod.GetParameters();
 	}
 
 	/// <summary>
@@ -269,7 +338,8 @@ public static class TypeExtensionR
 		// As with GetDelegateParameters, null means there is no delegate.
 		ContractUtils.RequiresNotNull(type, "type");
 
-		return null;
+		ParameterInfo[] parameters = type.GetDelegateParameters();
+		return (parameters == null) ? null : Array.ConvertAll(parameters, parameter => parameter.ParameterType);
 	}
 
 	/// <summary>
@@ -284,7 +354,10 @@ public static class TypeExtensionR
 		// A null result means there is no delegate.
 		ContractUtils.RequiresNotNull(type, "type");
 
-		return null;
+		if (!typeof(Delegate).IsAssignableFrom(type))
+			return null;
+		MethodInfo invokeMethod = type.GetMethod("Invoke");
+		return (invokeMethod == null) ? null : invokeMethod.ReturnType;
 	}
 
 	#region Value Type Cloning
@@ -354,8 +427,7 @@ public static class TypeExtensionR
 		ContractUtils.RequiresNotNull(type, "type");
 		ContractUtils.RequiresNotNull(baseType, "baseType");
 
-		// The body always gives 0, as if the types were the same.
-		return 0;
+		return GetDerivedLevel(type, baseType, int.MaxValue);
 	}
 
 	/// <summary>
@@ -371,7 +443,17 @@ public static class TypeExtensionR
 		ContractUtils.RequiresNotNull(type, "type");
 		ContractUtils.RequiresNotNull(baseType, "baseType");
 
-		return 0;
+		// The number of steps from the type up to the base type; -1 when the base type is not
+		// reached within maxLevel steps.
+		int level = 0;
+		for (Type current = type; current != null; current = current.BaseType, level++)
+		{
+			if (level > maxLevel)
+				break;
+			if (current == baseType)
+				return level;
+		}
+		return -1;
 	}
 
 	#endregion // Hierarchical

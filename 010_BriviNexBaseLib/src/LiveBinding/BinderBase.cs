@@ -127,6 +127,17 @@ namespace BriviNex.BaseLib.LiveBinding
         }
 
         /// <summary>
+        /// Links (or unlinks) an event source to an event handler; binding groups link their read and write events
+        /// through their online binder.
+        /// </summary>
+        public void LinkEventSource(bool link, [NotNull] ComponentModel.EventSource eventSource, [NotNull] EventHandler eventHandler)
+        {
+            if (eventSource == null) throw new ArgumentNullException("eventSource");
+            if (eventHandler == null) throw new ArgumentNullException("eventHandler");
+            eventSource.Link(link, eventHandler);
+        }
+
+        /// <summary>
         /// Unlinks the bindings and the binding groups from this binder before going offline.
         /// </summary>
         protected override void OnOnlineChanging(bool newValue)

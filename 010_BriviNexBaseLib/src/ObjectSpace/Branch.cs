@@ -38,6 +38,7 @@ public class Branch : Node, IBranch
             base(name)
     {
         ContractUtils.RequiresNotNull(name, "name");
+        Nodes = new NodeCollection(this);
     }
 
     #region Public Instance Properties
@@ -132,6 +133,7 @@ public class BranchFrontEnd : ObjectSpace.Branch
         : base(name)
     {
         ContractUtils.RequiresNotNull(name, "name");
+        Nodes.CollectionChanged += NodesOnCollectionChanged;
     }
 
     private bool _disposed;
@@ -244,7 +246,9 @@ public class BranchFrontEnd : ObjectSpace.Branch
         get
         {
             ContractUtils.EnsuresNotNullResult<IEnumerable<Node>>();
-            return default(IEnumerable<Node>);
+            var nodes = new List<Node>(_branchBackEndDictionary.Keys);
+            nodes.AddRange(_leafBackEndDictionary.Keys);
+            return nodes;
         }
     }
 
@@ -259,6 +263,10 @@ public class BranchFrontEnd : ObjectSpace.Branch
         System.Diagnostics.Contracts.Contract.Requires<ArgumentException>(branch.BranchBackEnd == null,
             "branch.BranchBackEnd == null");
         ContractUtils.RequiresNotNull(BranchBackEnd, Resource1.BranchFrontEnd_AddBranchBackEnd_BranchBackEndNull);
+
+        IBranchBackEnd branchBackEnd = BranchBackEnd.AddBranch(branch.Name);
+        _branchBackEndDictionary[branch] = branchBackEnd;
+        branch.BranchBackEnd = branchBackEnd;
     }
 
     private void AddLeafBackEnd([NotNull] LeafFrontEnd leaf)
@@ -269,11 +277,18 @@ public class BranchFrontEnd : ObjectSpace.Branch
         // This fails with a state error, not an argument error, when this branch has no back end
         // of its own.
         ContractUtils.RequiresNotNullState(BranchBackEnd, Resource1.BranchFrontEnd_AddLeafBackEnd_BranchBackEndNull);
+
+        ILeafBackEnd leafBackEnd = BranchBackEnd.AddLeaf(leaf.Name);
+        _leafBackEndDictionary[leaf] = leafBackEnd;
+        leaf.LeafBackEnd = leafBackEnd;
     }
 
     private void AttachNode([NotNull] Node newNode)
     {
         ContractUtils.RequiresNotNull(newNode, "newNode");
+        // A renamed child needs its back end renamed too.
+        newNode.PropertyChanging += NodeOnPropertyChanging;
+        newNode.PropertyChanged += NodeOnPropertyChanged;
     }
 
     private void DetachAllNodes()
@@ -284,18 +299,40 @@ public class BranchFrontEnd : ObjectSpace.Branch
     private void DetachNode([NotNull] Node oldNode)
     {
         ContractUtils.RequiresNotNull(oldNode, "oldNode");
+        oldNode.PropertyChanging -= NodeOnPropertyChanging;
+        oldNode.PropertyChanged -= NodeOnPropertyChanged;
     }
 
     private void NodeOnPropertyChanged([NotNull] object sender, [NotNull] PropertyChangedEventArgs propertyChangedEventArgs)
     {
         ContractUtils.RequiresNotNull(sender, "sender");
         ContractUtils.RequiresNotNull(propertyChangedEventArgs, "propertyChangedEventArgs");
+
+        // The back end of a renamed child is added again under the new name.
+        if ((propertyChangedEventArgs.PropertyName != "Name") || (BranchBackEnd == null))
+            return;
+        var branch = sender as BranchFrontEnd;
+        if (branch != null)
+            AddBranchBackEnd(branch);
+        var leaf = sender as LeafFrontEnd;
+        if (leaf != null)
+            AddLeafBackEnd(leaf);
     }
 
     private void NodeOnPropertyChanging([NotNull] object sender, [NotNull] PropertyChangingEventArgs propertyChangingEventArgs)
     {
         ContractUtils.RequiresNotNull(sender, "sender");
         ContractUtils.RequiresNotNull(propertyChangingEventArgs, "propertyChangingEventArgs");
+
+        // The back end of a child about to be renamed is removed under the old name.
+        if ((propertyChangingEventArgs.PropertyName != "Name") || (BranchBackEnd == null))
+            return;
+        var branch = sender as BranchFrontEnd;
+        if ((branch != null) && _branchBackEndDictionary.ContainsKey(branch))
+            RemoveBranchBackEnd(branch);
+        var leaf = sender as LeafFrontEnd;
+        if ((leaf != null) && _leafBackEndDictionary.ContainsKey(leaf))
+            RemoveLeafBackEnd(leaf);
     }
 
     private void NodesOnCollectionChanged([NotNull] object sender, [NotNull] NotifyCollectionChangedEventArgs notifyCollectionChangedEventArgs)
@@ -305,6 +342,23 @@ public class BranchFrontEnd : ObjectSpace.Branch
         // Only changes to this branch's own Nodes collection are handled.
         System.Diagnostics.Contracts.Contract.Requires<ArgumentException>(ReferenceEquals(sender, Nodes),
             "ReferenceEquals(sender, Nodes)");
+
+        switch (notifyCollectionChangedEventArgs.Action)
+        {
+            case NotifyCollectionChangedAction.Add:
+                OnNodesAdded(System.Linq.Enumerable.Cast<Node>(notifyCollectionChangedEventArgs.NewItems));
+                break;
+            case NotifyCollectionChangedAction.Remove:
+                OnNodesRemoved(System.Linq.Enumerable.Cast<Node>(notifyCollectionChangedEventArgs.OldItems));
+                break;
+            case NotifyCollectionChangedAction.Replace:
+                OnNodesReplaced(System.Linq.Enumerable.Cast<Node>(notifyCollectionChangedEventArgs.OldItems),
+                    System.Linq.Enumerable.Cast<Node>(notifyCollectionChangedEventArgs.NewItems));
+                break;
+            case NotifyCollectionChangedAction.Reset:
+                OnNodesReset();
+                break;
+        }
     }
 
     private void OnAllNodesAdded()
@@ -333,11 +387,26 @@ public class BranchFrontEnd : ObjectSpace.Branch
         System.Diagnostics.Contracts.Contract.Requires<ArgumentException>(newNode.IsLeaf || newNode.IsBranch,
             "newNode.IsLeaf || newNode.IsBranch");
         System.Diagnostics.Contracts.Contract.Requires<ArgumentException>(!newNode.IsRoot, "!newNode.IsRoot");
+
+        if (attach)
+            AttachNode(newNode);
+        if (BranchBackEnd == null)
+            return;
+        var branch = newNode as BranchFrontEnd;
+        if (branch != null)
+            AddBranchBackEnd(branch);
+        var leaf = newNode as LeafFrontEnd;
+        if (leaf != null)
+            AddLeafBackEnd(leaf);
     }
 
     private void OnNodesAdded([NotNull] IEnumerable<Node> newItems)
     {
         ContractUtils.RequiresNotNull(newItems, "newItems");
+        List<Exception> exceptionList = null;
+        OnNodesAddedInternal(newItems, true, ref exceptionList);
+        if (exceptionList != null)
+            ExceptionUtilities.CheckExceptions(exceptionList);
     }
 
     [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes")]
@@ -345,6 +414,20 @@ public class BranchFrontEnd : ObjectSpace.Branch
             [CanBeNull] ref List<Exception> exceptionList)
     {
         ContractUtils.RequiresNotNull(newItems, "newItems");
+        foreach (Node node in newItems)
+        {
+            try
+            {
+                OnNodeAdded(node, attach);
+            }
+            catch (COMException e)
+            {
+                // collect the exception and continue
+                if (exceptionList == null)
+                    exceptionList = new List<Exception>();
+                exceptionList.Add(e);
+            }
+        }
     }
 
     private void OnNodeRemoved([NotNull] Node oldNode, bool detach)
@@ -353,23 +436,57 @@ public class BranchFrontEnd : ObjectSpace.Branch
         System.Diagnostics.Contracts.Contract.Requires<ArgumentException>(oldNode.IsLeaf || oldNode.IsBranch,
             "oldNode.IsLeaf || oldNode.IsBranch");
         System.Diagnostics.Contracts.Contract.Requires<ArgumentException>(!oldNode.IsRoot, "!oldNode.IsRoot");
+
+        if (detach)
+            DetachNode(oldNode);
+        if (BranchBackEnd == null)
+            return;
+        var branch = oldNode as BranchFrontEnd;
+        if ((branch != null) && _branchBackEndDictionary.ContainsKey(branch))
+            RemoveBranchBackEnd(branch);
+        var leaf = oldNode as LeafFrontEnd;
+        if ((leaf != null) && _leafBackEndDictionary.ContainsKey(leaf))
+            RemoveLeafBackEnd(leaf);
     }
 
     private void OnNodesRemoved([NotNull] IEnumerable<Node> oldItems)
     {
         ContractUtils.RequiresNotNull(oldItems, "oldItems");
+        List<Exception> exceptionList = null;
+        OnNodesRemovedInternal(oldItems, true, ref exceptionList);
+        if (exceptionList != null)
+            ExceptionUtilities.CheckExceptions(exceptionList);
     }
 
     [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes")]
     private void OnNodesRemovedInternal([NotNull] IEnumerable<Node> oldItems, bool detach, [CanBeNull] ref List<Exception> exceptionList)
     {
         ContractUtils.RequiresNotNull(oldItems, "oldItems");
+        foreach (Node node in oldItems)
+        {
+            try
+            {
+                OnNodeRemoved(node, detach);
+            }
+            catch (COMException e)
+            {
+                // collect the exception and continue
+                if (exceptionList == null)
+                    exceptionList = new List<Exception>();
+                exceptionList.Add(e);
+            }
+        }
     }
 
     private void OnNodesReplaced([NotNull] IEnumerable<Node> oldItems, [NotNull] IEnumerable<Node> newItems)
     {
         ContractUtils.RequiresNotNull(oldItems, "oldItems");
         ContractUtils.RequiresNotNull(newItems, "newItems");
+        List<Exception> exceptionList = null;
+        OnNodesRemovedInternal(oldItems, true, ref exceptionList);
+        OnNodesAddedInternal(newItems, true, ref exceptionList);
+        if (exceptionList != null)
+            ExceptionUtilities.CheckExceptions(exceptionList);
     }
 
     /// <summary>
@@ -399,18 +516,34 @@ public class BranchFrontEnd : ObjectSpace.Branch
     private void RemoveAllNodeBackEnds([NotNull] IBranchBackEnd branchBackEnd)
     {
         ContractUtils.RequiresNotNull(branchBackEnd, "branchBackEnd");
+        // The children let go of their back ends first (a branch child clears its own subtree).
+        foreach (BranchFrontEnd branch in new List<BranchFrontEnd>(_branchBackEndDictionary.Keys))
+            branch.BranchBackEnd = null;
+        foreach (LeafFrontEnd leaf in new List<LeafFrontEnd>(_leafBackEndDictionary.Keys))
+            leaf.LeafBackEnd = null;
+        _branchBackEndDictionary.Clear();
+        _leafBackEndDictionary.Clear();
+        branchBackEnd.RemoveAllNodes();
     }
 
     private void RemoveBranchBackEnd([NotNull] BranchFrontEnd branch)
     {
         ContractUtils.RequiresNotNull(branch, "branch");
         ContractUtils.RequiresNotNullState(BranchBackEnd, Resource1.BranchFrontEnd_RemoveBranchBackEnd_BranchBackEndNull);
+
+        _branchBackEndDictionary.Remove(branch);
+        branch.BranchBackEnd = null;
+        BranchBackEnd.RemoveBranch(branch.Name);
     }
 
     private void RemoveLeafBackEnd([NotNull] LeafFrontEnd leaf)
     {
         ContractUtils.RequiresNotNull(leaf, "leaf");
         ContractUtils.RequiresNotNullState(BranchBackEnd, Resource1.BranchFrontEnd_RemoveLeafBackEnd_BranchBackEndNull);
+
+        _leafBackEndDictionary.Remove(leaf);
+        leaf.LeafBackEnd = null;
+        BranchBackEnd.RemoveLeaf(leaf.Name);
     }
 
     #endregion Private Instance Methods

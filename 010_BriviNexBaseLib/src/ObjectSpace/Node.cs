@@ -42,6 +42,7 @@ public class Node : Component, INode, INotifyPropertyChanged, INotifyPropertyCha
     {
         // A null name is rejected here; an empty string is allowed.
         ContractUtils.RequiresNotNull(name, "name");
+        _name = name;
     }
 
     #region Public Instance Methods
@@ -82,7 +83,8 @@ public class Node : Component, INode, INotifyPropertyChanged, INotifyPropertyCha
         get
         {
             ContractUtils.EnsuresNotNullResult<string>();
-            return default(string);
+            return String.Format(System.Globalization.CultureInfo.CurrentCulture, "{0} \"{1}\"",
+                IsRoot ? "Root" : (IsBranch ? "Branch" : (IsLeaf ? "Leaf" : "Node")), Name);
         }
     }
 
@@ -128,11 +130,20 @@ public class Node : Component, INode, INotifyPropertyChanged, INotifyPropertyCha
         get
         {
             ContractUtils.EnsuresNotNullResult<string>();
-            return default(string);
+            return _name;
         }
         set
         {
             ContractUtils.RequiresNotNull(value, "value");
+            if (value == _name)
+                return;
+            PropertyChangingEventHandler propertyChanging = _propertyChangingHandlersList;
+            if (propertyChanging != null)
+                propertyChanging(this, new PropertyChangingEventArgs("Name"));
+            _name = value;
+            PropertyChangedEventHandler propertyChanged = _propertyChangedHandlersList;
+            if (propertyChanged != null)
+                propertyChanged(this, new PropertyChangedEventArgs("Name"));
         }
     }
 

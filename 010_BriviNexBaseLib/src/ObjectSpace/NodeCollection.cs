@@ -83,7 +83,7 @@ public new IEqualityComparer<KeyValuePair<string, bool>> Comparer
 	get
 	{
 		ContractUtils.EnsuresNotNullResult<IEqualityComparer<KeyValuePair<string, bool>>>();
-		return default(IEqualityComparer<KeyValuePair<string, bool>>);
+		return base.Comparer;
 	}
 }
 
@@ -114,7 +114,8 @@ private static IEqualityComparer<KeyValuePair<string,bool>> DefaultComparer
 	get
 	{
 		ContractUtils.EnsuresNotNullResult<IEqualityComparer<KeyValuePair<string,bool>>>();
-		return default(IEqualityComparer<KeyValuePair<string,bool>>);
+		// Keys compare by both name and branch flag, case-sensitively.
+		return EqualityComparer<KeyValuePair<string,bool>>.Default;
 	}
 }
 
@@ -181,7 +182,8 @@ protected override KeyValuePair<string, bool> GetKeyForItem([NotNull] Node item)
 protected bool ShouldSerializeComparer([NotNull] IComponent component)
 {
 	ContractUtils.RequiresNotNull(component, "component");
-	return default(bool);
+	// The comparer is written out only when it differs from the default one.
+	return !Equals(Comparer, DefaultComparer);
 }
 
 #endregion

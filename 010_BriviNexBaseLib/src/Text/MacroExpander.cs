@@ -25,6 +25,25 @@ namespace BriviNex.BaseLib.Text
             return MacroRegex.Replace(s, match => _macros.TryGetValue(match.Groups[1].Value, out string value) ? value : match.Value);
         }
 
+        /// <summary>
+        /// Like <see cref="ExpandString(string)"/>; also gives the names of the referenced macros that are not defined.
+        /// </summary>
+        [NotNull]
+        public string ExpandString([NotNull] string s, [NotNull] out IEnumerable<string> undefinedMacroNames)
+        {
+            var undefinedNames = new List<string>();
+            undefinedMacroNames = undefinedNames;
+            return MacroRegex.Replace(s, match =>
+            {
+                string name = match.Groups[1].Value;
+                if (_macros.TryGetValue(name, out string value))
+                    return value;
+                if (!undefinedNames.Contains(name))
+                    undefinedNames.Add(name);
+                return match.Value;
+            });
+        }
+
         [NotNull] private static readonly Regex MacroRegex = new Regex(@"\$\(([^)]*)\)");
 
         [NotNull] private readonly Dictionary<string, string> _macros = new Dictionary<string, string>();

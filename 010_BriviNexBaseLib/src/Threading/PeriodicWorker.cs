@@ -16,7 +16,6 @@ namespace BriviNex.BaseLib.Threading
         public PeriodicWorker([NotNull] Action work)
         {
             _work = work ?? throw new ArgumentNullException(nameof(work));
-            _timer = new Timer(OnTimer, null, Timeout.Infinite, Timeout.Infinite);
         }
 
         /// <summary>
@@ -25,11 +24,16 @@ namespace BriviNex.BaseLib.Threading
         /// <param name="period">The period in milliseconds; <see cref="Timeout.Infinite"/> never calls the action.</param>
         public void Start(int period)
         {
-            lock (_timer)
+            lock (_lock)
             {
                 if (_disposed)
                     throw new ObjectDisposedException(nameof(PeriodicWorker));
-                _timer.Change(period, period);
+                // The timer is made at the first start, so a worker never started (and finalized at
+                // process exit) has no timer to dispose.
+                if (_timer == null)
+                    _timer = new Timer(OnTimer, null, period, period);
+                else
+                    _timer.Change(period, period);
             }
         }
 
@@ -38,10 +42,10 @@ namespace BriviNex.BaseLib.Threading
         /// </summary>
         public void Stop()
         {
-            lock (_timer)
+            lock (_lock)
             {
                 if (!_disposed)
-                    _timer.Change(Timeout.Infinite, Timeout.Infinite);
+                    _timer?.Change(Timeout.Infinite, Timeout.Infinite);
             }
         }
 
@@ -50,12 +54,12 @@ namespace BriviNex.BaseLib.Threading
         /// </summary>
         public void Dispose()
         {
-            lock (_timer)
+            lock (_lock)
             {
                 if (_disposed)
                     return;
                 _disposed = true;
-                _timer.Dispose();
+                _timer?.Dispose();
             }
         }
 
@@ -75,7 +79,8 @@ namespace BriviNex.BaseLib.Threading
         }
 
         [NotNull] private readonly Action _work;
-        [NotNull] private readonly Timer _timer;
+        [NotNull] private readonly object _lock = new object();
+        [CanBeNull] private Timer _timer;
         private bool _disposed;
         private int _working;
     } // PeriodicWorker

@@ -49,6 +49,8 @@ namespace BriviNex.BaseLib.IdentityModel.User
 		{
 			// Fails fast on a null source before any members are copied.
 			ContractUtils.RequiresNotNull(tokenSelectionPolicy, "tokenSelectionPolicy");
+			foreach (KeyValuePair<string, int> pair in tokenSelectionPolicy._tokenProfilePriorityDictionary)
+				_tokenProfilePriorityDictionary.Add(pair.Key, pair.Value);
 		}
 
 		#endregion
@@ -65,7 +67,7 @@ namespace BriviNex.BaseLib.IdentityModel.User
 			{
 				ContractUtils.EnsuresNotNullResult<TokenSelectionPolicy>();
 
-				return null;
+				return new TokenSelectionPolicy();
 			}
 		}
 
@@ -145,7 +147,7 @@ namespace BriviNex.BaseLib.IdentityModel.User
 			{
 				ContractUtils.EnsuresNotNullResult<string>();
 
-				return null;
+				return ((_Parameters)this).StandardName;
 			}
 			// The value is routed through the _Parameters explicit member, so it is stored where
 			// the base class keeps it.
@@ -168,6 +170,15 @@ namespace BriviNex.BaseLib.IdentityModel.User
 			ContractUtils.RequiresNotNull(tokenInfo, "tokenInfo");
 			ContractUtils.RequiresNotNull(tokenInfoPolicy, "tokenInfoPolicy");
 
+			// A user name token carries the user name and password; an X.509 token the certificate
+			// from its file. Other token infos (anonymous) give no token.
+			var userNameTokenInfo = tokenInfo as UserNameTokenInfo;
+			if (userNameTokenInfo != null)
+				return new UserNameSecurityToken(userNameTokenInfo.UserName, userNameTokenInfo.Password);
+			var x509CertificateTokenInfo = tokenInfo as X509CertificateTokenInfo;
+			if ((x509CertificateTokenInfo != null) && !String.IsNullOrEmpty(x509CertificateTokenInfo.FileName))
+				return new X509SecurityToken(new System.Security.Cryptography.X509Certificates.X509Certificate2(
+					x509CertificateTokenInfo.FileName, x509CertificateTokenInfo.Password ?? ""));
 			return null;
 		}
 
@@ -185,7 +196,15 @@ namespace BriviNex.BaseLib.IdentityModel.User
 		{
 			ContractUtils.RequiresNotNull(other, "other");
 
-			return false;
+			if (_tokenProfilePriorityDictionary.Count != other._tokenProfilePriorityDictionary.Count)
+				return false;
+			foreach (KeyValuePair<string, int> pair in _tokenProfilePriorityDictionary)
+			{
+				int otherValue;
+				if (!other._tokenProfilePriorityDictionary.TryGetValue(pair.Key, out otherValue) || (otherValue != pair.Value))
+					return false;
+			}
+			return true;
 		}
 
 		#endregion

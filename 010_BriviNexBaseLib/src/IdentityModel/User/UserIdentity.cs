@@ -121,6 +121,10 @@ private UserIdentity([NotNull] AnonymousTokenInfo anonymousTokenInfo,
     ContractUtils.RequiresNotNull(kerberosTokenInfo, nameof(kerberosTokenInfo));
     ContractUtils.RequiresNotNull(userNameTokenInfo, nameof(userNameTokenInfo));
     ContractUtils.RequiresNotNull(x509CertificateTokenInfo, nameof(x509CertificateTokenInfo));
+    _anonymousTokenInfo = anonymousTokenInfo;
+    _kerberosTokenInfo = kerberosTokenInfo;
+    _userNameTokenInfo = userNameTokenInfo;
+    _x509CertificateTokenInfo = x509CertificateTokenInfo;
 }
 
 #endregion
@@ -174,7 +178,8 @@ public static UserIdentity CreateAnonymousIdentity()
     // Postcondition only: with Code Contracts runtime checking, callers are promised a non-null
     // identity.
     ContractUtils.EnsuresNotNullResult<UserIdentity>();
-    return null;
+    return new UserIdentity(AnonymousTokenInfo.Configured, KerberosTokenInfo.NotConfigured, UserNameTokenInfo.NotConfigured,
+        X509CertificateTokenInfo.NotConfigured);
 }
 
 /// <summary>
@@ -189,7 +194,8 @@ public static UserIdentity CreateKerberosIdentity()
 {
     // Postcondition: callers are promised a non-null identity, the same as every other factory.
     ContractUtils.EnsuresNotNullResult<UserIdentity>();
-    return null;
+    return new UserIdentity(AnonymousTokenInfo.NotConfigured, new KerberosTokenInfo(BriviNex.BaseLib.Security.NetworkSecurity.CurrentThreadIdentity),
+        UserNameTokenInfo.NotConfigured, X509CertificateTokenInfo.NotConfigured);
 }
 
 /// <summary>
@@ -213,7 +219,9 @@ public static UserIdentity CreateKerberosIdentity([NotNull] NetworkCredential2 n
         "The user name must not be empty for a configured Kerberos user token.");
     // Postcondition: the result is promised non-null.
     ContractUtils.EnsuresNotNullResult<UserIdentity>();
-    return null;
+    return new UserIdentity(AnonymousTokenInfo.NotConfigured,
+        new KerberosTokenInfo(new BriviNex.BaseLib.Security.NetworkSecurity(networkCredential.UserName, networkCredential.Password ?? "", networkCredential.Domain ?? "")),
+        UserNameTokenInfo.NotConfigured, X509CertificateTokenInfo.NotConfigured);
 }
 
 /// <summary>
@@ -240,7 +248,8 @@ public static UserIdentity CreateUserNameIdentity([NotNull] string userName, [No
         "Either the user name, or the password (or both) must not be empty for a configured user name identity.");
     // Postcondition: the result is promised non-null.
     ContractUtils.EnsuresNotNullResult<UserIdentity>();
-    return null;
+    return new UserIdentity(AnonymousTokenInfo.NotConfigured, KerberosTokenInfo.NotConfigured,
+        new UserNameTokenInfo(userName, password), X509CertificateTokenInfo.NotConfigured);
 }
 
 /// <summary>
@@ -267,7 +276,8 @@ public static UserIdentity CreateX509CertificateIdentity([NotNull] string fileNa
         "The name of a certificate file must not be empty for a configured X509 certificate token.");
     // Postcondition: the result is promised non-null.
     ContractUtils.EnsuresNotNullResult<UserIdentity>();
-    return null;
+    return new UserIdentity(AnonymousTokenInfo.NotConfigured, KerberosTokenInfo.NotConfigured, UserNameTokenInfo.NotConfigured,
+        new X509CertificateTokenInfo(fileName, password));
 }
 
 #endregion
@@ -287,7 +297,7 @@ public static UserIdentity Default
         // Postcondition: Default is promised non-null, which matches its InvalidValue(null)
         // attribute.
         ContractUtils.EnsuresNotNullResult<UserIdentity>();
-        return null;
+        return new UserIdentity();
     }
 }
 
@@ -304,7 +314,7 @@ private static AnonymousTokenInfo DefaultAnonymousTokenInfo
         // Postcondition: never null, so the default constructor passes the private constructor's
         // checks.
         ContractUtils.EnsuresNotNullResult<AnonymousTokenInfo>();
-        return null;
+        return AnonymousTokenInfo.Configured;
     }
 }
 
@@ -315,7 +325,7 @@ private static KerberosTokenInfo DefaultKerberosTokenInfo
     {
         // Postcondition: never null, for the same reason as the anonymous default.
         ContractUtils.EnsuresNotNullResult<KerberosTokenInfo>();
-        return null;
+        return KerberosTokenInfo.NotConfigured;
     }
 }
 
@@ -326,7 +336,7 @@ private static UserNameTokenInfo DefaultUserNameTokenInfo
     {
         // Postcondition: never null, for the same reason as the anonymous default.
         ContractUtils.EnsuresNotNullResult<UserNameTokenInfo>();
-        return null;
+        return UserNameTokenInfo.NotConfigured;
     }
 }
 
@@ -337,7 +347,7 @@ private static X509CertificateTokenInfo DefaultX509CertificateTokenInfo
     {
         // Postcondition: never null, for the same reason as the anonymous default.
         ContractUtils.EnsuresNotNullResult<X509CertificateTokenInfo>();
-        return null;
+        return X509CertificateTokenInfo.NotConfigured;
     }
 }
 
@@ -548,6 +558,15 @@ public override int GetHashCode()
 public void OverrideBy([NotNull] UserIdentity other)
 {
     ContractUtils.RequiresNotNull(other, nameof(other));
+    // The token infos that the other instance sets away from their defaults take the place of ours.
+    if (other.ShouldSerializeAnonymousTokenInfo())
+        AnonymousTokenInfo = new AnonymousTokenInfo(other.AnonymousTokenInfo);
+    if (other.ShouldSerializeKerberosTokenInfo())
+        KerberosTokenInfo = new KerberosTokenInfo(other.KerberosTokenInfo);
+    if (other.ShouldSerializeUserNameTokenInfo())
+        UserNameTokenInfo = new UserNameTokenInfo(other.UserNameTokenInfo);
+    if (other.ShouldSerializeX509CertificateTokenInfo())
+        X509CertificateTokenInfo = new X509CertificateTokenInfo(other.X509CertificateTokenInfo);
 }
 
 #endregion
@@ -665,7 +684,7 @@ string _UserIdentity.StandardName
     get
     {
         ContractUtils.EnsuresNotNullResult<string>();
-        return null;
+        return ((_Parameters)this).StandardName;
     }
     // Casting to _Parameters routes the set through the base class's interface implementation
     // instead of this explicit member.
@@ -726,7 +745,7 @@ internal TokenInfoCollection TokenInfos
     get
     {
         ContractUtils.EnsuresNotNullResult<TokenInfoCollection>();
-        return null;
+        return new TokenInfoCollection { AnonymousTokenInfo, KerberosTokenInfo, UserNameTokenInfo, X509CertificateTokenInfo };
     }
 }
 
@@ -779,7 +798,8 @@ protected bool ShouldSerializeX509CertificateTokenInfo()
 protected bool MembersEqual([NotNull] UserIdentity other)
 {
     ContractUtils.RequiresNotNull(other, nameof(other));
-    return false;
+    return (AnonymousTokenInfo == other.AnonymousTokenInfo) && (KerberosTokenInfo == other.KerberosTokenInfo)
+        && (UserNameTokenInfo == other.UserNameTokenInfo) && (X509CertificateTokenInfo == other.X509CertificateTokenInfo);
 }
 
 #endregion
