@@ -145,6 +145,15 @@ namespace BriviNex.EasyOpc.UA
         }
 
         /// <summary>
+        /// Copy constructor: value (shared by reference), status code and timestamps of the given data.
+        /// </summary>
+        [SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods")]
+        public UAAttributeData([NotNull] UAAttributeData attributeData)
+            : this(attributeData.Value, attributeData.StatusCode, attributeData.SourceTimestamp, attributeData.ServerTimestamp)
+        {
+        }
+
+        /// <summary>
         /// Constructor used in XML and Binary deserialization.
         /// </summary>
         [SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods")]

@@ -90,6 +90,14 @@ namespace BriviNex.EasyOpc.UA
             ReferenceTypeIds = DefaultReferenceTypeIds;
         }
 
+        /// <summary>Copy constructor.</summary>
+        /// <param name="browseParameters">The instance to copy.</param>
+        [SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods")]
+        public UABrowseParameters([NotNull] UABrowseParameters browseParameters)
+            : this(browseParameters.NodeClasses, new List<UANodeId>(browseParameters.ReferenceTypeIds), browseParameters.IncludeSubtypes)
+        {
+        }
+
         /// <summary>Constructor.</summary>
         /// <param name="nodeClasses">Specifies which node classes will be returned by the browsing.</param>
         [SuppressMessage("Microsoft.Usage", "CA2214:DoNotCallOverridableMethodsInConstructors")]

@@ -243,8 +243,9 @@ public sealed class UAIndexRange: _UAIndexRange, ISerializable, IXmlSerializable
 
         ContractUtils.EnsuresNotNullResult<UAIndexRange>();
     #endregion
-        // Uses the SDK range's raw end value. For a single SDK index that value is negative, so it
-        // can fail the maximum >= 0 contract.
+        // A single SDK index has a negative end value.
+        if (sdkNumericRange.End < 0)
+            return new UAIndexRange(sdkNumericRange.Begin);
         return new UAIndexRange(sdkNumericRange.Begin, sdkNumericRange.End);
     }
 

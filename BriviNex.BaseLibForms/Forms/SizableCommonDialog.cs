@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using JetBrains.Annotations;
 
@@ -11,7 +12,7 @@ namespace BriviNex.BaseLib.Forms
     /// later the form keeps the size and place the user gave it.
     /// </summary>
     [DesignerCategory("Component")]
-    public abstract class SizableCommonDialog : CommonDialog
+    public abstract class SizableCommonDialog : CommonDialog, _SizableCommonDialog
     {
         protected SizableCommonDialog()
         {
@@ -63,9 +64,21 @@ namespace BriviNex.BaseLib.Forms
             }
             finally
             {
-                AppearanceNeedsRefresh = false;
+                AppearanceNeedsRefresh = !RetainAppearance;
             }
         } // ShowDialog
+
+        /// <summary>Determines whether the dialog should retain its appearance (such as location and size) between invocations.</summary>
+        [Category("Appearance")]
+        [Description("Determines whether the dialog should retain its appearance (such as location and size) between invocations.")]
+        [DefaultValue(true)]
+        public bool RetainAppearance { get; set; } = true;
+
+        /// <summary>Reverts the dialog's appearance (such as its location and size) to the configured settings.</summary>
+        public void RevertAppearance()
+        {
+            AppearanceNeedsRefresh = true;
+        } // RevertAppearance
 
         /// <summary>Whether the form must be (re)sized and placed by default when shown.</summary>
         protected bool AppearanceNeedsRefresh { get; set; } = true;
@@ -78,6 +91,26 @@ namespace BriviNex.BaseLib.Forms
 
         private SizeF _sizeFactor;
     } // SizableCommonDialog
+
+
+    /// <summary>The members of <see cref="SizableCommonDialog"/> that the dialogs' COM interfaces take over.</summary>
+    [ComVisible(true)]
+    public interface _SizableCommonDialog
+    {
+        [CanBeNull] object Tag { get; set; }
+
+        void Reset();
+
+        DialogResult ShowDialog([CanBeNull] IWin32Window owner);
+
+        bool RetainAppearance { get; set; }
+
+        void RevertAppearance();
+
+        SizeF SizeFactor { get; set; }
+
+        [CanBeNull] string SizeFactorName { get; set; }
+    } // _SizableCommonDialog
 
 
     internal static class FormsUtilities

@@ -62,6 +62,15 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
         {
         }
 
+        // A copy of another node element; the node ids and the browse path are copied, not shared.
+        [SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods")]
+        public UANodeElement([NotNull] IUANodeElement nodeElement)
+            : this(nodeElement.NodeId.Clone(), nodeElement.NodeClass, nodeElement.BrowseName, nodeElement.DisplayName,
+                nodeElement.TypeDefinition.Clone(), nodeElement.ReferenceTypeId.Clone(), nodeElement.IsForward,
+                new UABrowsePath(nodeElement.BrowsePath))
+        {
+        }
+
         // A node known only by its node id; the other members take their null values.
         public UANodeElement([NotNull] UANodeId nodeId)
             : this(nodeId, UANodeClass.None, UAQualifiedName.Null, "", UANodeId.Null, UANodeId.Null, false, UABrowsePath.Null)

@@ -47,6 +47,11 @@ namespace BriviNex.EasyOpc.UA.Toolkit
         public UASmartSession([NotNull] UASmartSessionDescriptor smartSessionDescriptor)
             : base(smartSessionDescriptor.EndpointDescriptor)
         {
+            SmartSessionDescriptor = smartSessionDescriptor;
+            // The session takes its parameters from the isolator that identifies it.
+            ClientSessionParameters = smartSessionDescriptor.Isolator.Session;
+            ClientSubscriptionParameters = smartSessionDescriptor.Isolator.Subscription;
+            ClientMonitoredItemParameters = smartSessionDescriptor.Isolator.MonitoredItem;
         }
 
         [NotNull]

@@ -123,6 +123,7 @@ namespace BriviNex.BaseLib.Forms.Browsing
         public BrowseNodesFilterLocation BranchesFilterLocation { get; set; }
         public BrowseNodesFilterLocation LeavesFilterLocation { get; set; }
         public bool ListAllowAllViews { get; set; }
+        public bool ListAllowViewDetails { get; set; }
         public bool SelectedListAllowAllViews { get; set; }
         public ColumnHeaderStyle ListHeaderStyle { get; set; } = ColumnHeaderStyle.Nonclickable;
         public ColumnHeaderStyle SelectedHeaderStyle { get; set; } = ColumnHeaderStyle.Nonclickable;

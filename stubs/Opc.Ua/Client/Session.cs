@@ -72,7 +72,7 @@ namespace Opc.Ua.Client
         {
             Configuration = configuration ?? throw new ArgumentNullException(nameof(configuration));
             ConfiguredEndpoint = endpoint ?? throw new ArgumentNullException(nameof(endpoint));
-            DefaultSubscription = new Subscription();
+            DefaultSubscription = ObjectFactory.NewSubscription0();
             NamespaceUris = new NamespaceTable();
         }
 

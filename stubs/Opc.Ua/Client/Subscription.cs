@@ -34,7 +34,8 @@ namespace Opc.Ua.Client
             LifetimeCount = 1000;
             PublishingEnabled = true;
             TimestampsToReturn = TimestampsToReturn.Both;
-            DefaultItem = new MonitoredItem();
+            // Made through the factory, so a client that hooks it gets its own item type as template.
+            DefaultItem = ObjectFactory.NewMonitoredItem0();
         }
 
         public Subscription(Subscription template) : this(template, false) { }
