@@ -40,14 +40,14 @@ namespace BriviNex.BaseLib.IdentityModel.User
             {
                 TokenInfo applicableInfo = null;
                 foreach (TokenInfo tokenInfo in tokenInfos)
-                    if ((tokenInfo != null) && tokenInfo.IsApplicable(tokenInfoPolicy))
+                    if ((tokenInfo != null) && (tokenInfo.TokenProfile == tokenInfoPolicy.TokenProfile) && tokenInfo.IsApplicable(tokenInfoPolicy))
                     {
                         applicableInfo = tokenInfo;
                         break;
                     }
-                _tokenProfilePriorityDictionary.TryGetValue(tokenInfoPolicy.TokenProfile ?? "", out int priority);
+                int priority = TokenInfoPolicyPreference(tokenInfoPolicy, out string detail);
                 sb.AppendFormat(CultureInfo.InvariantCulture, "[{0}] {1}: {2}", index, tokenInfoPolicy,
-                    (applicableInfo == null) ? "no applicable token information" : "priority " + priority.ToString(CultureInfo.InvariantCulture));
+                    (applicableInfo == null) ? "no applicable token information" : "priority " + priority.ToString(CultureInfo.InvariantCulture) + ", " + detail);
                 sb.AppendLine();
                 if ((applicableInfo != null) && ((winnerPolicy == null) || (priority > winnerPriority)))
                 {
