@@ -1,0 +1,57 @@
+using BriviNex.BaseLib;
+using BriviNex.EasyOpc.UA;
+using BriviNex.EasyOpc.UA.AddressSpace;
+using Xunit;
+
+namespace BriviNex.Tests.UA
+{
+    public class ParsingTests
+    {
+        [Theory]
+        [InlineData("nsu=http://x;s=abc")]
+        [InlineData("ns=2;i=5")]
+        public void NodeIdParsesAndFormatsBack(string text)
+        {
+            Assert.Equal(text, new UANodeId(text).ToString());
+        }
+
+        [Fact]
+        public void MalformedNodeIdGivesAnError()
+        {
+            UANodeId nodeId;
+            IStringParsingError error = UANodeId.TryParse("ns=x;q=1", null, out nodeId);
+            Assert.NotNull(error);
+        }
+
+        [Fact]
+        public void BrowsePathParsesAndFormatsBack()
+        {
+            UABrowsePath path = UABrowsePath.Parse("[ObjectsFolder]/Demo/Static/Int32", "http://test.org/UA/Demo/");
+            Assert.Equal(3, path.Elements.Count);
+            Assert.Equal(path, UABrowsePath.Parse(path.ToString(), "http://test.org/UA/Demo/"));
+        }
+
+        [Fact]
+        public void UnclosedStartingNodeGivesAnError()
+        {
+            UABrowsePath path;
+            Assert.NotNull(UABrowsePath.TryParse("[ObjectsFolder/Demo", null, out path));
+        }
+
+        [Fact]
+        public void IndexRangeListParsesRangesAndIndexes()
+        {
+            UAIndexRangeList list;
+            Assert.Null(UAIndexRangeList.TryParse("1:3,2", out list));
+            Assert.Equal(2, list.Count);
+            Assert.Equal("[1:3, 2]", list.ToString());
+        }
+
+        [Fact]
+        public void MalformedIndexRangeListGivesAnError()
+        {
+            UAIndexRangeList list;
+            Assert.NotNull(UAIndexRangeList.TryParse("3:1,x", out list));
+        }
+    }
+}
