@@ -8,6 +8,7 @@ using JetBrains.Annotations;
 
 using BriviNex.BaseLib.Contracts;
 using BriviNex.BaseLib.Diagnostics;
+using BriviNex.EasyOpc.UA.Engine;
 
 namespace BriviNex.EasyOpc.UA
 {

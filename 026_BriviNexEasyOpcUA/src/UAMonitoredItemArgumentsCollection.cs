@@ -3,6 +3,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Diagnostics.Contracts;
 using JetBrains.Annotations;
 using BriviNex.BaseLib.Collections.ObjectModel;
+using BriviNex.EasyOpc.UA.OperationModel;
 
 namespace BriviNex.EasyOpc.UA
 {

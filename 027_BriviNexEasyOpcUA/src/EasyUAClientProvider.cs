@@ -53,7 +53,13 @@ namespace BriviNex.EasyOpc.UA
 			{
 				// Instance never returns null; callers may dereference it directly.
 				ContractUtils.EnsuresNotNullResult<EasyUAClientProvider>();
-				return (EasyUAClientProvider)default; // dummy return
+				// Created at first use; the lock keeps two threads from creating two providers.
+				lock (Synchronize)
+				{
+					if (_instance == null)
+						_instance = new EasyUAClientProvider();
+					return _instance;
+				}
 			}
 		}
 		#endregion

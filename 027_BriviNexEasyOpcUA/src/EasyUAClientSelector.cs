@@ -90,7 +90,8 @@ namespace BriviNex.EasyOpc.UA
 			{
 				// Default never returns null, so the ToString comparison below can rely on it.
 				ContractUtils.EnsuresNotNullResult<EasyUAClientSelector>();
-				return (EasyUAClientSelector)default; // dummy return
+				// A new selector each time, so that a caller changing it cannot change the default.
+				return new EasyUAClientSelector();
 			}
 		}
 

@@ -37,6 +37,15 @@ namespace BriviNex.EasyOpc.UA.Browsing
         {
         }
 
+        /// <summary>
+        /// Initializes a new instance for the endpoint of a discovered OPC-UA application.
+        /// </summary>
+        /// <param name="applicationElement">The discovered application.</param>
+        public UAEndpointBrowseNode([NotNull] UAApplicationElement applicationElement) :
+            this(applicationElement.ToUAEndpointDescriptor(), applicationElement)
+        {
+        }
+
         private UAEndpointBrowseNode([NotNull] UAEndpointDescriptor endpointDescriptor,
             [CanBeNull] UAApplicationElement applicationElement)
             : base(endpointDescriptor,

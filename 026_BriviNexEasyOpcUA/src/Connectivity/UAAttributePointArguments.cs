@@ -216,7 +216,7 @@ namespace BriviNex.EasyOpc.UA.Connectivity
             [ValidValues("BriviNex.BaseLibFactory.DateTimeUtcInstances, BriviNex.BaseLibFactory, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddca41dacb409")]
             [InvalidValues("BriviNex.BaseLibFactory.DateTimeUnspecifiedNormalInstances, BriviNex.BaseLibFactory, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddca41dacb409", typeof(ArgumentException))]
             [InvalidValues("BriviNex.BaseLibFactory.DateTimeLocalInstances, BriviNex.BaseLibFactory, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddca41dacb409", typeof(ArgumentException))]
-            public DateTime ServerTimestamp
+            public virtual DateTime ServerTimestamp
             {
                 // Reads through the current AttributeData. Replacing AttributeData changes what
                 // this returns.
@@ -242,7 +242,7 @@ namespace BriviNex.EasyOpc.UA.Connectivity
             [InvalidValues("BriviNex.BaseLibFactory.DateTimeUtcInstances, BriviNex.BaseLibFactory, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddca41dacb409", typeof(ArgumentException))]
             [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
             [XmlIgnore]
-            public DateTime ServerTimestampLocal
+            public virtual DateTime ServerTimestampLocal
             {
                 // This is a local-time view stored through the same data object. It is hidden from
                 // designer and XML serialization, so only the UTC property is persisted.
@@ -266,7 +266,7 @@ namespace BriviNex.EasyOpc.UA.Connectivity
             [ValidValues("BriviNex.BaseLibFactory.DateTimeUtcInstances, BriviNex.BaseLibFactory, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddca41dacb409")]
             [InvalidValues("BriviNex.BaseLibFactory.DateTimeUnspecifiedNormalInstances, BriviNex.BaseLibFactory, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddca41dacb409", typeof(ArgumentException))]
             [InvalidValues("BriviNex.BaseLibFactory.DateTimeLocalInstances, BriviNex.BaseLibFactory, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddca41dacb409", typeof(ArgumentException))]
-            public DateTime SourceTimestamp
+            public virtual DateTime SourceTimestamp
             {
                 get { return _attributeData.SourceTimestamp; }
                 set
@@ -289,7 +289,7 @@ namespace BriviNex.EasyOpc.UA.Connectivity
             [InvalidValues("BriviNex.BaseLibFactory.DateTimeUtcInstances, BriviNex.BaseLibFactory, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddca41dacb409", typeof(ArgumentException))]
             [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
             [XmlIgnore]
-            public DateTime SourceTimestampLocal
+            public virtual DateTime SourceTimestampLocal
             {
                 // This is a local-time view of the source timestamp. Like ServerTimestampLocal, it
                 // is excluded from designer and XML serialization.

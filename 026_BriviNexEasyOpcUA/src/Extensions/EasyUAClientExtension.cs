@@ -5,6 +5,8 @@ using System.Diagnostics.Contracts;
 using JetBrains.Annotations;
 using BriviNex.BaseLib.Graphs;
 using BriviNex.EasyOpc.UA.Graphs;
+using BriviNex.EasyOpc.UA.AddressSpace;
+using BriviNex.EasyOpc.UA.OperationModel;
 
 namespace BriviNex.EasyOpc.UA.Extensions
 {

@@ -51,7 +51,7 @@ namespace BriviNex.EasyOpc.UA.Generic
         /// first met inside the base constructor and not by these checks.
         /// </summary>
         [SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods")]
-        public UAAttributeData([NotNull] UAAttributeData<T> attributeData)
+        public UAAttributeData([NotNull] UAAttributeData attributeData)
             : base(attributeData)
         {
             Contracts.Contract.Requires<ArgumentNullException>(attributeData != null, "attributeData");
@@ -110,7 +110,7 @@ namespace BriviNex.EasyOpc.UA.Generic
         /// Wraps untyped data as typed data. A null input gives null. A stored value must be null
         /// or a T, or the copy fails the type check in CheckValue.
         /// </summary>
-        [return: CanBeNull]
+        [CanBeNull]
         [SuppressMessage("Microsoft.Design", "CA1000:DoNotDeclareStaticMembersOnGenericTypes")]
         public static UAAttributeData<T> FromUAAttributeData([CanBeNull] UAAttributeData attributeData)
         {

@@ -75,6 +75,24 @@ namespace BriviNex.EasyOpc.UA.LiveMapping
         {
         }
 
+        /// <summary>
+        /// Constructor initializes the new object with the specified client, and the default mapping provider and
+        /// mapping context template (as 027's copy of this class has it).
+        /// </summary>
+        public UAClientMapper([NotNull] EasyUAClient client)
+            : this(client, DefaultMappingProvider, DefaultMappingContextTemplate)
+        {
+        }
+
+        /// <summary>
+        /// Constructor initializes the new object with the specified client and mapping context template, and the
+        /// default mapping provider (as 027's copy of this class has it).
+        /// </summary>
+        public UAClientMapper([NotNull] EasyUAClient client, [CanBeNull] UAMappingContext mappingContextTemplate)
+            : this(client, DefaultMappingProvider, mappingContextTemplate)
+        {
+        }
+
 
         /// <summary>
         /// Constructor initializes the new object with specified parameters.

@@ -204,7 +204,7 @@ namespace BriviNex.EasyOpc.UA.LiveMapping
             // the inherited browse path is used unchanged.
             if (nodeAttributeBrowsePathString == null && defaultNamespaceUriString != null)
             {
-                var browsePathElement = new UABrowsePathElement(UABrowsePathElementType.Forward, new UAQualifiedName(defaultNamespaceUriString, memberName));
+                var browsePathElement = new UABrowsePathElement(UABrowsePathElementType.AnyHierarchical, new UAQualifiedName(defaultNamespaceUriString, memberName));
                 nodeAttributeBrowsePathString = browsePathElement.Format(defaultNamespaceUriString);
             }
 

@@ -321,7 +321,7 @@ namespace BriviNex.EasyOpc.UA.Modelling
 
             // Which tags are read is decided by the context the mapper recorded for this object
             // during Map, so the object should come from GetNode.
-            this.Mapper.ReadTarget(node);
+            this.Mapper.ReadTarget(node, false);
         }
 
         /// <summary>
@@ -339,7 +339,7 @@ namespace BriviNex.EasyOpc.UA.Modelling
             // a subset.
             Contract.Requires<ArgumentException>(!String.IsNullOrEmpty(modellingTag), "The modelling tag must not be null or an empty string.");
 
-            this.Mapper.ReadTarget(node, modellingTag);
+            this.Mapper.ReadTarget(node, modellingTag, false);
         }
 
         /// <summary>
@@ -356,7 +356,7 @@ namespace BriviNex.EasyOpc.UA.Modelling
             Contract.Requires<ArgumentNullException>(node != null, "node");
             Contract.Requires<ArgumentNullException>(modellingTagsPredicate != null, "modellingTagsPredicate");
 
-            this.Mapper.ReadTarget(node, modellingTagsPredicate);
+            this.Mapper.ReadTarget(node, modellingTagsPredicate, false);
         }
 
         /// <summary>
@@ -372,7 +372,7 @@ namespace BriviNex.EasyOpc.UA.Modelling
 
             // With active false, the subscription is created inactive with an update rate of zero,
             // as described above.
-            this.Mapper.SubscribeTarget(active, node);
+            this.Mapper.SubscribeTarget(active, node, false);
         }
 
         /// <summary>
@@ -391,7 +391,7 @@ namespace BriviNex.EasyOpc.UA.Modelling
             Contract.Requires<ArgumentNullException>(node != null, "node");
             Contract.Requires<ArgumentException>(!String.IsNullOrEmpty(modellingTag), "The modelling tag must not be null or an empty string.");
 
-            this.Mapper.SubscribeTarget(active, node, modellingTag);
+            this.Mapper.SubscribeTarget(active, node, modellingTag, false);
         }
 
         /// <summary>
@@ -411,7 +411,7 @@ namespace BriviNex.EasyOpc.UA.Modelling
             Contract.Requires<ArgumentNullException>(node != null, "node");
             Contract.Requires<ArgumentNullException>(modellingTagsPredicate != null, "modellingTagsPredicate");
 
-            this.Mapper.SubscribeTarget(active, node, modellingTagsPredicate);
+            this.Mapper.SubscribeTarget(active, node, modellingTagsPredicate, false);
         }
 
         /// <summary>
@@ -423,7 +423,7 @@ namespace BriviNex.EasyOpc.UA.Modelling
             Contract.Requires<ArgumentNullException>(node != null, "node");
 
             // Writes go through the same per-node mapping context as reads and subscriptions.
-            this.Mapper.WriteTarget(node);
+            this.Mapper.WriteTarget(node, false);
         }
 
         /// <summary>
@@ -440,7 +440,7 @@ namespace BriviNex.EasyOpc.UA.Modelling
             Contract.Requires<ArgumentNullException>(node != null, "node");
             Contract.Requires<ArgumentException>(!String.IsNullOrEmpty(modellingTag), "The modelling tag must not be null or an empty string.");
 
-            this.Mapper.WriteTarget(node, modellingTag);
+            this.Mapper.WriteTarget(node, modellingTag, false);
         }
 
         /// <summary>
@@ -458,7 +458,7 @@ namespace BriviNex.EasyOpc.UA.Modelling
             Contract.Requires<ArgumentNullException>(node != null, "node");
             Contract.Requires<ArgumentNullException>(modellingTagsPredicate != null, "modellingTagsPredicate");
 
-            this.Mapper.WriteTarget(node, modellingTagsPredicate);
+            this.Mapper.WriteTarget(node, modellingTagsPredicate, false);
         }
 
         #endregion ////////////////////////////////

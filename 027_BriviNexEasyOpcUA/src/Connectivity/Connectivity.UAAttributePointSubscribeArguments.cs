@@ -234,6 +234,10 @@ namespace BriviNex.EasyOpc.UA.Connectivity
         {
             // A null event-args object throws ArgumentNullException.
             ContractUtils.RequiresNotNull(easyUAMonitoredItemChangedEventArgs, "easyUAMonitoredItemChangedEventArgs");
+
+            Assign((OperationEventArgs)easyUAMonitoredItemChangedEventArgs);
+            if (easyUAMonitoredItemChangedEventArgs.Succeeded && (easyUAMonitoredItemChangedEventArgs.AttributeData != null))
+                AttributeData = easyUAMonitoredItemChangedEventArgs.AttributeData;
         }
 
         /// <summary>
@@ -245,6 +249,10 @@ namespace BriviNex.EasyOpc.UA.Connectivity
         {
             // A null value result throws ArgumentNullException.
             ContractUtils.RequiresNotNull(valueResult, "valueResult");
+
+            Assign((OperationResult)valueResult);
+            if (valueResult.Succeeded)
+                Value = valueResult.Value;
         }
 
         /// <summary>

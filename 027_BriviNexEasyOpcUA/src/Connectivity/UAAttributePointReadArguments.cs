@@ -35,6 +35,10 @@ public class UAAttributePointReadArguments : UAAttributePointArguments
   {
     // A null argument raises at entry, matching the NotNull annotation on the parameter.
     ContractUtils.RequiresNotNull(attributeDataResult, "attributeDataResult");
+
+    Assign((OperationResult)attributeDataResult);
+    if (attributeDataResult.Succeeded && (attributeDataResult.AttributeData != null))
+      AttributeData = attributeDataResult.AttributeData;
   }
 
   /// <summary>
@@ -46,6 +50,10 @@ public class UAAttributePointReadArguments : UAAttributePointArguments
   {
     // Null is rejected before any other processing.
     ContractUtils.RequiresNotNull(valueResult, "valueResult");
+
+    Assign((OperationResult)valueResult);
+    if (valueResult.Succeeded)
+      Value = valueResult.Value;
   }
 
   #endregion
@@ -75,13 +83,13 @@ public class UAAttributePointReadArguments : UAAttributePointArguments
     get
     {
       ContractUtils.EnsuresNotNullResult<UAAttributeData>();
-      return valueUAAttributeDataProperty;
+      return base.AttributeData;
     }
     set
     {
       // Null is refused, consistent with the InvalidValue metadata that tests rely on.
       ContractUtils.RequiresNotNull(value, "value");
-      valueUAAttributeDataProperty = value;
+      base.AttributeData = value;
     }
   }
   /// <summary>
@@ -116,6 +124,7 @@ public class UAAttributePointReadArguments : UAAttributePointArguments
       // ValidateTime checks for UTC. Its counterpart, ValidateTimeLocal, is used for the Local
       // properties.
       UAUtilities.ValidateTime(value, "value");
+      base.ServerTimestamp = value;
     }
   }
   /// <summary>
@@ -151,6 +160,7 @@ public class UAAttributePointReadArguments : UAAttributePointArguments
       // ValidateTimeLocal must match the InvalidValues declarations, which list UTC and
       // unspecified kinds as invalid.
       UAUtilities.ValidateTimeLocal(value, "value");
+      base.ServerTimestampLocal = value;
     }
   }
   private void ResetServerTimestampLocal() { ServerTimestampLocal = DefaultServerTimestampLocal; }
@@ -178,6 +188,7 @@ public class UAAttributePointReadArguments : UAAttributePointArguments
     set
     {
       UAUtilities.ValidateTime(value, "value");
+      base.SourceTimestamp = value;
     }
   }
   private void ResetSourceTimestamp() { SourceTimestamp = DefaultSourceTimestamp; }
@@ -207,6 +218,7 @@ public class UAAttributePointReadArguments : UAAttributePointArguments
     set
     {
       UAUtilities.ValidateTimeLocal(value, "value");
+      base.SourceTimestampLocal = value;
     }
   }
   private void ResetSourceTimestampLocal() { SourceTimestampLocal = DefaultSourceTimestampLocal; }
@@ -234,13 +246,13 @@ public class UAAttributePointReadArguments : UAAttributePointArguments
     {
       // The non-null result relies on the setter refusing null.
       ContractUtils.EnsuresNotNullResult<UAStatusCode>();
-      return valueUAStatusCodeProperty;
+      return base.StatusCode;
     }
     set
     {
       // Null raises ArgumentNullException, as the InvalidValue metadata expects.
       ContractUtils.RequiresNotNull(value, "value");
-      valueUAStatusCodeProperty = value;
+      base.StatusCode = value;
     }
   }
   private void ResetStatusCode() { StatusCode = DefaultStatusCode; }

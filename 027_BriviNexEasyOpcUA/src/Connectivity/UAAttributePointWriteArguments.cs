@@ -8,6 +8,7 @@ using JetBrains.Annotations;
 using BriviNex.BaseLib.Connectivity;
 using BriviNex.BaseLib.Data;
 using BriviNex.BaseLib.Diagnostics.Contracts;
+using BriviNex.BaseLib.OperationModel;
 using BriviNex.BaseLib.Testing;
 using BriviNex.EasyOpc.UA.OperationModel;
 using System.Diagnostics.CodeAnalysis;
@@ -35,6 +36,8 @@ public class UAAttributePointWriteArguments : UAAttributePointArguments
     // A null result is rejected before anything else happens, so callers get the error at the call
     // site. The attribute annotation and this check have to agree.
     ContractUtils.RequiresNotNull(writeResult, "writeResult");
+
+    Assign((OperationResult)writeResult);
   }
 
   #endregion
@@ -66,14 +69,14 @@ public class UAAttributePointWriteArguments : UAAttributePointArguments
       // EnsuresNotNullResult states the contract before the return. It is placed first, as the
       // contract helpers expect.
       ContractUtils.EnsuresNotNullResult<UAAttributeData>();
-      return valueUAAttributeDataProperty;
+      return base.AttributeData;
     }
     set
     {
       // Null is refused here, matching the InvalidValue(null, ArgumentNullException) metadata that
       // automated tests use to expect this exception.
       ContractUtils.RequiresNotNull(value, "value");
-      valueUAAttributeDataProperty = value;
+      base.AttributeData = value;
     }
   }
   /// <summary>
@@ -113,6 +116,7 @@ public class UAAttributePointWriteArguments : UAAttributePointArguments
       // ValidateTime is the UTC check. Swapping it with ValidateTimeLocal would invert which
       // DateTimeKind values are accepted, and the test metadata above would then fail.
       UAUtilities.ValidateTime(value, "value");
+      base.ServerTimestamp = value;
     }
   }
   /// <summary>
@@ -148,6 +152,7 @@ public class UAAttributePointWriteArguments : UAAttributePointArguments
       // ValidateTimeLocal enforces the local-kind rule. This property is hidden from designer
       // serialization and XML, so only the UTC form is persisted.
       UAUtilities.ValidateTimeLocal(value, "value");
+      base.ServerTimestampLocal = value;
     }
   }
   /// <summary>
@@ -181,6 +186,7 @@ public class UAAttributePointWriteArguments : UAAttributePointArguments
       // The validation rule must stay consistent with the ValidValues and InvalidValues
       // attributes, which drive generated tests.
       UAUtilities.ValidateTime(value, "value");
+      base.SourceTimestamp = value;
     }
   }
   private void ResetSourceTimestamp() { SourceTimestamp = DefaultSourceTimestamp; }
@@ -211,6 +217,7 @@ public class UAAttributePointWriteArguments : UAAttributePointArguments
     set
     {
       UAUtilities.ValidateTimeLocal(value, "value");
+      base.SourceTimestampLocal = value;
     }
   }
   private void ResetSourceTimestampLocal() { SourceTimestampLocal = DefaultSourceTimestampLocal; }
@@ -238,13 +245,13 @@ public class UAAttributePointWriteArguments : UAAttributePointArguments
     get
     {
       ContractUtils.EnsuresNotNullResult<UAStatusCode>();
-      return valueUAStatusCodeProperty;
+      return base.StatusCode;
     }
     set
     {
       // Rejecting null matches the InvalidValue(null, ArgumentNullException) metadata.
       ContractUtils.RequiresNotNull(value, "value");
-      valueUAStatusCodeProperty = value;
+      base.StatusCode = value;
     }
   }
   private void ResetStatusCode() { StatusCode = DefaultStatusCode; }

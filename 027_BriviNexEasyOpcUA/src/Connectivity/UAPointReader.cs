@@ -50,54 +50,46 @@ namespace BriviNex.EasyOpc.UA.Connectivity
         /// <summary>
         /// Performs the actual reads.
         /// </summary>
-        /// <param name="actions">
-        /// Actions to be performed.
+        /// <param name="acts">
+        /// Acts to be performed.
         /// </param>
         [SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods")]
-        protected override void PerformActions(IEnumerable<object[]> actions)
+        protected override void PerformActs(IEnumerable<ActRecord> acts)
         {
             // The batch is handed over by the base class rather than by a caller, so it is assumed
             // non-null instead of being validated as an argument. This is why CA1062 is suppressed
             // on this method.
-            Contract.Assume(actions != null);
+            Contract.Assume(acts != null);
 
-            // Split 'actions' into the appropriate categories.
+            // Split 'acts' into the appropriate categories.
             var readArgumentsList = new List<UAReadArguments>();
             var readValueArgumentsList = new List<UAReadArguments>();
-            foreach (object[] action in actions)
+            foreach (ActRecord act in acts)
             {
-                // Each action holds exactly three entries in the order point, read parameters,
-                // read arguments. The casts below depend on that order, and a wrong type there
-                // gives null from "as" rather than a cast exception.
-                Contract.Assume(action.Length == 3);
-                var point = action[0] as UAAttributePoint;
+                // Each act holds the point, the read parameters and the read arguments, as
+                // IPointReader.Read recorded them. A wrong type there gives null from "as" rather
+                // than a cast exception.
+                var point = act.Point as UAAttributePoint;
                 Contract.Assume(point != null);
-                var attributePointReadParameters = action[1] as UAAttributePointReadParameters;
+                var attributePointReadParameters = act.Parameters as UAAttributePointReadParameters;
                 Contract.Assume(attributePointReadParameters != null);
-                var attributePointReadArguments = action[2] as UAAttributePointReadArguments;
+                var attributePointReadArguments = act.Arguments as UAAttributePointReadArguments;
                 Contract.Assume(attributePointReadArguments != null);
-                //
-                UAAddress address = point.CalculateAddress(attributePointReadArguments.BaseArguments.AddressSpaceElementId);
 
-                // Points of the Value type use the value-only read, which takes just the address.
-                // Attribute id, index and session id are not applied to them.
-                if (point.Type == ReceiveType.Value)
+                // The point gives the endpoint, node, attribute id and index ranges; the point
+                // arguments are the state, so each result finds the arguments it is assigned to.
+                var readArguments = new UAReadArguments(point.EndpointDescriptor, point.NodeDescriptor,
+                    point.AttributeId, point.IndexRangeList, attributePointReadParameters)
                 {
-                    var valueReadArguments = new UAReadValueArguments(address);
-                    readValueArgumentsList.Add(valueReadArguments);
-                }
+                    State = attributePointReadArguments
+                };
+
+                // Value-only reads use the value read, whose results carry just the value; every
+                // other read gets the full attribute data.
+                if (attributePointReadParameters.ValueOnly)
+                    readValueArgumentsList.Add(readArguments);
                 else
-                {
-                    // Every other point type gets a full attribute read, so the point's attribute
-                    // id and the request's index and session id are sent along.
-                    var readArguments = new UAReadArguments(address)
-                    {
-                        AttributeId = point.AttributeId,
-                        Index = attributePointReadArguments.Index,
-                        SessionId = attributePointReadArguments.SessionId
-                    };
                     readArgumentsList.Add(readArguments);
-                }
             }
 
             // Perform the read for value-based requests.
@@ -132,6 +124,9 @@ namespace BriviNex.EasyOpc.UA.Connectivity
             ContractUtils.RequiresNotNull(valueResult, "valueResult");
 
             Contract.EndContractBlock();
+
+            // The state is the point arguments object given with the read.
+            ((UAAttributePointReadArguments)valueResult.State).Assign(valueResult);
         }
 
         /// <summary>
@@ -143,6 +138,9 @@ namespace BriviNex.EasyOpc.UA.Connectivity
             ContractUtils.RequiresNotNull(attributeDataResult, "attributeDataResult");
 
             Contract.EndContractBlock();
+
+            // The state is the point arguments object given with the read.
+            ((UAAttributePointReadArguments)attributeDataResult.State).Assign(attributeDataResult);
         }
 
         /// <summary>
@@ -177,6 +175,8 @@ namespace BriviNex.EasyOpc.UA.Connectivity
             ContractUtils.RequiresNotNull(attributePoint, "attributePoint");
             ContractUtils.RequiresNotNull(attributePointReadParameters, "attributePointReadParameters");
             ContractUtils.RequiresNotNull(attributePointReadArguments, "attributePointReadArguments");
+
+            ((IPointReader)this).Read(attributePoint, attributePointReadParameters, attributePointReadArguments);
         }
 
         /// <summary>
@@ -200,7 +200,7 @@ namespace BriviNex.EasyOpc.UA.Connectivity
             if (!(point is UAAttributePoint))
                 throw new NotSupportedException(String.Format(CultureInfo.CurrentCulture, "The OPC-UA point reader does not support reading from a point of type \"{0}\".", point.GetType()));
 
-            // The three objects are passed to Act in the same order that PerformActions later
+            // The three objects are recorded by Act as one act, which PerformActs later
             // unpacks. Parameters and arguments are not type-checked here, so a wrong type only
             // shows up when the batch is split.
             Act(point, parameters, arguments);

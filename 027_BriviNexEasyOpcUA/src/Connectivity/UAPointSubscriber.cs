@@ -43,6 +43,9 @@ namespace BriviNex.EasyOpc.UA.Connectivity
             Contract.EndContractBlock();
 
             Client = client;
+            // Changes of the monitored items of the client come back through this handler, which
+            // the finalizer detaches.
+            Client.MonitoredItemChanged += ClientOnMonitoredItemChanged;
         }
 
         /// <summary>
@@ -91,7 +94,10 @@ namespace BriviNex.EasyOpc.UA.Connectivity
             ContractUtils.RequiresNotNull(attributePoint, "attributePoint");
             ContractUtils.RequiresNotNull(attributePointSubscribeParameters, "attributePointSubscribeParameters");
             ContractUtils.RequiresNotNull(attributePointSubscribeArguments, "attributePointSubscribeArguments");
-            return 0;
+
+            // Routing through the interface makes both entry points share the type check and the
+            // base bookkeeping.
+            return ((IPointSubscriber)this).Subscribe(state, attributePoint, attributePointSubscribeParameters, attributePointSubscribeArguments);
         }
 
         /// <summary>
@@ -140,6 +146,41 @@ namespace BriviNex.EasyOpc.UA.Connectivity
         public event EventHandler<PointChangedEventArgs<UAAttributePoint, UAAttributePointSubscribeParameters, UAAttributePointSubscribeArguments>> PointChanged;
 
         /// <summary>
+        /// Performs the actual subscribes.
+        /// </summary>
+        /// <param name="subscribes">
+        /// The subscribes to perform.
+        /// </param>
+        /// <returns>
+        /// The client handles of the monitored items, in the order of the subscribes.
+        /// </returns>
+        [SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods")]
+        protected override IEnumerable<int> PerformSubscribes(IEnumerable<SubscribeRecord> subscribes)
+        {
+            var monitoredItemArgumentsList = new List<EasyUAMonitoredItemArguments>();
+            foreach (SubscribeRecord subscribeRecord in subscribes)
+            {
+                var attributePoint = (UAAttributePoint)subscribeRecord.Point;
+                var attributePointSubscribeParameters = (UAAttributePointSubscribeParameters)subscribeRecord.Parameters;
+
+                // The subscribe record is the state, so that ClientOnMonitoredItemChanged maps each
+                // notification back to its point, parameters and arguments.
+                var monitoredItemArguments = new EasyUAMonitoredItemArguments(subscribeRecord,
+                    attributePoint.EndpointDescriptor, attributePoint.NodeDescriptor,
+                    attributePointSubscribeParameters.MonitoringParameters, attributePointSubscribeParameters.SubscriptionParameters)
+                {
+                    AttributeId = attributePoint.AttributeId,
+                    IndexRangeList = attributePoint.IndexRangeList
+                };
+                monitoredItemArgumentsList.Add(monitoredItemArguments);
+            }
+
+            // The handles come back in the order of the arguments, one per record, as the base
+            // class pairs them by position.
+            return Client.SubscribeMultipleMonitoredItems(monitoredItemArgumentsList.ToArray());
+        }
+
+        /// <summary>
         /// Performs the actual unsubscribes.
         /// </summary>
         /// <param name="unsubscribes">
@@ -176,6 +217,21 @@ namespace BriviNex.EasyOpc.UA.Connectivity
         {
             ContractUtils.RequiresNotNull(sender, "sender");
             ContractUtils.RequiresNotNull(easyUAMonitoredItemChangedEventArgs, "easyUAMonitoredItemChangedEventArgs");
+
+            // Changes of monitored items that other code subscribed through the same client carry
+            // another state and are not for this subscriber.
+            var subscribeRecord = easyUAMonitoredItemChangedEventArgs.Arguments.State as SubscribeRecord;
+            if (subscribeRecord == null)
+                return;
+            var attributePoint = subscribeRecord.Point as UAAttributePoint;
+            var attributePointSubscribeArguments = subscribeRecord.Arguments as UAAttributePointSubscribeArguments;
+            if ((attributePoint == null) || (attributePointSubscribeArguments == null))
+                return;
+
+            // The same arguments object is reused and overwritten on every change.
+            attributePointSubscribeArguments.Assign(easyUAMonitoredItemChangedEventArgs);
+            OnPointChanged(new UAAttributePointChangedEventArgs(subscribeRecord.State, attributePoint,
+                (UAAttributePointSubscribeParameters)subscribeRecord.Parameters, attributePointSubscribeArguments));
         }
 
         /// <summary>
@@ -190,6 +246,13 @@ namespace BriviNex.EasyOpc.UA.Connectivity
             ContractUtils.RequiresNotNull(e, "e");
 
             Contract.EndContractBlock();
+
+            // The untyped event of the base class is raised first, then the typed one.
+            base.OnPointChanged(new PointChangedEventArgs(e.State, e.Point, e.Parameters, e.Arguments));
+
+            var handler = PointChanged;
+            if (handler != null)
+                handler(this, e);
         }
     }
 }

@@ -48,57 +48,51 @@ namespace BriviNex.EasyOpc.UA.Connectivity
         /// <summary>
         /// Performs the actual writes.
         /// </summary>
-        /// <param name="actions">
-        /// Actions to be performed.
+        /// <param name="acts">
+        /// Acts to be performed.
         /// </param>
         [SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods")]
-        protected override void PerformActions(IEnumerable<object[]> actions)
+        protected override void PerformActs(IEnumerable<ActRecord> acts)
         {
             // The batch comes from the base class, so it is assumed non-null instead of being
             // validated. This is why CA1062 is suppressed.
-            Contract.Assume(actions != null);
+            Contract.Assume(acts != null);
 
-            // Split 'actions' into the appropriate categories.
+            // Split 'acts' into the appropriate categories.
             var writeArgumentsList = new List<UAWriteArguments>();
             var writeValueArgumentsList = new List<UAWriteValueArguments>();
-            foreach (object[] action in actions)
+            foreach (ActRecord act in acts)
             {
-                // Each action holds exactly three entries in the order point, write parameters,
-                // write arguments. A wrong type in any slot gives null from "as" rather than a
-                // cast exception.
-                Contract.Assume(action.Length == 3);
-                var point = action[0] as UAAttributePoint;
+                // Each act holds the point, the write parameters and the write arguments. A wrong
+                // type in any of them gives null from "as" rather than a cast exception.
+                var point = act.Point as UAAttributePoint;
                 Contract.Assume(point != null);
-                var attributePointWriteParameters = action[1] as UAAttributePointWriteParameters;
+                var attributePointWriteParameters = act.Parameters as UAAttributePointWriteParameters;
                 Contract.Assume(attributePointWriteParameters != null);
-                var attributePointWriteArguments = action[2] as UAAttributePointWriteArguments;
+                var attributePointWriteArguments = act.Arguments as UAAttributePointWriteArguments;
                 Contract.Assume(attributePointWriteArguments != null);
-                //
-                UAAddress address = point.CalculateAddress(attributePointWriteArguments.BaseArguments.AddressSpaceElementId);
 
-                // Value points send only the address and the value. Attribute id, index and
-                // session id apply only to the other branch.
-                if (point.Type == ReceiveType.Value)
+                // Value-only writes send only the value (converted to the value type of the
+                // parameters, if any); the point arguments are the state, so each result finds the
+                // arguments it is assigned to.
+                if (attributePointWriteParameters.ValueOnly)
                 {
-                    var valueWriteArguments = new UAWriteValueArguments(address, attributePointWriteArguments.BaseArguments.Value);
+                    var valueWriteArguments = new UAWriteValueArguments(point.EndpointDescriptor, point.NodeDescriptor,
+                        attributePointWriteArguments.Value, point.IndexRangeList, attributePointWriteParameters.ValueType)
+                    {
+                        State = attributePointWriteArguments
+                    };
                     writeValueArgumentsList.Add(valueWriteArguments);
                 }
                 else
                 {
-                    // For the other types the value is wrapped in a data value with only Value
-                    // set, so all other data value fields keep their defaults.
-                    EasyUADataValue dataValue = new EasyUADataValue
-                    {
-                        Value = attributePointWriteArguments.BaseArguments.Value,
-                    };
-                    // Attribute id comes from the point, while index and session id come from the
-                    // per-request arguments. Two writes to the same point can therefore target
-                    // different sessions.
-                    var writeArguments = new UAWriteArguments(address, dataValue)
+                    // The other writes send the whole attribute data of the arguments (value,
+                    // status code and timestamps), into the attribute of the point.
+                    var writeArguments = new UAWriteArguments(point.EndpointDescriptor, point.NodeDescriptor,
+                        attributePointWriteArguments.AttributeData, point.IndexRangeList, attributePointWriteParameters.ValueType)
                     {
                         AttributeId = point.AttributeId,
-                        Index = attributePointWriteArguments.Index,
-                        SessionId = attributePointWriteArguments.SessionId
+                        State = attributePointWriteArguments
                     };
                     writeArgumentsList.Add(writeArguments);
                 }
@@ -135,6 +129,9 @@ namespace BriviNex.EasyOpc.UA.Connectivity
             ContractUtils.RequiresNotNull(writeResult, "writeResult");
 
             Contract.EndContractBlock();
+
+            // The state is the point arguments object given with the write.
+            ((UAAttributePointWriteArguments)writeResult.State).Assign(writeResult);
         }
 
         /// <summary>
@@ -169,6 +166,8 @@ namespace BriviNex.EasyOpc.UA.Connectivity
             ContractUtils.RequiresNotNull(attributePoint, "attributePoint");
             ContractUtils.RequiresNotNull(attributePointWriteParameters, "attributePointWriteParameters");
             ContractUtils.RequiresNotNull(attributePointWriteArguments, "attributePointWriteArguments");
+
+            ((IPointWriter)this).Write(attributePoint, attributePointWriteParameters, attributePointWriteArguments);
         }
 
         /// <summary>
@@ -192,7 +191,7 @@ namespace BriviNex.EasyOpc.UA.Connectivity
             if (!(point is UAAttributePoint))
                 throw new NotSupportedException(String.Format(CultureInfo.CurrentCulture, "The OPC-UA point writer does not support writing to a point of type \"{0}\".", point.GetType()));
 
-            // The three objects are passed to Act in the order PerformActions unpacks them.
+            // The three objects are recorded by Act as one act, which PerformActs unpacks.
             // Parameters and arguments are not type-checked until that split.
             Act(point, parameters, arguments);
         }

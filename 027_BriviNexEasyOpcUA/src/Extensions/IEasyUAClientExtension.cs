@@ -8,6 +8,7 @@ namespace BriviNex.EasyOpc.UA.Extensions
 	using BriviNex.BaseLib.Diagnostics.Contracts;
 	using BriviNex.EasyOpc.UA.AddressSpace;
 	using BriviNex.EasyOpc.UA.OperationModel;
+	using BriviNex.BaseLib.Graphs;
 	using BriviNex.EasyOpc.UA.Graphs;
 	using System.Diagnostics.CodeAnalysis;
 	using System.Diagnostics.Contracts;
@@ -42,7 +43,11 @@ namespace BriviNex.EasyOpc.UA.Extensions
 
 			// The data type NodeId returned is never null.
 			ContractUtils.EnsuresNotNullResult<UANodeId>();
-			return (UANodeId)default; // dummy return
+			// The data type comes from the DataType attribute; a null value is reported as an error.
+			var dataType = (UANodeId)ReadAttributeValue(client, nodeArguments, UAAttributeId.DataType);
+			if (dataType == null)
+				throw new UAException(Resource1.EasyUAClientExtension_ReadDataType_NullDataTypeReturned);
+			return dataType;
 		}
 
 		/// <summary>
@@ -68,7 +73,7 @@ namespace BriviNex.EasyOpc.UA.Extensions
 
 			// The data type NodeId returned is never null.
 			ContractUtils.EnsuresNotNullResult<UANodeId>();
-			return (UANodeId)default; // dummy return
+			return ReadDataType(client, new UANodeArguments(endpointDescriptor, nodeDescriptor));
 		}
 
 		/// <summary>
@@ -90,7 +95,7 @@ namespace BriviNex.EasyOpc.UA.Extensions
 			ContractUtils.RequiresNotNull(nodeDescriptor, "nodeDescriptor");
 			// The result is never null; a tree with no positions is returned as an empty sequence.
 			ContractUtils.EnsuresNotNullResult<IEnumerable<UATreePosition>>();
-			return (IEnumerable<UATreePosition>)default(IEnumerable<UATreePosition>); // dummy return
+			return TraverseNodeTree(easyUAClient, endpointDescriptor, nodeDescriptor, UABrowseParameters.DataNodes);
 		}
 
 		/// <summary>
@@ -116,7 +121,10 @@ namespace BriviNex.EasyOpc.UA.Extensions
 			ContractUtils.RequiresNotNull(browseParameters, "browseParameters");
 			// The result is never null; a tree with no positions is returned as an empty sequence.
 			ContractUtils.EnsuresNotNullResult<IEnumerable<UATreePosition>>();
-			return (IEnumerable<UATreePosition>)default(IEnumerable<UATreePosition>); // dummy return
+			// The tree is browsed lazily, level by level, with the same browse parameters.
+			var treeEnumerable = new UATreeEnumerable(
+				aNodeDescriptor => easyUAClient.BrowseNodes(endpointDescriptor, aNodeDescriptor, browseParameters), nodeDescriptor);
+			return new TreeTraversalEnumerable<UATreePosition>(treeEnumerable);
 		}
 
 		/// <summary>
@@ -139,7 +147,11 @@ namespace BriviNex.EasyOpc.UA.Extensions
 			ContractUtils.RequiresNotNull(nodeDescriptor, "nodeDescriptor");
 			// The type definition NodeId returned is never null.
 			ContractUtils.EnsuresNotNullResult<UANodeId>();
-			return (UANodeId)default; // dummy return
+			// Only a forward HasTypeDefinition reference to an object type or variable type qualifies.
+			var browseParameters = new UABrowseParameters(UANodeClass.ObjectType | UANodeClass.VariableType,
+				new[] { UAReferenceTypeIds.HasTypeDefinition }, false);
+			UANodeElement nodeElement = BrowseSingleNode(client, endpointDescriptor, nodeDescriptor, browseParameters);
+			return nodeElement.NodeId;
 		}
 
 		#endregion
@@ -172,7 +184,28 @@ namespace BriviNex.EasyOpc.UA.Extensions
 			ContractUtils.RequiresNotNull(browseParameters, "browseParameters");
 			// The node element returned is never null.
 			ContractUtils.EnsuresNotNullResult<UANodeElement>();
-			return (UANodeElement)default; // dummy return
+			UANodeElementCollection elements = client.BrowseNodes(endpointDescriptor, nodeDescriptor, browseParameters);
+			if (elements.Count == 0)
+				throw new UAException(Resource1.EasyUAClientExtension_BrowseSingleNode_NoNodesReturned);
+			if (elements.Count > 1)
+				throw new UAException(Resource1.EasyUAClientExtension_BrowseSingleNode_MultipleNodesReturned);
+			return elements[0];
+		}
+
+		/// <summary>
+		/// Reads the value of an attribute of a node; a failed read throws its exception.
+		/// </summary>
+		[CanBeNull]
+		private static object ReadAttributeValue([NotNull] IEasyUAClient client, [NotNull] UANodeArguments nodeArguments,
+			UAAttributeId attributeId)
+		{
+			UAAttributeDataResult attributeDataResult = client.ReadMultiple(new[]
+			{
+				new UAReadArguments(nodeArguments.EndpointDescriptor, nodeArguments.NodeDescriptor, attributeId)
+			})[0];
+			if (!attributeDataResult.Succeeded)
+				throw attributeDataResult.Exception;
+			return attributeDataResult.AttributeData.Value;
 		}
 
 		#endregion

@@ -56,6 +56,9 @@ namespace BriviNex.EasyOpc.UA.LiveMapping
             // A null attribute type is rejected here, which backs the object invariant that
             // AttributeType is never null.
             ContractUtils.RequiresNotNull(attributeType, "attributeType");
+            AttributeType = attributeType;
+            Kind = kind;
+            Operations = operations;
         }
 
         /// <summary>
@@ -192,7 +195,10 @@ namespace BriviNex.EasyOpc.UA.LiveMapping
         internal Type GetAttributeDataType()
         {
             ContractUtils.EnsuresNotNullResult<Type>();
-            return default(Type);
+            // The attribute data of a typed attribute is typed alike; an object attribute has untyped data.
+            return (AttributeType == typeof(object))
+                ? typeof(UAAttributeData)
+                : typeof(Generic.UAAttributeData<>).MakeGenericType(AttributeType);
         }
 
         /// <summary>
@@ -217,6 +223,50 @@ namespace BriviNex.EasyOpc.UA.LiveMapping
             ContractUtils.RequiresNotNull(attributeDataResult, "attributeDataResult");
 
             ContractUtils.RequiresNotNullState(LinkingTarget, Resource1.UADataMapping_SetResult_UAAttributeDataResult_LinkingTarget_Null);
+
+            UAAttributeData attributeData = attributeDataResult.AttributeData;
+            switch (Kind)
+            {
+                case UADataMappingKind.AttributeData:
+                    Type attributeDataType = GetAttributeDataType();
+                    if ((attributeData != null) && !attributeDataType.IsInstanceOfType(attributeData))
+                        attributeData = (UAAttributeData)Activator.CreateInstance(attributeDataType, attributeData.Value,
+                            attributeData.StatusCode, attributeData.SourceTimestamp, attributeData.ServerTimestamp);
+                    LinkingTarget.SetValue(attributeDataType, attributeData);
+                    return;
+                case UADataMappingKind.Value:
+                    if (attributeData != null)
+                        LinkingTarget.SetValue(AttributeType, attributeData.Value);
+                    return;
+                case UADataMappingKind.ServerTimestamp:
+                    if (attributeData != null)
+                        LinkingTarget.SetValue(typeof(DateTime), attributeData.ServerTimestamp);
+                    return;
+                case UADataMappingKind.ServerTimestampLocal:
+                    if (attributeData != null)
+                        LinkingTarget.SetValue(typeof(DateTime), attributeData.ServerTimestampLocal);
+                    return;
+                case UADataMappingKind.SourceTimestamp:
+                    if (attributeData != null)
+                        LinkingTarget.SetValue(typeof(DateTime), attributeData.SourceTimestamp);
+                    return;
+                case UADataMappingKind.SourceTimestampLocal:
+                    if (attributeData != null)
+                        LinkingTarget.SetValue(typeof(DateTime), attributeData.SourceTimestampLocal);
+                    return;
+                case UADataMappingKind.StatusCode:
+                    if (attributeData != null)
+                        LinkingTarget.SetValue(typeof(UAStatusCode), attributeData.StatusCode);
+                    return;
+                case UADataMappingKind.StatusInfo:
+                    LinkingTarget.SetValue(typeof(string), (attributeDataResult.Exception != null)
+                        ? attributeDataResult.Exception.Message
+                        : (attributeData == null) ? "" : attributeData.StatusCode.ToString());
+                    return;
+                default:
+                    SetResult((OperationResult)attributeDataResult);
+                    return;
+            }
         }
 
         /// <summary>
@@ -227,6 +277,26 @@ namespace BriviNex.EasyOpc.UA.LiveMapping
             ContractUtils.RequiresNotNull(operationResult, "operationResult");
 
             ContractUtils.RequiresNotNullState(LinkingTarget, Resource1.UADataMapping_SetResult_OperationResult_LinkingTarget_Null);
+
+            // The outcome of an operation (a write) goes to the mappings of the result kinds; the data kinds keep
+            // their values.
+            Exception exception = operationResult.Exception;
+            switch (Kind)
+            {
+                case UADataMappingKind.Result:
+                    LinkingTarget.SetValue(typeof(OperationResult), operationResult);
+                    break;
+                case UADataMappingKind.ErrorCode:
+                    LinkingTarget.SetValue(typeof(int), operationResult.ErrorCode);
+                    break;
+                case UADataMappingKind.Exception:
+                    LinkingTarget.SetValue(typeof(Exception), exception);
+                    break;
+                case UADataMappingKind.ErrorMessage:
+                case UADataMappingKind.StatusInfo:
+                    LinkingTarget.SetValue(typeof(string), (exception == null) ? "" : exception.Message);
+                    break;
+            }
         }
 
         /// <summary>

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Diagnostics.Contracts;
+using System.Linq;
 
 using BriviNex.BaseLib.Diagnostics.Contracts;
 using JetBrains.Annotations;
@@ -397,6 +398,22 @@ namespace BriviNex.EasyOpc.UA.LiveMapping
             // an ArgumentException.
             System.Diagnostics.Contracts.Contract.Requires<ArgumentException>(eventArgs.Arguments.State is UAClientMapper,
                 "Internal error. UADataMappingSource received a State that is not a UAClientMapper.");
+
+            // The fanout: the change goes to every mapping of this source; a failure of one mapping is reported to the
+            // mapper for this source and does not stop the others.
+            var mapper = (UAClientMapper)eventArgs.Arguments.State;
+            UAAttributeDataResult attributeDataResult = eventArgs;
+            foreach (UAClientDataMapping dataMapping in Mappings.ToList())
+            {
+                try
+                {
+                    dataMapping.SetResult(attributeDataResult);
+                }
+                catch (Exception exception)
+                {
+                    mapper.RaiseUpdateFailure(exception, this);
+                }
+            }
         }
 
         /// <summary>
@@ -434,11 +451,11 @@ namespace BriviNex.EasyOpc.UA.LiveMapping
         {
             get
             {
-                ContractUtils.EnsuresNotNullResult();
+                ContractUtils.EnsuresNotNullResult<IEnumerable<UAClientDataMapping>>();
 
                 // Relies on every mapping of this source being a UAClientDataMapping; any other
                 // mapping type fails when enumerated.
-                return (IEnumerable<UAClientDataMapping>) base.Mappings;
+                return base.Mappings.Cast<UAClientDataMapping>();
             }
         }
 

@@ -91,5 +91,95 @@ namespace BriviNex.EasyOpc.UA.Forms
                 return ResourceManager.GetString("UAEndpointNodePresentation_ProductUriLabel", resourceCulture);
             }
         }
+    
+
+        internal static System.Drawing.Icon network_transmit_receive
+        {
+            get
+            {
+                object obj = ResourceManager.GetObject("network_transmit_receive", resourceCulture);
+                return ((System.Drawing.Icon)(obj));
+            }
+        }
+
+        internal static string UABrowsePointServiceNodePresentation_HostsNodeName
+        {
+            get
+            {
+                return ResourceManager.GetString("UABrowsePointServiceNodePresentation_HostsNodeName", resourceCulture);
+            }
+        }
+
+        internal static string UALiveDataView_ColumnHeaderText_Description
+        {
+            get
+            {
+                return ResourceManager.GetString("UALiveDataView_ColumnHeaderText_Description", resourceCulture);
+            }
+        }
+
+        internal static string UALiveDataView_ColumnHeaderText_DiagnosticsSummary
+        {
+            get
+            {
+                return ResourceManager.GetString("UALiveDataView_ColumnHeaderText_DiagnosticsSummary", resourceCulture);
+            }
+        }
+
+        internal static string UALiveDataView_ColumnHeaderText_ErrorCode
+        {
+            get
+            {
+                return ResourceManager.GetString("UALiveDataView_ColumnHeaderText_ErrorCode", resourceCulture);
+            }
+        }
+
+        internal static string UALiveDataView_ColumnHeaderText_Exception
+        {
+            get
+            {
+                return ResourceManager.GetString("UALiveDataView_ColumnHeaderText_Exception", resourceCulture);
+            }
+        }
+
+        internal static string UALiveDataView_ColumnHeaderText_ServerTimestamp
+        {
+            get
+            {
+                return ResourceManager.GetString("UALiveDataView_ColumnHeaderText_ServerTimestamp", resourceCulture);
+            }
+        }
+
+        internal static string UALiveDataView_ColumnHeaderText_SourceTimestamp
+        {
+            get
+            {
+                return ResourceManager.GetString("UALiveDataView_ColumnHeaderText_SourceTimestamp", resourceCulture);
+            }
+        }
+
+        internal static string UALiveDataView_ColumnHeaderText_StatusCode
+        {
+            get
+            {
+                return ResourceManager.GetString("UALiveDataView_ColumnHeaderText_StatusCode", resourceCulture);
+            }
+        }
+
+        internal static string UALiveDataView_ColumnHeaderText_Value
+        {
+            get
+            {
+                return ResourceManager.GetString("UALiveDataView_ColumnHeaderText_Value", resourceCulture);
+            }
+        }
+
+        internal static string UALiveDataView_SubItemFormat_ErrorCode
+        {
+            get
+            {
+                return ResourceManager.GetString("UALiveDataView_SubItemFormat_ErrorCode", resourceCulture);
+            }
+        }
     }
 }

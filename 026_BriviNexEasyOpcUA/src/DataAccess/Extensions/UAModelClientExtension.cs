@@ -70,7 +70,6 @@ namespace BriviNex.EasyOpc.UA.DataAccess.Extensions
         /// required by the object model, such as <see cref="int"/>, <see cref="double"/>, <see cref="String"/>, <see cref="Array"/>, etc.
         /// </typeparam>
         /// <typeparam name="TAttribute">The CLR type of the specific node attributes that are accessible using this object.
-        /// The type must be derived from <see cref="UANodeAttribute"/>.
         /// </typeparam>
         /// <param name="modelClient"> <see cref="UAModelClient"/> object on which the method is called. </param>
         /// <param name="endpointDescriptor"> On input, specifies the endpoint of the OPC-UA server, using an
@@ -93,7 +92,6 @@ namespace BriviNex.EasyOpc.UA.DataAccess.Extensions
         public static UAAnalogItemNode<TValue, TAttribute> GetAnalogItemNode<TValue, TAttribute>(
             [NotNull] this UAModelClient modelClient, [NotNull] UAEndpointDescriptor endpointDescriptor,
             [NotNull] UANodeDescriptor nodeDescriptor)
-            where TAttribute : UANodeAttribute
         {
             #region Contract
             // Same preconditions as the single-type overload, kept here because callers can reach
@@ -166,7 +164,6 @@ namespace BriviNex.EasyOpc.UA.DataAccess.Extensions
         /// required by the object model, such as <see cref="int"/>, <see cref="double"/>, <see cref="String"/>, <see cref="Array"/>, etc.
         /// </typeparam>
         /// <typeparam name="TAttribute">The CLR type of the specific node attributes that are accessible using this object.
-        /// The type must be derived from <see cref="UANodeAttribute"/>.
         /// </typeparam>
         /// <param name="modelClient"> <see cref="UAModelClient"/> object on which the method is called. </param>
         /// <param name="endpointDescriptor"> On input, specifies the endpoint of the OPC-UA server, using an
@@ -189,7 +186,6 @@ namespace BriviNex.EasyOpc.UA.DataAccess.Extensions
         public static UADataItemNode<TValue, TAttribute> GetDataItemNode<TValue, TAttribute>(
             [NotNull] this UAModelClient modelClient, [NotNull] UAEndpointDescriptor endpointDescriptor,
             [NotNull] UANodeDescriptor nodeDescriptor)
-            where TAttribute : UANodeAttribute
         {
             #region Contract
             // Checked here as well as in the single-type overload, because this method is public
@@ -262,7 +258,6 @@ namespace BriviNex.EasyOpc.UA.DataAccess.Extensions
         /// required by the object model, such as <see cref="int"/>, <see cref="double"/>, <see cref="String"/>, <see cref="Array"/>, etc.
         /// </typeparam>
         /// <typeparam name="TAttribute">The CLR type of the specific node attributes that are accessible using this object.
-        /// The type must be derived from <see cref="UANodeAttribute"/>.
         /// </typeparam>
         /// <param name="modelClient"> <see cref="UAModelClient"/> object on which the method is called. </param>
         /// <param name="endpointDescriptor"> On input, specifies the endpoint of the OPC-UA server, using an
@@ -285,7 +280,6 @@ namespace BriviNex.EasyOpc.UA.DataAccess.Extensions
         public static UADiscreteItemNode<TValue, TAttribute> GetDiscreteItemNode<TValue, TAttribute>(
             [NotNull] this UAModelClient modelClient, [NotNull] UAEndpointDescriptor endpointDescriptor,
             [NotNull] UANodeDescriptor nodeDescriptor)
-            where TAttribute : UANodeAttribute
         {
             #region Contract
             // The same four preconditions apply when a custom attribute type is supplied.
@@ -358,7 +352,6 @@ namespace BriviNex.EasyOpc.UA.DataAccess.Extensions
         /// required by the object model, such as <see cref="int"/>, <see cref="double"/>, <see cref="String"/>, <see cref="Array"/>, etc.
         /// </typeparam>
         /// <typeparam name="TAttribute">The CLR type of the specific node attributes that are accessible using this object.
-        /// The type must be derived from <see cref="UANodeAttribute"/>.
         /// </typeparam>
         /// <param name="modelClient"> <see cref="UAModelClient"/> object on which the method is called. </param>
         /// <param name="endpointDescriptor"> On input, specifies the endpoint of the OPC-UA server, using an
@@ -383,7 +376,6 @@ namespace BriviNex.EasyOpc.UA.DataAccess.Extensions
         public static UAMultiStateDiscreteNode<TValue, TAttribute> GetMultiStateDiscreteNode<TValue, TAttribute>(
             [NotNull] this UAModelClient modelClient, [NotNull] UAEndpointDescriptor endpointDescriptor,
             [NotNull] UANodeDescriptor nodeDescriptor)
-            where TAttribute : UANodeAttribute
         {
             #region Contract
             // Kept in this public overload as well, because callers may supply their own attribute

@@ -58,7 +58,7 @@ namespace BriviNex.EasyOpc.UA.Forms.Browsing
 
 		[SuppressMessage("Microsoft.Usage", "CA2214:DoNotCallOverridableMethodsInConstructors")]
 		public UABrowseInputsOutputs()
-			: this(DefaultCurrentNodeDescriptor)
+			: this(DefaultCurrentNodeDescriptor, new UABrowseNodeDescriptor[0])
 		{
 		}
 

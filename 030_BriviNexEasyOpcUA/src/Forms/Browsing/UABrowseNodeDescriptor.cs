@@ -70,6 +70,13 @@ public class UABrowseNodeDescriptor : BriviNex.EasyOpc.UA.Forms.Browsing._UABrow
 		AttributeId = attributeId;
 	}
 
+	[SuppressMessage("Microsoft.Usage", "CA2214:DoNotCallOverridableMethodsInConstructors", Justification = "There should be no problem with this being a library class.")]
+	public UABrowseNodeDescriptor([NotNull] UABrowseNodeDescriptor browseNodeDescriptor)
+		: this(new UAEndpointDescriptor(browseNodeDescriptor.EndpointDescriptor),
+			new UANodeDescriptor(browseNodeDescriptor.NodeDescriptor), browseNodeDescriptor.AttributeId)
+	{
+	}
+
 	/// <summary>
 	/// Gets the default instance of the class. The instance is equal to the result
 	/// of the default constructor.

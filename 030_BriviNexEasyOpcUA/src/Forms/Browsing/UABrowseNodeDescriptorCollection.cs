@@ -8,6 +8,7 @@ namespace BriviNex.EasyOpc.UA.Forms.Browsing
     using System.Diagnostics.CodeAnalysis;
     using System.Diagnostics.Contracts;
     using System.Runtime.InteropServices;
+    using JetBrains.Annotations;
 
     using BriviNex.BaseLib.Annotations;
     using BriviNex.BaseLib.Testing;

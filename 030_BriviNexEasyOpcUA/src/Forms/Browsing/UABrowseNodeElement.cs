@@ -57,6 +57,11 @@ public class UABrowseNodeElement : BriviNex.EasyOpc.UA.Forms.Browsing._UABrowseN
 		NodeElement = nodeElement;
 	}
 
+	public UABrowseNodeElement([NotNull] UABrowseNodeElement browseNodeElement)
+		: this(browseNodeElement.HostElement, browseNodeElement.ApplicationElement, browseNodeElement.NodeElement)
+	{
+	}
+
 	/// <summary>
 	/// Gets the default instance of the class. The instance is equal to the result
 	/// of the default constructor.

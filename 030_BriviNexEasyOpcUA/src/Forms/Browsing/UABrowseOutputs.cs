@@ -85,7 +85,7 @@ namespace BriviNex.EasyOpc.UA.Forms.Browsing
 		/// default values.
 		/// </summary>
 		public UABrowseOutputs()
-			: this(DefaultCurrentNodeElement)
+			: this(DefaultCurrentNodeElement, new UABrowseNodeElement[0])
 		{
 		}
 

@@ -902,9 +902,9 @@ namespace BriviNex.EasyOpc.UA.Forms.Browsing
                     return (!browseNodeDescriptor.NodeDescriptor.HasBrowsePath);
 
                 case UAElementType.Attribute:
-                    // An attribute ID of Zero counts as unset, so no attribute segment is
+                    // An attribute ID of None counts as unset, so no attribute segment is
                     // produced.
-                    return (browseNodeDescriptor.AttributeId == UAAttributeId.Zero);
+                    return (browseNodeDescriptor.AttributeId == UAAttributeId.None);
             }
             return false;
         }

@@ -13,7 +13,6 @@ using JetBrains.Annotations;
 using BriviNex.BaseLib;
 using BriviNex.BaseLib.Annotations;
 using BriviNex.BaseLib.Browsing;
-using BriviNex.BaseLib.Browsing.Core;
 using BriviNex.BaseLib.Browsing.Extensions;
 using BriviNex.BaseLib.Collections.Generic;
 using BriviNex.BaseLib.Collections.Generic.Extensions;
@@ -23,7 +22,6 @@ using BriviNex.BaseLib.Drawing.Extensions;
 using BriviNex.BaseLib.Forms;
 using BriviNex.BaseLib.Forms.Browsing;
 using BriviNex.BaseLib.Forms.Extensions;
-using BriviNex.BaseLib.Logic;
 using BriviNex.BaseLib.Network;
 using BriviNex.BaseLib.Testing;
 using BriviNex.EasyOpc.UA.AddressSpace;
@@ -688,7 +686,7 @@ namespace BriviNex.EasyOpc.UA.Forms.Browsing
             NodeElements = nodeElements.ToArray();
             // The descriptors are rebuilt from the chosen elements, so showing the dialog again
             // preselects the same nodes.
-            NodeDescriptors = nodeElements.Select(nodeElement => new UANodeDescriptor(nodeElement)).ToArray();
+            NodeDescriptors = nodeElements.Select(nodeElement => new UANodeDescriptor((IUANodeElement)nodeElement)).ToArray();
             return true;
         }
 

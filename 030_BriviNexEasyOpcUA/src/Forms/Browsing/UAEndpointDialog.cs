@@ -91,7 +91,6 @@ namespace BriviNex.EasyOpc.UA.Forms.Browsing
         public string DiscoveryHost
         {
             // Code Contracts
-            [return: NotNull]
             get { return _discoveryHost; }
             set
             {
@@ -111,7 +110,6 @@ namespace BriviNex.EasyOpc.UA.Forms.Browsing
         public UAEndpointDescriptor EndpointDescriptor
         {
             // Code Contracts
-            [return: NotNull]
             get { return _endpointDescriptor; }
             set
             {

@@ -6,7 +6,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using JetBrains.Annotations;
 using BriviNex.BaseLib.Annotations;
-using BriviNex.BaseLib.DesignTime.Serialization;
 using BriviNex.BaseLib.Forms;
 using BriviNex.BaseLib.Testing;
 using BriviNex.EasyOpc.UA.Discovery;
