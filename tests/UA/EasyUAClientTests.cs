@@ -79,5 +79,27 @@ namespace BriviNex.Tests.UA
                 client.UnsubscribeMonitoredItem(handle);
             }
         }
+    
+        [Fact]
+        public void SubscriptionToAnEndpointThatIsNotLoopbackReportsTheFailure()
+        {
+            using (var client = new EasyUAClient())
+            using (var failed = new ManualResetEvent(false))
+            {
+                Exception exception = null;
+                client.MonitoredItemChanged += (sender, e) =>
+                {
+                    if (e.Exception != null && exception == null)
+                    {
+                        exception = e.Exception;
+                        failed.Set();
+                    }
+                };
+                int handle = client.SubscribeMonitoredItem(new EasyUAMonitoredItemArguments(null, "opc.tcp://unreachable.invalid:4840", Demo + "Dynamic.Ramp", 100));
+                Assert.True(failed.WaitOne(TimeSpan.FromSeconds(15)));
+                Assert.IsType<UAException>(exception);
+                client.UnsubscribeMonitoredItem(handle);
+            }
+        }
     }
 }

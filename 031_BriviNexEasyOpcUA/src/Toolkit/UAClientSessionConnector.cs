@@ -10,10 +10,11 @@ namespace BriviNex.EasyOpc.UA.Toolkit
     internal class UAClientSessionConnector : BaseLib.Threading.SessionConnector
     {
         /// <summary>
-        /// A connector that connects and disconnects the given client session.
+        /// A connector that connects and disconnects the given client session; the result of each connect
+        /// becomes the session exception.
         /// </summary>
         public UAClientSessionConnector([JetBrains.Annotations.NotNull] UAClientSessionBase clientSession)
-            : base(clientSession.Connect, clientSession.Disconnect)
+            : base(clientSession.Connect, clientSession.Disconnect, exception => clientSession.SessionException = exception)
         {
         }
 
