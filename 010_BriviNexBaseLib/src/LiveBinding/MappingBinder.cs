@@ -77,8 +77,8 @@ namespace BriviNex.BaseLib.LiveBinding
 			ContractUtils.EnsuresNotNullResult<IEnumerable<TMapping>>();
 
 			// The current mappings of the attached bindings in the groups; a binding without a group is in the
-			// default group. Groups are matched by reference.
-			List<AbstractBindingGroup> groups = bindingGroups.Cast<AbstractBindingGroup>().ToList();
+			// default group, and so is a null group (UABinder's callers pass null for it). Groups are matched by reference.
+			List<AbstractBindingGroup> groups = bindingGroups.Cast<AbstractBindingGroup>().Select(group => group ?? DefaultBindingGroup).ToList();
 			IEnumerable<TMapping> result = Bindings.OfType<MappingBinding>()
 				.Where(binding => groups.Any(group => ReferenceEquals(group, binding.BindingGroup ?? DefaultBindingGroup)))
 				.Select(binding => binding.CurrentMapping)

@@ -79,6 +79,31 @@ namespace BriviNex.EasyOpc.UA.LiveMapping
         }
 
         /// <summary>
+        /// The meta-members of <see cref="UAMappedNode"/> receive the OPC-UA settings of the mapping context; other
+        /// names are left to the base.
+        /// </summary>
+        protected override object GetMetaValue(string metaName, object targetObject, AbstractMappingContext mappingContext,
+            AbstractMapper mapper)
+        {
+            var uaMappingContext = (UAMappingContext)mappingContext;
+            switch (metaName)
+            {
+                case "EndpointDescriptor":
+                    return uaMappingContext.EndpointDescriptor;
+                case "MonitoringParameters":
+                    return uaMappingContext.MonitoringParameters;
+                case "NodeDescriptor":
+                    return uaMappingContext.NodeDescriptor;
+                case "ReadParameters":
+                    return uaMappingContext.ReadParameters;
+                case "SubscriptionParameters":
+                    return uaMappingContext.SubscriptionParameters;
+                default:
+                    return base.GetMetaValue(metaName, targetObject, mappingContext, mapper);
+            }
+        }
+
+        /// <summary>
         /// The type of the node value: given by the member that <see cref="UADataAttribute.ValueTypeProvidedBy"/>
         /// names, else the type of a value mapping's member, or the type argument of typed attribute data.
         /// </summary>
