@@ -349,10 +349,13 @@ namespace BriviNex.EasyOpcUAFormsTestApp
 
             var monitoredItemArray = monitoredItems.ToArray();
             var count = monitoredItemArray.Length;
+            var endpointHost = System.Configuration.ConfigurationManager.AppSettings["EndpointHost"];
             for (var i = 0; i < count; i++)
             {
                 var monitoredItem = monitoredItemArray[i];
                 monitoredItem.State = i;
+                if (!string.IsNullOrEmpty(endpointHost))
+                    monitoredItem.EndpointDescriptor = new UriBuilder(monitoredItem.EndpointDescriptor.UrlString) { Host = endpointHost }.Uri;
             }
             Array.Resize(ref _elementArray, count);
             ElementCount = count;
