@@ -51,6 +51,15 @@ namespace BriviNex.EasyOpc
             get { return BrowsePath == null; }
         }
 
+        /// <summary>
+        /// Determines whether the descriptor identifies the root of the address space (an empty browse path).
+        /// </summary>
+        [Browsable(false)]
+        public bool IsRoot
+        {
+            get { return (BrowsePath != null) && BrowsePath.IsEmpty; }
+        }
+
         /// <inheritdoc/>
         public override bool Equals(object obj)
         {

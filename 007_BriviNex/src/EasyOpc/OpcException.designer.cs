@@ -64,6 +64,27 @@ namespace BriviNex.EasyOpc.OperationModel
         }
 
         /// <summary>
+        /// Initializes a new instance with a message (no error code).
+        /// </summary>
+        /// <param name="message">The message that describes the error.</param>
+        public OpcException([LocalizationRequired(true), NotNull] string message)
+            : base(message)
+        {
+            Contract.Requires<ArgumentNullException>(message != null);
+        }
+
+        /// <summary>
+        /// Initializes a new instance with a message and the exception that caused it (no error code).
+        /// </summary>
+        /// <param name="message">The message that describes the error.</param>
+        /// <param name="innerException">The exception that caused this one.</param>
+        public OpcException([LocalizationRequired(true), NotNull] string message, [CanBeNull] Exception innerException)
+            : base(message, innerException)
+        {
+            Contract.Requires<ArgumentNullException>(message != null);
+        }
+
+        /// <summary>
         /// Creates an instance of the
         /// <see cref="OpcException"/> class with a
         /// specified error message and error code.

@@ -453,5 +453,14 @@ public static class MemberInfoExtensionR
         return System.Linq.Enumerable.FirstOrDefault(memberInfo.GetCustomAttributesOnNearestLevel<T>(inherit));
     }
     #endregion
+
+    /// <summary>
+    ///     Gets a string description of the parameters of this member, without delegate parameters.
+    /// </summary>
+    [NotNull]
+    public static string GetParametersString([NotNull] this MemberInfo memberInfo)
+    {
+        return memberInfo.GetParametersString(false, null, false);
+    }
 } // MemberInfoExtensionR
 } // BriviNex.BaseLib.Extensions

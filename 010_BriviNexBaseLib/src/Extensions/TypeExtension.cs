@@ -77,5 +77,17 @@ namespace BriviNex.BaseLib.Extensions
             value = fieldInfo.GetValue(null);
             return true;
         }
+
+        /// <summary>
+        /// Determines whether the type is the given type or derives from it.
+        /// </summary>
+        public static bool IsSameOrSubclassOf([NotNull] this Type type, [NotNull] Type otherType)
+        {
+            if (type == null)
+                throw new ArgumentNullException(nameof(type));
+            if (otherType == null)
+                throw new ArgumentNullException(nameof(otherType));
+            return (type == otherType) || type.IsSubclassOf(otherType);
+        }
     } // TypeExtension
 }

@@ -460,5 +460,27 @@ public static class TypeExtensionR
 
 	#endregion
 
+	/// <summary>
+	///     Gets a description of the type as a simple text string (empty for a null type), without delegate parameters.
+	/// </summary>
+	[NotNull]
+	public static string TypeToString([CanBeNull] Type type)
+	{
+		return TypeToString(type, String.Empty, false, null);
+	}
+
+	/// <summary>
+	///     Gets the one public member of the type that has the given name, or null if there is none or more than one.
+	/// </summary>
+	[CanBeNull]
+	public static MemberInfo GetSingleMember([NotNull] this Type type, [NotNull] string name)
+	{
+		ContractUtils.RequiresNotNull(type, "type");
+		ContractUtils.RequiresNotNull(name, "name");
+
+		MemberInfo[] members = type.GetMember(name);
+		return (members.Length == 1) ? members[0] : null;
+	}
+
 } // class TypeExtensionR
 } // namespace BriviNex.BaseLib.Extensions

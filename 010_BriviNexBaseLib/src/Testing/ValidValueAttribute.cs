@@ -14,6 +14,13 @@ namespace BriviNex.BaseLib.Testing
             Value = value;
         } // ValidValueAttribute
 
+        /// <summary>
+        /// The member must accept null (its default).
+        /// </summary>
+        public ValidValueAttribute() : this(null)
+        {
+        } // ValidValueAttribute
+
 
         public object Value { get; }
     } // ValidValueAttribute

@@ -36,6 +36,7 @@ namespace BriviNex.BaseLib.Threading
             // A null callback is rejected before it is queued rather than failing later on a pool
             // thread.
             ContractUtils.RequiresNotNull(callback, "callback");
+            QueueUserWorkItem(callback, null);
         }
 
         [SecurityCritical]
@@ -43,6 +44,35 @@ namespace BriviNex.BaseLib.Threading
         {
             // The state may be null; only the callback is required.
             ContractUtils.RequiresNotNull(callback, "callback");
+            var workItem = new WorkItem(callback, state, ExecutionContext.Capture());
+            lock (_workItems)
+            {
+                _workItems.Enqueue(workItem);
+                // One pool delegate at a time runs the queue, so the items run one after another in order.
+                if (_delegateQueuedOrRunning)
+                    return;
+                _delegateQueuedOrRunning = true;
+            }
+            ThreadPool.UnsafeQueueUserWorkItem(ProcessQueuedItems, null);
+        }
+
+        [SecurityCritical]
+        private void ProcessQueuedItems([CanBeNull] object ignored)
+        {
+            while (true)
+            {
+                WorkItem workItem;
+                lock (_workItems)
+                {
+                    if (_workItems.Count == 0)
+                    {
+                        _delegateQueuedOrRunning = false;
+                        return;
+                    }
+                    workItem = _workItems.Dequeue();
+                }
+                workItem.Execute();
+            }
         }
 
 

@@ -28,6 +28,9 @@ namespace BriviNex.BaseLib.Threading
         public WorkItem([NotNull] WaitCallback callback, [CanBeNull] object state, [CanBeNull] ExecutionContext context)
         {
             ContractUtils.RequiresNotNull(callback, "callback");
+            Callback = callback;
+            State = state;
+            Context = context;
         }
 
         [NotNull, InvalidValue(exceptionType: typeof (ArgumentNullException))]

@@ -353,7 +353,7 @@ namespace BriviNex.BaseLib.Forms.Browsing
                 treeNode.Nodes.Add(NewTreeNode(branch));
             }
             treeNode.Nodes.AddRange(added.ToArray());
-            if (Kind == BrowseControlKinds.Item)
+            if (Kind == BrowseControlKinds.Item || Options.ShowTreeWithLeaves)
                 foreach (var leaf in Browse(info, false))
                     treeNode.Nodes.Add(NewTreeNode(leaf));
         } // LoadChildren

@@ -99,6 +99,7 @@ namespace BriviNex.BaseLib.Forms.Browsing
     public class BrowseNodesControlOptions
     {
         public bool ShowTreeWithBranches { get; set; } = true;
+        public bool ShowTreeWithLeaves { get; set; }
         public bool ShowListWithBranches { get; set; }
         public bool ShowListWithLeaves { get; set; } = true;
         public bool ShowSelectedNodesList { get; set; }

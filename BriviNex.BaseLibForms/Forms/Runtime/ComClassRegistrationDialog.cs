@@ -60,7 +60,8 @@ namespace BriviNex.BaseLib.Forms.Runtime
         {
             var form = ComClassRegistrationForm;
             form.ReadOnly = ReadOnly;
-            form.ComClassRegistration = new ComClassRegistration(ComClassRegistration);
+            // The copy keeps the registration's own type (a derived registration has a copy constructor too).
+            form.ComClassRegistration = (ComClassRegistration)Activator.CreateInstance(ComClassRegistration.GetType(), ComClassRegistration);
             if (form.ShowDialog(FormsUtilities.WindowFromHandle(hwndOwner)) != DialogResult.OK)
                 return false;
             if (!ReadOnly)

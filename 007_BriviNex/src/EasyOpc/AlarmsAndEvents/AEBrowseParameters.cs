@@ -19,6 +19,9 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents
         [NotNull]
         private string _nameFilter = "";
 
+        [NotNull]
+        private string _vendorFilter = "";
+
         /// <summary>Default constructor: areas and sources.</summary>
         public AEBrowseParameters()
             : this(AEBrowseFilter.All)
@@ -55,11 +58,21 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents
             set { if (value == null) throw new ArgumentNullException("value"); _nameFilter = value; }
         }
 
+        /// <summary>A vendor-specific filter.</summary>
+        [NotNull]
+        [Description("A vendor-specific filter.")]
+        public string VendorFilter
+        {
+            get { return _vendorFilter; }
+            set { if (value == null) throw new ArgumentNullException("value"); _vendorFilter = value; }
+        }
+
         /// <inheritdoc/>
         public override bool Equals(object obj)
         {
             var other = obj as AEBrowseParameters;
-            return (other != null) && (other.BrowseFilter == BrowseFilter) && (other.NameFilter == NameFilter);
+            return (other != null) && (other.BrowseFilter == BrowseFilter) && (other.NameFilter == NameFilter) &&
+                (other.VendorFilter == VendorFilter);
         }
 
         /// <inheritdoc/>

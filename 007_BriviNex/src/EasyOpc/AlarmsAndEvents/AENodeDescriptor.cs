@@ -4,6 +4,9 @@ using System.Runtime.InteropServices;
 
 using JetBrains.Annotations;
 
+using BriviNex.BaseLib.Browsing;
+using BriviNex.EasyOpc.AlarmsAndEvents.AddressSpace;
+
 namespace BriviNex.EasyOpc.AlarmsAndEvents
 {
     /// <summary>
@@ -30,11 +33,43 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents
             QualifiedName = qualifiedName;
         }
 
+        /// <summary>Constructor from a node element: the descriptor of the node it describes.</summary>
+        public AENodeDescriptor([NotNull] AENodeElement nodeElement)
+            : this(nodeElement.NodeDescriptor)
+        {
+        }
+
         /// <summary>Copy constructor.</summary>
         public AENodeDescriptor([NotNull] AENodeDescriptor nodeDescriptor)
             : base(nodeDescriptor)
         {
             _qualifiedName = nodeDescriptor.QualifiedName;
+        }
+
+        /// <summary>A descriptor of the root of the server's area space.</summary>
+        [NotNull]
+        public static AENodeDescriptor Root
+        {
+            get { return new AENodeDescriptor("") { BrowsePath = BrowsePath.Root }; }
+        }
+
+        /// <summary>Creates a descriptor of the area or source with the given fully qualified name.</summary>
+        [NotNull]
+        public static AENodeDescriptor FromQualifiedName([NotNull] string qualifiedName)
+        {
+            return new AENodeDescriptor(qualifiedName);
+        }
+
+        /// <summary>
+        /// Determines whether the two descriptors identify the same node: by qualified name when both have one, else by
+        /// browse path when both have one, else by all members.
+        /// </summary>
+        public bool Match([CanBeNull] AENodeDescriptor other)
+        {
+            if (ReferenceEquals(other, null)) return false;
+            if ((QualifiedName.Length != 0) && (other.QualifiedName.Length != 0)) return QualifiedName == other.QualifiedName;
+            if ((BrowsePath != null) && (other.BrowsePath != null)) return BrowsePath == other.BrowsePath;
+            return Equals(other);
         }
 
         /// <summary>Converts a qualified name to a node descriptor.</summary>

@@ -194,6 +194,14 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents
             Isolated = false;
         }
 
+        /// <summary>
+        /// Determines whether the licence grants the option of the given name.
+        /// </summary>
+        public bool IsOptionAllowed([NotNull] string optionName)
+        {
+            return EasyOpcCapabilities.Current.IsOptionAllowed(optionName);
+        }
+
         #endregion
 
         #region IEasyAEClient

@@ -57,6 +57,15 @@ namespace BriviNex.EasyOpc.DataAccess
         }
 
         /// <summary>
+        /// Constructor that accepts a node, the data type to request and an access path.
+        /// </summary>
+        public DAItemDescriptor([NotNull] DANodeDescriptor nodeDescriptor, VarType requestedDataType, [NotNull] string accessPath)
+            : this(nodeDescriptor, requestedDataType)
+        {
+            AccessPath = accessPath;
+        }
+
+        /// <summary>
         /// Constructor that accepts a node (copy constructor when it is an item descriptor).
         /// </summary>
         public DAItemDescriptor([NotNull] DANodeDescriptor nodeDescriptor)
@@ -65,6 +74,13 @@ namespace BriviNex.EasyOpc.DataAccess
             var itemDescriptor = nodeDescriptor as DAItemDescriptor;
             RequestedDataType = (itemDescriptor == null) ? new VarType() : itemDescriptor.RequestedDataType;
             if (itemDescriptor != null) _accessPath = itemDescriptor.AccessPath;
+        }
+
+        /// <summary>A descriptor that identifies no item.</summary>
+        [NotNull]
+        public static new DAItemDescriptor Null
+        {
+            get { return new DAItemDescriptor(); }
         }
 
         /// <summary>

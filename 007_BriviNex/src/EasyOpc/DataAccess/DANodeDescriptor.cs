@@ -58,6 +58,32 @@ namespace BriviNex.EasyOpc.DataAccess
             _nodePath = nodeDescriptor.NodePath;
         }
 
+        /// <summary>A descriptor that identifies no node.</summary>
+        [NotNull]
+        public static DANodeDescriptor Null
+        {
+            get { return new DANodeDescriptor(); }
+        }
+
+        /// <summary>A descriptor of the root of the server's address space.</summary>
+        [NotNull]
+        public static DANodeDescriptor Root
+        {
+            get { return new DANodeDescriptor("", BrowsePath.Root); }
+        }
+
+        /// <summary>
+        /// Determines whether the two descriptors identify the same node: by item ID when both have one, else by
+        /// browse path when both have one, else by all members.
+        /// </summary>
+        public bool Match([CanBeNull] DANodeDescriptor other)
+        {
+            if (ReferenceEquals(other, null)) return false;
+            if ((ItemId.Length != 0) && (other.ItemId.Length != 0)) return ItemId == other.ItemId;
+            if ((BrowsePath != null) && (other.BrowsePath != null)) return BrowsePath == other.BrowsePath;
+            return Equals(other);
+        }
+
         /// <summary>
         /// Converts an item ID to a node descriptor.
         /// </summary>

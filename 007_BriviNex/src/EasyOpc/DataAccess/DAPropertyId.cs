@@ -120,6 +120,16 @@ namespace BriviNex.EasyOpc.DataAccess
                 : _numericalValue.ToString(CultureInfo.InvariantCulture);
         }
 
+        /// <summary>
+        /// Returns the name of the given property ID (see <see cref="GetName(Guid)"/>).
+        /// </summary>
+        [NotNull]
+        public static string GetName([NotNull] DAPropertyId propertyId)
+        {
+            if (propertyId == null) throw new ArgumentNullException(nameof(propertyId));
+            return propertyId.GetName(Guid.Empty);
+        }
+
         /// <inheritdoc/>
         public override bool Equals(object obj)
         {

@@ -68,6 +68,18 @@ namespace BriviNex.EasyOpc.DataAccess
             return result.Value;
         }
 
+        /// <summary>Gets the value of an OPC property of a node, given by a property descriptor.</summary>
+        [CanBeNull]
+        public static object GetPropertyValue([NotNull] this IEasyDAClient easyDAClient, [NotNull] ServerDescriptor serverDescriptor,
+            [NotNull] DANodeDescriptor nodeDescriptor, [NotNull] DAPropertyDescriptor propertyDescriptor)
+        {
+            if (easyDAClient == null) throw new ArgumentNullException("easyDAClient");
+            ValueResult result = easyDAClient.GetMultiplePropertyValues(
+                new[] { new DAPropertyArguments(serverDescriptor, nodeDescriptor, propertyDescriptor, null) })[0];
+            ThrowIfFailed(result);
+            return result.Value;
+        }
+
         /// <summary>Gets the values of multiple OPC properties of a node.</summary>
         [NotNull]
         public static ValueResult[] GetMultiplePropertyValues([NotNull] this IEasyDAClient easyDAClient,

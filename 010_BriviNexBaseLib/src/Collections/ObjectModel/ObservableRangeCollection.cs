@@ -25,5 +25,14 @@ namespace BriviNex.BaseLib.Collections.ObjectModel
             : base(collection)
         {
         }
+
+        /// <summary>
+        /// Adds the elements of the given sequence to the end of the collection.
+        /// </summary>
+        public void AddRange([NotNull] IEnumerable<T> collection)
+        {
+            foreach (T item in collection)
+                Add(item);
+        }
     } // ObservableRangeCollection
 }

@@ -1,6 +1,7 @@
 #region Using directives
 
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
@@ -114,6 +115,21 @@ namespace BriviNex.BaseLib.ComponentModel.Extensions
 			// type.
 			var method = extenderProvider.GetType().GetMethod(name, new Type[] { receiverType, getMethod.ReturnType });
 			return method!;
+		}
+
+		/// <summary>
+		/// Gets the names of the extender properties the provider can provide to the extendee.
+		/// </summary>
+		///
+		[NotNull]
+		public static IEnumerable<string> GetExtendedPropertyNames([NotNull] this IExtenderProvider extenderProvider, [NotNull] object extendee)
+		{
+			ContractUtils.RequiresNotNull(extenderProvider, nameof(extenderProvider));
+			ContractUtils.RequiresNotNull(extendee, nameof(extendee));
+
+			return from ProvidePropertyAttribute attribute in extenderProvider.GetType().GetCustomAttributes(typeof(ProvidePropertyAttribute), true)
+				   where attribute.CanProvideTo(extendee.GetType())
+				   select attribute.PropertyName;
 		}
 
 		/// <summary>

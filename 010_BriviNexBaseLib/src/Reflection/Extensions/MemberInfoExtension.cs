@@ -59,5 +59,20 @@ namespace BriviNex.BaseLib.Reflection.Extensions
             throw new ArgumentException(string.Format(System.Globalization.CultureInfo.CurrentCulture,
                 "The member '{0}' is neither a field nor a property.", memberInfo.Name), "memberInfo");
         }
+
+        /// <summary>
+        /// Gets the type of data the method gets (its return type) or, for a method returning nothing, sets (its last
+        /// parameter's type); <c>void</c> for a method with neither.
+        /// </summary>
+        [NotNull]
+        public static Type GetDataType([NotNull] this MethodInfo methodInfo)
+        {
+            if (methodInfo == null)
+                throw new ArgumentNullException("methodInfo");
+            if (methodInfo.ReturnType != typeof(void))
+                return methodInfo.ReturnType;
+            ParameterInfo[] parameters = methodInfo.GetParameters();
+            return (parameters.Length == 0) ? typeof(void) : parameters[parameters.Length - 1].ParameterType;
+        }
     } // MemberInfoExtension
 }

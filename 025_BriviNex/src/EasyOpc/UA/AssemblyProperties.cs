@@ -5,7 +5,6 @@ using System.Diagnostics.CodeAnalysis;
 using JetBrains.Annotations;
 
 using BriviNex.BaseLib;
-using BriviNex.EasyOpc.UA.Internal;
 
 namespace BriviNex.EasyOpc.UA
 {

@@ -1,9 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 
 using JetBrains.Annotations;
+using BriviNex.BaseLib.Browsing;
 
 using BriviNex.BaseLib.ComInterop;
 
@@ -36,8 +39,53 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.AddressSpace
         /// <summary>Determines whether the node has children (areas may have).</summary>
         public bool HasChildren { get; set; }
 
+        /// <summary>The browse path of the node, when known.</summary>
+        [CanBeNull] public BrowsePath BrowsePath { get; set; }
+
+        /// <summary>Whether the element is the root of the server's area space (an empty browse path).</summary>
+        public bool IsRoot { get { return (BrowsePath != null) && BrowsePath.IsEmpty; } }
+
+        /// <summary>The element of the root of the area space.</summary>
+        [NotNull]
+        public static AENodeElement Root
+        {
+            get { return new AENodeElement { IsArea = true, HasChildren = true, BrowsePath = BrowsePath.Root }; }
+        }
+
         /// <summary>A descriptor that identifies this node.</summary>
-        [NotNull] public AENodeDescriptor NodeDescriptor { get { return new AENodeDescriptor(QualifiedName); } }
+        [NotNull] public AENodeDescriptor NodeDescriptor { get { return new AENodeDescriptor(QualifiedName) { BrowsePath = BrowsePath }; } }
+
+        /// <summary>
+        /// Makes the elements along a browse path, one per browse name: areas, and the last one a source. Each element
+        /// carries the browse path up to and including its own name.
+        /// </summary>
+        [NotNull]
+        public static IEnumerable<AENodeElement> MakePathElements([NotNull] IEnumerable<string> browseNames)
+        {
+            if (browseNames == null) throw new ArgumentNullException("browseNames");
+            string[] names = browseNames.ToArray();
+            for (int i = 0; i < names.Length; i++)
+            {
+                bool isLast = (i == names.Length - 1);
+                yield return new AENodeElement
+                {
+                    Name = names[i],
+                    BrowsePath = new BrowsePath(names.Take(i + 1)),
+                    HasChildren = !isLast,
+                    IsArea = !isLast,
+                    IsSource = isLast,
+                };
+            }
+        }
+
+        /// <summary>
+        /// Converts a node element to the descriptor of the node it describes.
+        /// </summary>
+        [CanBeNull]
+        public static explicit operator AENodeDescriptor([CanBeNull] AENodeElement nodeElement)
+        {
+            return (nodeElement == null) ? null : nodeElement.NodeDescriptor;
+        }
 
         /// <inheritdoc/>
         public override string ToString() { return Name; }
@@ -112,6 +160,15 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.AddressSpace
         {
             get { return _subconditionElements; }
             set { if (value == null) throw new ArgumentNullException("value"); _subconditionElements = value; }
+        }
+
+        /// <summary>
+        /// The names of the subconditions of the condition.
+        /// </summary>
+        [NotNull]
+        public string[] SubconditionNames
+        {
+            get { return _subconditionElements.Select(element => element.Name).ToArray(); }
         }
 
         /// <inheritdoc/>

@@ -1,10 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 
 using JetBrains.Annotations;
 
+using BriviNex.BaseLib.Browsing;
 using BriviNex.BaseLib.ComInterop;
 
 namespace BriviNex.EasyOpc.DataAccess.AddressSpace
@@ -50,11 +53,45 @@ namespace BriviNex.EasyOpc.DataAccess.AddressSpace
         /// <summary>The access rights of the item.</summary>
         public DAAccessRights AccessRights { get; set; }
 
+        /// <summary>Whether the element is a hint (an item ID the server suggests, not a browsed node).</summary>
+        public bool IsHint { get; set; }
+
+        /// <summary>The browse path of the node, when known.</summary>
+        [CanBeNull]
+        public BrowsePath BrowsePath { get; set; }
+
+        /// <summary>Whether the element is the root of the server's address space (an empty browse path).</summary>
+        public bool IsRoot { get { return (BrowsePath != null) && BrowsePath.IsEmpty; } }
+
         /// <summary>A descriptor that identifies this node.</summary>
         [NotNull]
         public DANodeDescriptor NodeDescriptor
         {
-            get { return new DANodeDescriptor(ItemId); }
+            get { return new DANodeDescriptor(ItemId, BrowsePath); }
+        }
+
+        /// <summary>
+        /// Makes the elements along a browse path, one per browse name: branches, and the last one a leaf (item). Each
+        /// element carries the browse path up to and including its own name.
+        /// </summary>
+        [NotNull]
+        public static IEnumerable<DANodeElement> MakePathElements([NotNull] IEnumerable<string> browseNames)
+        {
+            if (browseNames == null) throw new ArgumentNullException("browseNames");
+            string[] names = browseNames.ToArray();
+            for (int i = 0; i < names.Length; i++)
+            {
+                bool isLast = (i == names.Length - 1);
+                yield return new DANodeElement
+                {
+                    Name = names[i],
+                    BrowsePath = new BrowsePath(names.Take(i + 1)),
+                    HasChildren = !isLast,
+                    IsBranch = !isLast,
+                    IsLeaf = isLast,
+                    IsItem = isLast,
+                };
+            }
         }
 
         /// <summary>Converts a node element to a node descriptor.</summary>

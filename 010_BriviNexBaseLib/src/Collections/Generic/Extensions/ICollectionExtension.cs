@@ -39,5 +39,14 @@ namespace BriviNex.BaseLib.Collections.Generic.Extensions
             if (!collection.Remove(item))
                 throw new ArgumentException("The item is not present in the collection.", nameof(item));
         }
+
+        /// <summary>
+        /// Removes all elements of the sequence from the collection.
+        /// </summary>
+        public static void RemoveRange<T>([NotNull] this ICollection<T> collection, [NotNull] IEnumerable<T> items)
+        {
+            foreach (T item in new List<T>(items))
+                collection.Remove(item);
+        }
     } // ICollectionExtension
 }

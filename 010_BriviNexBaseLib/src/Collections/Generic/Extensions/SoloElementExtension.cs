@@ -28,5 +28,21 @@ namespace BriviNex.BaseLib.Collections.Generic.Extensions
                 return enumerator.MoveNext() ? default(T) : result;
             }
         }
+
+        /// <summary>
+        /// Returns the only element of the sequence, or the given value when it has none or more than one.
+        /// </summary>
+        public static T SoloElementOrValue<T>([NotNull] this IEnumerable<T> source, T value)
+        {
+            if (source == null)
+                throw new ArgumentNullException("source");
+            using (IEnumerator<T> enumerator = source.GetEnumerator())
+            {
+                if (!enumerator.MoveNext())
+                    return value;
+                T result = enumerator.Current;
+                return enumerator.MoveNext() ? value : result;
+            }
+        }
     } // SoloElementExtension
 }

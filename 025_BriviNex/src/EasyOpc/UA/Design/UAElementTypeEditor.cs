@@ -13,7 +13,6 @@ using BriviNex.BaseLib;
 using BriviNex.BaseLib.Drawing.Utilities;
 using BriviNex.BaseLib.Testing;
 using BriviNex.EasyOpc.UA.Forms.Browsing;
-using BriviNex.EasyOpc.UA.Internal;
 
 namespace BriviNex.EasyOpc.UA.Design
 {
@@ -107,7 +106,7 @@ namespace BriviNex.EasyOpc.UA.Design
                 case UAElementType.Host:
                     image = BitmapUtilities.FromIcon((Icon)EasyOpcUAFormsResourceManager.GetObject("Host")!);
                     break;
-                case UAElementType.Service:
+                case UAElementType.Endpoint:
                     image = BitmapUtilities.FromIcon((Icon)BaseLibFormsResourceManager.GetObject("Wheel_turquoise")!);
                     break;
                 case UAElementType.Node:

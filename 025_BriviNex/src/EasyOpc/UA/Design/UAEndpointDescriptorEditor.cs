@@ -10,7 +10,6 @@ using JetBrains.Annotations;
 using BriviNex.BaseLib.Forms;
 using BriviNex.BaseLib.Testing;
 using BriviNex.EasyOpc.UA.Forms.Browsing;
-using BriviNex.EasyOpc.UA.Internal;
 using BriviNex.BaseLib;
 
 namespace BriviNex.EasyOpc.UA.Design

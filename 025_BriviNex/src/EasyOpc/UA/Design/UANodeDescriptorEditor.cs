@@ -13,7 +13,6 @@ using BriviNex.BaseLib.Design;
 using BriviNex.BaseLib.Forms;
 using BriviNex.BaseLib.Testing;
 using BriviNex.EasyOpc.UA.Forms.Browsing;
-using BriviNex.EasyOpc.UA.Internal;
 
 namespace BriviNex.EasyOpc.UA.Design
 {
