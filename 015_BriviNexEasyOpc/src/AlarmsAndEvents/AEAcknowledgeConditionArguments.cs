@@ -7,6 +7,7 @@ using System.Security.Permissions;
 using JetBrains.Annotations;
 
 using BriviNex.BaseLib;
+using BriviNex.BaseLib.OperationModel;
 using BriviNex.BaseLib.Runtime.Serialization.Extensions;
 
 
@@ -185,14 +186,14 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents
 			[NotNull] string comment
 			)
 			: this(
-				new ServerDescriptor(machineName, serverClass, OpcSpecification.Classic),
+				new ServerDescriptor(machineName, serverClass),
 				AENodeDescriptor.FromQualifiedName(qualifiedSourceName),
 				conditionName,
 				activeTime,
 				cookie, acknowledgerId, comment)
 		{
-			// Both descriptors are built in the chained argument list, and the server always uses
-			// OpcSpecification.Classic. A null machineName, serverClass or qualifiedSourceName
+			// Both descriptors are built in the chained argument list, and the server is always an
+			// OPC Classic one (machine name and server class). A null machineName, serverClass or qualifiedSourceName
 			// therefore reaches ServerDescriptor or AENodeDescriptor.FromQualifiedName before
 			// these checks run.
 			if (machineName == null) throw new ArgumentNullException("machineName");

@@ -4,6 +4,7 @@ using JetBrains.Annotations;
 using BriviNex.BaseLib;
 using BriviNex.BaseLib.Algorithms;
 using BriviNex.BaseLib.Testing;
+using BriviNex.BaseLib.ComponentModel;
 using BriviNex.EasyOpc.AlarmsAndEvents.Engine;
 // ReSharper disable ConditionIsAlwaysTrueOrFalse
 
@@ -42,6 +43,17 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents
         {
             // Contract
             // ReSharper disable once InvokeAsExtensionMethod
+            Code.Requires<ArgumentNullException>(differentiator != null, "differentiator", @"value != null");
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the EasyAEClientSelector class for the specified differentiator and isolation.
+        /// </summary>
+        /// <param name="differentiator">Differentiator.</param>
+        /// <param name="isolated">Whether the client instance is isolated.</param>
+        public EasyAEClientSelector([NotNull] string differentiator, bool isolated)
+            : base(EasyAEInstanceParameters.Default, isolated, differentiator, EasyAEAdaptableParameters.Default)
+        {
             Code.Requires<ArgumentNullException>(differentiator != null, "differentiator", @"value != null");
         }
 

@@ -7,6 +7,7 @@ using System.Security.Permissions;
 using JetBrains.Annotations;
 
 using BriviNex.BaseLib;
+using BriviNex.BaseLib.OperationModel;
 using BriviNex.BaseLib.Runtime.Serialization.Extensions;
 using BriviNex.BaseLib.Testing;
 
@@ -31,6 +32,16 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents
         /// </summary>
         public AEEventsSubscriptionArguments()
             : this(new ServerDescriptor(), new AESubscriptionParameters(), true, null)
+        {
+        }
+
+        /// <summary>
+        /// Copy constructor.
+        /// </summary>
+        /// <param name="eventsSubscriptionArguments">The object whose values are copied.</param>
+        public AEEventsSubscriptionArguments([NotNull] AEEventsSubscriptionArguments eventsSubscriptionArguments)
+            : this(eventsSubscriptionArguments.ServerDescriptor, eventsSubscriptionArguments.SubscriptionParameters,
+                eventsSubscriptionArguments.RefreshWhenActive, eventsSubscriptionArguments.State)
         {
         }
 
@@ -87,8 +98,8 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents
         /// <param name="returnedAttributesByCategory">List of event attributes returned from the OPC Server.
         /// Must not be null.</param>
         /// <param name="active">Determines whether the subscription will be initially Active.</param>
-		/// <param name="enabled">Determines whether the subscription is initially enabled,
-		/// i.e. whether the event handler will be called when the notifications arrive.</param>
+		/// <param name="refreshWhenActive">Determines whether a refresh is requested when the subscription becomes
+		/// active.</param>
         public AEEventsSubscriptionArguments(
             [NotNull] string machineName,
             [NotNull] string serverClass,
@@ -97,14 +108,14 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents
             [NotNull] AESubscriptionFilter filter,
             [NotNull] AEAttributeSetDictionary returnedAttributesByCategory,
             bool active,
-			bool enabled
+			bool refreshWhenActive
             )
-            : this(new ServerDescriptor(machineName, serverClass, OpcSpecification.Classic),
-                    new AESubscriptionParameters(notificationRate, filter, returnedAttributesByCategory, active, enabled), 
-                    true, state)
+            : this(new ServerDescriptor(machineName, serverClass),
+                    new AESubscriptionParameters(active, notificationRate, filter, returnedAttributesByCategory), 
+                    refreshWhenActive, state)
         {
-            // These checks run only after the chained constructor has finished. ServerDescriptor,
-            // always using OpcSpecification.Classic, and AESubscriptionParameters are both built
+            // These checks run only after the chained constructor has finished. ServerDescriptor
+            // (an OPC Classic machine name and server class) and AESubscriptionParameters are both built
             // from the unchecked arguments in the chain, so any exception they raise comes before
             // these checks.
             if (machineName == null) throw new ArgumentNullException("machineName");
@@ -149,7 +160,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents
             )
             : this(machineName, serverClass, notificationRate, state, filter, returnedAttributesByCategory, active, true)
         {
-            // This overload chains with enabled = true, and the constructor it calls repeats these
+            // This overload chains with refreshWhenActive = true, and the constructor it calls repeats these
             // checks before this body runs.
             if (machineName == null) throw new ArgumentNullException("machineName");
             if (serverClass == null) throw new ArgumentNullException("serverClass");
@@ -188,8 +199,8 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents
             )
             : this(machineName, serverClass, notificationRate, state, filter, returnedAttributesByCategory, true)
         {
-            // This overload chains with active = true, and that overload in turn passes enabled =
-            // true.
+            // This overload chains with active = true, and that overload in turn passes
+            // refreshWhenActive = true.
             if (machineName == null) throw new ArgumentNullException("machineName");
             if (serverClass == null) throw new ArgumentNullException("serverClass");
             if (!AEUtilities.IsValidNotificationRate(notificationRate))
@@ -215,7 +226,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents
             [NotNull] string machineName,
             [NotNull] string serverClass,
             int notificationRate)
-            : this(machineName, serverClass, notificationRate, null)
+            : this(machineName, serverClass, notificationRate, null, AESubscriptionParameters.DefaultFilter, new AEAttributeSetDictionary())
         {
             // These checks run after the chained constructor, which receives a null state.
             if (machineName == null) throw new ArgumentNullException("machineName");

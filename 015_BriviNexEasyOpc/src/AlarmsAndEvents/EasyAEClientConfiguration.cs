@@ -4,6 +4,8 @@ using System.Diagnostics.CodeAnalysis;
 using System.Diagnostics.Contracts;
 using System.Drawing;
 using JetBrains.Annotations;
+using BriviNex.EasyOpc.AlarmsAndEvents.Engine;
+using BriviNex.EasyOpc.Engine;
 
 namespace BriviNex.EasyOpc.AlarmsAndEvents
 {

@@ -8,8 +8,6 @@ using JetBrains.Annotations;
 using Microsoft.Contracts;
 
 using BriviNex.BaseLib.Utilities;
-using BriviNex.EasyOpc.AlarmsAndEvents.ComponentModel;
-using BriviNex.EasyOpc.ComponentModel;
 
 #pragma warning disable 1591 // warning CS1591: Missing XML comment for publicly visible type or member 'Type_or_Member'
 namespace BriviNex.EasyOpc.AlarmsAndEvents
@@ -67,6 +65,20 @@ public class EasyAEEventsSubscriptionArguments : AEEventsSubscriptionArguments
         ServerDescriptor = serverDescriptor;
         SubscriptionParameters = subscriptionParameters;
         RefreshWhenActive = refreshWhenActive;
+    }
+
+    /// <summary>
+    /// Creates arguments for an OPC Classic server given by machine name and server class.
+    /// </summary>
+    public EasyAEEventsSubscriptionArguments(
+        [NotNull] string machineName, [NotNull] string serverClass, int notificationRate,
+        [CanBeNull] EventHandler<EasyAENotificationEventArgs> callback, [CanBeNull] object state,
+        [NotNull] AESubscriptionFilter filter, [NotNull] AEAttributeSetDictionary returnedAttributesByCategory, bool active,
+        bool refreshWhenActive)
+        : this(new ServerDescriptor(machineName, serverClass),
+            new AESubscriptionParameters(active, notificationRate, filter, returnedAttributesByCategory),
+            refreshWhenActive, callback, state)
+    {
     }
 
     public EasyAEEventsSubscriptionArguments(

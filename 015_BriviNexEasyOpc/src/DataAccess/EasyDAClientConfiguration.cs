@@ -3,6 +3,8 @@ using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Diagnostics.Contracts;
 using JetBrains.Annotations;
+using BriviNex.EasyOpc.DataAccess.Engine;
+using BriviNex.EasyOpc.Engine;
 
 namespace BriviNex.EasyOpc.DataAccess
 {

@@ -36,6 +36,17 @@ namespace BriviNex.EasyOpc.DataAccess
         }
 
         /// <summary>
+        /// Constructor
+        /// </summary>
+        /// <param name="differentiator">Differentiator value to use.</param>
+        /// <param name="isolated">Whether the client instance is isolated.</param>
+        public EasyDAClientSelector([NotNull] string differentiator, bool isolated)
+            : base(EasyDAInstanceParameters.Default, isolated, differentiator, EasyDAAdaptableParameters.Default)
+        {
+            Contract.Requires<ArgumentNullException>(differentiator != null);
+        }
+
+        /// <summary>
         /// Default.
         /// </summary>
         [NotNull]

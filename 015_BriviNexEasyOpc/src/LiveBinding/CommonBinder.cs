@@ -12,10 +12,6 @@ using JetBrains.Annotations;
 using BriviNex.BaseLib.LiveBinding;
 using BriviNex.BaseLib;
 using BriviNex.BaseLib.Testing;
-using BriviNex.BaseLibExtensions;
-using BriviNex.EasyOpc.OpcDa.LiveBinding;
-using BriviNex.EasyOpc.OpcRelated.DataAccess;
-using BriviNex.EasyOpc.OpcDaAe.LiveBinding;
 
 #endregion
 

@@ -91,7 +91,7 @@ namespace BriviNex.EasyOpc.SwtbExtenderReplacement
         /// <returns>
         /// The <see cref="ITagVTQ"/> containing the value of the specified tag.
         /// </returns>
-        [return: JetBrains.Annotations.NotNull]
+        [JetBrains.Annotations.NotNull]
         ITagVTQ Read([JetBrains.Annotations.NotNull] string pc, [JetBrains.Annotations.NotNull] string opc, [JetBrains.Annotations.NotNull] string itemId, Common.DataLocation location, int secondsTimeout);
 
         /// <summary>
@@ -101,7 +101,7 @@ namespace BriviNex.EasyOpc.SwtbExtenderReplacement
         /// <param name="opc">Specifies the name of the requested OPC Server.</param>
         /// <param name="itemId">The item identifier to read from.</param>
         /// <param name="location">Specifies where the input data should be taken from.</param>
-        [return: JetBrains.Annotations.NotNull]
+        [JetBrains.Annotations.NotNull]
         ITagVTQ Read([JetBrains.Annotations.NotNull] string pc, [JetBrains.Annotations.NotNull] string opc, [JetBrains.Annotations.NotNull] string itemId, Common.DataLocation location);
 
         /// <summary>
@@ -110,7 +110,7 @@ namespace BriviNex.EasyOpc.SwtbExtenderReplacement
         /// <param name="pc">Specifies the name of the computer - see "Remarks" for details.</param>
         /// <param name="opc">Specifies the name of the requested OPC Server.</param>
         /// <param name="itemId">The item identifier to read from.</param>
-        [return: JetBrains.Annotations.NotNull]
+        [JetBrains.Annotations.NotNull]
         ITagVTQ Read([JetBrains.Annotations.NotNull] string pc, [JetBrains.Annotations.NotNull] string opc, [JetBrains.Annotations.NotNull] string itemId);
 
         /// <summary>
@@ -124,7 +124,7 @@ namespace BriviNex.EasyOpc.SwtbExtenderReplacement
         /// <returns>
         /// <see cref="ITagVTQ"/> containing the value of requested tag or tags.
         /// </returns>
-        [return: JetBrains.Annotations.NotNull]
+        [JetBrains.Annotations.NotNull]
         ITagVTQ[] Read([JetBrains.Annotations.NotNull] string pc, [JetBrains.Annotations.NotNull] string opc, [JetBrains.Annotations.NotNull] string[] tags, Common.DataLocation location, int secondsTimeout);
 
         /// <summary>
@@ -137,7 +137,7 @@ namespace BriviNex.EasyOpc.SwtbExtenderReplacement
         /// <returns>
         /// <see cref="ITagVTQ"/> containing the value of requested tag or tags.
         /// </returns>
-        [return: JetBrains.Annotations.NotNull]
+        [JetBrains.Annotations.NotNull]
         ITagVTQ[] Read([JetBrains.Annotations.NotNull] string pc, [JetBrains.Annotations.NotNull] string opc, [JetBrains.Annotations.NotNull] string[] tags, Common.DataLocation location);
 
         /// <summary>
@@ -149,7 +149,7 @@ namespace BriviNex.EasyOpc.SwtbExtenderReplacement
         /// <returns>
         /// <see cref="ITagVTQ"/> containing the value of requested tag or tags.
         /// </returns>
-        [return: JetBrains.Annotations.NotNull]
+        [JetBrains.Annotations.NotNull]
         ITagVTQ[] Read([JetBrains.Annotations.NotNull] string pc, [JetBrains.Annotations.NotNull] string opc, [JetBrains.Annotations.NotNull] string[] tags);
 
         /// <summary>
@@ -211,21 +211,21 @@ namespace BriviNex.EasyOpc.SwtbExtenderReplacement
         /// Synchronous write to an OPC items
         /// </summary>
         /// <returns>HRESULT indicating success or failure of each item</returns>
-        [return: JetBrains.Annotations.NotNull]
+        [JetBrains.Annotations.NotNull]
         int[] Write([JetBrains.Annotations.NotNull] string pc, [JetBrains.Annotations.NotNull] string opc, [JetBrains.Annotations.NotNull] string[] tags, [JetBrains.Annotations.NotNull] object[] values, Common.DataLocation location, int secondsTimeout);
 
         /// <summary>
         /// Synchronous write to an OPC items
         /// </summary>
         /// <returns>HRESULT indicating success or failure of each item</returns>
-        [return: JetBrains.Annotations.NotNull]
+        [JetBrains.Annotations.NotNull]
         int[] Write([JetBrains.Annotations.NotNull] string pc, [JetBrains.Annotations.NotNull] string opc, [JetBrains.Annotations.NotNull] string[] tags, [JetBrains.Annotations.NotNull] object[] values, Common.DataLocation location);
 
         /// <summary>
         /// Synchronous write to an OPC items
         /// </summary>
         /// <returns>HRESULT indicating success or failure of each item</returns>
-        [return: JetBrains.Annotations.NotNull]
+        [JetBrains.Annotations.NotNull]
         int[] Write([JetBrains.Annotations.NotNull] string pc, [JetBrains.Annotations.NotNull] string opc, [JetBrains.Annotations.NotNull] string[] tags, [JetBrains.Annotations.NotNull] object[] values);
 
         /// <summary>
@@ -305,7 +305,7 @@ namespace BriviNex.EasyOpc.SwtbExtenderReplacement
         /// </summary>
         /// <param name="networkToSearch">The network to search.</param>
         /// <returns>OPC computers available on the network.</returns>
-        [return: JetBrains.Annotations.NotNull]
+        [JetBrains.Annotations.NotNull]
         string[] BrowseComputers([JetBrains.Annotations.NotNull] string networkToSearch);
 
         /// <summary>
@@ -317,7 +317,7 @@ namespace BriviNex.EasyOpc.SwtbExtenderReplacement
         ///   server executable is "registered". This is typically done by running the server once (which auto-registers
         ///   itself) or explicitly invoking it with "/regserver" command line parameter.
         /// </remarks>
-        [return: JetBrains.Annotations.NotNull]
+        [JetBrains.Annotations.NotNull]
         string[] BrowseServers();
 
         /// <summary>
@@ -325,7 +325,7 @@ namespace BriviNex.EasyOpc.SwtbExtenderReplacement
         /// </summary>
         /// <param name="computerName">The computer on which to browse for servers.</param>
         /// <returns>List of available OPC servers as strings.</returns>
-        [return: JetBrains.Annotations.NotNull]
+        [JetBrains.Annotations.NotNull]
         string[] BrowseServers([JetBrains.Annotations.NotNull] string computerName);
 
         /// <summary>

@@ -27,6 +27,20 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Browsing
         /// Constructor.
         /// </summary>
         /// <param name="serverDescriptor">OPC server descriptor.</param>
+        /// <param name="categoryElement">Details about the category.</param>
+        public AECategoryBrowseNode([NotNull] ServerDescriptor serverDescriptor, [NotNull] AECategoryElement categoryElement)
+            : this(serverDescriptor, categoryElement.CategoryId, categoryElement)
+        {
+            {
+                Contract.Requires<ArgumentNullException>(serverDescriptor != null, "serverDescriptor"); // 1
+                Contract.Requires<ArgumentNullException>(categoryElement != null, "categoryElement"); // 2
+            }
+        }
+
+        /// <summary>
+        /// Constructor.
+        /// </summary>
+        /// <param name="serverDescriptor">OPC server descriptor.</param>
         /// <param name="categoryId">Event category ID.</param>
         public AECategoryBrowseNode([NotNull] ServerDescriptor serverDescriptor, long categoryId)
             : this(serverDescriptor, categoryId, null)

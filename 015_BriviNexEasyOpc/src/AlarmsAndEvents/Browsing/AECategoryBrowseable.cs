@@ -64,7 +64,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Browsing
                 var serverElement = asServerParent.ServerElement;
                 if (serverElement != null)
                 {
-                    if (serverElement.ServerCategories.Families.IsFlagSet(ServerCategoryFamilies.AE))
+                    if (serverElement.ServerCategories.Families.HasFlag(ServerFamilies.AlarmsAndEvents))
                     {
                         return new ServerDescriptor(serverElement);
                     }

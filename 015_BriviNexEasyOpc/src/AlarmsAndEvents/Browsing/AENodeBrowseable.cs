@@ -103,7 +103,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Browsing
                 {
                     ServerCategories serverCategories = serverElement.ServerCategories;
                     return
-                        ((serverCategories.Families & OpcComServerCategories.OpcAe20) != 0)
+                        ((serverCategories.Families & ServerFamilies.AlarmsAndEvents) != 0)
                         ? new ServerDescriptor(serverElement) : null;
                 }
                 else

@@ -3,9 +3,10 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Diagnostics.Contracts;
 using JetBrains.Annotations;
-using BriviNex.BaseLib.Collections.ObjectModel.Extensions;
 using BriviNex.BaseLib.Extensions;
 using BriviNex.BaseLib;
+using BriviNex.EasyOpc.AlarmsAndEvents.AddressSpace;
+using BriviNex.BaseLib.OperationModel;
 
 namespace BriviNex.EasyOpc.AlarmsAndEvents.Extensions
 {
@@ -156,7 +157,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Extensions
             // Each element is wrapped with the same callback, so one handler, or none when it is
             // null, receives the notifications of every subscription in the call. The output array
             // keeps the input order.
-            EasyAEEventsSubscriptionArguments[] easyArgs = eventsSubscriptionArgumentsArray.ConvertAllWithContract(
+            EasyAEEventsSubscriptionArguments[] easyArgs = Array.ConvertAll(eventsSubscriptionArgumentsArray,
                 eventsSubscriptionArguments => new EasyAEEventsSubscriptionArguments(eventsSubscriptionArguments, callback));
             int[] handleArray = easyAEClient.SubscribeMultipleEvents(easyArgs);
             return handleArray;

@@ -10,7 +10,6 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Reactive
     using JetBrains.Annotations;
 
     using BriviNex.BaseLib.Diagnostics.Contracts;
-    using BriviNex.EasyOpc.AlarmsAndEvents.OperationModel;
     using BriviNex.EasyOpc.AlarmsAndEvents.Extensions;
 
     #endregion
@@ -156,7 +155,6 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Reactive
     #region Using directives
 
     using BriviNex.EasyOpc.AlarmsAndEvents.Extensions;
-    using BriviNex.EasyOpc.AlarmsAndEvents.OperationModel;
 
     using JetBrains.Annotations;
 

@@ -168,6 +168,6 @@ namespace BriviNex.EasyOpc.DataAccess.Browsing
         /// </summary>
         [NotNull]
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private VarType _dataType = VarType.Empty;
+        private VarType _dataType = VarTypes.Empty;
     }
 }

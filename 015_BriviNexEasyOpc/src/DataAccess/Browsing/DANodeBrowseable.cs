@@ -53,7 +53,8 @@ namespace BriviNex.EasyOpc.DataAccess.Browsing
                 result.DataTypeFilter = typedLeafFilter.DataType;
                 // The readable and writable requirements are passed as a pair, so each flag on the
                 // leaf filter maps directly to one side of the access right.
-                result.AccessRightsFilter = new DAAccessRight(typedLeafFilter.RequireReadable, typedLeafFilter.RequireWritable);
+                result.AccessRightsFilter = (typedLeafFilter.RequireReadable ? DAAccessRights.Readable : DAAccessRights.None) |
+                    (typedLeafFilter.RequireWritable ? DAAccessRights.Writable : DAAccessRights.None);
             }
             return result;
         }
@@ -105,7 +106,7 @@ namespace BriviNex.EasyOpc.DataAccess.Browsing
                 // Data Access family are browsed; others yield null so their children are silently
                 // empty.
                 if (serverElement != null)
-                    return serverElement.ServerCategories.Families.HasFlag(OpcServerSpecification.DataAccess) ? new ServerDescriptor(serverElement) : null;
+                    return serverElement.ServerCategories.Families.HasFlag(ServerFamilies.DataAccess) ? new ServerDescriptor(serverElement) : null;
                 // Without a server element, the node's own descriptor is trusted as is, with no
                 // family check.
                 return serverNode.ServerDescriptor;

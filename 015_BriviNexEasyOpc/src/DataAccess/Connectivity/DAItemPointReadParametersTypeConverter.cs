@@ -14,7 +14,6 @@ using JetBrains.Annotations;
 using BriviNex.BaseLib.ComponentModel;
 using BriviNex.BaseLib.Collections;
 using BriviNex.BaseLib.Connectivity;
-using BriviNex.EasyOpc.Notification;
 
 
 namespace BriviNex.EasyOpc.DataAccess.Connectivity

@@ -14,7 +14,6 @@ using BriviNex.BaseLib.Collections;
 using BriviNex.BaseLib.Connectivity;
 using BriviNex.BaseLib.Testing;
 using BriviNex.EasyOpc.DataAccess;
-using BriviNex.EasyOpc.Notification;
 
 
 namespace BriviNex.EasyOpc.DataAccess.Connectivity

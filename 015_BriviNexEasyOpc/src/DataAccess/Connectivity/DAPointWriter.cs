@@ -13,7 +13,6 @@ using BriviNex.BaseLib.Connectivity.Point;
 using BriviNex.BaseLib.OperationModel;
 using BriviNex.BaseLib.Testing;
 using BriviNex.BaseLib.Threading.Tasks;
-using BriviNex.BaseLib.Timing;
 using BriviNex.EasyOpc.DataAccess.OperationModel;
 
 namespace BriviNex.EasyOpc.DataAccess.Connectivity

@@ -1,7 +1,6 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Diagnostics.Contracts;
 using JetBrains.Annotations;
-using BriviNex.EasyOpc.DataAccess.Definitions;
 
 namespace BriviNex.EasyOpc.DataAccess.Extensions
 {

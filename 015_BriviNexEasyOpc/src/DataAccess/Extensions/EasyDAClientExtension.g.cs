@@ -14,6 +14,19 @@ namespace BriviNex.EasyOpc.DataAccess.Extensions
 // ReadItemValue<int>()
 
 		/// <summary>
+		/// Reads a value from a specific data item, using the given read parameters.
+		/// </summary>
+		[Pure]
+		public static int ReadItemValueInt32([JetBrains.Annotations.NotNull] this IEasyDAClient easyDAClient, [JetBrains.Annotations.NotNull] BriviNex.EasyOpc.ServerDescriptor serverDescriptor, [JetBrains.Annotations.NotNull] DANodeDescriptor nodeDescriptor, [JetBrains.Annotations.NotNull] DAReadParameters readParameters)
+		{
+			Contract.Requires<ArgumentNullException>(easyDAClient != null, "easyDAClient");
+			Contract.Requires<ArgumentNullException>(serverDescriptor != null, "serverDescriptor");
+			Contract.Requires<ArgumentNullException>(nodeDescriptor != null, "nodeDescriptor");
+			Contract.Requires<ArgumentNullException>(readParameters != null, "readParameters");
+			return easyDAClient.ReadItemValue<int>(serverDescriptor, nodeDescriptor, readParameters);
+		}
+
+		/// <summary>
 		/// Reads a value from a specific data item and validates it against a given value age.
 		/// </summary>
 		/// <param name="easyDAClient">

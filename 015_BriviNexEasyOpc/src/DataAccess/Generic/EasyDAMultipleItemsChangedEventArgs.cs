@@ -6,6 +6,7 @@ using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using System.Diagnostics.Contracts;
 using JetBrains.Annotations;
+using BriviNex.EasyOpc.DataAccess.OperationModel;
 
 namespace BriviNex.EasyOpc.DataAccess.Generic
 {

@@ -180,7 +180,7 @@ internal class DAItemBindingTypeConverter : ExpandableObjectConverter
             if ((daitemBinding.MappingOperations & DAItemMappingOperations.Read) != 0)
                 bindingOperations |= PointBindingOperations.Read;
             if ((daitemBinding.MappingOperations & DAItemMappingOperations.Subscriptions) != 0)
-                bindingOperations |= PointBindingOperations.Subscriptions;
+                bindingOperations |= PointBindingOperations.Subscribe;
             if ((daitemBinding.MappingOperations & DAItemMappingOperations.Write) != 0)
                 bindingOperations |= PointBindingOperations.Write;
             pointBinding.BindingOperations = bindingOperations;

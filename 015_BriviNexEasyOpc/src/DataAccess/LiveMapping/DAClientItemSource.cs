@@ -220,9 +220,9 @@ namespace BriviNex.EasyOpc.DataAccess.LiveMapping
         internal void ItemChanged(
             [NotNull] object sender, [NotNull] EasyDAItemChangedEventArgs eventArgs)
         {
-            // The event arguments convert implicitly to a value-timestamp-quality result, shared
+            // The event arguments convert (explicitly) to a value-timestamp-quality result, shared
             // by every mapping below.
-            DAVtqResult result = eventArgs;
+            DAVtqResult result = (DAVtqResult)eventArgs;
             // The subscription state must be the mapper that created it, or this cast throws.
             var mapper = (DAClientMapper) eventArgs.Arguments.State;
             foreach (var mapping in Mappings) {

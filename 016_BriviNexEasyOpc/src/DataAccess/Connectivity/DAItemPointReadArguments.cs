@@ -8,7 +8,6 @@ using JetBrains.Annotations;
 
 using BriviNex.BaseLib;
 using BriviNex.BaseLib.Connectivity;
-using BriviNex.BaseLib.Connectivity.Datum;
 using BriviNex.BaseLib.Data;
 using BriviNex.BaseLib.Diagnostics.Contracts;
 using BriviNex.BaseLib.OperationModel;
@@ -201,6 +200,11 @@ namespace BriviNex.EasyOpc.DataAccess.Connectivity
         public void Assign([NotNull] DAVtqResult vtqResult)
         {
             ContractUtils.RequiresNotNull(vtqResult, "vtqResult");
+
+            Assign((OperationResult)vtqResult);
+            StatusInfo = vtqResult.StatusInfo;
+            if (vtqResult.Succeeded && (vtqResult.Vtq != null))
+                Vtq = vtqResult.Vtq;
         }
 
         /// <summary>
@@ -210,6 +214,11 @@ namespace BriviNex.EasyOpc.DataAccess.Connectivity
         public void Assign([NotNull] ValueResult valueResult)
         {
             ContractUtils.RequiresNotNull(valueResult, "valueResult");
+
+            Assign((OperationResult)valueResult);
+            StatusInfo = valueResult.Succeeded ? StatusInfo.Normal : StatusInfo.Error;
+            if (valueResult.Succeeded)
+                Value = valueResult.Value;
         }
 
         #endregion

@@ -7,6 +7,7 @@ using JetBrains.Annotations;
 using BriviNex.BaseLib.Connectivity;
 using BriviNex.BaseLib.Data;
 using BriviNex.BaseLib.Diagnostics.Contracts;
+using BriviNex.BaseLib.OperationModel;
 using BriviNex.BaseLib.Testing;
 using BriviNex.EasyOpc.DataAccess.OperationModel;
 
@@ -39,12 +40,16 @@ namespace BriviNex.EasyOpc.DataAccess.Connectivity
             get
             {
                 ContractUtils.EnsuresNotNullResult<DAQuality>();
-                return default(DAQuality);
+                return base.Quality;
             }
 
             // Null is rejected here, which is why the designer metadata lists null as an invalid
             // value raising ArgumentNullException.
-            set { ContractUtils.RequiresNotNull(value, "value"); }
+            set
+            {
+                ContractUtils.RequiresNotNull(value, "value");
+                base.Quality = value;
+            }
         }
 
         /// <summary>
@@ -123,12 +128,16 @@ namespace BriviNex.EasyOpc.DataAccess.Connectivity
             get
             {
                 ContractUtils.EnsuresNotNullResult<DAVtq>();
-                return default(DAVtq);
+                return base.Vtq;
             }
 
             // A null DAVtq is rejected with ArgumentNullException, matching the InvalidValue
             // metadata above.
-            set { ContractUtils.RequiresNotNull(value, "value"); }
+            set
+            {
+                ContractUtils.RequiresNotNull(value, "value");
+                base.Vtq = value;
+            }
         }
 
         #endregion
@@ -145,6 +154,13 @@ namespace BriviNex.EasyOpc.DataAccess.Connectivity
             // The event arguments must be non-null; a null argument fails the contract before
             // anything is assigned.
             ContractUtils.RequiresNotNull(easyDAItemChangedEventArgs, "easyDAItemChangedEventArgs");
+
+            // The change becomes a VTQ result: an error result when the change carries an exception.
+            DAVtqResult vtqResult = EasyDAItemChangedEventArgs.ToDAVtqResult(easyDAItemChangedEventArgs);
+            Assign((OperationResult)vtqResult);
+            StatusInfo = vtqResult.StatusInfo;
+            if (vtqResult.Succeeded && (vtqResult.Vtq != null))
+                Vtq = vtqResult.Vtq;
         }
 
         #endregion

@@ -67,11 +67,11 @@ namespace BriviNex.EasyOpc.Toolbox
 
             // Create binding extender
             {
-                // The type is looked up by name through the host with reflectionOnly, so this
+                // The type is looked up by name through the host (which adds the assembly reference), so this
                 // toolbox assembly needs no compile-time reference to the extensions assembly. If
                 // the type is missing, the component is returned unwired.
                 var type = this.GetType(host, new AssemblyName("BriviNex.BaseLibExtensions"),
-                    "BriviNex.BaseLib.LiveBinding.BindingExtender", reflectionOnly: true);
+                    "BriviNex.BaseLib.LiveBinding.BindingExtender", reference: true);
                 if (type == null)
                     return components;
                 // The form reuses one shared BindingExtender. A new one is created and set up only

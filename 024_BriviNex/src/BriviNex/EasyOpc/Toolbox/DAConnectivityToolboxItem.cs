@@ -67,7 +67,7 @@ namespace BriviNex.EasyOpc.Toolbox
                 var type = this.GetType(host,
                     new AssemblyName("BriviNex.BaseLibExtensions"),
                     "BriviNex.BaseLib.Connectivity.CompositeConnectivity",
-                    reflectionOnly: true);
+                    reference: true);
                 if (type != null)
                 {
                     // An existing composite is only found, never created. The new component is
@@ -87,7 +87,7 @@ namespace BriviNex.EasyOpc.Toolbox
                 // If PointBinder cannot be resolved, the composite inclusion above still stands
                 // but no binding is set up.
                 var type = this.GetType(host, new AssemblyName("BriviNex.BaseLibExtensions"),
-                    "BriviNex.BaseLib.LiveBinding.PointBinder", reflectionOnly: true);
+                    "BriviNex.BaseLib.LiveBinding.PointBinder", reference: true);
                 if (type == null)
                     return components;
                 // One PointBinder per container is reused.
@@ -101,7 +101,7 @@ namespace BriviNex.EasyOpc.Toolbox
                 if (pointBinder != null)
                 {
                     // Add to the collection
-                    components = components.AppendComponent(pointBinder);
+                    components = ToolboxUtilities.AppendComponent(components, pointBinder);
 
                     // Try setting the connectivity (can fail if read-only)
                     if (ToolboxUtilities.ObtainProperty(pointBinder, "Connectivity") == null)
@@ -125,7 +125,7 @@ namespace BriviNex.EasyOpc.Toolbox
                 {
                     // This part runs only for a binder that was just bound to this component.
                     var bindingExtenderType = this.GetType(host, new AssemblyName("BriviNex.BaseLibExtensions"),
-                        "BriviNex.BaseLib.LiveBinding.BindingExtender", reflectionOnly: true);
+                        "BriviNex.BaseLib.LiveBinding.BindingExtender", reference: true);
                     if (bindingExtenderType == null)
                         return components;
                     // One BindingExtender is shared per container, just as in
@@ -139,7 +139,7 @@ namespace BriviNex.EasyOpc.Toolbox
                     if (bindingExtender != null)
                     {
                         // Add to the collection
-                        components = components.AppendComponent(bindingExtender);
+                        components = ToolboxUtilities.AppendComponent(components, bindingExtender);
 
                         // Try setting the property (can fail if read-only)
                         if (ToolboxUtilities.ObtainProperty(pointBinder, "BindingExtender") == null)
