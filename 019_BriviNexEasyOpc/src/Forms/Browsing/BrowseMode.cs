@@ -10,6 +10,7 @@ using BriviNex.BaseLib.Testing;
 
 namespace BriviNex.EasyOpc.Forms.Browsing
 {
+    #if EASYOPC_EMBEDDED_INTERFACE_COPY // out of the build: the fuller _OpcBrowseMode in OpcBrowsingForms-Wrappers.cs is built
     #region Interface _OpcBrowseMode
 
     /// <summary>
@@ -49,6 +50,8 @@ namespace BriviNex.EasyOpc.Forms.Browsing
     }
 
     #endregion
+#endif
+
 
     /// <summary>
     /// OPC "Classic" browsing mode.

@@ -12,6 +12,7 @@ using BriviNex.BaseLib.Testing;
 
 namespace BriviNex.EasyOpc.Forms.Browsing
 {
+    #if EASYOPC_EMBEDDED_INTERFACE_COPY // out of the build: the fuller _OpcBrowseOutputs in OpcBrowsingForms-Wrappers.cs is built
     #region Interface _OpcBrowseOutputs
 
     /// <summary>
@@ -36,6 +37,8 @@ namespace BriviNex.EasyOpc.Forms.Browsing
     }
 
     #endregion
+#endif
+
 
     /// <summary>
     /// Contains outputs from OPC "Classic" user browsing.
@@ -82,7 +85,7 @@ namespace BriviNex.EasyOpc.Forms.Browsing
         /// Constructor.
         /// </summary>
         public OpcBrowseOutputs()
-            : this(DefaultCurrentNodeElement)
+            : this(DefaultCurrentNodeElement, new OpcBrowseNodeElement[0])
         {
         }
 

@@ -46,7 +46,7 @@ namespace BriviNex.EasyOpc.Forms.Browsing
         /// </summary>
         [SuppressMessage("Microsoft.Usage", "CA2214:DoNotCallOverridableMethodsInConstructors")]
         public OpcBrowseInputsOutputs()
-            : this(DefaultCurrentNodeDescriptor)
+            : this(DefaultCurrentNodeDescriptor, new OpcBrowseNodeDescriptor[0])
         {
         }
 

@@ -81,6 +81,20 @@ namespace BriviNex.EasyOpc.Forms.Browsing
             AENodeElement = aeNodeElement;
         }
 
+        /// <summary>
+        /// Copy constructor.
+        /// </summary>
+        /// <param name="browseNodeElement">The element to copy.</param>
+        [SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods")]
+        public OpcBrowseNodeElement([NotNull] OpcBrowseNodeElement browseNodeElement)
+            : this(browseNodeElement.ComputerElement, browseNodeElement.ServerElement,
+                browseNodeElement.DANodeElement, browseNodeElement.DAPropertyElement,
+                browseNodeElement.AECategoryElement, browseNodeElement.AEAttributeElement,
+                browseNodeElement.AEConditionElement, browseNodeElement.AESubconditionElement,
+                browseNodeElement.AENodeElement)
+        {
+        }
+
         #endregion
 
         #region Fields

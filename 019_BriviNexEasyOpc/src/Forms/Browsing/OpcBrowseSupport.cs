@@ -773,7 +773,7 @@ namespace BriviNex.EasyOpc.Forms.Browsing
                 {
                     aeCategoryConditionBrowseable =
                         aeCategoryConditionBrowseable.LeavesToBranches(
-                            branchingTypes: new [] {typeof (AEConditionBrowseNode) }, adHoc: false, optimizing: false);
+                            new [] {typeof (AEConditionBrowseNode) }, false, false);
                 }
 
                 compoundBrowseable.AddAssociation(typeof (AECategoryBrowseNode), aeCategoryConditionBrowseable);
@@ -789,7 +789,7 @@ namespace BriviNex.EasyOpc.Forms.Browsing
                 {
                     aeSourceConditionBrowseable =
                         aeSourceConditionBrowseable.LeavesToBranches(
-                            branchingTypes: new[] { typeof(AEConditionBrowseNode) }, adHoc: false, optimizing: false);
+                            new[] { typeof(AEConditionBrowseNode) }, false, false);
                 }
 
                 compoundBrowseable.AddAssociation(typeof (AENodeBrowseNode), aeSourceConditionBrowseable);
@@ -809,7 +809,7 @@ namespace BriviNex.EasyOpc.Forms.Browsing
                     // optimizing is true here and for the shallower levels but false for AE
                     // conditions. The effect of this flag is defined in LeavesToBranches.
                     daNodeBrowseable = daNodeBrowseable.LeavesToBranches(
-                        branchingTypes: new[] {typeof (DANodeBrowseNode)}, adHoc: false, optimizing: true);
+                        new[] {typeof (DANodeBrowseNode)}, false, true);
                 }
 
                 // DA nodes are associated with both server and DA node parents, so the browseable
@@ -829,7 +829,7 @@ namespace BriviNex.EasyOpc.Forms.Browsing
                 if (NeedBrowseElementType(rootDepth, OpcElementType.AESourceCondition))
                 {
                     aeNodeBrowseable = aeNodeBrowseable.LeavesToBranches(
-                        branchingTypes: new[] {typeof (AENodeBrowseNode)}, adHoc: false, optimizing: true);
+                        new[] {typeof (AENodeBrowseNode)}, false, true);
                 }
 
                 compoundBrowseable.AddAssociation(typeof (ServerBrowseNode), aeNodeBrowseable);
@@ -841,7 +841,7 @@ namespace BriviNex.EasyOpc.Forms.Browsing
 
             if (NeedBrowseElementType(rootDepth, OpcElementType.AECategory))
             {
-                IBrowseable aeCategoryBrowseable = new AECategoryBrowseable(easyAEClient);
+                IBrowseable aeCategoryBrowseable = new AECategoryBrowseable(easyAEClient, AEEventTypes.All);
 
                 // Allow leaves to become branches if more details are needed.
                 if (NeedBrowseElementType(rootDepth, OpcElementType.AECategoryCondition) |
@@ -868,7 +868,7 @@ namespace BriviNex.EasyOpc.Forms.Browsing
                     NeedBrowseElementType(rootDepth, OpcElementType.AENode))
                 {
                     serverBrowseable = serverBrowseable.LeavesToBranches(
-                        branchingTypes: new[] {typeof (ServerBrowseNode)}, adHoc: false, optimizing: true);
+                        new[] {typeof (ServerBrowseNode)}, false, true);
                 }
 
                 compoundBrowseable.AddAssociation(typeof (ComputerBrowseNode), serverBrowseable);
@@ -1129,7 +1129,7 @@ namespace BriviNex.EasyOpc.Forms.Browsing
                         // Same expansion as for DA nodes: each element of the area or source
                         // browse path becomes its own node in the path.
                         return AENodeElement.MakePathElements(browsePath.BrowseNames).Select(
-                            element => new AENodeBrowseNode(browseNodeDescriptor.ServerDescriptor, element));
+                            element => new AENodeBrowseNode(browseNodeDescriptor.ServerDescriptor, (AENodeDescriptor)element, element));
                     }
 
                     return new[]

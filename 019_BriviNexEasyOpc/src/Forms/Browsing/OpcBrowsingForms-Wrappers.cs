@@ -192,7 +192,7 @@ public interface _OpcBrowseNodeDescriptor
 
 	[BriviNex.BaseLib.Testing.InvalidValue((string)null, typeof(System.ArgumentNullException))]
 	[JetBrains.Annotations.NotNull]
-	BriviNex.EasyOpc.Forms.Browsing.ServerDescriptor ServerDescriptor
+	BriviNex.EasyOpc.ServerDescriptor ServerDescriptor
 	{
 		[System.ComponentModel.Description("Contains information necessary to identify the OPC server.")]
 		get;
@@ -387,7 +387,7 @@ public interface _OpcBrowseNodeElement
 	}
 
 	[JetBrains.Annotations.CanBeNull]
-	BriviNex.EasyOpc.Forms.Browsing.ServerElement ServerElement
+	BriviNex.EasyOpc.ServerElement ServerElement
 	{
 		[System.ComponentModel.Description("Contains information gathered about an OPC server.")]
 		get;
@@ -556,7 +556,7 @@ public interface _OpcComputerAndServerDialog
 		set;
 	}
 
-	BriviNex.EasyOpc.Forms.Browsing.ServerFamilies ServerFamilies
+	BriviNex.EasyOpc.ServerFamilies ServerFamilies
 	{
 		[System.ComponentModel.Description("The server family or families.")]
 		get;
@@ -569,7 +569,7 @@ public interface _OpcComputerAndServerDialog
 	/// </summary>
 	[BriviNex.BaseLib.Testing.InvalidValue((string)null, typeof(System.ArgumentNullException))]
 	[JetBrains.Annotations.NotNull]
-	BriviNex.EasyOpc.Forms.Browsing.ServerDescriptor ServerDescriptor
+	BriviNex.EasyOpc.ServerDescriptor ServerDescriptor
 	{
 		[System.ComponentModel.Description("Identifies the computer and the OPC server.")]
 		get;
@@ -588,7 +588,7 @@ public interface _OpcComputerAndServerDialog
 	}
 
 	[JetBrains.Annotations.CanBeNull]
-	BriviNex.EasyOpc.Forms.Browsing.ServerElement ServerElement
+	BriviNex.EasyOpc.ServerElement ServerElement
 	{
 		[System.ComponentModel.Description("Information about the OPC server selected in the dialog box.")]
 		get;

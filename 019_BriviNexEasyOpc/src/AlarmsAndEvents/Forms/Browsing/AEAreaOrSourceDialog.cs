@@ -450,6 +450,14 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Forms.Browsing
             return NodeElements.Where(nodeElement => nodeElement.IsSource);
         }
 
+        /// <summary>
+        /// Resets the dialog's inputs and outputs to their default values.
+        /// </summary>
+        public override void Reset()
+        {
+            ResetArguments();
+        }
+
         // Construction
 
         private void Construct()

@@ -161,11 +161,11 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Forms.Browsing
         public IEnumerable<BrowseStateIcon> GetBrowseStateIcons(Guid iconGuid)
         {
             if (iconGuid == AreaIconGuid)
-                    return new[] { Resources.Places_folder_orange };
+                    return new BrowseStateIcon[] { Resources.Places_folder_orange };
             if (iconGuid == RootIconGuid)
-                    return new[] { Resources.Places_folder_orange_square_little_filled_black };
+                    return new BrowseStateIcon[] { Resources.Places_folder_orange_square_little_filled_black };
             if (iconGuid == SourceIconGuid)
-                    return new[] { Resources.Chat_orange };
+                    return new BrowseStateIcon[] { Resources.Chat_orange };
 
             throw new ArgumentException(Resources.GetBrowseStateIcon_UnknownIconGuid, "iconGuid");
         }

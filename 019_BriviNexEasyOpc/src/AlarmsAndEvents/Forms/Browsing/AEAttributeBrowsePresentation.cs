@@ -143,12 +143,12 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Forms.Browsing
                         // Initialized to null so that a failed lookup and a lookup that finds no
                         // category both lead to the same error text below.
                         AECategoryElement categoryElement = null;
-                        // FindEventCategory contacts the server each time this text is built. An
+                        // The category query contacts the server each time this text is built. An
                         // OpcException is swallowed so the dialog still shows its location and
                         // category id lines.
                         try
                         {
-                            EasyAEClient.FindEventCategory(ServerDescriptor, CategoryId, out categoryElement);
+                            EasyAEClient.QueryEventCategories(ServerDescriptor, AEEventTypes.All).TryGetValue(CategoryId, out categoryElement);
                         }
                         catch (OpcException)
                         {

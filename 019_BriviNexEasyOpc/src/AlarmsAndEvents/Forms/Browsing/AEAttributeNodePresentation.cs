@@ -93,7 +93,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Forms.Browsing
         public IEnumerable<BrowseStateIcon> GetBrowseStateIcons(Guid iconGuid)
         {
             if (iconGuid == AttributeIconGuid)
-                return new[] { Resources.attributes_display };
+                return new BrowseStateIcon[] { Resources.attributes_display };
 
             // Only the attribute icon GUID is known here; any other throws, matching
             // GetTypeIconGuids.

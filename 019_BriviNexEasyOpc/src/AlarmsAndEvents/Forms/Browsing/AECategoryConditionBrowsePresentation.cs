@@ -122,7 +122,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Forms.Browsing
                             // The lookup is best-effort: an OpcException is swallowed so the
                             // information panel still renders, and aeCategoryElement stays null,
                             // which selects the error text below.
-                            EasyAEClient.FindEventCategory(ServerDescriptor, CategoryId, out aeCategoryElement);
+                            EasyAEClient.QueryEventCategories(ServerDescriptor, AEEventTypes.All).TryGetValue(CategoryId, out aeCategoryElement);
                         }
                         catch (OperationModel.OpcException)
                         {

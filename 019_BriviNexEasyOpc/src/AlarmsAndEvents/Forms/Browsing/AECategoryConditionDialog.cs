@@ -25,12 +25,12 @@ using BriviNex.BaseLib.Forms.Extensions;
 using BriviNex.BaseLib.Testing;
 using BriviNex.EasyOpc.AlarmsAndEvents.AddressSpace;
 using BriviNex.EasyOpc.AlarmsAndEvents.Browsing;
-using BriviNex.EasyOpc.AlarmsAndEvents.Forms.Design;
 using BriviNex.EasyOpc.Forms.Browsing;
 using Container = System.ComponentModel.Container;
 
 namespace BriviNex.EasyOpc.AlarmsAndEvents.Forms.Browsing
 {
+    #if EASYOPC_EMBEDDED_INTERFACE_COPY // out of the build: the public _AECategoryConditionDialog in _AECategoryConditionDialog.cs is built
     #region Interface _AECategoryConditionDialog
     /// <summary>
     /// COM-visible interface for a component displaying a common dialog box that allows the user to select
@@ -62,6 +62,8 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Forms.Browsing
         string ConditionName { get; set; }
     }
     #endregion // Interface _AECategoryConditionDialog
+#endif
+
 
     #region Class AECategoryConditionDialog
     /// <summary>
