@@ -136,7 +136,7 @@ namespace BriviNex.EasyOpc.Design.DataAccess
 
             // Set on every call because the shared dialog may still be in property mode from
             // BindToProperty.
-            _opcBrowseDialog.Mode.SelectElementType = OpcElementType.DAItem;
+            _opcBrowseDialog.Mode.SelectElementType = OpcElementType.DANode;
             if (!binding.ServerDescriptor.IsNull)
                 _opcBrowseDialog.InputsOutputs.CurrentNodeDescriptor.ServerDescriptor =
                     binding.ServerDescriptor;
