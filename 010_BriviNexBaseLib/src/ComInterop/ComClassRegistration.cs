@@ -133,6 +133,7 @@ public class ComClassRegistration : INotifyPropertyChanged, ISupportInitialize
         ContractUtils.RequiresNotNull(versionIndependentProgId, "versionIndependentProgId");
         ContractUtils.RequiresNotNull(implementedCategories, "implementedCategories");
         _clsid = clsid;
+        _humanReadableName = DefaultHumanReadableName;
         _progId = progId;
         _versionIndependentProgId = versionIndependentProgId;
         ImplementedCategories = implementedCategories;
@@ -277,6 +278,10 @@ public class ComClassRegistration : INotifyPropertyChanged, ISupportInitialize
             // Null is rejected; the InvalidValue attribute above declares ArgumentNullException
             // for it. An empty string is allowed and is the default.
             ContractUtils.RequiresNotNull(value, "value");
+            string oldValue = _humanReadableName;
+            _humanReadableName = value;
+            if (_humanReadableName != oldValue)
+                OnPropertyChanged();
         }
     }
 

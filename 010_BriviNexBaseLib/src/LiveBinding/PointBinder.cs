@@ -668,7 +668,15 @@ namespace BriviNex.BaseLib.LiveBinding
             // Subscribe follows the same queuing rule as Read so that subscribe and unsubscribe
             // requests keep their order relative to reads and writes.
             if (Online)
+            {
+                // The subscriber is created on the caller's thread, so a refusal (e.g. a licence not granted)
+                // reaches the caller rather than a pool thread; without a subscriber there is nothing to unsubscribe.
+                if (active)
+                    GC.KeepAlive(PointSubscriber);
+                else if (!_pointSubscriberValid)
+                    return;
                 FifoExecution.QueueUserWorkItem(state => InternalSubscribe(active, pointBindings));
+            }
             else
                 InternalSubscribe(active, pointBindings);
         }

@@ -4,6 +4,7 @@ using System.Runtime.InteropServices;
 
 using JetBrains.Annotations;
 
+using BriviNex.BaseLib.Browsing;
 using BriviNex.BaseLib.ComInterop;
 
 namespace BriviNex.EasyOpc.DataAccess
@@ -45,6 +46,15 @@ namespace BriviNex.EasyOpc.DataAccess
             : this(itemId)
         {
             AccessPath = accessPath;
+        }
+
+        /// <summary>
+        /// Constructor that accepts an item ID and a browse path.
+        /// </summary>
+        public DAItemDescriptor([NotNull] string itemId, [CanBeNull] BrowsePath browsePath)
+            : base(itemId, browsePath)
+        {
+            RequestedDataType = new VarType();
         }
 
         /// <summary>

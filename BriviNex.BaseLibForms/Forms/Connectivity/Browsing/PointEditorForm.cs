@@ -110,7 +110,17 @@ namespace BriviNex.BaseLib.Forms.Connectivity.Browsing
             presentation.Add(new NetworkDomainNodePresentation());
             presentation.Add(new HostNodePresentation());
             _control.NodePresentation = new TypeEnhancedNodePresentation(presentation);
-            _control.Browseable = service.CreateBrowseable(root);
+            try
+            {
+                _control.Browseable = service.CreateBrowseable(root);
+            }
+            catch (Exception exception)
+            {
+                // E.g. a licence that is not granted: shown in place of the points.
+                _pointLabel.Text = exception.Message;
+                _okButton.Enabled = false;
+                return;
+            }
             _control.SelectableFilter = service.IsPointNode;
             _control.Options = new BrowseNodesControlOptions { ShowListWithBranches = true, ShowNodePathInToolTip = true };
             _control.MinimumLevel = 1;
