@@ -31,6 +31,12 @@ public static class ParallelUtilities
 		// Only the one-action case is checked, so with two or more actions a null entry passes.
 		// After the null check above, the actions == null term never matters.
 		Contract.Requires<ArgumentException>(actions == null || actions.Length != 1 || actions[0] != null, "A single action must not be null for parallel optimized invoke.");
+
+		// A single action runs on the calling thread, without a task.
+		if (actions.Length == 1)
+			actions[0]();
+		else
+			System.Threading.Tasks.Parallel.Invoke(actions);
 	}
 }
 }

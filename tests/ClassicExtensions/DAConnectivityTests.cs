@@ -1,0 +1,46 @@
+using System;
+using System.ComponentModel;
+using BriviNex.BaseLib.Connectivity.Point;
+using BriviNex.EasyOpc.DataAccess;
+using BriviNex.EasyOpc.DataAccess.Connectivity;
+using Xunit;
+
+namespace BriviNex.Tests.ClassicExtensions
+{
+    public class DAConnectivityTests
+    {
+        [Fact]
+        public void PointReaderReadsAnItemAndAPropertyTogether()
+        {
+            // Behind the check: the reader that DAConnectivity.CreateReader makes over its licensed client.
+            using (var client = new EasyDAClient())
+            {
+                var reader = new DAPointReader(client);
+                var itemArguments = new DAItemPointReadArguments();
+                var propertyArguments = new DAPropertyPointReadArguments();
+
+                // Frozen, the reads are collected and made together when thawed.
+                reader.Freeze();
+                reader.Read(new DAItemPoint(Kit.Server, new DAItemDescriptor("Simulation.ReadOnly_I4")),
+                    new DAItemPointReadParameters(), itemArguments);
+                ((IPointReader) reader).Read(new DAPropertyPoint(Kit.Server, new DANodeDescriptor("Simulation.ReadOnly_I4"),
+                    new DAPropertyDescriptor(new DAPropertyId(DAPropertyIds.DataType))), new object(), propertyArguments);
+                Assert.Null(itemArguments.Value);
+                reader.Thaw();
+
+                Assert.Null(itemArguments.Exception);
+                Assert.Equal(42, itemArguments.Value);
+                Assert.True(itemArguments.Quality.IsGood);
+                Assert.Null(propertyArguments.Exception);
+                Assert.Equal(3, Convert.ToInt32(propertyArguments.Value)); // VT_I4
+            }
+        }
+
+        [Fact]
+        public void ReaderIsRefusedWithoutALicence()
+        {
+            using (var connectivity = new DAConnectivity())
+                Assert.Throws<LicenseException>(() => connectivity.CreateReader());
+        }
+    }
+}
