@@ -60,7 +60,7 @@ namespace BriviNex.BaseLib.LiveMapping
         /// </exception>
         [SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods")]
         public ObjectMemberMappingTarget([NotNull] ValueTarget valueTarget)
-            : this(valueTarget.ComponentType, valueTarget.TargetComponent, valueTarget.ObjectMemberInfo())
+            : this(valueTarget.ComponentType, valueTarget.ObjectMemberOwner(), valueTarget.ObjectMemberInfo())
         {
             // The this(...) call runs first and reads valueTarget, so a null valueTarget fails
             // before this check.
@@ -161,9 +161,10 @@ namespace BriviNex.BaseLib.LiveMapping
             var propertyInfo = MemberInfo as PropertyInfo;
             if (propertyInfo != null)
                 return propertyInfo.PropertyType;
+            // A method is invoked with the value, so its parameter gives the data type.
             var methodInfo = MemberInfo as MethodInfo;
             if (methodInfo != null)
-                return methodInfo.ReturnType;
+                return (methodInfo.GetParameters().Length != 0) ? methodInfo.GetParameters()[0].ParameterType : methodInfo.ReturnType;
             return typeof(void);
         }
 

@@ -143,14 +143,16 @@ public abstract class LinkingTarget : AbstractLinkingTarget
       object targetObject = valueTarget.TargetComponent;
       if (valueTarget.ExtenderProvider != null)
           return new ExtenderPropertyLinkingTarget(targetObject.GetType(), targetObject, valueTarget.ExtenderProvider, valueTarget.TargetMember);
-      Type targetType = targetObject.GetType();
-      System.Reflection.MemberInfo[] memberInfos = targetType.GetMember(valueTarget.TargetMember,
-          System.Reflection.MemberTypes.Field | System.Reflection.MemberTypes.Property,
-          System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance);
-      if (memberInfos.Length == 0)
-          throw new MemberLinkingException(string.Format(System.Globalization.CultureInfo.CurrentCulture,
-              "The member '{0}' cannot be found in the type '{1}'.", valueTarget.TargetMember, targetType));
-      return new ObjectMemberLinkingTarget(targetType, targetObject, memberInfos[0]);
+      // The members before the last element of the path lead to the object that has the target member.
+      try
+      {
+          object memberOwner = valueTarget.ObjectMemberOwner();
+          return new ObjectMemberLinkingTarget(memberOwner.GetType(), memberOwner, valueTarget.ObjectMemberInfo());
+      }
+      catch (InvalidOperationException exception)
+      {
+          throw new MemberLinkingException(exception.Message, exception);
+      }
   }
 
   /// <summary>

@@ -6,7 +6,7 @@ using JetBrains.Annotations;
 namespace BriviNex.BaseLib.Reflection.Extensions
 {
     /// <summary>
-    /// Reads and writes the value of a field or property through its <see cref="MemberInfo"/>.
+    /// Reads and writes the value of a field or property (or passes it to a method) through its <see cref="MemberInfo"/>.
     /// </summary>
     [CLSCompliant(true), ComVisible(false)]
     public static class MemberInfoExtension
@@ -33,9 +33,9 @@ namespace BriviNex.BaseLib.Reflection.Extensions
         }
 
         /// <summary>
-        /// Sets the value of the field or property of the target object.
+        /// Sets the value of the field or property of the target object, or invokes its method with the value.
         /// </summary>
-        /// <param name="memberInfo">The field or property.</param>
+        /// <param name="memberInfo">The field, property or method.</param>
         /// <param name="target">The object whose member is written (null for a static member).</param>
         /// <param name="value">The value.</param>
         /// <param name="index">The index values of an indexed property, or <c>null</c>.</param>
@@ -56,8 +56,14 @@ namespace BriviNex.BaseLib.Reflection.Extensions
                 propertyInfo.SetValue(target, value, index);
                 return;
             }
+            var methodInfo = memberInfo as MethodInfo;
+            if (methodInfo != null)
+            {
+                methodInfo.Invoke(target, new[] { value });
+                return;
+            }
             throw new ArgumentException(string.Format(System.Globalization.CultureInfo.CurrentCulture,
-                "The member '{0}' is neither a field nor a property.", memberInfo.Name), "memberInfo");
+                "The member '{0}' is neither a field, a property nor a method.", memberInfo.Name), "memberInfo");
         }
 
         /// <summary>
