@@ -1,0 +1,35 @@
+using System.ComponentModel;
+using System.Drawing.Design;
+using System.Linq;
+using System.Windows.Forms;
+using BriviNex.EasyOpc.Design;
+using BriviNex.EasyOpc.Engine;
+using Xunit;
+
+namespace BriviNex.Tests.Design
+{
+    public class EasyOpcClassicDesignTests
+    {
+        [Fact]
+        public void EditorStringOfALibraryPropertyResolvesToTheEasyOpcClassicDesignEditor()
+        {
+            var editor = TypeDescriptor.GetProperties(typeof(EasyEngineParameters))["AutoAdjustmentPeriod"].GetEditor(typeof(UITypeEditor));
+            Assert.IsType<OpcNonZeroMillisecondsInt32Editor>(editor);
+        }
+
+        [Fact]
+        public void NonZeroMillisecondsEditorShowsThePeriodAndKeepsItAboveZero()
+        {
+            var parameters = new EasyEngineParameters { AutoAdjustmentPeriod = 90000 };
+            var host = new DropDownEditorHost(parameters, "AutoAdjustmentPeriod", control =>
+            {
+                // Hours, minutes, seconds, milliseconds: 1 min 30 s; the user clears them all.
+                var upDowns = DropDownEditorHost.AllControls(control).OfType<NumericUpDown>().ToList();
+                Assert.Equal(new[] { 0m, 1m, 30m, 0m }, upDowns.Select(upDown => upDown.Value).ToArray());
+                foreach (var upDown in upDowns)
+                    upDown.Value = 0;
+            });
+            Assert.Equal(1, host.Edit(new OpcNonZeroMillisecondsInt32Editor()));
+        }
+    }
+}
