@@ -1,0 +1,84 @@
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Windows.Forms;
+using BriviNex.BaseLib.Connectivity;
+using BriviNex.BaseLib.Connectivity.Point;
+using BriviNex.BaseLib.LiveBinding;
+using BriviNex.EasyOpc.UA;
+using BriviNex.EasyOpc.UA.Connectivity;
+using BriviNex.Tests.UAExtensions;
+using Xunit;
+
+namespace BriviNex.Tests.BaseLib
+{
+    public class PointBinderTests
+    {
+        /// <summary>
+        /// UAConnectivity's subscribe point service behind its licence check: the connectivity answers for the points,
+        /// and the subscriber is the one UAConnectivity.CreateSubscriber makes over its client once the check passed.
+        /// </summary>
+        private sealed class SubscribeServiceBehindTheCheck : IConnectivity, ISubscribePointService
+        {
+            private readonly ISubscribePointService _service;
+            private readonly IEasyUAClient _client;
+
+            public SubscribeServiceBehindTheCheck(UAConnectivity connectivity, IEasyUAClient client)
+            {
+                _service = connectivity.GetService<ISubscribePointService>();
+                _client = client;
+            }
+
+            public object GetService(Type serviceType) { return (serviceType == typeof(ISubscribePointService)) ? this : null; }
+            public bool Supports(object point) { return _service.Supports(point); }
+            public Type GetArgumentsType(object point) { return _service.GetArgumentsType(point); }
+            public Type GetParametersType(object point) { return _service.GetParametersType(point); }
+            public IPointSubscriber CreateSubscriber() { return new UAPointSubscriber(_client); }
+            public bool Succeeded(object point, object arguments) { return _service.Succeeded(point, arguments); }
+            public void Dispose() { }
+        }
+
+        [Fact]
+        public void BinderMovesTheSubscribedPointsValueIntoTheTargetOnceTheFormIsShown()
+        {
+            // Joined as program 001's LiveBindingForm joins it: online at the form's Shown, a point binding with
+            // subscribe parameters feeding textBox.Text.
+            using (var client = new EasyUAClient())
+            using (var uaConnectivity = new UAConnectivity())
+            using (var form = new Form())
+            using (var components = new Container())
+            {
+                var textBox = new TextBox();
+                form.Controls.Add(textBox);
+                var pointBinder = new PointBinder(components);
+                var bindingExtender = new BindingExtender(components);
+                var pointBinding = new PointBinding(components);
+                ((ISupportInitialize) bindingExtender).BeginInit();
+                pointBinder.BindingExtender = bindingExtender;
+                pointBinder.Connectivity = new SubscribeServiceBehindTheCheck(uaConnectivity, client);
+                bindingExtender.OnlineEventSource.SourceComponent = form;
+                bindingExtender.OnlineEventSource.SourceMember = "Shown";
+                bindingExtender.OnlineEventSource.SourcePath = "Shown";
+                bindingExtender.SetBindingBag(textBox, new BindingBag(pointBinding));
+                pointBinding.ArgumentsPath = "Value";
+                pointBinding.Point = new UAAttributePoint(Demo.Endpoint, Demo.ReadOnlyInt32);
+                pointBinding.SubscribeParameters = new UAAttributePointSubscribeParameters(new UAMonitoringParameters(100));
+                pointBinding.ValueTarget.TargetComponent = textBox;
+                pointBinding.ValueTarget.TargetPath = "Text";
+                ((ISupportInitialize) bindingExtender).EndInit();
+                Exception failure = null;
+                pointBinder.UpdateFailure += (sender, e) => failure = e.Exception;
+
+                form.Show();
+                Stopwatch stopwatch = Stopwatch.StartNew();
+                while ((textBox.Text != "12345") && (failure == null) && (stopwatch.Elapsed < TimeSpan.FromSeconds(10)))
+                    Application.DoEvents();
+
+                Assert.Null(failure);
+                Assert.True(pointBinder.Online);
+                Assert.Equal("12345", textBox.Text);
+                form.Close();
+            }
+        }
+    }
+}
