@@ -16,7 +16,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents
     [ToolboxBitmap(typeof (EasyAEClientConfiguration))]
     [Description("Allows static configuration of the EasyAEClient object.")]
     [TypeConverter(typeof (ExpandableObjectConverter))]
-    [ToolboxItem("BriviNex.EasyOpc.Design.ExtensionsToolboxItem, BriviNex.EasyOpcClassicDesign, Version=5.23.493.1, Culture=neutral, PublicKeyToken=6faddca41dacb409")]
+    [ToolboxItem("BriviNex.EasyOpc.Toolbox.ExtensionsToolboxItem, BriviNex.EasyOpcClassicToolbox, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddca41dacb409")]
     public class EasyAEClientConfiguration : Component
     {
         // ------------------------------------------------------------------------

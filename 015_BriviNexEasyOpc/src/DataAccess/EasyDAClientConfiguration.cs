@@ -13,7 +13,7 @@ namespace BriviNex.EasyOpc.DataAccess
 /// Provides corresponding methods and properties on behalf of <see cref="EasyDAClient"/> object
 /// for the design-time configuration in containers that support it (e.g. Windows Forms and WPF forms).
 /// </summary>
-[ToolboxItem("BriviNex.EasyOpc.Design.ExtensionsToolboxItem, BriviNex.EasyOpcClassicDesign, Version=5.23.493.1, Culture=neutral, PublicKeyToken=6faddca41dacb409")]
+[ToolboxItem("BriviNex.EasyOpc.Toolbox.ExtensionsToolboxItem, BriviNex.EasyOpcClassicToolbox, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddca41dacb409")]
 [TypeConverter(typeof(ExpandableObjectConverter))]
 [System.Drawing.ToolboxBitmap(typeof(EasyDAClientConfiguration))]
 [Description("Allows static configuration of the EasyDAClient object.")]
