@@ -3,6 +3,7 @@ using System.Linq;
 using System.Threading;
 using BriviNex.EasyOpc.UA;
 using BriviNex.EasyOpc.UA.AddressSpace;
+using BriviNex.EasyOpc.UA.Discovery;
 using BriviNex.EasyOpc.UA.OperationModel;
 using Xunit;
 
@@ -47,6 +48,17 @@ namespace BriviNex.Tests.UA
                 });
                 Assert.True(results[0].Succeeded);
                 Assert.True(!results[1].Succeeded || results[1].AttributeData.HasBadStatus);
+            }
+        }
+
+        [Fact]
+        public void ServerIsDiscoveredAndReadUnderThisMachinesHostName()
+        {
+            using (var client = new EasyUAClient())
+            {
+                UAApplicationElement server = client.DiscoverServers(System.Net.Dns.GetHostName()).Single();
+                Assert.Contains(System.Net.Dns.GetHostName(), server.DiscoveryUriString, StringComparison.OrdinalIgnoreCase);
+                Assert.True(client.ReadValue(new UAReadArguments(server, Demo + "Static.Double")) is double);
             }
         }
 

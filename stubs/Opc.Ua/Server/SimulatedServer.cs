@@ -1,6 +1,7 @@
 // Stand-in for an OPC UA server (no such server can be had here): the in-process server that the stand-in
-// client stack talks to, one instance per endpoint URL. It reaches only "opc.tcp" URLs on a loopback host;
-// any other URL fails as an unreachable server does. Its address space holds, under the standard Objects
+// client stack talks to, one instance per endpoint URL. It reaches only "opc.tcp" URLs on this machine: a loopback
+// host or this machine's own host name (as Dns.GetHostName() or Environment.MachineName give it, in any case);
+// any other URL fails as an unreachable server does. No network connection is opened. Its address space holds, under the standard Objects
 // folder, the Server object, a "Demo" folder (Static and Dynamic variables of several types, properties and
 // an Add method) and the dynamic variables that the ChallengeTest of the Forms test application names.
 using System;
@@ -50,7 +51,7 @@ namespace Opc.Ua.Server
             if (!string.Equals(url.Scheme, "opc.tcp", StringComparison.OrdinalIgnoreCase))
                 throw new ServiceResultException(StatusCodes.BadNotConnected,
                     "Cannot connect to " + url + ": the transport '" + url.Scheme + "' is not available.");
-            if (!LoopbackHosts.Contains(url.Host.ToLowerInvariant()))
+            if (!LoopbackHosts.Contains(url.Host.ToLowerInvariant()) && !IsThisMachine(url.Host))
                 throw new ServiceResultException(StatusCodes.BadNotConnected,
                     "Cannot connect to " + url + ": the host " + url.Host + " cannot be reached.");
             string key = url.GetLeftPart(UriPartial.Path).TrimEnd('/').ToLowerInvariant();
@@ -60,6 +61,12 @@ namespace Opc.Ua.Server
                     Servers.Add(key, server = new SimulatedServer(key));
                 return server;
             }
+        }
+
+        private static bool IsThisMachine(string host)
+        {
+            return string.Equals(host, Environment.MachineName, StringComparison.OrdinalIgnoreCase)
+                || string.Equals(host, System.Net.Dns.GetHostName(), StringComparison.OrdinalIgnoreCase);
         }
 
         public ApplicationDescription GetApplicationDescription(string endpointUrl)
