@@ -67,6 +67,34 @@ namespace BriviNex.Tests.BaseLibForms
             }
         }
 
+        [Fact]
+        public void TestbedReportsUnknownTypeAndInstanceNamesAndKeepsItsObject()
+        {
+            using (var form = new ObjectTestbedForm())
+            {
+                form.SetOnlyUsableTypes(new[] { typeof(SampleObject) });
+                form.CurrentType = typeof(SampleObject);
+                form.Instances = new DeferredInstanceInjector(form.Instances);
+                form.InitialAction = ObjectTestbedFormAction.BindProperties;
+                form.Show();
+                var grid = AllControls(form).OfType<PropertyGrid>().Single();
+                var shown = grid.SelectedObject;
+                var boxes = AllControls(form).OfType<ComboBox>().ToList();
+                var status = AllControls(form).OfType<Label>().Single(label => label.Dock == DockStyle.Bottom);
+                Func<string, Button> button = text => AllControls(form).OfType<Button>().Single(b => b.Text == text);
+
+                boxes[0].Text = "NoSuchType";
+                button("Construct").PerformClick();
+                Assert.Same(shown, grid.SelectedObject);
+                Assert.Equal("Type 'NoSuchType' was not found.", status.Text);
+
+                boxes[1].Text = "nosuch";
+                button("Load").PerformClick();
+                Assert.Same(shown, grid.SelectedObject);
+                Assert.Equal("No saved instance is named 'nosuch'.", status.Text);
+            }
+        }
+
         private static System.Collections.Generic.IEnumerable<Control> AllControls(Control control)
         {
             foreach (Control child in control.Controls)

@@ -67,7 +67,7 @@ namespace BriviNex.BaseLib.Forms.Testing
             catch (Exception exception)
             {
                 _resultLabel.Text = type.Name + ": " + exception.GetType().Name;
-                MessageBox.Show(this, exception.ToString(), type.Name, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, SwitchboardForm.GetMessages(exception), type.Name, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return DialogResult.Abort;
             }
             _resultLabel.Text = type.Name + " returned " + result;

@@ -128,8 +128,16 @@ namespace BriviNex.BaseLib.Forms.Testing
         /// <summary>Performs the action on the current type.</summary>
         public void PerformAction(ObjectTestbedFormAction action)
         {
-            var type = ResolveTypedType() ?? CurrentType;
-            if (action == ObjectTestbedFormAction.None || type == null)
+            var type = ResolveTypedType();
+            if (action == ObjectTestbedFormAction.None)
+                return;
+            if (type == null && _typeBox.Text.Trim().Length != 0)
+            {
+                SetStatus("Type '" + _typeBox.Text.Trim() + "' was not found.");
+                return;
+            }
+            type = type ?? CurrentType;
+            if (type == null)
                 return;
             try
             {
@@ -172,6 +180,11 @@ namespace BriviNex.BaseLib.Forms.Testing
                 return;
             try
             {
+                if (!Instances.InstanceExists(name))
+                {
+                    SetStatus("No saved instance is named '" + name + "'.");
+                    return;
+                }
                 CurrentObject = Instances.LoadInstance(name);
                 SetStatus("Loaded instance '" + name + "'.");
             }
