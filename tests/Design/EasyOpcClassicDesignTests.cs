@@ -2,8 +2,11 @@ using System.ComponentModel;
 using System.Drawing.Design;
 using System.Linq;
 using System.Windows.Forms;
+using BriviNex.EasyOpc.DataAccess;
 using BriviNex.EasyOpc.Design;
+using BriviNex.EasyOpc.Design.DataAccess;
 using BriviNex.EasyOpc.Engine;
+using BriviNex.EasyOpc.Forms.Browsing;
 using Xunit;
 
 namespace BriviNex.Tests.Design
@@ -15,6 +18,9 @@ namespace BriviNex.Tests.Design
         {
             var editor = TypeDescriptor.GetProperties(typeof(EasyEngineParameters))["AutoAdjustmentPeriod"].GetEditor(typeof(UITypeEditor));
             Assert.IsType<OpcNonZeroMillisecondsInt32Editor>(editor);
+            Assert.IsType<DAPropertyDescriptorEditor>(TypeDescriptor.GetEditor(typeof(DAPropertyDescriptor), typeof(UITypeEditor)));
+            Assert.IsType<ServerClassEditor>(TypeDescriptor.GetProperties(typeof(OpcServerDialog))["ServerClass"].GetEditor(typeof(UITypeEditor)));
+            Assert.IsType<OpcElementTypeEditor>(TypeDescriptor.GetEditor(typeof(OpcElementType), typeof(UITypeEditor)));
         }
 
         [Fact]
