@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Linq;
 using BriviNex.BaseLib.Connectivity.Point;
 using BriviNex.EasyOpc.DataAccess;
 using BriviNex.EasyOpc.DataAccess.Connectivity;
@@ -9,6 +10,17 @@ namespace BriviNex.Tests.ClassicExtensions
 {
     public class DAConnectivityTests
     {
+        [Fact]
+        public void PointEditorShownModelesslyClosesWithCancel()
+        {
+            // As program 001 opens it: with Show, where a button's DialogResult alone closes nothing.
+            var form = new BriviNex.BaseLib.Forms.Connectivity.Browsing.PointEditorForm { Connectivity = new DAConnectivity() };
+            form.Show();
+            var buttons = form.Controls.Cast<System.Windows.Forms.Control>().SelectMany(c => c.Controls.OfType<System.Windows.Forms.Button>());
+            buttons.Single(button => button.Text == "Cancel").PerformClick();
+            Assert.True(form.IsDisposed);
+        }
+
         [Fact]
         public void PointReaderReadsAnItemAndAPropertyTogether()
         {

@@ -107,6 +107,10 @@ namespace BriviNex.EasyOpc.DataAccess.Forms
                 return false;
             }
 
+            // Data back: the vendor typed in the form (its text box is editable unless read-only)
+            if (!this.ReadOnly)
+                this.DAClassRegistration.Vendor = this.DAClassRegistrationForm.Vendor;
+
             // Done
             return true;
         }

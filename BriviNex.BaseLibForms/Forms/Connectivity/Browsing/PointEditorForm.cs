@@ -46,7 +46,16 @@ namespace BriviNex.BaseLib.Forms.Connectivity.Browsing
                 }
             };
             _okButton.Click += (sender, e) => Point = _chosenPoint;
+            // A DialogResult closes only a modal form; shown with Show (as program 001 does), the buttons close it.
+            _okButton.Click += (sender, e) => CloseIfModeless();
+            cancelButton.Click += (sender, e) => CloseIfModeless();
         } // PointEditorForm
+
+        private void CloseIfModeless()
+        {
+            if (!Modal)
+                Close();
+        } // CloseIfModeless
 
         /// <summary>The connectivity whose points are browsed.</summary>
         [CanBeNull]
