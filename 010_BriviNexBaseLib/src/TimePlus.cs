@@ -19,14 +19,6 @@ namespace BriviNex.BaseLib
         }
 
         /// <summary>
-        /// Returns the current tick count, in milliseconds.
-        /// </summary>
-        public static int GetTicks()
-        {
-            return Environment.TickCount;
-        }
-
-        /// <summary>
         /// Returns the milliseconds elapsed from one tick count to a later one.
         /// </summary>
         public static int IntervalBetween(int startTick, int endTick)

@@ -22,11 +22,6 @@ namespace BriviNex.EasyOpc.UA
     {
         private const string NamespaceUriString = "urn:BriviNex:SimulatedEasyUAClient:Sample";
 
-        // Standard node ids of the OPC UA namespace (Part 6, NodeIds.csv).
-        private const string StandardNamespaceUriString = "http://opcfoundation.org/UA/";
-        private const int OrganizesId = 35, HasComponentId = 47, HasPropertyId = 46;
-        private const int BaseObjectTypeId = 58, FolderTypeId = 61, BaseDataVariableTypeId = 63, PropertyTypeId = 68;
-
         [NotNull]
         private readonly Dictionary<UANodeId, SimulatedNode> _nodeDictionary = new Dictionary<UANodeId, SimulatedNode>();
 
@@ -38,23 +33,23 @@ namespace BriviNex.EasyOpc.UA
         /// </summary>
         public SimulatedEasyUAClient()
         {
-            SimulatedNode objects = AddNode(null, UAObjectIds.ObjectsFolder, "Objects", UANodeClass.Object, FolderTypeId, OrganizesId);
+            SimulatedNode objects = AddNode(null, UAObjectIds.ObjectsFolder, "Objects", UANodeClass.Object, UAObjectTypeIds.FolderType, UAReferenceTypeIds.Organizes);
 
-            SimulatedNode demo = AddNode(objects, "Demo", UANodeClass.Object, FolderTypeId, OrganizesId);
-            AddNode(demo, "Demo.Ramp", UANodeClass.Variable, BaseDataVariableTypeId, OrganizesId).ValueFunction =
+            SimulatedNode demo = AddNode(objects, "Demo", UANodeClass.Object, UAObjectTypeIds.FolderType, UAReferenceTypeIds.Organizes);
+            AddNode(demo, "Demo.Ramp", UANodeClass.Variable, UAVariableTypeIds.BaseDataVariableType, UAReferenceTypeIds.Organizes).ValueFunction =
                 () => (DateTime.UtcNow.TimeOfDay.TotalSeconds % 60.0) / 60.0;
-            AddNode(demo, "Demo.Random", UANodeClass.Variable, BaseDataVariableTypeId, OrganizesId).ValueFunction =
+            AddNode(demo, "Demo.Random", UANodeClass.Variable, UAVariableTypeIds.BaseDataVariableType, UAReferenceTypeIds.Organizes).ValueFunction =
                 () => _random.Next();
-            AddNode(demo, "Demo.Text", UANodeClass.Variable, BaseDataVariableTypeId, OrganizesId).Value = "Sample text";
-            AddNode(demo, "Demo.Flag", UANodeClass.Variable, BaseDataVariableTypeId, OrganizesId).Value = false;
-            AddNode(demo, "Demo.Reset", UANodeClass.Method, 0, HasComponentId);
+            AddNode(demo, "Demo.Text", UANodeClass.Variable, UAVariableTypeIds.BaseDataVariableType, UAReferenceTypeIds.Organizes).Value = "Sample text";
+            AddNode(demo, "Demo.Flag", UANodeClass.Variable, UAVariableTypeIds.BaseDataVariableType, UAReferenceTypeIds.Organizes).Value = false;
+            AddNode(demo, "Demo.Reset", UANodeClass.Method, UANodeId.Null, UAReferenceTypeIds.HasComponent);
 
-            SimulatedNode boiler = AddNode(objects, "Boiler", UANodeClass.Object, BaseObjectTypeId, OrganizesId);
-            AddNode(boiler, "Boiler.SerialNumber", UANodeClass.Variable, PropertyTypeId, HasPropertyId).Value = "B-0001";
-            SimulatedNode temperature = AddNode(boiler, "Boiler.Temperature", UANodeClass.Variable, BaseDataVariableTypeId, HasComponentId);
+            SimulatedNode boiler = AddNode(objects, "Boiler", UANodeClass.Object, UAObjectTypeIds.BaseObjectType, UAReferenceTypeIds.Organizes);
+            AddNode(boiler, "Boiler.SerialNumber", UANodeClass.Variable, UAVariableTypeIds.PropertyType, UAReferenceTypeIds.HasProperty).Value = "B-0001";
+            SimulatedNode temperature = AddNode(boiler, "Boiler.Temperature", UANodeClass.Variable, UAVariableTypeIds.BaseDataVariableType, UAReferenceTypeIds.HasComponent);
             temperature.ValueFunction = () => 80.0 + (5.0 * _random.NextDouble());
-            AddNode(temperature, "Boiler.Temperature.EngineeringUnits", UANodeClass.Variable, PropertyTypeId, HasPropertyId).Value = "°C";
-            AddNode(boiler, "Boiler.Pressure", UANodeClass.Variable, BaseDataVariableTypeId, HasComponentId).ValueFunction =
+            AddNode(temperature, "Boiler.Temperature.EngineeringUnits", UANodeClass.Variable, UAVariableTypeIds.PropertyType, UAReferenceTypeIds.HasProperty).Value = "°C";
+            AddNode(boiler, "Boiler.Pressure", UANodeClass.Variable, UAVariableTypeIds.BaseDataVariableType, UAReferenceTypeIds.HasComponent).ValueFunction =
                 () => 1.5 + (0.1 * _random.NextDouble());
         }
 
@@ -205,15 +200,15 @@ namespace BriviNex.EasyOpc.UA
 
         [NotNull]
         private SimulatedNode AddNode([CanBeNull] SimulatedNode parent, [NotNull] string identifier, UANodeClass nodeClass,
-            int typeDefinitionId, int referenceTypeId)
+            [NotNull] UANodeId typeDefinition, [NotNull] UANodeId referenceTypeId)
         {
             string name = identifier.Split('.').Last();
-            return AddNode(parent, new UANodeId(NamespaceUriString, identifier), name, nodeClass, typeDefinitionId, referenceTypeId);
+            return AddNode(parent, new UANodeId(NamespaceUriString, identifier), name, nodeClass, typeDefinition, referenceTypeId);
         }
 
         [NotNull]
         private SimulatedNode AddNode([CanBeNull] SimulatedNode parent, [NotNull] UANodeId nodeId, [NotNull] string name,
-            UANodeClass nodeClass, int typeDefinitionId, int referenceTypeId)
+            UANodeClass nodeClass, [NotNull] UANodeId typeDefinition, [NotNull] UANodeId referenceTypeId)
         {
             var node = new SimulatedNode(new UANodeElement
             {
@@ -221,8 +216,8 @@ namespace BriviNex.EasyOpc.UA
                 NodeClass = nodeClass,
                 BrowseName = new UAQualifiedName(NamespaceUriString, name),
                 DisplayName = name,
-                TypeDefinition = (typeDefinitionId == 0) ? UANodeId.Null : new UANodeId(StandardNamespaceUriString, typeDefinitionId),
-                ReferenceTypeId = new UANodeId(StandardNamespaceUriString, referenceTypeId),
+                TypeDefinition = typeDefinition,
+                ReferenceTypeId = referenceTypeId,
                 IsForward = true,
             });
             _nodeDictionary.Add(nodeId, node);

@@ -5,6 +5,7 @@ using BriviNex.BaseLib.Forms.Browsing;
 using BriviNex.EasyOpc.UA;
 using BriviNex.EasyOpc.UA.Forms.Browsing;
 using Xunit;
+using static BriviNex.Tests.FormControls;
 
 namespace BriviNex.Tests.BaseLibForms
 {
@@ -71,21 +72,6 @@ namespace BriviNex.Tests.BaseLibForms
 
                 Assert.Equal(Sample + "Demo.Text", control.CurrentNode.NodeDescriptor.NodeId.ExpandedText);
                 Assert.Equal(Sample + "Demo.Text", control.Selection.Single().NodeDescriptor.NodeId.ExpandedText);
-            }
-        }
-
-        private static string[] Texts(ListView list)
-        {
-            return list.Items.Cast<ListViewItem>().Select(item => item.Text).ToArray();
-        }
-
-        private static IEnumerable<Control> AllControls(Control control)
-        {
-            foreach (Control child in control.Controls)
-            {
-                yield return child;
-                foreach (var grandChild in AllControls(child))
-                    yield return grandChild;
             }
         }
     }

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using BriviNex.BaseLib.Forms.Testing;
 using BriviNex.BaseLib.Persistence;
 using Xunit;
+using static BriviNex.Tests.FormControls;
 
 namespace BriviNex.Tests.BaseLibForms
 {
@@ -92,16 +93,6 @@ namespace BriviNex.Tests.BaseLibForms
                 button("Load").PerformClick();
                 Assert.Same(shown, grid.SelectedObject);
                 Assert.Equal("No saved instance is named 'nosuch'.", status.Text);
-            }
-        }
-
-        private static System.Collections.Generic.IEnumerable<Control> AllControls(Control control)
-        {
-            foreach (Control child in control.Controls)
-            {
-                yield return child;
-                foreach (var grandChild in AllControls(child))
-                    yield return grandChild;
             }
         }
     }

@@ -13,15 +13,6 @@ namespace BriviNex.Tests.ClassicExtensions
 {
     public class DAReactiveTests
     {
-        private sealed class Observer<T> : IObserver<T>
-        {
-            public readonly List<T> Values = new List<T>();
-            public readonly ManualResetEventSlim Received = new ManualResetEventSlim();
-            public void OnNext(T value) { lock (Values) Values.Add(value); Received.Set(); }
-            public void OnError(Exception error) { }
-            public void OnCompleted() { }
-        }
-
         // Gives the test the observable's per-observer item subscription arguments, which Subscribe makes past the check.
         private sealed class Observable : DAItemChangedObservable<double>
         {

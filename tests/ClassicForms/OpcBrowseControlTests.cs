@@ -6,6 +6,7 @@ using BriviNex.BaseLib.Forms.Browsing;
 using BriviNex.EasyOpc;
 using BriviNex.EasyOpc.Forms.Browsing;
 using Xunit;
+using static BriviNex.Tests.FormControls;
 
 namespace BriviNex.Tests.ClassicForms
 {
@@ -87,21 +88,6 @@ namespace BriviNex.Tests.ClassicForms
         public void OpcBrowseControlIsRefusedWithoutALicence()
         {
             Assert.Throws<LicenseException>(() => new OpcBrowseControl());
-        }
-
-        private static string[] Texts(ListView list)
-        {
-            return list.Items.Cast<ListViewItem>().Select(item => item.Text).ToArray();
-        }
-
-        private static IEnumerable<Control> AllControls(Control control)
-        {
-            foreach (Control child in control.Controls)
-            {
-                yield return child;
-                foreach (var grandChild in AllControls(child))
-                    yield return grandChild;
-            }
         }
     }
 }

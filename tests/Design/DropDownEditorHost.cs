@@ -35,11 +35,6 @@ namespace BriviNex.Tests.Design
             return editor.EditValue(this, this, PropertyDescriptor.GetValue(Instance));
         }
 
-        public static IEnumerable<Control> AllControls(Control parent)
-        {
-            return parent.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(AllControls(child)));
-        }
-
         public void DropDownControl(Control control)
         {
             using (var dropDown = new Form())

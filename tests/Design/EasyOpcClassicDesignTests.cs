@@ -30,7 +30,7 @@ namespace BriviNex.Tests.Design
             var host = new DropDownEditorHost(parameters, "AutoAdjustmentPeriod", control =>
             {
                 // Hours, minutes, seconds, milliseconds: 1 min 30 s; the user clears them all.
-                var upDowns = DropDownEditorHost.AllControls(control).OfType<NumericUpDown>().ToList();
+                var upDowns = FormControls.AllControls(control).OfType<NumericUpDown>().ToList();
                 Assert.Equal(new[] { 0m, 1m, 30m, 0m }, upDowns.Select(upDown => upDown.Value).ToArray());
                 foreach (var upDown in upDowns)
                     upDown.Value = 0;

@@ -23,7 +23,7 @@ namespace BriviNex.Tests.Design
             var parameters = new UAMonitoringParameters { DataChangeFilter = null };
             var host = new DropDownEditorHost(parameters, "DataChangeFilter", control =>
             {
-                var buttons = DropDownEditorHost.AllControls(control).OfType<Button>().ToList();
+                var buttons = FormControls.AllControls(control).OfType<Button>().ToList();
                 Assert.False(buttons.Single(button => button.Name == "removeButton").Enabled);
                 buttons.Single(button => button.Name == "createButton").PerformClick();
             });

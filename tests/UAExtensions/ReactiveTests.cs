@@ -13,15 +13,6 @@ namespace BriviNex.Tests.UAExtensions
 {
     public class ReactiveTests
     {
-        private sealed class Observer<T> : IObserver<T>
-        {
-            public readonly List<T> Values = new List<T>();
-            public readonly ManualResetEventSlim Received = new ManualResetEventSlim();
-            public void OnNext(T value) { lock (Values) Values.Add(value); Received.Set(); }
-            public void OnError(Exception error) { }
-            public void OnCompleted() { }
-        }
-
         // Gives the test the observable's per-observer monitored item arguments, which Subscribe makes past the check.
         private sealed class Observable : UAMonitoredItemChangedObservable<double>
         {

@@ -46,7 +46,8 @@ namespace BriviNex.BaseLib.Boxing
         {
             actualPath = null;
             if (assembly.GetManifestResourceInfo(resourceName) == null)
-                return new MissingManifestResourceException(resourceName);
+                return new System.Resources.MissingManifestResourceException(string.Format(System.Globalization.CultureInfo.InvariantCulture,
+                    "The manifest resource \"{0}\" is not present.", resourceName));
             return NotAvailable();
         }
 
@@ -54,16 +55,6 @@ namespace BriviNex.BaseLib.Boxing
         private static Exception NotAvailable()
         {
             return new NotSupportedException("Boxing is not available: the BoxedApp SDK is not part of this build.");
-        }
-
-        // The error of a manifest resource that the assembly does not hold.
-        private sealed class MissingManifestResourceException : Exception
-        {
-            public MissingManifestResourceException([NotNull] string resourceName)
-                : base(string.Format(System.Globalization.CultureInfo.InvariantCulture,
-                    "The manifest resource \"{0}\" is not present.", resourceName))
-            {
-            }
         }
     } // Boxer
 }

@@ -207,30 +207,16 @@ namespace BriviNex.BaseLib.LiveMapping
         }
 
         /// <summary>
-        /// Converts the value to the destination type: as it is when it already has the type, else through the type
-        /// converters of the two types, else as an <see cref="IConvertible"/>.
+        /// Converts the value to the destination type as a linking target does, and an enumeration also from its name
+        /// (in any case) or its underlying value.
         /// </summary>
         [CanBeNull]
         private static object ConvertValue([CanBeNull] object value, [NotNull] Type destinationType, [NotNull] CultureInfo culture)
         {
-            if ((value == null) || (destinationType == typeof(object)) || destinationType.IsInstanceOfType(value))
-                return value;
             Type underlyingType = Nullable.GetUnderlyingType(destinationType) ?? destinationType;
-            if (underlyingType.IsInstanceOfType(value))
-                return value;
-            if (underlyingType == typeof(string))
-                return Convert.ToString(value, culture);
-            if (underlyingType.IsEnum && (value is string))
-                return Enum.Parse(underlyingType, (string) value, true);
-            if (underlyingType.IsEnum)
-                return Enum.ToObject(underlyingType, value);
-            TypeConverter destinationConverter = TypeDescriptor.GetConverter(underlyingType);
-            if (destinationConverter.CanConvertFrom(value.GetType()))
-                return destinationConverter.ConvertFrom(null, culture, value);
-            TypeConverter sourceConverter = TypeDescriptor.GetConverter(value);
-            if (sourceConverter.CanConvertTo(underlyingType))
-                return sourceConverter.ConvertTo(null, culture, value, underlyingType);
-            return Convert.ChangeType(value, underlyingType, culture);
+            if ((value != null) && underlyingType.IsEnum && !underlyingType.IsInstanceOfType(value))
+                return (value is string) ? Enum.Parse(underlyingType, (string) value, true) : Enum.ToObject(underlyingType, value);
+            return ComponentModel.Linking.LinkingTarget.ConvertValue(value, destinationType, culture);
         }
 
         #endregion // Value Conversions

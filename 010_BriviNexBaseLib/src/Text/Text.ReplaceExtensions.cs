@@ -54,14 +54,7 @@ public static class AmpersandEscaped
         ContractUtils.RequiresNotNull(charsToEscape, "charsToEscape");
         ContractUtils.RequiresNotNull(value, "value");
         ContractUtils.EnsuresNotNullResult<string>();
-        var builder = new System.Text.StringBuilder(value.Length);
-        foreach (char c in value)
-        {
-            if (charsToEscape.IndexOf(c) >= 0)
-                builder.Append(EscapeCharacter);
-            builder.Append(c);
-        }
-        return builder.ToString();
+        return BriviNex.BaseLib.AmpersandEscaped.ReplaceByEscapeSequence(charsToEscape, value);
     }
 }
 

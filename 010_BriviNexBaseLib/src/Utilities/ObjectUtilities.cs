@@ -99,14 +99,6 @@ namespace BriviNex.BaseLib.Utilities
         }
 
         /// <summary>
-        /// Returns true if the condition is false.
-        /// </summary>
-        public static bool IsFalse(bool condition)
-        {
-            return !condition;
-        }
-
-        /// <summary>
         /// Converts a value to the given type. Arrays are converted element by element.
         /// </summary>
         /// <returns>null on success, otherwise the exception that prevented the conversion.</returns>

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using JetBrains.Annotations;
+using BriviNex.BaseLib.Extensions;
 
 namespace BriviNex.BaseLib.Forms.Testing
 {
@@ -67,7 +68,7 @@ namespace BriviNex.BaseLib.Forms.Testing
             catch (Exception exception)
             {
                 _resultLabel.Text = type.Name + ": " + exception.GetType().Name;
-                MessageBox.Show(this, SwitchboardForm.GetMessages(exception), type.Name, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, exception.GetDescendLines(), type.Name, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return DialogResult.Abort;
             }
             _resultLabel.Text = type.Name + " returned " + result;

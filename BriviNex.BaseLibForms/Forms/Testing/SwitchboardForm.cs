@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using JetBrains.Annotations;
+using BriviNex.BaseLib.Extensions;
 
 namespace BriviNex.BaseLib.Forms.Testing
 {
@@ -38,19 +39,9 @@ namespace BriviNex.BaseLib.Forms.Testing
             }
             catch (Exception exception)
             {
-                MessageBox.Show(this, GetMessages(exception), name, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, exception.GetDescendLines(), name, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         } // RunCommand
-
-        /// <summary>The message of the exception and those of its inner exceptions, one per line (no stack traces).</summary>
-        [NotNull]
-        internal static string GetMessages([NotNull] Exception exception)
-        {
-            var lines = new List<string>();
-            for (var current = exception; current != null; current = current.InnerException)
-                lines.Add(current.GetType().Name + ": " + current.Message);
-            return string.Join(Environment.NewLine, lines);
-        } // GetMessages
 
         protected override void OnLoad(EventArgs e)
         {

@@ -21,13 +21,11 @@ namespace BriviNex.EasyOpcRaw.Simulation
         public const int REGDB_E_CLASSNOTREG = unchecked((int)0x80040154);
         public const int CO_E_CLASSSTRING = unchecked((int)0x800401F3);
         public const int RPC_S_SERVER_UNAVAILABLE = unchecked((int)0x800706BA);
-        public const int OPC_E_INVALIDHANDLE = unchecked((int)0xC0040001);
         public const int OPC_E_BADTYPE = unchecked((int)0xC0040004);
         public const int OPC_E_BADRIGHTS = unchecked((int)0xC0040006);
         public const int OPC_E_UNKNOWNITEMID = unchecked((int)0xC0040007);
         public const int OPC_E_INVALIDITEMID = unchecked((int)0xC0040008);
         public const int OPC_E_INVALID_PID = unchecked((int)0xC0040203);
-        public const int OPC_E_NOINFO = unchecked((int)0xC0040206);
 
         /// <summary>The server's text for an HRESULT (what IOPCCommon::GetErrorString gives).</summary>
         public static string GetErrorString(int hr)
@@ -39,13 +37,11 @@ namespace BriviNex.EasyOpcRaw.Simulation
                 case REGDB_E_CLASSNOTREG: return "Class not registered.";
                 case CO_E_CLASSSTRING: return "Invalid class string.";
                 case RPC_S_SERVER_UNAVAILABLE: return "The RPC server is unavailable.";
-                case OPC_E_INVALIDHANDLE: return "The value of the handle is invalid.";
                 case OPC_E_BADTYPE: return "The server cannot convert the data between the specified format and/or requested data type and the canonical data type.";
                 case OPC_E_BADRIGHTS: return "The item's access rights do not allow the operation.";
                 case OPC_E_UNKNOWNITEMID: return "The item ID is not defined in the server address space (on add or validate) or no longer exists in the server address space (for read or write).";
                 case OPC_E_INVALIDITEMID: return "The item ID doesn't conform to the server's syntax.";
                 case OPC_E_INVALID_PID: return "The specified property ID is not valid for the item.";
-                case OPC_E_NOINFO: return "Information is not available.";
                 default: return string.Format("Error 0x{0:X8}.", hr);
             }
         }

@@ -81,7 +81,6 @@ namespace Opc.Ua
             _channel = channel ?? throw new ArgumentNullException(nameof(channel));
         }
 
-        public ITransportChannel TransportChannel { get { return _channel; } }
         public EndpointDescription Endpoint { get { return _channel == null ? null : _channel.EndpointDescription; } }
         public DiagnosticsMasks ReturnDiagnostics { get; set; }
 

@@ -75,14 +75,12 @@ namespace Opc.Ua.Client
         public double CurrentPublishingInterval { get; private set; }
         public uint CurrentKeepAliveCount { get; private set; }
         public uint CurrentLifetimeCount { get; private set; }
-        public bool CurrentPublishingEnabled { get; private set; }
         public DateTime LastNotificationTime { get; private set; }
 
         /// <summary>True while the server has sent no message (not even a keep-alive) for longer than the keep-alive period.</summary>
         public bool PublishingStopped { get { return _publishingStopped; } }
 
         public IEnumerable<MonitoredItem> MonitoredItems { get { lock (m_cache) return _monitoredItems.ToArray(); } }
-        public uint MonitoredItemCount { get { lock (m_cache) return (uint)_monitoredItems.Count; } }
 
         public void AddItem(MonitoredItem monitoredItem)
         {
@@ -119,7 +117,6 @@ namespace Opc.Ua.Client
             CurrentPublishingInterval = revisedPublishingInterval;
             CurrentLifetimeCount = revisedLifetimeCount;
             CurrentKeepAliveCount = revisedKeepAliveCount;
-            CurrentPublishingEnabled = PublishingEnabled;
             LastNotificationTime = DateTime.UtcNow;
             m_changeMask |= SubscriptionChangeMask.Created;
             CreateItems();

@@ -33,7 +33,6 @@ namespace Opc.Ua
 
     public class IssuedIdentityToken : UserIdentityToken
     {
-        public byte[] DecryptedTokenData { get; set; }
     }
 
     public class UserIdentity : IUserIdentity

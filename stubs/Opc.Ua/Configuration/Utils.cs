@@ -25,11 +25,7 @@ namespace Opc.Ua
             public const int Information = 2;
             public const int StackTrace = 4;
             public const int Service = 8;
-            public const int ServiceDetail = 16;
             public const int Operation = 32;
-            public const int OperationDetail = 64;
-            public const int StartStop = 128;
-            public const int ExternalSystem = 256;
             public const int Security = 512;
             public const int All = 0x7FFFFFFF;
         }

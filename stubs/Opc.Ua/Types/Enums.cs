@@ -79,7 +79,6 @@ namespace Opc.Ua
         public const byte CurrentRead = 1;
         public const byte CurrentWrite = 2;
         public const byte CurrentReadOrWrite = 3;
-        public const byte HistoryRead = 4;
     } // AccessLevels
 
     [Flags]

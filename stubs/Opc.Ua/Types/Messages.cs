@@ -40,7 +40,6 @@ namespace Opc.Ua
         public DateTime Timestamp { get; set; }
         public uint RequestHandle { get; set; }
         public uint ReturnDiagnostics { get; set; }
-        public uint TimeoutHint { get; set; }
     }
 
     public class ResponseHeader
@@ -48,13 +47,11 @@ namespace Opc.Ua
         public DateTime Timestamp { get; set; }
         public uint RequestHandle { get; set; }
         public StatusCode ServiceResult { get; set; }
-        public DiagnosticInfo ServiceDiagnostics { get; set; }
         public StringCollection StringTable { get; set; } = new StringCollection();
     }
 
     public class SignatureData
     {
-        public string Algorithm { get; set; }
         public byte[] Signature { get; set; }
     }
 
@@ -63,7 +60,6 @@ namespace Opc.Ua
         public SignedSoftwareCertificate SignedCertificate { get; set; }
         public X509Certificate2 Certificate { get; set; }
         public string ProductUri { get; set; }
-        public string VendorName { get; set; }
         public string ProductName { get; set; }
         public string SoftwareVersion { get; set; }
     }
@@ -133,7 +129,6 @@ namespace Opc.Ua
     {
         public NodeId ViewId { get; set; } = NodeId.Null;
         public DateTime Timestamp { get; set; }
-        public uint ViewVersion { get; set; }
     }
 
     public class BrowseDescription
@@ -237,7 +232,6 @@ namespace Opc.Ua
     {
         public StatusCode StatusCode { get; set; }
         public StatusCodeCollection InputArgumentResults { get; set; } = new StatusCodeCollection();
-        public DiagnosticInfoCollection InputArgumentDiagnosticInfos { get; set; } = new DiagnosticInfoCollection();
         public VariantCollection OutputArguments { get; set; } = new VariantCollection();
     }
     public class CallMethodResultCollection : List<CallMethodResult> { }
@@ -276,7 +270,6 @@ namespace Opc.Ua
         public uint MonitoredItemId { get; set; }
         public double RevisedSamplingInterval { get; set; }
         public uint RevisedQueueSize { get; set; }
-        public ExtensionObject FilterResult { get; set; }
     }
     public class MonitoredItemCreateResultCollection : List<MonitoredItemCreateResult> { }
 
@@ -294,7 +287,6 @@ namespace Opc.Ua
         public StatusCode StatusCode { get; set; }
         public double RevisedSamplingInterval { get; set; }
         public uint RevisedQueueSize { get; set; }
-        public ExtensionObject FilterResult { get; set; }
     }
     public class MonitoredItemModifyResultCollection : List<MonitoredItemModifyResult> { }
 
@@ -313,7 +305,6 @@ namespace Opc.Ua
     public class DataChangeNotification : NotificationData
     {
         public MonitoredItemNotificationCollection MonitoredItems { get; set; } = new MonitoredItemNotificationCollection();
-        public DiagnosticInfoCollection DiagnosticInfos { get; set; } = new DiagnosticInfoCollection();
     }
 
     public class StatusChangeNotification : NotificationData

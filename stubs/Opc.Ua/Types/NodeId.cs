@@ -361,16 +361,6 @@ namespace Opc.Ua
         public int Count { get { lock (_strings) return _strings.Count; } }
         public string GetString(uint index) { lock (_strings) return index < _strings.Count ? _strings[(int)index] : null; }
         public int GetIndex(string value) { lock (_strings) return value == null ? -1 : _strings.IndexOf(value); }
-        public ushort GetIndexOrAppend(string value)
-        {
-            lock (_strings)
-            {
-                int index = _strings.IndexOf(value);
-                if (index >= 0) return (ushort)index;
-                _strings.Add(value);
-                return (ushort)(_strings.Count - 1);
-            }
-        }
         public void Update(IEnumerable<string> strings) { lock (_strings) { _strings.Clear(); _strings.AddRange(strings); } }
         public string[] ToArray() { lock (_strings) return _strings.ToArray(); }
     } // StringTable

@@ -31,9 +31,7 @@ namespace Opc.Ua
         }
 
         public static bool IsGood(StatusCode code) { return (code.Code & 0xC0000000) == 0; }
-        public static bool IsNotGood(StatusCode code) { return !IsGood(code); }
         public static bool IsBad(StatusCode code) { return (code.Code & 0x80000000) != 0; }
-        public static bool IsNotBad(StatusCode code) { return !IsBad(code); }
         public static bool IsUncertain(StatusCode code) { return (code.Code & 0xC0000000) == 0x40000000; }
 
         public static implicit operator StatusCode(uint code) { return new StatusCode(code); }
@@ -166,7 +164,6 @@ namespace Opc.Ua
         public int Locale { get; set; } = -1;
         public string AdditionalInfo { get; set; }
         public StatusCode InnerStatusCode { get; set; }
-        public DiagnosticInfo InnerDiagnosticInfo { get; set; }
     } // DiagnosticInfo
 
     public class ServiceResult
@@ -230,9 +227,7 @@ namespace Opc.Ua
         public ServiceResult InnerResult { get; private set; }
 
         public static bool IsGood(ServiceResult result) { return result == null || StatusCode.IsGood(result.Code); }
-        public static bool IsNotGood(ServiceResult result) { return result != null && !StatusCode.IsGood(result.Code); }
         public static bool IsBad(ServiceResult result) { return result != null && StatusCode.IsBad(result.Code); }
-        public static bool IsNotBad(ServiceResult result) { return result == null || !StatusCode.IsBad(result.Code); }
         public static bool IsUncertain(ServiceResult result) { return result != null && StatusCode.IsUncertain(result.Code); }
 
         public static implicit operator ServiceResult(uint code) { return new ServiceResult(code); }

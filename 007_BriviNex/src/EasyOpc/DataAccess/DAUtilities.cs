@@ -56,17 +56,5 @@ namespace BriviNex.EasyOpc.DataAccess
         {
             return IsValidTime(time.ToUniversalTime());
         }
-
-        /// <summary>Throws when a UTC timestamp cannot be carried by OPC.</summary>
-        public static void ValidateTime(DateTime time, [CanBeNull] string parameterName)
-        {
-            if (!IsValidTime(time)) throw new ArgumentOutOfRangeException(parameterName, time, "The time cannot be represented in OPC.");
-        }
-
-        /// <summary>Throws when a local timestamp cannot be carried by OPC.</summary>
-        public static void ValidateTimeLocal(DateTime time, [CanBeNull] string parameterName)
-        {
-            if (!IsValidTimeLocal(time)) throw new ArgumentOutOfRangeException(parameterName, time, "The time cannot be represented in OPC.");
-        }
     } // DAUtilities
 }

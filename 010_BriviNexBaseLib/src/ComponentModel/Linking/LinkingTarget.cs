@@ -314,7 +314,7 @@ public abstract class LinkingTarget : AbstractLinkingTarget
   /// converters of the two types, else as an <see cref="IConvertible"/>.
   /// </summary>
   [CanBeNull]
-  private static object ConvertValue([CanBeNull] object value, [NotNull] Type destinationType, [NotNull] System.Globalization.CultureInfo culture)
+  internal static object ConvertValue([CanBeNull] object value, [NotNull] Type destinationType, [NotNull] System.Globalization.CultureInfo culture)
   {
       if ((value == null) || (destinationType == typeof(object)) || destinationType.IsInstanceOfType(value))
           return value;

@@ -128,55 +128,14 @@ namespace BriviNex.BaseLib.ComponentModel.Linking
         public static LinkingExtender Default { get; } = new LinkingExtender();
 
         /// <summary>
-        /// Raised after linked values have been updated.
-        /// </summary>
-        public event EventHandler<LinkingUpdateEventArgs> Updated;
-
-        /// <summary>
         /// Announces that the linked values of <paramref name="source"/> have been updated.
         /// </summary>
         public void Update([NotNull] object source, ObjectLinkingAspectIdentifiers aspects,
             [CanBeNull] object target, [CanBeNull] object state)
         {
+            // No part of the tree listens for these announcements, so only the argument is checked.
             if (source == null)
                 throw new ArgumentNullException("source");
-            EventHandler<LinkingUpdateEventArgs> handler = Updated;
-            if (handler != null)
-                handler(this, new LinkingUpdateEventArgs(source, aspects, target, state));
         }
     } // LinkingExtender
-
-    /// <summary>
-    /// Describes an update announced by <see cref="LinkingExtender.Update"/>.
-    /// </summary>
-    [CLSCompliant(true), ComVisible(false)]
-    public class LinkingUpdateEventArgs : EventArgs
-    {
-        /// <summary>
-        /// Initializes a new instance of the <see cref="LinkingUpdateEventArgs"/> class.
-        /// </summary>
-        public LinkingUpdateEventArgs([NotNull] object source, ObjectLinkingAspectIdentifiers aspects,
-            [CanBeNull] object target, [CanBeNull] object state)
-        {
-            Source = source;
-            Aspects = aspects;
-            Target = target;
-            State = state;
-        }
-
-        /// <summary>Gets the object whose linked values were updated.</summary>
-        [NotNull]
-        public object Source { get; private set; }
-
-        /// <summary>Gets the aspects updated.</summary>
-        public ObjectLinkingAspectIdentifiers Aspects { get; private set; }
-
-        /// <summary>Gets the target updated, if one.</summary>
-        [CanBeNull]
-        public object Target { get; private set; }
-
-        /// <summary>Gets the state passed with the update.</summary>
-        [CanBeNull]
-        public object State { get; private set; }
-    } // LinkingUpdateEventArgs
 }

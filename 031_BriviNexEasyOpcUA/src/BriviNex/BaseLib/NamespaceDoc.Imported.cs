@@ -8,13 +8,6 @@ namespace BriviNex.BaseLib.ShimLib
     }
 }
 
-namespace BriviNex.BaseLib.ExceptionHandling
-{
-    internal class NamespaceDoc
-    {
-    }
-}
-
 namespace BriviNex.BaseLib.ObjectModel
 {
     internal class NamespaceDoc
@@ -23,13 +16,6 @@ namespace BriviNex.BaseLib.ObjectModel
 }
 
 namespace BriviNex.BaseLib.Resources
-{
-    internal class NamespaceDoc
-    {
-    }
-}
-
-namespace BriviNex.BaseLib.Types
 {
     internal class NamespaceDoc
     {

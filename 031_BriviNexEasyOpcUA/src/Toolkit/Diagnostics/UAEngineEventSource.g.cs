@@ -9,12 +9,10 @@ using JetBrains.Annotations;
 
 using BriviNex.BaseLib.Configuration;
 using BriviNex.BaseLib.Diagnostics;
-using BriviNex.BaseLib.ExceptionHandling;
 using BriviNex.BaseLib.ObjectModel;
 using BriviNex.BaseLib.Resources;
 using BriviNex.BaseLib.Testing;
 using BriviNex.BaseLib.Threading;
-using BriviNex.BaseLib.Types;
 using BriviNex.BaseLib.Xml;
 using BriviNex.EasyOpc.UA.Engine;
 using BriviNex.EasyOpc.UA.Toolkit.Diagnostics;
