@@ -35,5 +35,19 @@ namespace BriviNex.BaseLib.Xml
                     "The element \"{0}\" does not hold an object of type {1}.", localName, typeof(T)));
             return result;
         }
+
+        /// <summary>
+        /// Reads an object from an element named by its type (its <see cref="XmlRootAttribute"/>, or the type name).
+        /// </summary>
+        /// <exception cref="XmlException">The element gives no object.</exception>
+        [NotNull]
+        public static T DeserializeNotNull<T>([NotNull] this XmlReader reader)
+            where T : class
+        {
+            if (!(new XmlSerializer(typeof(T)).Deserialize(reader) is T result))
+                throw new XmlException(string.Format(System.Globalization.CultureInfo.InvariantCulture,
+                    "The element does not hold an object of type {0}.", typeof(T)));
+            return result;
+        }
     } // XmlReaderExtension
 }

@@ -61,5 +61,13 @@ namespace BriviNex.BaseLib.Xml
             var serializer = new XmlSerializer(typeof(T), new XmlRootAttribute(localName) { Namespace = ns });
             serializer.Serialize(writer, value);
         }
+
+        /// <summary>
+        /// Writes an object as an element named by its type (its <see cref="XmlRootAttribute"/>, or the type name).
+        /// </summary>
+        public static void Serialize<T>([NotNull] this XmlWriter writer, [CanBeNull] T value)
+        {
+            new XmlSerializer(typeof(T)).Serialize(writer, value);
+        }
     } // XmlWriterExtension
 }
