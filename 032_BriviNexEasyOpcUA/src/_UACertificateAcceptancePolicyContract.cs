@@ -7,9 +7,8 @@ using System.Security;
 using JetBrains.Annotations;
 
 using BriviNex.BaseLib.Diagnostics.Contracts;
-using BriviNex.BaseLib.CollectionsSafe;
+using BriviNex.BaseLib.Collections.Specialized;
 using BriviNex.BaseLib.Testing;
-using BriviNex.EasyOpc.UA.Design;
 using BriviNex.BaseLib.Annotations;
 
 namespace BriviNex.EasyOpc.UA
@@ -28,6 +27,8 @@ namespace BriviNex.EasyOpc.UA
         public abstract bool AcceptAnyCertificate { get; set; }
 
         public abstract bool AllowUserAcceptCertificate { get; set; }
+
+        public abstract StringSet TrustedEndpointUrlStrings { get; set; }
 
         /// <summary>
         /// No preconditions are placed on the URL string here; the empty and null cases are left to

@@ -6,8 +6,6 @@ using System.Drawing.Design;
 using JetBrains.Annotations;
 
 using BriviNex.BaseLib.Testing;
-using BriviNex.EasyOpc.UA.Design;
-using BriviNex.EasyOpc.UA.Internal;
 using BriviNex.BaseLib.Annotations;
 
 namespace BriviNex.EasyOpc.UA
@@ -31,6 +29,7 @@ namespace BriviNex.EasyOpc.UA
         /// </summary>
         public int QueueSize
         {
+            get { return default(int); }
             set
             {
                 Contract.Requires<ArgumentOutOfRangeException>(UAUtilities.IsValidQueueSize(value));
@@ -39,6 +38,7 @@ namespace BriviNex.EasyOpc.UA
 
         public int SamplingInterval
         {
+            get { return default(int); }
             set
             {
                 // Sampling intervals that UAUtilities rejects throw ArgumentOutOfRangeException.

@@ -2,6 +2,7 @@ namespace BriviNex.EasyOpc.UA.Modelling
 {
     #region Using Directives
 
+    using System;
     using System.Diagnostics.CodeAnalysis;
     using System.Diagnostics.Contracts;
 
@@ -16,5 +17,10 @@ namespace BriviNex.EasyOpc.UA.Modelling
     [ContractClassFor(typeof(IUAModelProvider))]
     internal abstract class IUAModelProviderContract : IUAModelProvider
     {
+        public abstract bool GetDataTypeId(UAEndpointDescriptor endpointDescriptor, UANodeDescriptor nodeDescriptor, out UANodeId dataTypeId, out Exception exception);
+
+        public abstract bool GetTypeDefinitionId(UAEndpointDescriptor endpointDescriptor, UANodeDescriptor nodeDescriptor, out UANodeId typeDefinitionId, out Exception exception);
+
+        public abstract bool GetValueRank(UAEndpointDescriptor endpointDescriptor, UANodeDescriptor nodeDescriptor, out int valueRank, out Exception exception);
     }
 }

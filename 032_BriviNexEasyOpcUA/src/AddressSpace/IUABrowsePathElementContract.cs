@@ -7,7 +7,6 @@ using JetBrains.Annotations;
 using BriviNex.BaseLib.Diagnostics.Contracts;
 
 using BriviNex.BaseLib.Testing;
-using BriviNex.EasyOpc.UA.Design;
 using BriviNex.EasyOpc.UA.DataAccess;
 using BriviNex.BaseLib.Annotations;
 

@@ -22,6 +22,18 @@ internal abstract class IUANodeIdContract : IUANodeId
             return null; }
     }
 
+    public abstract System.Guid GuidIdentifier { get; }
+
+    public abstract object Identifier { get; }
+
+    public abstract bool IsNull { get; }
+
+    public abstract int NamespaceIndex { get; }
+
+    public abstract UANodeIdType NodeIdType { get; }
+
+    public abstract long NumericIdentifier { get; }
+
     public string GuidIdentifierString
     {
         get {

@@ -21,6 +21,8 @@ internal abstract class IUAQualifiedNameContract : IUAQualifiedName
             return null; }
     }
 
+    public abstract bool IsNull { get; }
+
     public string Name
     {
         get {

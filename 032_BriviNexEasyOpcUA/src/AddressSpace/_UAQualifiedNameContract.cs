@@ -18,13 +18,17 @@ internal abstract class _UAQualifiedNameContract : _UAQualifiedName
         get {
             ContractUtils.EnsuresNotNullResult<string>();
             return null; }
+        set { }
     }
+
+    public abstract bool IsNull { get; }
 
     public string Name
     {
         get {
             ContractUtils.EnsuresNotNullResult<string>();
             return null; }
+        set { }
     }
 
     public string NamespaceUriString
@@ -32,6 +36,7 @@ internal abstract class _UAQualifiedNameContract : _UAQualifiedName
         get {
             ContractUtils.EnsuresNotNullResult<string>();
             return null; }
+        set { }
     }
 
     public string Format(string defaultNamespaceUriString)

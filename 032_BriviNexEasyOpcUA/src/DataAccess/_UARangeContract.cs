@@ -33,6 +33,8 @@ namespace BriviNex.EasyOpc.UA.DataAccess
 
         public abstract double LowBound { get; }
 
+        public abstract double Size { get; }
+
         public abstract bool InRange(double value);
 
         /// <summary>

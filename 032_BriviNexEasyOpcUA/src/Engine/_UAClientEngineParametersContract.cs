@@ -63,6 +63,7 @@ namespace BriviNex.EasyOpc.UA.Engine
 
         public int ReconnectionPeriod
         {
+            get { return default(int); }
             set
             {
                 Contract.Requires<System.ArgumentOutOfRangeException>(value > 0);
@@ -139,6 +140,7 @@ namespace BriviNex.EasyOpc.UA.Engine
 
         public int RetrialDelay
         {
+            get { return default(int); }
             set
             {
                 Contract.Requires<System.ArgumentOutOfRangeException>(value > 0);

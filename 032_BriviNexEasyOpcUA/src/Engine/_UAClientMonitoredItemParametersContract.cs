@@ -31,6 +31,7 @@ namespace BriviNex.EasyOpc.UA.Engine
 
         public int RetrialDelay
         {
+            get { return default(int); }
             set
             {
                 // The delay must be at least 1; zero is rejected.

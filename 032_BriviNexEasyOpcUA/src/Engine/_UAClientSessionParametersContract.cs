@@ -70,6 +70,7 @@ namespace BriviNex.EasyOpc.UA.Engine
         /// </summary>
         public int EndpointSelectionTimeout
         {
+            get { return default(int); }
             set
             {
                 Contract.Requires<System.ArgumentOutOfRangeException>(value > 0);
@@ -110,6 +111,7 @@ namespace BriviNex.EasyOpc.UA.Engine
 
         public int SessionConnectTimeout
         {
+            get { return default(int); }
             set
             {
                 // Either Timeout.Infinite (-1) or a positive count; 0 and other negatives throw
@@ -121,6 +123,7 @@ namespace BriviNex.EasyOpc.UA.Engine
 
         public int SessionTimeout
         {
+            get { return default(int); }
             set
             {
                 Contract.Requires<System.ArgumentOutOfRangeException>(value > 0);
@@ -129,6 +132,7 @@ namespace BriviNex.EasyOpc.UA.Engine
 
         public double ShortestAllowedRevisedSessionTimeout
         {
+            get { return default(double); }
             set
             {
                 // Zero is allowed, positive infinity is not; NaN passes, because every comparison
@@ -140,6 +144,7 @@ namespace BriviNex.EasyOpc.UA.Engine
 
         public int CloseTimeout
         {
+            get { return default(int); }
             set
             {
                 Contract.Requires<System.ArgumentOutOfRangeException>(value > 0);
@@ -148,6 +153,7 @@ namespace BriviNex.EasyOpc.UA.Engine
 
         public int KeepAliveInterval
         {
+            get { return default(int); }
             set
             {
                 Contract.Requires<System.ArgumentOutOfRangeException>(value > 0);
@@ -156,6 +162,7 @@ namespace BriviNex.EasyOpc.UA.Engine
 
         public int KeepAliveIntervalDebug
         {
+            get { return default(int); }
             set
             {
                 Contract.Requires<System.ArgumentOutOfRangeException>(value > 0);
@@ -164,6 +171,7 @@ namespace BriviNex.EasyOpc.UA.Engine
 
         public int AcknowledgedMessagesLimit
         {
+            get { return default(int); }
             set
             {
                 // Zero is accepted, unlike the timeouts and intervals in this class, which must be
@@ -174,6 +182,7 @@ namespace BriviNex.EasyOpc.UA.Engine
 
         public int PendingMessagesLimit
         {
+            get { return default(int); }
             set
             {
                 Contract.Requires<System.ArgumentOutOfRangeException>(value >= 0);
@@ -182,6 +191,7 @@ namespace BriviNex.EasyOpc.UA.Engine
 
         public int RetrialDelay
         {
+            get { return default(int); }
             set
             {
                 Contract.Requires<System.ArgumentOutOfRangeException>(value > 0);

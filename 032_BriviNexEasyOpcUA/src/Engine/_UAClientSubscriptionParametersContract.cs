@@ -31,6 +31,7 @@ namespace BriviNex.EasyOpc.UA.Engine
 
         public int AssumedMinimumKeepAliveCount
         {
+            get { return default(int); }
             set
             {
                 Contract.Requires<System.ArgumentOutOfRangeException>(value > 0);
@@ -39,6 +40,7 @@ namespace BriviNex.EasyOpc.UA.Engine
 
         public int AssumedMinimumLifetimeCount
         {
+            get { return default(int); }
             set
             {
                 Contract.Requires<System.ArgumentOutOfRangeException>(value > 0);
@@ -47,6 +49,7 @@ namespace BriviNex.EasyOpc.UA.Engine
 
         public int AssumedMinimumPublishingInterval
         {
+            get { return default(int); }
             set
             {
                 Contract.Requires<System.ArgumentOutOfRangeException>(value > 0);
@@ -55,6 +58,7 @@ namespace BriviNex.EasyOpc.UA.Engine
 
         public int FastestKeepAliveInterval
         {
+            get { return default(int); }
             set
             {
                 Contract.Requires<System.ArgumentOutOfRangeException>(value > 0);
@@ -63,6 +67,7 @@ namespace BriviNex.EasyOpc.UA.Engine
 
         public int FastestKeepAliveIntervalDebug
         {
+            get { return default(int); }
             set
             {
                 Contract.Requires<System.ArgumentOutOfRangeException>(value > 0);
@@ -71,6 +76,7 @@ namespace BriviNex.EasyOpc.UA.Engine
 
         public int FastestLifetimeInterval
         {
+            get { return default(int); }
             set
             {
                 Contract.Requires<System.ArgumentOutOfRangeException>(value > 0);
@@ -79,6 +85,7 @@ namespace BriviNex.EasyOpc.UA.Engine
 
         public int FastestLifetimeIntervalDebug
         {
+            get { return default(int); }
             set
             {
                 Contract.Requires<System.ArgumentOutOfRangeException>(value > 0);
@@ -90,6 +97,7 @@ namespace BriviNex.EasyOpc.UA.Engine
         /// </summary>
         public int KeepAliveCount
         {
+            get { return default(int); }
             set
             {
                 Contract.Requires<System.ArgumentOutOfRangeException>(value >= 0);
@@ -98,6 +106,7 @@ namespace BriviNex.EasyOpc.UA.Engine
 
         public int LifetimeCount
         {
+            get { return default(int); }
             set
             {
                 Contract.Requires<System.ArgumentOutOfRangeException>(value > 0);
@@ -106,6 +115,7 @@ namespace BriviNex.EasyOpc.UA.Engine
 
         public double MaxLifetimeDueTime
         {
+            get { return default(double); }
             set
             {
                 // Strictly positive; NaN fails this comparison and is rejected.
@@ -115,6 +125,7 @@ namespace BriviNex.EasyOpc.UA.Engine
 
         public int PublishStatusChangedQueueLimit
         {
+            get { return default(int); }
             set
             {
                 Contract.Requires<System.ArgumentOutOfRangeException>(value > 0);
@@ -123,6 +134,7 @@ namespace BriviNex.EasyOpc.UA.Engine
 
         public int RetrialDelay
         {
+            get { return default(int); }
             set
             {
                 Contract.Requires<System.ArgumentOutOfRangeException>(value > 0);

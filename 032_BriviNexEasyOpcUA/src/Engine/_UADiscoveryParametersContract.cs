@@ -31,6 +31,7 @@ namespace BriviNex.EasyOpc.UA.Engine
 
         public int DiscoveryTimeout
         {
+            get { return default(int); }
             set
             {
                 // The allowed range is whatever TimeoutUtilities.IsValidTimeout accepts.

@@ -35,6 +35,7 @@ namespace BriviNex.EasyOpc.UA.Engine
 
 		public Int32 ServerShutdownRetrialDelay
 		{
+			get { return default(Int32); }
 			set
 			{
 				Contract.Requires<ArgumentOutOfRangeException>(value > 0);
@@ -47,6 +48,7 @@ namespace BriviNex.EasyOpc.UA.Engine
 
 		public Int32 StatusSubscriptionSamplingInterval
 		{
+			get { return default(Int32); }
 			set
 			{
 				Contract.Requires<ArgumentOutOfRangeException>(UAUtilities.IsValidSamplingInterval(value));

@@ -1,5 +1,6 @@
 namespace BriviNex.EasyOpc.UA.Engine
 {
+    using BriviNex.BaseLib.Collections.Specialized;
     using BriviNex.BaseLib.Diagnostics.Contracts;
 
     using System;
@@ -12,6 +13,8 @@ namespace BriviNex.EasyOpc.UA.Engine
     internal abstract class _UAHostParametersContract : _UAHostParameters
     {
         #region Properties
+
+        public abstract StringSet DiscoveryUriTemplateStrings { get; set; }
 
         public abstract string StandardName { get; set; }
 

@@ -34,6 +34,7 @@ namespace BriviNex.EasyOpc.UA.Engine
 
 		public Int32 GarbageCollectionPeriod
 		{
+			get { return default(Int32); }
 			set
 			{
 				Contract.Requires<ArgumentOutOfRangeException>(value > 0);

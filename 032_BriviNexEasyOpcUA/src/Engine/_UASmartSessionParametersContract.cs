@@ -35,6 +35,7 @@ namespace BriviNex.EasyOpc.UA.Engine
 
 		public Int32 HoldPeriod
 		{
+			get { return default(Int32); }
 			set
 			{
 				Contract.Requires<ArgumentOutOfRangeException>(value >= 0);

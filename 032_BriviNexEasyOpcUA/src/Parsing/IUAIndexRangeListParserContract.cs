@@ -15,5 +15,7 @@ namespace BriviNex.EasyOpc.UA.Parsing
         protected IUAIndexRangeListParserContract()
         {
         }
+
+        public abstract IStringParsingError TryParse(string input, out UAIndexRangeList resultList);
     }
 }

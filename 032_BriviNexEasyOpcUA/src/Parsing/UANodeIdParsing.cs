@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics.Contracts;
+using BriviNex.BaseLib;
 using BriviNex.BaseLib.Diagnostics.Contracts;
 using BriviNex.EasyOpc.UA.AddressSpace;
 
@@ -17,12 +18,16 @@ internal abstract class _UANodeIdParserContract : _UANodeIdParser
 {
     public abstract string DisplayString { get; }
 
+    public abstract string DefaultNamespaceUriString { get; set; }
+
     public UANodeId Parse(string s)
     {
         // No precondition is placed on the input string here, only the non-null result.
         ContractUtils.EnsuresNotNullResult<UANodeId>();
         return default(UANodeId);
     }
+
+    public abstract StringParsingError TryParse(string s, out object nodeId);
 
     Type _UANodeIdParser.GetType()
     {
@@ -39,6 +44,8 @@ internal abstract class _UAQualifiedNameParserContract : _UAQualifiedNameParser
 {
     public abstract string DisplayString { get; }
 
+    public abstract string DefaultNamespaceUriString { get; set; }
+
     /// <summary>
     /// The qualified name parser likewise promises a non-null result and places no condition on its
     /// input.
@@ -48,6 +55,8 @@ internal abstract class _UAQualifiedNameParserContract : _UAQualifiedNameParser
         ContractUtils.EnsuresNotNullResult<UAQualifiedName>();
         return default(UAQualifiedName);
     }
+
+    public abstract _StringParsingError TryParse(string s, out object qualifiedName);
 
     Type _UAQualifiedNameParser.GetType()
     {
@@ -63,11 +72,13 @@ internal abstract class _UAQualifiedNameParserContract : _UAQualifiedNameParser
 [ContractClassFor(typeof(IUAQualifiedNameParser))]
 internal abstract class IUAQualifiedNameParserContract : IUAQualifiedNameParser
 {
+    public abstract IStringParsingError TryParse(string s, out UAQualifiedName qualifiedName);
 }
 
 [ContractClassFor(typeof(IUANodeIdParser))]
 internal abstract class IUANodeIdParserContract : IUANodeIdParser
 {
+    public abstract IStringParsingError TryParse(string s, out UANodeId nodeId);
 }
 
 } // namespace BriviNex.EasyOpc.UA.Parsing

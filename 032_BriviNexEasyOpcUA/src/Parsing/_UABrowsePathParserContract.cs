@@ -36,6 +36,8 @@ namespace BriviNex.EasyOpc.UA.Parsing
 
         public abstract UABrowsePathParsingFlags ParsingFlags { get; set; }
 
+        public abstract bool IsAbsolute(string value);
+
         /// <summary>
         /// Parse promises a non-null path; bad input has to be reported by throwing rather than by
         /// returning null.
@@ -54,6 +56,8 @@ namespace BriviNex.EasyOpc.UA.Parsing
             ContractUtils.EnsuresNotNullResult<UABrowsePathElementCollection>();
             return default(UABrowsePathElementCollection);
         }
+
+        public abstract StringParsingError TryParse(string value, out object browsePath);
 
         /// <summary>
         /// The target collection must be supplied by the caller; errors are returned as a value
