@@ -184,6 +184,8 @@ namespace BriviNex.BaseLib.Design
                 this._componentChangeServiceHooked = true;
             }
 
+            this.ChangesCanceled = false;
+
             // Reset before the dialog opens so the first selection change does not report removals
             // left over from a previous edit.
             this._oldInstances = null;
