@@ -24,6 +24,16 @@ namespace BriviNex.Tests.Design
         }
 
         [Fact]
+        public void PropertyDescriptorShownInAGridReadsBackAsTheSameProperty()
+        {
+            // A property grid shows the descriptor through its converter and takes the edited text back the same way.
+            TypeConverter converter = TypeDescriptor.GetConverter(typeof(DAPropertyDescriptor));
+            var descriptor = new DAPropertyDescriptor(new DAPropertyId(DAPropertyIds.HighEU));
+            var readBack = (DAPropertyDescriptor) converter.ConvertFromString(converter.ConvertToString(descriptor));
+            Assert.Equal(descriptor.PropertyId, readBack.PropertyId);
+        }
+
+        [Fact]
         public void NonZeroMillisecondsEditorShowsThePeriodAndKeepsItAboveZero()
         {
             var parameters = new EasyEngineParameters { AutoAdjustmentPeriod = 90000 };

@@ -1116,7 +1116,7 @@ namespace BriviNex.EasyOpc.DataAccess
 			if (IsNull)
 				return String.Empty;
 			if (!PropertyId.IsNull)
-				return PropertyId.NumericalValue.ToString(CultureInfo.InvariantCulture);
+				return PropertyId.NumericalValue.ToString("X", CultureInfo.InvariantCulture);
 			// A name outside DefaultNamespace keeps its namespace, so it is not confused with a
 			// standard property of the same local name.
 			if (QualifiedName.Namespace != DefaultNamespace)
