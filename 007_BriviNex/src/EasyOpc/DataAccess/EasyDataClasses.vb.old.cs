@@ -286,7 +286,7 @@ public class EasyDAItemChangedEventArgs : System.EventArgs, System.Runtime.Seria
         get
         {
             // With an exception present, the status is the default value whatever Vtq holds.
-            if (this.Exception != null)
+            if (this.Exception != null || this.Vtq == null)
                 return default(StatusInfo);
             return this.Vtq.Quality.StatusInfo;
         }
@@ -342,7 +342,7 @@ public class EasyDAItemChangedEventArgs : System.EventArgs, System.Runtime.Seria
         // The descriptor and group hashes can be taken directly because those properties are never
         // null.
         return this.Handle ^ this.ServerDescriptor.GetHashCode() ^ this.ItemDescriptor.GetHashCode() ^ this.GroupParameters.GetHashCode()
-            ^ ObjectUtilities.GetHashCode(this.State) ^ ObjectUtilities.GetHashCode((object) this.Exception) ^ ObjectUtilities.GetHashCode((object) this.Vtq);
+            ^ ObjectUtilities.GetHashCode(this.State) ^ ObjectUtilities.GetHashCode((object) this.ErrorMessage) ^ ObjectUtilities.GetHashCode((object) this.Vtq);
     }
 
 
