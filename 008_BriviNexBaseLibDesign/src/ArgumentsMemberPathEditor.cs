@@ -44,7 +44,7 @@ public class ArgumentsMemberPathEditor: MemberPathEditor
         // edit.
         var editorService = GetAndRememberEditorService(provider);
         if (editorService == null)
-            return base.EditValue(provider, value);
+            return base.EditValue(context, provider, value);
         ISet<Type> argumentsTypes = null;
         // The argument types come from a property named "ArgumentsTypes" found through the
         // context; if it is absent, the editor falls back to the base member editor.
