@@ -65,7 +65,7 @@ public class ProvidedPropertyInfo : System.Reflection.PropertyInfo
 	}
 	public override int GetHashCode()
 	{
-		return base.GetHashCode() ^
+		return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(_extendee) ^
 			_name.GetHashCode() ^
 			_propertyType.GetHashCode() ^
 			_extenderProvider.GetHashCode();
