@@ -42,17 +42,23 @@ namespace BriviNex.BaseLib.Design
 
             if (_userIdentityDialog == null)
             {
-                // Creation and InitializeDialog run once, on the first edit. Later edits reuse the
-                // already configured dialog.
+                // Creation and InitializeDialog run on the first edit. Later edits with a
+                // UserIdentity value reuse the already configured dialog.
                 _userIdentityDialog = NewDialog();
                 InitializeDialog(_userIdentityDialog);
             }
 
             UserIdentity userIdentity = value as UserIdentity;
-            // A value that is not a UserIdentity, including null, leaves the dialog showing the
-            // identity from the previous edit.
+            // A value that is not a UserIdentity, including null, gets a fresh dialog, as on the
+            // first edit, so no identity from a previous edit is shown.
             if (userIdentity != null)
                 _userIdentityDialog.UserIdentity = userIdentity;
+            else
+            {
+                _userIdentityDialog.Dispose();
+                _userIdentityDialog = NewDialog();
+                InitializeDialog(_userIdentityDialog);
+            }
 
             // Shown directly as a modal dialog rather than through the editor service. Any result
             // other than OK keeps the original value.
@@ -150,7 +156,8 @@ namespace BriviNex.BaseLib.Design
         [NotNull]
         protected virtual UserIdentityDialog NewDialog()
         {
-            // The editor keeps the returned dialog and disposes it in Dispose(true).
+            // The editor keeps the returned dialog and disposes it in Dispose(true) or when it
+            // replaces it.
             return new UserIdentityDialog();
         }
     }
