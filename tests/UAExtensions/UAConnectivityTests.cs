@@ -1,4 +1,8 @@
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Diagnostics;
+using System.Linq;
+using System.Threading;
 using BriviNex.EasyOpc.UA;
 using BriviNex.EasyOpc.UA.Connectivity;
 using Xunit;
@@ -18,6 +22,25 @@ namespace BriviNex.Tests.UAExtensions
                     new UAAttributePointReadParameters(), arguments);
                 Assert.Null(arguments.Exception);
                 Assert.Equal(12345, arguments.AttributeData.Value);
+            }
+        }
+
+        [Fact]
+        public void SubscriptionTakenBackWhileFrozenIsNeverMade()
+        {
+            // Behind the check: a subscriber frozen, as a binder freezes it to make its changes together.
+            using (var client = new EasyUAClient())
+            {
+                var subscriber = new UAPointSubscriber(client);
+                int changes = 0;
+                subscriber.PointChanged += (sender, e) => Interlocked.Increment(ref changes);
+                subscriber.Freeze();
+                int handle = subscriber.Subscribe(null, new UAAttributePoint(Demo.Endpoint, Demo.ReadOnlyInt32),
+                    new UAAttributePointSubscribeParameters(new UAMonitoringParameters(100)), new UAAttributePointSubscribeArguments());
+                subscriber.Unsubscribe(handle);
+                subscriber.Thaw();
+                Thread.Sleep(1000);
+                Assert.Equal(0, changes);
             }
         }
 

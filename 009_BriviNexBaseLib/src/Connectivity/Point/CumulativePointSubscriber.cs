@@ -205,6 +205,12 @@ namespace BriviNex.BaseLib.Connectivity.Point
             lock (Serialize)
             {
                 Wrapper<int?> handleWrapper = this._handleManager.GetObject(handle);
+                if (this.IsFrozen && this._subscribeDictionary.Remove(handle))
+                {
+                    // Deferred subscribe not yet performed; dropping it is enough.
+                    this._handleManager.FreeExistingHandle(handle);
+                    return;
+                }
                 // The following may look as an error, but in this case the error is on programmer's side;
                 // nevertheless we use standard exception type
                 int localHandle = handleWrapper.Wrapped.Value;

@@ -119,8 +119,12 @@ public abstract class CumulativePointSubscriber
         lock (Serialize)
         {
             Wrapper<int?> handleWrapper = _handleManager.GetObject(handle);
-            // A handle whose subscription is still deferred has no local handle; unsubscribing it
-            // is an error on the caller's side.
+            if (IsFrozen && _subscribeDictionary.Remove(handle))
+            {
+                // Deferred subscribe not yet performed; dropping it is enough.
+                _handleManager.FreeExistingHandle(handle);
+                return;
+            }
             int localHandle = handleWrapper.Wrapped.Value;
             if (IsFrozen)
                 _unsubscribeList.Add(localHandle);
