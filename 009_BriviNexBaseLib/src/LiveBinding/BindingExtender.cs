@@ -113,6 +113,7 @@ namespace BriviNex.BaseLib.LiveBinding
             // The mode is chosen last, after bindings and links are in place, because switching
             // Online pushes the mode to every registered provider.
             Online = (DesignMode ? OnlineDesign : OnlineRuntime);
+            SetProvidersOnline(Online);
         }
 
         /// <summary>
@@ -689,6 +690,7 @@ namespace BriviNex.BaseLib.LiveBinding
                 }
                 else
                 {
+                    BreakBinding(binding);
                     changed = true;
                 }
             }
