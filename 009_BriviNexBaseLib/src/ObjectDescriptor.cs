@@ -628,6 +628,8 @@ namespace BriviNex.BaseLib
             _objectId = info.GetStringNotNull("ObjectId");
             _progId = info.GetStringNotNull("ProgId");
             _serverClass = info.GetStringNotNull("ServerClass");
+
+            PropertyChanged += OnPropertyChanged;
         }
 
         #endregion
@@ -1253,6 +1255,7 @@ namespace BriviNex.BaseLib
             // This uses the same order as OnClsidStringChange, but Clsid is not touched because
             // only the ProgID changed.
             _updatingProgId++;
+            _updatingClsidString++;
             try
             {
                 UpdatePathFromSegments();
@@ -1262,6 +1265,7 @@ namespace BriviNex.BaseLib
             }
             finally
             {
+                _updatingClsidString--;
                 _updatingProgId--;
             }
         }
