@@ -175,7 +175,7 @@ namespace BriviNex.BaseLib
                 {
                     this._Exception = null;
 
-                    if (ErrorCode < 0)
+                    if (this._ErrorCode < 0)
                         ErrorCode = 0;
                 }
                 else
@@ -184,7 +184,7 @@ namespace BriviNex.BaseLib
                     // to 0.
                     this._Exception = value;
 
-                    if (ErrorCode > 0)
+                    if (this._ErrorCode > 0)
                         ErrorCode = 0;
                 }
             }
