@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -94,7 +95,7 @@ public class ComClassRegistration : INotifyPropertyChanged, ISupportInitialize
             comClassRegistration.Clsid,
             comClassRegistration.ProgId,
             comClassRegistration.VersionIndependentProgId,
-            new Collection<Guid>(comClassRegistration.ImplementedCategories))
+            new Collection<Guid>(new List<Guid>(comClassRegistration.ImplementedCategories)))
     {
         // Null is rejected with the argument name "comClassRegistration".
         ContractUtils.RequiresNotNull(comClassRegistration, "comClassRegistration");
