@@ -362,6 +362,11 @@ public sealed partial class VarType :
         }
         set
         {
+            if (!IsValidTypeValue(value))
+            {
+                throw new ArgumentOutOfRangeException("value");
+            }
+
             // Compares through the getter, so an equal int raises no events.
             if (value == NumericalValue)
             {
