@@ -20,9 +20,9 @@ namespace BriviNex.BaseLib.ComponentModel
 		/// <param name="extendee">An object being extended.</param>
 		public ExtenderProviderEventArgs([NotNull] object extendee)
 		{
-			// Only the argument is checked here; the Extendee property itself is not assigned in
-			// this constructor.
+			// The argument is checked here and then assigned to the Extendee property.
 			ContractUtils.RequiresNotNull(extendee, "extendee");
+			Extendee = extendee;
 		}
 
 		/// <summary>
