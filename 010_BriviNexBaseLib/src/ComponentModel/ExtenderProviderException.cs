@@ -59,6 +59,7 @@ public class ExtenderProviderException : Exception
     {
         ContractUtils.RequiresNotNull(message, nameof(message));
         ContractUtils.RequiresNotNull(extenderProvider, nameof(extenderProvider));
+        ExtenderProvider = extenderProvider;
     }
 
     protected ExtenderProviderException(
@@ -83,13 +84,14 @@ public class ExtenderProviderException : Exception
     #region Public instance methods, overrides
 
     /// <summary>
-    /// Only validates info; the extender provider is not written to the serialization data.
+    /// Validates info and stores the base exception data; the extender provider is not written to the serialization data.
     /// </summary>
     [SecurityCritical]
     [SuppressMessage("BriviNex.Contracts", "CX5100:ArgumentNotNullRequires")]
     public override void GetObjectData([NotNull] SerializationInfo info, StreamingContext context)
     {
         ContractUtils.RequiresNotNull(info, nameof(info));
+        base.GetObjectData(info, context);
     }
 
     #endregion
