@@ -1,6 +1,8 @@
 using System.ComponentModel;
+using System.Globalization;
 using System.Windows.Forms;
 using BriviNex.BaseLib.ComponentModel;
+using BriviNex.BaseLib.Components;
 using BriviNex.EasyOpc.DataAccess;
 using BriviNex.EasyOpc.DataAccess.LiveBinding;
 using BriviNex.EasyOpc.DataAccess.LiveMapping;
@@ -22,6 +24,17 @@ namespace BriviNex.Tests.ClassicExtensions
             binding.ValueTarget = new ValueTarget(textBox, "Text", null);
             binder.Bind(binding);
             return binding;
+        }
+
+        [Fact]
+        public void ConverterMadeAsTheFormMakesItScalesTheValue()
+        {
+            // As OldLiveBindingForm makes linearConverter1: in the form's container, with only Y2 set.
+            using (var components = new Container())
+            {
+                var converter = new LinearConverter(components) { Y2 = 1000D };
+                Assert.Equal(50D, converter.Convert(5, null, CultureInfo.InvariantCulture));
+            }
         }
 
         [Fact]

@@ -278,11 +278,14 @@ public class LinearConverter : Component, IDataConverter
     {
         #region Requires
 
-        // This overload neither calls Construct nor adds itself to the container, so its
-        // properties stay at the type defaults (zero) rather than the Default constants.
+        // This overload adds itself to the container and then calls Construct, so its
+        // properties start at the Default constants.
         ContractUtils.RequiresNotNull(container, "container");
 
         #endregion
+
+        container.Add(this);
+        Construct();
     }
 
 #endregion
@@ -747,8 +750,7 @@ public class LinearConverter : Component, IDataConverter
 
     protected override void Dispose(bool disposing)
     {
-        // components is null only until InitializeComponent runs, which the container constructor
-        // skips.
+        // components is null only until InitializeComponent runs.
         if (disposing && (components != null))
         {
             components.Dispose();
