@@ -47,8 +47,8 @@ namespace BriviNex.BaseLib.Components
 		}
 
 		/// <summary>
-		/// This overload only checks the container; unlike the parameterless constructor it does
-		/// not call Construct, so the color properties keep their default values.
+		/// This overload adds the component to the container and, like the parameterless
+		/// constructor, calls Construct so the color properties start at their defaults.
 		/// </summary>
 		[SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods")]
 		[SuppressMessage("Microsoft.Usage", "CA2214:DoNotCallOverridableMethodsInConstructors")]
@@ -57,6 +57,9 @@ namespace BriviNex.BaseLib.Components
 			)
 		{
 			ContractUtils.RequiresNotNull(container, "container");
+
+			container.Add(this);
+			Construct();
 		}
 
 		///<summary>
