@@ -21,7 +21,7 @@ internal class EndpointDescriptorConverter : ExpandableObjectConverter
         // Other text is left to the base converter.
         if ( stringValue != null && stringValue == "" )
         {
-            return new ObjectDescriptor();
+            return new EndpointDescriptor();
         }
 
         return base.ConvertFrom(context, culture, value);

@@ -19,7 +19,7 @@ internal class EndpointDescriptorConverter : ExpandableObjectConverter {
 		// Only the exact empty string creates a new instance; a null value fails the type test and
 		// goes to the base.
 		if (stringValue != null && stringValue == "")
-			return new ObjectDescriptor();
+			return new EndpointDescriptor();
 
 		return base.ConvertFrom(context, culture, value);
 	}
