@@ -63,6 +63,11 @@ namespace BriviNex.BaseLib
 			// below.
 			ContractUtils.RequiresNotNull(differentiator, "differentiator");
 			ContractUtils.RequiresNotNull(isolatedAdaptableParameters, "isolatedAdaptableParameters");
+
+			this.InstanceParameters = instanceParameters;
+			this.Isolated = isolated;
+			this.Differentiator = differentiator;
+			this.IsolatedAdaptableParameters = isolatedAdaptableParameters;
 		}
 		#endregion
 
