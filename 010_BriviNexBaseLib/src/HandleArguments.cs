@@ -86,9 +86,9 @@ public HandleArguments([NotNull] OperationArguments operationArguments, int hand
 protected HandleArguments([NotNull] SerializationInfo info, StreamingContext context)
     : base(info, context)
 {
-    // Handle is not read from info here, so after deserialization it stays 0 even though
-    // GetObjectData writes it.
+    // Handle is read back from info under the key written by GetObjectData.
     ContractUtils.RequiresNotNull(info, nameof(info));
+    this.Handle = info.GetInt32("Handle");
 }
 
 /// <summary>
