@@ -254,6 +254,7 @@ namespace BriviNex.BaseLib.IdentityModel.User
 				// it without testing.
 				ContractUtils.RequiresNotNull(value, "value");
 				_password = value;
+				OnPropertyChanged();
 			}
 		}
 
@@ -283,6 +284,7 @@ namespace BriviNex.BaseLib.IdentityModel.User
 				// clear the user name.
 				ContractUtils.RequiresNotNull(value, "value");
 				_userName = value;
+				OnPropertyChanged();
 			}
 		}
 
