@@ -89,6 +89,7 @@ namespace BriviNex.BaseLib.IdentityModel.User
 			BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(x509CertificateTokenInfo, "x509CertificateTokenInfo");
 			System.Diagnostics.Contracts.Contract.Requires<System.ArgumentException>(x509CertificateTokenInfo.FileName != null, "The FileName must be specified in the UAX509CertificateToken.");
 			System.Diagnostics.Contracts.Contract.Requires<System.ArgumentException>(x509CertificateTokenInfo.Password != null, "The Password must be specified in the UAX509CertificateToken.");
+			this.KeyStorageFlags = x509CertificateTokenInfo.KeyStorageFlags;
 		}
 
 		/// <summary>
