@@ -153,8 +153,10 @@ namespace BriviNex.BaseLib.LiveBinding
         [SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods")]
         public BindingExtender([NotNull] IContainer container)
         {
-            // Only validates the container. This constructor does not call Construct.
+            // Validates the container, adds this extender to it and initializes it.
             ContractUtils.RequiresNotNull(container, "container");
+            container.Add(this);
+            Construct();
         }
 
         #endregion
@@ -676,7 +678,10 @@ namespace BriviNex.BaseLib.LiveBinding
             MakeLinks(true);
 
             // Set our Online value according to where we are (Design vs. Run)
-            Online = (DesignMode ? OnlineDesign : OnlineRuntime);
+            if (Online && (DesignMode ? OnlineDesign : OnlineRuntime))
+                SetProvidersOnline(true);
+            else
+                Online = (DesignMode ? OnlineDesign : OnlineRuntime);
         }
 
         #endregion
