@@ -92,6 +92,8 @@ namespace BriviNex.BaseLib.Networking
                 // Each enumeration reads LocalDnsHostName again, so two passes over the sequence
                 // can give different values if the DNS state changes between them.
                 yield return LocalDnsHostName;
+                yield return LocalhostName;
+                yield return Dns.GetHostName();
             }
         }
 
