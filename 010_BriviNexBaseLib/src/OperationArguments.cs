@@ -61,9 +61,9 @@ public OperationArguments([NotNull] OperationArguments args)
 [SuppressMessage("Microsoft.Usage", "CA2214:DoNotCallOverridableMethodsInConstructors")]
 protected OperationArguments([NotNull] SerializationInfo info, StreamingContext context)
 {
-    // No fields are read back here, so State is not restored by this constructor after
-    // deserialization.
+    // State is read back under the key that GetObjectData writes.
     ContractUtils.RequiresNotNull(info, nameof(info));
+    State = info.GetValue("State", typeof(object));
 }
 
 /// <summary>
@@ -104,9 +104,9 @@ public static bool operator !=([CanBeNull] OperationArguments? operationArgument
 [SecurityPermission(SecurityAction.LinkDemand, Flags = SecurityPermissionFlag.SerializationFormatter)]
 public virtual void GetObjectData([NotNull] SerializationInfo info, StreamingContext context)
 {
-    // Adds nothing to info, so State is not written; derived overrides call this first and then
-    // add their own values.
+    // Writes State; derived overrides call this first and then add their own values.
     ContractUtils.RequiresNotNull(info, nameof(info));
+    info.AddValue("State", State);
 }
 
 /// <summary>
@@ -139,9 +139,9 @@ public override bool Equals([CanBeNull] object? obj)
 /// </summary>
 public bool Equals([CanBeNull] OperationArguments? other)
 {
-    // Unlike the object overload, this does not check the runtime type, so a derived instance with
-    // the same State compares equal here.
-    if (ReferenceEquals(other, null))
+    // Like the object overload, this requires the exact same runtime type, so a derived instance with
+    // the same State does not compare equal here.
+    if (ReferenceEquals(other, null) || this.GetType() != other.GetType())
         return false;
 
     // Members
