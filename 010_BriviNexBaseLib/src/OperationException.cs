@@ -34,9 +34,10 @@ public OperationException()
 [SuppressMessage("Microsoft.Design", "CA1032:ImplementStandardExceptionConstructors")]
 public OperationException([NotNull] [LocalizationRequired(true)] string message) : base(message)
 {
-    // ErrorCode is left at its default of 0 here, which does not meet the negative error code
-    // invariant.
+    // ErrorCode gets -1 here so the negative error code invariant holds without a caller
+    // supplying one.
     ContractUtils.RequiresNotNull(message, nameof(message));
+    this.ErrorCode = -1;
 }
 
 /// <summary>
@@ -47,6 +48,7 @@ public OperationException([NotNull] [LocalizationRequired(true)] string message,
     : base(message, innerException)
 {
     ContractUtils.RequiresNotNull(message, nameof(message));
+    this.ErrorCode = -1;
 }
 
 /// <summary>
@@ -84,8 +86,16 @@ public OperationException([NotNull] [LocalizationRequired(true)] string message,
 public OperationException([NotNull] SerializationInfo info, StreamingContext context)
     : base(info, context)
 {
-    // ErrorCode is not restored from info here, so it stays 0 after deserialization.
+    // ErrorCode is restored from info when present; otherwise it gets -1.
     ContractUtils.RequiresNotNull(info, nameof(info));
+    this.ErrorCode = -1;
+    foreach (SerializationEntry entry in info)
+    {
+        if (entry.Name == "ErrorCode" && entry.Value is int storedCode)
+        {
+            this.ErrorCode = storedCode;
+        }
+    }
 }
 public int ErrorCode { get; private set; }
 
@@ -97,8 +107,9 @@ public int ErrorCode { get; private set; }
 public override void GetObjectData([NotNull] SerializationInfo info, StreamingContext context)
 {
     ContractUtils.RequiresNotNull(info, nameof(info));
-    // ErrorCode is not added to info, so only the base exception data is written out.
+    // ErrorCode is added to info along with the base exception data.
     base.GetObjectData(info, context);
+    info.AddValue("ErrorCode", this.ErrorCode);
 }
 
 [UsedImplicitly]
