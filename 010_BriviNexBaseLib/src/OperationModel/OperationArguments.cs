@@ -80,9 +80,9 @@ public class OperationArguments : _OperationArguments
     [SuppressMessage("Microsoft.Usage", "CA2214:DoNotCallOverridableMethodsInConstructors")]
     protected OperationArguments([NotNull] SerializationInfo info, StreamingContext context)
     {
-        // No State value is read from info, so State keeps its default of null after binary
-        // deserialization through this constructor.
+        // State is read back under the key that GetObjectData writes.
         ContractUtils.RequiresNotNull(info, nameof(info));
+        State = info.GetValue("State", typeof(object));
     }
 
     #endregion
@@ -127,6 +127,7 @@ public class OperationArguments : _OperationArguments
     public virtual void GetObjectData([NotNull] SerializationInfo info, StreamingContext context)
     {
         ContractUtils.RequiresNotNull(info, nameof(info));
+        info.AddValue("State", State);
     }
 
     #endregion
