@@ -477,7 +477,12 @@ namespace BriviNex.BaseLib.Parsing
             // Valid values range from 0 to int.MaxValue. The default, int.MaxValue, effectively
             // places no limit on parent references.
             get { return _maximumParentDepth; }
-            set { _maximumParentDepth = value; }
+            set
+            {
+                if (!(value >= 0))
+                    throw new ArgumentOutOfRangeException("value", "value >= 0");
+                _maximumParentDepth = value;
+            }
         }
 
         string _BrowsePathParser.DisplayString
