@@ -43,6 +43,7 @@ namespace BriviNex.BaseLib.Parsing
             if (enumerator == null)
                 throw new ArgumentNullException("enumerator");
             Contract.EndContractBlock();
+            _enumerator = enumerator;
         }
 
         /// <summary>
