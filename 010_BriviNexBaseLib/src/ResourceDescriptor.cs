@@ -588,6 +588,10 @@ namespace BriviNex.BaseLib
                     UserInfo = value.Left(atSignIndex);
                     value = value.Mid(atSignIndex + 1);
                 }
+                else
+                {
+                    UserInfo = null;
+                }
 
                 // In the "host:port" parsing, use the first colon (':') as the terminator of the host, as specified by RFC 3986 section 3;
                 // colons might be used in the userName as well, but not in the host, so the first one is the correct one.
@@ -598,6 +602,10 @@ namespace BriviNex.BaseLib
                     // the port.
                     PortString = value.Mid(colonIndex + 1);
                     value = value.Left(colonIndex);
+                }
+                else
+                {
+                    Port = -1;
                 }
 
                 // Each part setter above rebuilds UrlString on its own, so one Authority
