@@ -166,9 +166,9 @@ namespace BriviNex.BaseLib.Security.Cryptography
             // Either start is non-negative, or start is at least size; with size 0 a negative
             // start still passes this condition.
             Contract.Requires<ArgumentException>((start >= size) || (0 <= start));
-            // Start must fall inside the buffer, so an empty buffer always fails this check
-            // whatever start is.
-            Contract.Requires<ArgumentException>(start < buffer.Count);
+            // Start must fall inside the buffer, except that an empty range may start at the end
+            // of the buffer, so an empty buffer passes with start zero and size zero.
+            Contract.Requires<ArgumentException>((start < buffer.Count) || ((size == 0) && (start <= buffer.Count)));
             Contract.Requires<ArgumentException>(size <= buffer.Count);
 
             return default(uint);
