@@ -84,6 +84,8 @@ namespace BriviNex.BaseLib
 			// Contracts
 			ContractUtils.RequiresNotNull(connectFunc, "connectFunc");
 			ContractUtils.RequiresNotNull(disconnectAction, "disconnectAction");
+			_connectFunc = connectFunc;
+			_disconnectAction = disconnectAction;
 		}
 
 		#endregion
