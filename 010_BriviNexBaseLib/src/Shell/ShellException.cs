@@ -69,6 +69,7 @@ public class ShellException : Exception
     public override void GetObjectData([NotNull] SerializationInfo info, StreamingContext context)
     {
         ContractUtils.RequiresNotNull(info, nameof(info));
+        base.GetObjectData(info, context);
     }
 
     #endregion
