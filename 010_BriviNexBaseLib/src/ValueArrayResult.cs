@@ -101,9 +101,9 @@ public override bool Equals([CanBeNull] object? obj)
 {
     if (obj == null || this.GetType() != obj.GetType())
         return false;
-    // Casts to ValueResult, so this calls the base MembersEqual and ValueArray does not take part
-    // in this comparison.
-    return base.MembersEqual((ValueResult) obj);
+    // Casts to ValueArrayResult, so ValueArray takes part in this comparison along with the base
+    // members.
+    return this.MembersEqual((ValueArrayResult) obj);
 }
 
 /// <summary>
