@@ -61,14 +61,17 @@ namespace BriviNex.BaseLib.Presentation.Design
             // Guards against re-entrance. A load below can raise the same resolve event for the
             // same name, and without this check the handler would recurse without end. A nested
             // request for a name already in progress returns null.
-            if(_namesInReflectionOnlyResolveProcess.Contains(args.Name))
-                return null;
+            var reflectionOnlyKey = System.Threading.Thread.CurrentThread.ManagedThreadId + "|" + args.Name;
+            lock(_namesInReflectionOnlyResolveProcess)
+                if(_namesInReflectionOnlyResolveProcess.Contains(reflectionOnlyKey))
+                    return null;
 
             // The finally block removes the name on every exit path, so a failed attempt does not
             // block later requests for that name.
             try
             {
-                _namesInReflectionOnlyResolveProcess.Add(args.Name);
+                lock(_namesInReflectionOnlyResolveProcess)
+                    _namesInReflectionOnlyResolveProcess.Add(reflectionOnlyKey);
 
                 var appDomain = sender as AppDomain;
                 if(appDomain is null)
@@ -141,8 +144,9 @@ namespace BriviNex.BaseLib.Presentation.Design
             {
                 // The name is removed only if present, because an early return for an empty name
                 // can still reach this point.
-                if(_namesInReflectionOnlyResolveProcess.Contains(args.Name))
-                    _namesInReflectionOnlyResolveProcess.Remove(args.Name);
+                lock(_namesInReflectionOnlyResolveProcess)
+                    if(_namesInReflectionOnlyResolveProcess.Contains(reflectionOnlyKey))
+                        _namesInReflectionOnlyResolveProcess.Remove(reflectionOnlyKey);
             }
         }
 
@@ -157,12 +161,15 @@ namespace BriviNex.BaseLib.Presentation.Design
         {
             // Re-entrance guard for the same name. Assembly.Load at the end can raise this event
             // again for the same request.
-            if(_namesInResolveProcess.Contains(args.Name))
-                return null;
+            var resolveKey = System.Threading.Thread.CurrentThread.ManagedThreadId + "|" + args.Name;
+            lock(_namesInResolveProcess)
+                if(_namesInResolveProcess.Contains(resolveKey))
+                    return null;
 
             try
             {
-                _namesInResolveProcess.Add(args.Name);
+                lock(_namesInResolveProcess)
+                    _namesInResolveProcess.Add(resolveKey);
 
                 // An empty name cannot be parsed by AssemblyName below, so it returns null early.
                 if(string.IsNullOrEmpty(args.Name))
@@ -276,8 +283,9 @@ namespace BriviNex.BaseLib.Presentation.Design
             }
             finally
             {
-                if (_namesInResolveProcess.Contains(args.Name))
-                    _namesInResolveProcess.Remove(args.Name);
+                lock(_namesInResolveProcess)
+                    if (_namesInResolveProcess.Contains(resolveKey))
+                        _namesInResolveProcess.Remove(resolveKey);
             }
         }
 
@@ -321,8 +329,8 @@ namespace BriviNex.BaseLib.Presentation.Design
         #region Attributes
 
         /// <summary>
-        /// Plain lists with no locking. They are read and written before and after the DomainLock
-        /// section.
+        /// Plain lists, locked on themselves for each access, holding the thread id and name. They
+        /// are read and written before and after the DomainLock section.
         /// </summary>
         [NotNull]
         private readonly List<string> _namesInResolveProcess = new List<string>();
