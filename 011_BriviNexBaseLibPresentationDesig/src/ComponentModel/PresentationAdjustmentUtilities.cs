@@ -526,6 +526,7 @@ public static class PresentationAdjustmentUtilities
                     else
                     {
                         value = ConvertNameToReferenceType(property.PropertyType, name);
+                        result = true;
                     }
                 }
                 else
