@@ -99,8 +99,8 @@ class TypeResolutionService : ITypeResolutionService
     /// </returns>
     public Type GetType(string name)
     {
-        // Defaults: throw on error, case-sensitive match.
-        return GetType(name, true);
+        // Defaults: no throw on error, case-sensitive match.
+        return GetType(name, false);
     }
 
     /// <summary>
