@@ -75,7 +75,7 @@ namespace BriviNex.BaseLib.Presentation.Design.Utilities
 
                 // Otherwise, load the assembly from the given location.
                 if (assemblyLocation is not null)
-                    return Assembly.LoadFile(assemblyLocation);
+                    return Assembly.LoadFrom(assemblyLocation);
             }
             catch
             {
