@@ -51,7 +51,7 @@ namespace BriviNex.BaseLib.Design
             // Get the editor service
             IWindowsFormsEditorService editorService = GetAndRememberEditorService(provider);
             if (editorService == null)
-                return base.EditValue(provider, value);
+                return base.EditValue(context, provider, value);
 
             // Get the "target" and "source" objects in the design-time context
             object targetObject = null;

@@ -58,7 +58,7 @@ namespace BriviNex.BaseLib.Design
             // Without it, the base EditValue returns the value unchanged.
             _editorService = provider.GetService<IWindowsFormsEditorService>();
             if (_editorService == null)
-                return base.EditValue(provider, value);
+                return base.EditValue(context, provider, value);
 
             using (ListBox lb = new ListBox())
             {

@@ -49,7 +49,7 @@ namespace BriviNex.EasyOpc.Design.AlarmsAndEvents
             {
                 // Without the editor service no drop-down can be shown, so the base behavior
                 // applies.
-                return base.EditValue(provider, value);
+                return base.EditValue(context, provider, value);
             }
 
             ServerDescriptor serverDescriptor = BriviNex.EasyOpc.Design.RecentValues.ServerDescriptor;

@@ -66,7 +66,7 @@ namespace BriviNex.EasyOpc.Design.AlarmsAndEvents
 			// Outside a drop-down host the base editor handles the value, so no server lookup is
 			// attempted.
 			if (_editorService == null)  // #nocover
-				return base.EditValue(provider, value);
+				return base.EditValue(context, provider, value);
 
 			// Get server descriptor from the environment
 			ServerDescriptor serverDescriptor = RecentValues.ServerDescriptor;
