@@ -511,7 +511,6 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Reactive
                 // On any failure the client is handed back here, because no token exists yet that
                 // could return it.
                 ReturnClient(client);
-                client.Dispose();
 
                 // A bare throw keeps the original exception and its stack trace for the caller.
                 throw;
