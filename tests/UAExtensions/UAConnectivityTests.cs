@@ -26,6 +26,34 @@ namespace BriviNex.Tests.UAExtensions
         }
 
         [Fact]
+        public void SubscribersOverOneClientReportOnlyTheirOwnPoints()
+        {
+            // Behind the check: two subscribers as UAConnectivity.CreateSubscriber makes them, over its one client.
+            using (var client = new EasyUAClient())
+            {
+                var first = new UAPointSubscriber(client);
+                var second = new UAPointSubscriber(client);
+                var firstPoints = new List<UAAttributePoint>();
+                var secondPoints = new List<UAAttributePoint>();
+                first.PointChanged += (sender, e) => { lock (firstPoints) firstPoints.Add(e.Point); };
+                second.PointChanged += (sender, e) => { lock (secondPoints) secondPoints.Add(e.Point); };
+                var ramp = new UAAttributePoint(Demo.Endpoint, Demo.Node("Dynamic.Ramp"));
+                first.Subscribe(null, ramp, new UAAttributePointSubscribeParameters(new UAMonitoringParameters(100)),
+                    new UAAttributePointSubscribeArguments());
+                second.Subscribe(null, new UAAttributePoint(Demo.Endpoint, Demo.ReadOnlyInt32),
+                    new UAAttributePointSubscribeParameters(new UAMonitoringParameters(100)), new UAAttributePointSubscribeArguments());
+
+                Stopwatch stopwatch = Stopwatch.StartNew();
+                while (((firstPoints.Count < 2) || (secondPoints.Count == 0)) && (stopwatch.Elapsed.TotalSeconds < 10))
+                    Thread.Sleep(50);
+                lock (firstPoints) Assert.All(firstPoints, point => Assert.Equal(ramp, point));
+                lock (secondPoints) Assert.All(secondPoints, point => Assert.Equal(Demo.ReadOnlyInt32, point.NodeDescriptor));
+                Assert.NotEmpty(secondPoints);
+                client.UnsubscribeAllMonitoredItems();
+            }
+        }
+
+        [Fact]
         public void SubscriptionTakenBackWhileFrozenIsNeverMade()
         {
             // Behind the check: a subscriber frozen, as a binder freezes it to make its changes together.

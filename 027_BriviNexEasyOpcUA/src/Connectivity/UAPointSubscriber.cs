@@ -163,9 +163,10 @@ namespace BriviNex.EasyOpc.UA.Connectivity
                 var attributePoint = (UAAttributePoint)subscribeRecord.Point;
                 var attributePointSubscribeParameters = (UAAttributePointSubscribeParameters)subscribeRecord.Parameters;
 
-                // The subscribe record is the state, so that ClientOnMonitoredItemChanged maps each
-                // notification back to its point, parameters and arguments.
-                var monitoredItemArguments = new EasyUAMonitoredItemArguments(subscribeRecord,
+                // The subscribe record, paired with this subscriber, is the state, so that
+                // ClientOnMonitoredItemChanged maps each notification back to its point, parameters
+                // and arguments.
+                var monitoredItemArguments = new EasyUAMonitoredItemArguments(Tuple.Create(this, subscribeRecord),
                     attributePoint.EndpointDescriptor, attributePoint.NodeDescriptor,
                     attributePointSubscribeParameters.MonitoringParameters, attributePointSubscribeParameters.SubscriptionParameters)
                 {
@@ -218,11 +219,12 @@ namespace BriviNex.EasyOpc.UA.Connectivity
             ContractUtils.RequiresNotNull(sender, "sender");
             ContractUtils.RequiresNotNull(easyUAMonitoredItemChangedEventArgs, "easyUAMonitoredItemChangedEventArgs");
 
-            // Changes of monitored items that other code subscribed through the same client carry
-            // another state and are not for this subscriber.
-            var subscribeRecord = easyUAMonitoredItemChangedEventArgs.Arguments.State as SubscribeRecord;
-            if (subscribeRecord == null)
+            // Changes of monitored items that other code or another subscriber subscribed through
+            // the same client carry another state and are not for this subscriber.
+            var ownedRecord = easyUAMonitoredItemChangedEventArgs.Arguments.State as Tuple<UAPointSubscriber, SubscribeRecord>;
+            if ((ownedRecord == null) || !ReferenceEquals(ownedRecord.Item1, this))
                 return;
+            SubscribeRecord subscribeRecord = ownedRecord.Item2;
             var attributePoint = subscribeRecord.Point as UAAttributePoint;
             var attributePointSubscribeArguments = subscribeRecord.Arguments as UAAttributePointSubscribeArguments;
             if ((attributePoint == null) || (attributePointSubscribeArguments == null))

@@ -140,13 +140,13 @@ namespace BriviNex.EasyOpc.DataAccess.Connectivity
                 DAItemPointSubscribeParameters itemPointSubscriptionParameters =
                     (DAItemPointSubscribeParameters)subscribeRecord.Parameters;
 
-                // The subscribe record itself is passed as the state so ClientOnItemChanged can
+                // The subscribe record, paired with this subscriber, is passed as the state so ClientOnItemChanged can
                 // map each server notification back to its point, parameters and arguments.
                 EasyDAItemSubscriptionArguments easyDAItemSubscriptionArguments = new EasyDAItemSubscriptionArguments(
                     itemPoint.ServerDescriptor,
                     itemPoint.ItemDescriptor,
                     itemPointSubscriptionParameters,
-                    subscribeRecord);
+                    Tuple.Create(this, subscribeRecord));
 
                 easyDAItemSubscriptionArgumentsList.Add(easyDAItemSubscriptionArguments);
             }
@@ -188,9 +188,12 @@ namespace BriviNex.EasyOpc.DataAccess.Connectivity
         private void ClientOnItemChanged([NotNull] object sender,
             [NotNull] EasyDAItemChangedEventArgs easyDAItemChangedEventArgs)
         {
-            // The state is the SubscribeRecord set in PerformSubscribes; a notification whose
-            // state is not a SubscribeRecord throws InvalidCastException here.
-            SubscribeRecord subscribeRecord = (SubscribeRecord)easyDAItemChangedEventArgs.Arguments.State;
+            // The state is the subscriber and SubscribeRecord pair set in PerformSubscribes; a notification
+            // made by other code or another subscriber is ignored here.
+            var ownedRecord = easyDAItemChangedEventArgs.Arguments.State as Tuple<DAPointSubscriber, SubscribeRecord>;
+            if (ownedRecord == null || !ReferenceEquals(ownedRecord.Item1, this))
+                return;
+            SubscribeRecord subscribeRecord = ownedRecord.Item2;
             DAItemPointSubscribeArguments itemPointSubscribeArguments =
                 (DAItemPointSubscribeArguments)subscribeRecord.Arguments;
             // The same arguments object is reused and overwritten on every change, so handlers
