@@ -591,16 +591,17 @@ switch ((int)propertyId.InternalValue)
         EUInfo = (string[])value;
         break;
     case (int)DAPropertyIds.AccessRights:
-        // The boxed value must be exactly an int. It is converted first to DAAccessRights and then
-        // to DAAccessRight. A boxed short or long throws InvalidCastException, and null throws
-        // NullReferenceException.
-        AccessRights = (DAAccessRight)(DAAccessRights)(int)value;
+        // A DAAccessRight object is stored as is. Otherwise the boxed value must be exactly an int.
+        // It is converted first to DAAccessRights and then to DAAccessRight. A boxed short or long
+        // throws InvalidCastException, and null throws NullReferenceException.
+        AccessRights = (value is DAAccessRight) ? (DAAccessRight)value : (DAAccessRight)(DAAccessRights)(int)value;
         break;
     case (int)DAPropertyIds.DataType:
-        // The boxed value must be exactly a short, because unboxing needs the stored type: a boxed
-        // int throws InvalidCastException and null throws NullReferenceException. The short is
-        // then widened to int before the conversion to VarType.
-        DataType = (BaseLib.ComInterop.VarType)(int)(short)value;
+        // A VarType object is stored as is. Otherwise the boxed value must be exactly a short,
+        // because unboxing needs the stored type: a boxed int throws InvalidCastException and null
+        // throws NullReferenceException. The short is then widened to int before the conversion
+        // to VarType.
+        DataType = (value is BaseLib.ComInterop.VarType) ? (BaseLib.ComInterop.VarType)value : (BaseLib.ComInterop.VarType)(int)(short)value;
         break;
     case (int)DAPropertyIds.Description:
         // For the string properties a null value passes the cast and is then rejected by the
@@ -636,9 +637,10 @@ switch ((int)propertyId.InternalValue)
         OpenLabel = (string)value;
         break;
     case (int)DAPropertyIds.Quality:
-        // As with DataType, the boxed value must be exactly a short. A boxed int such as 1 throws
-        // InvalidCastException even though it would fit in a short.
-        Quality = (DAQuality)(int)(short)value;
+        // As with DataType, a DAQuality object is stored as is; otherwise the boxed value must be
+        // exactly a short. A boxed int such as 1 throws InvalidCastException even though it would
+        // fit in a short.
+        Quality = (value is DAQuality) ? (DAQuality)value : (DAQuality)(int)(short)value;
         break;
     case (int)DAPropertyIds.ScanRate:
         // ScanRate needs a boxed float. A boxed double such as 1000.0 throws InvalidCastException,
