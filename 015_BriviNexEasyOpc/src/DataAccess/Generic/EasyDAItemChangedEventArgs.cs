@@ -116,9 +116,9 @@ namespace BriviNex.EasyOpc.DataAccess.Generic
         protected override void CheckVtq(DAVtq vtq)
         {
             base.CheckVtq(vtq);
-            // Unlike the arguments class there is no null guard here, so a null Vtq also fails the
-            // is-test and throws, unless the base check rejects it first.
-            if (!(vtq is DAVtq<T>))
+            // As in the arguments class, a null Vtq is allowed here; only a non-null Vtq of another
+            // type throws.
+            if ((vtq != null) && !(vtq is DAVtq<T>))
                 throw new ArgumentException(Resource1.EasyDAItemChangedEventArgs_CheckVtq_IncompatibleType, nameof(vtq));
         }
     }
