@@ -263,6 +263,7 @@ namespace BriviNex.EasyOpc.DataAccess.Generic
             // Callback is re-pointed at this instance's adapter. A delegate carried over from the
             // source would bind to the source object's BaseCallback, so its TypedCallback would be
             // used instead of this one's.
+            this.TypedCallback = args.TypedCallback;
             this.Callback = this.BaseCallback;
         }
 
