@@ -44,7 +44,7 @@ namespace BriviNex.EasyOpc.SwtbExtenderReplacement
                 // never null.
                 if (errorCode == 0)
                 {
-                    for (int i = 0; i < totalEntries; i++)
+                    for (int i = 0; i < entriesRead; i++)
                     {
                         // Entry i sits at i times the record size past the buffer start. For
                         // example, with a 16-byte record, entry 2 starts 32 bytes in. ToInt64
