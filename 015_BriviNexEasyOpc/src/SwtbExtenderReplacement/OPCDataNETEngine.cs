@@ -882,9 +882,10 @@ namespace BriviNex.EasyOpc.SwtbExtenderReplacement
         protected override void Dispose(bool disposing)
         {
             // All subscriptions are dropped before the container is disposed, so no change
-            // notification reaches this component during or after disposal. This runs even when
-            // disposing is false.
-            easyDAClient1.UnsubscribeAllItems();
+            // notification reaches this component during or after disposal. This runs only when
+            // disposing is true.
+            if (disposing)
+                easyDAClient1.UnsubscribeAllItems();
 
             // The client was created inside this container, so disposing the container also
             // disposes the client.
