@@ -128,7 +128,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Browsing
 			if (serverDescriptor is null)
 				return;
 			// Get node descriptor from the parent node
-			AENodeDescriptor nodeDescriptor = GetParentNodeDescriptor(parentNode);
+			AENodeDescriptor nodeDescriptor = GetParentNodeDescriptor(parentNode) ?? new AENodeDescriptor();
 			if (nodeDescriptor is null)
 				return;
 			// Identify filter
@@ -168,7 +168,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Browsing
 			if (serverDescriptor is null)
 				return;
 			// Get node descriptor from the parent node
-			AENodeDescriptor nodeDescriptor = GetParentNodeDescriptor(parentNode);
+			AENodeDescriptor nodeDescriptor = GetParentNodeDescriptor(parentNode) ?? new AENodeDescriptor();
 			if (nodeDescriptor is null)
 				return;
 			// Identify filter
