@@ -40,6 +40,8 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents
 		public EasyAEClientConfiguration([NotNull] IContainer container)
 		{
 			RequiresNotNull(container, "container");
+			container.Add(this);
+			InitializeComponent();
 		}
 
 		#region Public Properties
