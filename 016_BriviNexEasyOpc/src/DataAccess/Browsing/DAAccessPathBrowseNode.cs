@@ -31,6 +31,10 @@ public class DAAccessPathBrowseNode : IDAAccessPathBrowseNode
         ContractUtils.RequiresNotNull(serverDescriptor, nameof(serverDescriptor));
         ContractUtils.RequiresNotNull(nodeDescriptor, nameof(nodeDescriptor));
         ContractUtils.RequiresNotNull(accessPath, nameof(accessPath));
+
+        ServerDescriptor = serverDescriptor;
+        NodeDescriptor = nodeDescriptor;
+        AccessPath = accessPath;
     }
 
 	/// <summary>
