@@ -54,6 +54,9 @@ public class DANodeBrowseNode : IDANodeBrowseNode
 		// Only the server and node descriptors are required; the node element may be null.
 		ContractUtils.RequiresNotNull(serverDescriptor, "serverDescriptor");
 		ContractUtils.RequiresNotNull(nodeDescriptor, "nodeDescriptor");
+		ServerDescriptor = serverDescriptor;
+		NodeDescriptor = nodeDescriptor;
+		NodeElement = nodeElement;
 	}
 
 	#endregion Construction and destruction
