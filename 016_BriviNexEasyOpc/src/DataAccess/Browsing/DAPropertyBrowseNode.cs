@@ -135,6 +135,10 @@ public class DAPropertyBrowseNode : IDAPropertyBrowseNode
 		ContractUtils.RequiresNotNull(serverDescriptor, "serverDescriptor");
 		ContractUtils.RequiresNotNull(nodeDescriptor, "nodeDescriptor");
 		ContractUtils.RequiresNotNull(propertyDescriptor, "propertyDescriptor");
+		ServerDescriptor = serverDescriptor;
+		NodeDescriptor = nodeDescriptor;
+		PropertyDescriptor = propertyDescriptor;
+		PropertyElement = propertyElement;
 	}
 
 	#endregion Construction and destruction
