@@ -416,9 +416,9 @@ namespace BriviNex.EasyOpc.DataAccess.Connectivity
             {
                 var daPropertyBrowseNode = (DAPropertyDescriptor)lastNode;
                 var serverDescriptor = DANodeBrowsingUtilities.GetServerDescriptor(nodePath);
-                // The first IDANodeBrowseNode in the path is used as the node whose data item
-                // supplies the item path for the property. First throws if the path has none.
-                var containingNodeDescriptor = nodePath.OfType<IDANodeBrowseNode>().First();
+                // The last IDANodeBrowseNode in the path is used as the node whose data item
+                // supplies the item path for the property. Last throws if the path has none.
+                var containingNodeDescriptor = nodePath.OfType<IDANodeBrowseNode>().Last();
                 var containingNodeDataItem = GetLicensedClient().ServerBrowser().GetNodeDataItem(serverDescriptor, containingNodeDescriptor);
                 var itemPath = containingNodeDataItem.ItemPath;
                 return new DAPropertyPoint(serverDescriptor, itemPath, daPropertyBrowseNode.PropertyId);
