@@ -160,7 +160,7 @@ namespace BriviNex.EasyOpc.DataAccess
         /// Determines whether the specified Object is equal to the current DAPropertyValueDictionary object.
         /// </summary>
         /// <param name="obj">The Object to compare with the current DAPropertyValueDictionary object.</param>
-        /// <returns>True if both dictionaries hold the same entries in the same order.</returns>
+        /// <returns>True if both dictionaries hold the same entries, in any order.</returns>
         public override bool Equals([CanBeNull] object obj)
         {
             if ((obj == null) || (GetType() != obj.GetType()))
@@ -169,9 +169,13 @@ namespace BriviNex.EasyOpc.DataAccess
             // Safe downcast after testing types
             DAPropertyValueDictionary objAsDAPropertyValueDictionary = (DAPropertyValueDictionary)obj;
 
-            // SequenceEqual depends on enumeration order, so two dictionaries with the same pairs
-            // added in a different order can compare unequal.
-            return this.SequenceEqual(objAsDAPropertyValueDictionary);
+            // Pairs are compared by key lookup, regardless of enumeration order; each value must
+            // equal the value stored under the same key in the other dictionary.
+            return (Count == objAsDAPropertyValueDictionary.Count) && this.All(pair =>
+            {
+                ValueResult otherValue;
+                return objAsDAPropertyValueDictionary.TryGetValue(pair.Key, out otherValue) && Equals(pair.Value, otherValue);
+            });
         }
 
         /// <summary>

@@ -173,10 +173,13 @@ namespace BriviNex.EasyOpc.DataAccess
 
             var otherDictionary = (DAPropertyValueDictionary)obj;
 
-            // Pairs are compared position by position in enumeration order, with KeyValuePair
-            // equality on each key and value. Equal content must therefore also enumerate in the
-            // same order.
-            return this.SequenceEqual(otherDictionary);
+            // Pairs are compared by key lookup, regardless of enumeration order; each value must
+            // equal the value stored under the same key in the other dictionary.
+            return (Count == otherDictionary.Count) && this.All(pair =>
+            {
+                ValueResult otherValue;
+                return otherDictionary.TryGetValue(pair.Key, out otherValue) && Equals(pair.Value, otherValue);
+            });
         }
 
         /// <summary>
