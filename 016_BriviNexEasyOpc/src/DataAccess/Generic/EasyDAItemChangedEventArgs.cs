@@ -88,9 +88,9 @@ public class EasyDAItemChangedEventArgs<T> : EasyDAItemChangedEventArgs
     {
         base.CheckVtq(vtq);
 
-        // A null Vtq fails the 'is' test here and throws ArgumentException, even though the
+        // A null Vtq is accepted here, since the
         // TypedVtq property is documented as null when Exception is set.
-        if (!(vtq is DAVtq<T>))
+        if (vtq != null && !(vtq is DAVtq<T>))
             throw new ArgumentException(Resource1.EasyDAItemChangedEventArgs_CheckVtq_IncompatibleType, "vtq");
     }
 
