@@ -61,6 +61,7 @@ namespace BriviNex.EasyOpc.DataAccess.Generic
             BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(serverDescriptor, "serverDescriptor");
             BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(itemDescriptor, "itemDescriptor");
             BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(groupParameters, "groupParameters");
+            TypedCallback = callback;
         }
 
         /// <summary>
@@ -160,6 +161,7 @@ namespace BriviNex.EasyOpc.DataAccess.Generic
             // DAUtilities.IsValidPercentDeadband decides.
             System.Diagnostics.Contracts.Contract.Requires<System.ArgumentException>(
                 BriviNex.EasyOpc.DataAccess.DAUtilities.IsValidPercentDeadband(percentDeadband));
+            TypedCallback = callback;
         }
 
         /// <summary>
@@ -304,6 +306,7 @@ namespace BriviNex.EasyOpc.DataAccess.Generic
         {
             // The base again receives a null untyped callback through the cast. There is no data
             // type or deadband, so the update rate is the only value checked beyond null.
+            TypedCallback = callback;
             BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(machineName, "machineName");
             BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(serverClass, "serverClass");
             BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(itemId, "itemId");
@@ -389,6 +392,7 @@ namespace BriviNex.EasyOpc.DataAccess.Generic
             // The untyped callback passed to the base is always null, so the base overload taking
             // both args and a handler is the one selected.
             BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(args, "args");
+            TypedCallback = callback;
         }
 
         /// <summary>
@@ -407,6 +411,7 @@ namespace BriviNex.EasyOpc.DataAccess.Generic
             // EasyDAItemSubscriptionArguments rather than the one for DAItemGroupArguments.
             // Without it, overload resolution could bind to the less specific copy.
             BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(args, "args");
+            TypedCallback = args.TypedCallback;
         }
 
         /// <summary>
