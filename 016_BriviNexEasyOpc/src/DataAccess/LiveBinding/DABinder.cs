@@ -212,7 +212,7 @@ public class DABinder : CommonBinder, ISupportInitialize
 		get
 		{
 			ContractUtils.EnsuresNotNullResult<DAClientMapper>();
-			return default(DAClientMapper);
+			return _mapper;
 		}
 	}
 
