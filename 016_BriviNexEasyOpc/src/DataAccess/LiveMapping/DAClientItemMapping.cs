@@ -32,6 +32,7 @@ namespace BriviNex.EasyOpc.DataAccess.LiveMapping
             // value types.
             ContractUtils.RequiresNotNull(itemType, nameof(itemType));
             #endregion
+            Operations = operations;
         }
 
         /// <summary>
