@@ -92,6 +92,8 @@ namespace BriviNex.EasyOpc.DataAccess.LiveMapping
             ContractUtils.RequiresNotNull(serverDescriptor, nameof(serverDescriptor));
             ContractUtils.RequiresNotNull(itemDescriptor, nameof(itemDescriptor));
             #endregion
+            GroupParameters = groupParameters;
+            ReadParameters = readParameters;
         }
         #endregion
 
