@@ -78,6 +78,8 @@ namespace BriviNex.EasyOpc.DataAccess.LiveMapping
             // Contract
             ContractUtils.RequiresNotNull(client, "client");
             ContractUtils.RequiresNotNull(mappingProvider, "mappingProvider");
+
+            _client = client;
         }
 
         /// <summary>
