@@ -24,6 +24,13 @@ namespace BriviNex.EasyOpc.DataAccess.LiveMapping
             // A null mapper is rejected here, before any member is touched, so a context never
             // exists without one.
             ContractUtils.RequiresNotNull(clientMapper, nameof(clientMapper));
+
+            ClientMapper = clientMapper;
+            GetPropertyDictionary = new SourceToMappingsDictionary<DAClientPropertySource, DAClientPropertyMapping>();
+            ReadItemDictionary = new SourceToMappingsDictionary<DAClientItemSource, DAClientItemMapping>();
+            SubscribeItemDictionary = new SourceToMappingsDictionary<DAClientItemSource, DAClientItemMapping>();
+            UnsubscribeItemDictionary = new SourceToMappingsDictionary<DAClientItemSource, DAClientItemMapping>();
+            WriteItemDictionary = new SourceToMappingsDictionary<DAClientItemSource, DAClientItemMapping>();
         }
 
         #endregion
