@@ -55,6 +55,7 @@ namespace BriviNex.EasyOpc.DataAccess.Reactive
             // ClientSelector is non-null.
             ContractUtils.RequiresNotNull(clientSelector, "clientSelector");
             #endregion
+            ClientSelector = clientSelector;
         }
 
         #region Class invariant
