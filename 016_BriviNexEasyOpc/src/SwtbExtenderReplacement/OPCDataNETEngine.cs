@@ -52,9 +52,9 @@ namespace BriviNex.EasyOpc.SwtbExtenderReplacement
         [SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods")]
         public OPCDataNETEngine([NotNull] IContainer container)
         {
-            // This constructor only checks its argument and does not call the shared construction
-            // routine.
+            // This constructor checks its argument and then runs the shared construction routine.
             ContractUtils.RequiresNotNull(container, "container");
+            Construct();
         }
 
         /// <summary>
@@ -681,14 +681,14 @@ namespace BriviNex.EasyOpc.SwtbExtenderReplacement
         /// </param>
         protected override void Dispose(bool disposing)
         {
-            // All subscriptions are dropped before the components are disposed, whether the call
-            // comes from Dispose or from finalization, so no change events arrive afterwards.
-            this.easyDAClient1.UnsubscribeAllItems();
-
             // Managed components are disposed only on an explicit Dispose, not during
             // finalization.
             if (disposing)
             {
+                // All subscriptions are dropped before the components are disposed, so no change
+                // events arrive afterwards.
+                this.easyDAClient1.UnsubscribeAllItems();
+
                 if (this.components != null)
                 {
                     this.components.Dispose();
