@@ -310,12 +310,12 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Forms.Browsing
             if (AppearanceNeedsRefresh)
                 _browseNodesForm.Size = new Size(465, 420).Multiply(SizeFactor);
             _browseNodesForm.MinimumSize = new Size(335, 315);
-            // The browseable is restricted to category nodes as the type to match, together with
+            // The browseable is restricted to condition nodes as the type to match, together with
             // MinimumLevel 1 and single selection. Only nodes below a category can become the
             // result, and the cast after OK expects exactly one condition node at the end of its
             // path.
             _browseNodesForm.Browseable = new AECategoryConditionBrowseable(easyAEClient1).TypeMatch(
-                new HashSet<Type> {typeof(AECategoryBrowseNode)});
+                new HashSet<Type> {typeof(AEConditionBrowseNode)});
             _browseNodesForm.MultiSelect = false;
             _browseNodesForm.MinimumLevel = 1;
             _browseNodesForm.NodePresentation = new CompositeNodePresentation()
