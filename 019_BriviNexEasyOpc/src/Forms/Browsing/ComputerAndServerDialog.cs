@@ -340,6 +340,8 @@ namespace BriviNex.EasyOpc.Forms.Browsing
             {
                 components.Dispose();
             }
+            if (disposing)
+                _browseNodesForm.Dispose();
             base.Dispose(disposing);
         }
 

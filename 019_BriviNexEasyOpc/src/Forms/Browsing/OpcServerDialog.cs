@@ -410,6 +410,7 @@ namespace BriviNex.EasyOpc.Forms.Browsing
 				// works on a partly constructed dialog.
 				if (components != null)
 					components.Dispose();
+				_browseNodesForm.Dispose();
 			}
 			base.Dispose(disposing);
 		}

@@ -756,6 +756,7 @@ namespace BriviNex.EasyOpc.UA.Forms.Browsing
                 if (components != null) {
                     components.Dispose();
                 }
+                _browseNodesForm.Dispose();
             }
             base.Dispose(disposing);
         }

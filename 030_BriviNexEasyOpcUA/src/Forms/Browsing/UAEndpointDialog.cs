@@ -308,6 +308,7 @@ namespace BriviNex.EasyOpc.UA.Forms.Browsing
                 // components owns easyUAClient1, so disposing it also disposes the client.
                 if (components != null)
                     components.Dispose();
+                _browseNodesForm.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -355,6 +355,8 @@ namespace BriviNex.EasyOpc.UA.Forms.Browsing
             {
                 components.Dispose();
             }
+            if (disposing)
+                _browseNodesForm.Dispose();
             base.Dispose(disposing);
         }
 

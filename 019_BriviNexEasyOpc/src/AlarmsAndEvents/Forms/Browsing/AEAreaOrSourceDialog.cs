@@ -545,6 +545,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Forms.Browsing
                 // Disposing the container also disposes the EasyAEClient registered with it in
                 // InitializeComponent.
                 components?.Dispose();
+                _browseNodesForm.Dispose();
             }
             base.Dispose(disposing);
         }

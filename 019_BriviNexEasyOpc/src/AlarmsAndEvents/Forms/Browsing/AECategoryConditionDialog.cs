@@ -451,6 +451,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Forms.Browsing
                 // the container also disposes the client.
                 if (components != null)
                     components.Dispose();
+                _browseNodesForm.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -459,6 +459,8 @@ public class AECategoryDialog: SizableCommonDialog, _AECategoryDialog
     {
         if (disposing && (components != null))
             components.Dispose();
+        if (disposing)
+            _browseNodesForm.Dispose();
         base.Dispose(disposing);
     }
 

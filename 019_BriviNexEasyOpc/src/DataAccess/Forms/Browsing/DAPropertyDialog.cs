@@ -311,6 +311,7 @@ namespace BriviNex.EasyOpc.DataAccess.Forms.Browsing
 				// disposal of a partly constructed dialog.
 				if (components != null)
 					components.Dispose();
+				_browseNodesForm.Dispose();
 			}
 			base.Dispose(disposing);
 		}
