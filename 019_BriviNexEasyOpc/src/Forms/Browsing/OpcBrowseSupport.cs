@@ -262,6 +262,12 @@ namespace BriviNex.EasyOpc.Forms.Browsing
                 browseNodeDescriptor.DAPropertyDescriptor = daPropertyNode.PropertyDescriptor;
             }
 
+            var daAccessPathNode = node as IDAAccessPathBrowseNode;
+            if (daAccessPathNode != null)
+            {
+                browseNodeDescriptor.DAAccessPath = daAccessPathNode.AccessPath;
+            }
+
             var aeCategoryNode = node as AECategoryBrowseNode;
             if (aeCategoryNode != null)
             {
