@@ -221,8 +221,9 @@ internal partial class NetApiOpcDaServer : IDisposable
 		if (_disposed)
 			return;
 
-		// Lock order here is _links, then _serverLock; other paths taking the same pair must keep
-		// that order to avoid deadlock.
+		// Lock order here is _timerServerStatusLock, then _links, then _serverLock; other paths
+		// taking these locks must keep that order to avoid deadlock.
+		lock (_timerServerStatusLock)
 		lock (_links)
 		{
 			// If already disposed, do not do it again
