@@ -30,6 +30,11 @@ namespace BriviNex.EasyOpc.NetApi.DataAccess
             // Only the status is required; the three flags are independent and may take any
             // combination.
             ContractUtils.RequiresNotNull(serverStatus, nameof(serverStatus));
+
+            ServerStatus = serverStatus;
+            ServerStatusChanged = serverStatusChanged;
+            RestoreSubscription = restoreSubscription;
+            ServerDisconnected = serverDisconnected;
         }
 
         /// <summary>
