@@ -28,6 +28,8 @@ namespace BriviNex.EasyOpc.NetApi.DataAccess
         {
             ContractUtils.RequiresNotNull(parameters, nameof(parameters));
             ContractUtils.RequiresNotNull(subscription, nameof(subscription));
+            Parameters = parameters;
+            Subscription = subscription;
         }
 
         #endregion
@@ -50,7 +52,7 @@ namespace BriviNex.EasyOpc.NetApi.DataAccess
         /// This field is volatile so a flag cleared on one thread is seen by readers on other
         /// threads without a lock.
         /// </summary>
-        private volatile bool _isValid;
+        private volatile bool _isValid = true;
 
         /// <summary>
         /// True if subscription is valid.
