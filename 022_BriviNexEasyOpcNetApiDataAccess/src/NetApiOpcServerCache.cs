@@ -31,9 +31,8 @@ namespace BriviNex.EasyOpc.NetApi.DataAccess
         /// </summary>
         ~NetApiOpcServerCache()
         {
-            // Globally dispose of the static instance.
-            if (GlobalNetApiOpcServerCache != null)
-                GlobalNetApiOpcServerCache.Dispose();
+            // Dispose of this instance from the finalizer.
+            Dispose(false);
         }
 
         #endregion
