@@ -32,6 +32,8 @@ namespace BriviNex.EasyOpc.NetApi.DataAccess
             // The descriptor must be non-null because GetHashCode and the invariant dereference
             // it.
             ContractUtils.RequiresNotNull(serverDescriptor, nameof(serverDescriptor));
+            this.ServerDescriptor = serverDescriptor;
+            this.IsolatedGuid = isolatedGuid;
         }
 
         /// <summary>
