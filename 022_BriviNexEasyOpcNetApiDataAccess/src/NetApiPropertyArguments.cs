@@ -36,6 +36,7 @@ namespace BriviNex.EasyOpc.NetApi.DataAccess
             // The property ID is a value type and needs no null check; only the node descriptor is
             // verified.
             ContractUtils.RequiresNotNull(nodeDescriptor, nameof(nodeDescriptor));
+            PropertyID = propertyID;
         }
 
         /// <summary>
@@ -53,6 +54,7 @@ namespace BriviNex.EasyOpc.NetApi.DataAccess
             // This overload also requires a value, which goes on to the base arguments.
             ContractUtils.RequiresNotNull(nodeDescriptor, nameof(nodeDescriptor));
             ContractUtils.RequiresNotNull(value, nameof(value));
+            PropertyID = propertyID;
         }
 
         /// <summary>
