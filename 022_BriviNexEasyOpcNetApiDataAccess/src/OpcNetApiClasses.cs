@@ -153,6 +153,7 @@ namespace BriviNex.EasyOpc.NetApi.DataAccess
                 itemSubscriptionArguments.State)
         {
             ContractUtils.RequiresNotNull(itemSubscriptionArguments, "itemSubscriptionArguments");
+            _handle = handle;
         }
 
         /// <summary>
