@@ -256,9 +256,9 @@ namespace BriviNex.EasyOpcRaw.DataAccess
 			{
 				Module1.AfxThrowInvalidArgException();
 			}
-			// The context of the raising thread is used: with none, handlers run synchronously on
-			// this thread; with one, they run wherever that context dispatches.
-			System.Threading.SynchronizationContext context = System.Threading.SynchronizationContext.Current;
+			// The configured context is used, else that of the raising thread: with none, handlers
+			// run synchronously on this thread; with one, they run wherever that context dispatches.
+			System.Threading.SynchronizationContext context = synchronizationContextValue ?? System.Threading.SynchronizationContext.Current;
 			if (ReferenceEquals(context, null))
 			{
 				OnItemChanged(this, itemChangedEventArgs);
@@ -269,7 +269,7 @@ namespace BriviNex.EasyOpcRaw.DataAccess
 				ItemChangedCallbackState callbackState = new ItemChangedCallbackState();
 				callbackState.client = this;
 				callbackState.itemChangedEventArgs = itemChangedEventArgs;
-				// Post queues the handler on the caller's context and returns before it runs, so
+				// Post queues the handler on the chosen context and returns before it runs, so
 				// handlers must not expect the event to be finished when this method returns.
 				context.Post(callback, callbackState);
 			}
