@@ -637,9 +637,8 @@ internal partial class Module1
     /// <returns>The tick count.</returns>
     internal static long GetLongTickCount()
     {
-        // Widens the 32-bit tick count without adding the high part, so this value still wraps
-        // about every 49.7 days.
-        return GetTickCount();
+        // Uses the 64-bit tick count, so this value does not wrap.
+        return System.Environment.TickCount64;
     }
 
     /// <summary>
