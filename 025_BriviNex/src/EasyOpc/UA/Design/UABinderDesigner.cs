@@ -263,7 +263,8 @@ namespace BriviNex.EasyOpc.UA.Design
             BindingExtender bindingExtender = Binder.BindingExtender;
             if (bindingExtender == null)
                 return null;
-            return (PointBinder) bindingExtender.BindingProviders.SingleOrDefault(provider => provider is PointBinder);
+            List<PointBinder> pointBinders = bindingExtender.BindingProviders.OfType<PointBinder>().Take(2).ToList();
+            return (pointBinders.Count == 1) ? pointBinders[0] : null;
         }
 
         [NotNull]
