@@ -310,8 +310,8 @@ namespace BriviNex.EasyOpc.UA.Browsing
             if (!HasChildren(parentNode))
                 return;
 
-            // A null result means the parent is of an unknown kind, or its application is not a
-            // server. That case is silently treated as having no children.
+            // A null result means the parent is of an unknown kind, or it has no endpoint
+            // descriptor. That case is silently treated as having no children.
             UAEndpointDescriptor endpointDescriptor = GetEndpointDescriptor(parentNode);
             if (endpointDescriptor == null)
                 return;
@@ -369,11 +369,11 @@ namespace BriviNex.EasyOpc.UA.Browsing
                 if (applicationElement != null)
                 {
                     // An application element is turned into an endpoint descriptor only when the
-                    // application is a server. Any other application type stops the browse, even
-                    // if an endpoint descriptor exists.
+                    // application is a server. Any other application type falls back to the
+                    // endpoint descriptor of the browse node.
                     if (applicationElement.ApplicationType.IsServer())
                         return new UAEndpointDescriptor(applicationElement);
-                    return null;
+                    return uaEndpointBrowseNode.EndpointDescriptor;
                 }
                 return uaEndpointBrowseNode.EndpointDescriptor;
             }
