@@ -176,8 +176,7 @@ namespace BriviNex.EasyOpc.UA.Connectivity
         {
             // Null maps to null instead of throwing, as the contract annotation states.
             if (attributePoint == null) return null;
-            // The index range list goes into the arguments even though Equals ignores it, so two
-            // equal points can still produce different arguments.
+            // The index range list goes into the arguments along with the other members.
             return new UAAttributeArguments(attributePoint.EndpointDescriptor, attributePoint.NodeDescriptor, attributePoint.AttributeId, attributePoint.IndexRangeList);
         }
 
@@ -280,12 +279,13 @@ namespace BriviNex.EasyOpc.UA.Connectivity
             // keeps Equals symmetric across the hierarchy.
             if (obj == null || GetType() != obj.GetType()) return false;
             var other = (UAAttributePoint) obj;
-            // IndexRangeList takes no part in equality, and GetHashCode leaves it out as well;
-            // anything added here must also go into the hash, or equal points could hash
-            // differently.
+            // IndexRangeList is compared with UAIndexRangeList's == operator but left out of
+            // GetHashCode, so equal points still hash alike; other members added here must also
+            // go into the hash, or equal points could hash differently.
             return base.Equals(other)
                    && (other.NodeDescriptor == NodeDescriptor)
-                   && (other.AttributeId == AttributeId);
+                   && (other.AttributeId == AttributeId)
+                   && (other.IndexRangeList == IndexRangeList);
         }
 
         /// <summary>
