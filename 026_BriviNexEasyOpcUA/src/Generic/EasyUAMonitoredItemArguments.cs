@@ -39,6 +39,7 @@ namespace BriviNex.EasyOpc.UA.Generic
         [SuppressMessage("Microsoft.Usage", "CA2214:DoNotCallOverridableMethodsInConstructors")]
         public EasyUAMonitoredItemArguments()
         {
+            Callback = BaseCallback;
         }
 
         /// <summary>
