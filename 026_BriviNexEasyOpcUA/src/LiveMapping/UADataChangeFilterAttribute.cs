@@ -24,13 +24,13 @@ namespace BriviNex.EasyOpc.UA.LiveMapping
         public const bool DefaultEnabled = true;
 
         // ReSharper disable once CSharpWarnings::CS1591
-        public const UADataChangeTrigger DefaultTrigger = UADataChangeTrigger.Status;
+        public const UADataChangeTrigger DefaultTrigger = UADataChangeTrigger.StatusValue;
 
         // ReSharper disable once CSharpWarnings::CS1591
         public UADataChangeFilterAttribute()
         {
             // All four defaults are assigned in the constructor, so an attribute applied with no
-            // named arguments gives no deadband, enabled filtering and a Status trigger.
+            // named arguments gives no deadband, enabled filtering and a StatusValue trigger.
             DeadbandType = DefaultDeadbandType;
             DeadbandValue = DefaultDeadbandValue;
             Enabled = DefaultEnabled;
