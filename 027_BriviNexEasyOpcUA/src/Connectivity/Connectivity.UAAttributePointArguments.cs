@@ -320,7 +320,7 @@ namespace BriviNex.EasyOpc.UA.Connectivity
         /// </summary>
         private void ResetAttributeData()
         {
-            AttributeData = DefaultAttributeData;
+            AttributeData = new UAAttributeData();
         }
 
         /// <summary>
