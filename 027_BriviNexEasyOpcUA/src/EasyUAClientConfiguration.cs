@@ -634,7 +634,12 @@ namespace BriviNex.EasyOpc.UA
             InitializeComponent();
             // The subscription is made on the static EasyUAClient.LogEntry event, so it outlives
             // this instance. Nothing shown removes it in Dispose.
-            EasyUAClient.LogEntry += LogEntry;
+            EasyUAClient.LogEntry += (sender, e) =>
+            {
+                var handler = LogEntry;
+                if (handler != null)
+                    handler(sender, e);
+            };
         }
         #endregion
         #region Invariants
