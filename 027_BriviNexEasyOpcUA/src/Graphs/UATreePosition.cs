@@ -21,8 +21,8 @@ namespace BriviNex.EasyOpc.UA.Graphs
     public class UATreePosition : UANodeElement
     {
         /// <summary>
-        /// The parent descriptor parameter is not used in this constructor, so Parent remains null
-        /// after construction and the position counts as a root.
+        /// The parent descriptor parameter is resolved through the collection to set Parent; a null
+        /// descriptor makes the position a root.
         /// </summary>
         internal UATreePosition([NotNull] UATreePositionCollection treePositionCollection, [NotNull] IUANodeElement nodeElement, [CanBeNull] UANodeDescriptor parentNodeDescriptor)
             : base(nodeElement)
@@ -31,6 +31,7 @@ namespace BriviNex.EasyOpc.UA.Graphs
             ContractUtils.RequiresNotNull(nodeElement, nameof(nodeElement));
 
             TreePositionCollection = treePositionCollection;
+            ParentNodeDescriptor = parentNodeDescriptor;
         }
 
         public static bool operator ==([CanBeNull] UATreePosition left, [CanBeNull] UATreePosition right)
