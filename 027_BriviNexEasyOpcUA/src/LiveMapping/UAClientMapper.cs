@@ -682,8 +682,8 @@ namespace BriviNex.EasyOpc.UA.LiveMapping
             ContractUtils.EnsuresNotNullResult<UAWriteArguments>();
 
             var valueMemberType = valueMapping.LinkingTarget.MemberType;
-            // Only the "Local" timestamp mappings are read here. The non-local source and server
-            // timestamp mappings are checked but never supply a value.
+            // The member types of the "Local" timestamp mappings are read here. The non-local source
+            // and server timestamp mappings are converted further below when present.
             var serverTimestampLocalMemberType = serverTimestampLocalMapping == null
                 ? typeof (DateTime)
                 : serverTimestampLocalMapping.LinkingTarget.MemberType;
@@ -718,14 +718,22 @@ namespace BriviNex.EasyOpc.UA.LiveMapping
             // The status code member must convert to a boxed int. Any other boxed type makes this
             // unbox throw InvalidCastException.
             var convertedStatusCode = (int) convertedStatusCodeObject;
+            var convertedSourceTimestamp = sourceTimestampMapping == null
+                ? (convertedSourceTimestampLocal == DateTime.MinValue ? DateTime.MinValue : convertedSourceTimestampLocal.ToUniversalTime())
+                : (DateTime) ReflectionUtils.ConvertNonGenericValue(sourceTimestampMapping.Value,
+                    sourceTimestampMapping.LinkingTarget.MemberType);
+            var convertedServerTimestamp = serverTimestampMapping == null
+                ? (convertedServerTimestampLocal == DateTime.MinValue ? DateTime.MinValue : convertedServerTimestampLocal.ToUniversalTime())
+                : (DateTime) ReflectionUtils.ConvertNonGenericValue(serverTimestampMapping.Value,
+                    serverTimestampMapping.LinkingTarget.MemberType);
             // Source and server timestamps are sent in UTC. DateTime.MinValue stands for "no
             // timestamp" and goes through unchanged, so a missing local mapping never turns into a
             // shifted MinValue when converted to UTC.
             return new UAWriteArguments(dataMappingSource.EndpointDescriptor,
                 dataMappingSource.NodeDescriptor,
                 dataMappingSource.AttributeId, convertedValue,
-                convertedSourceTimestampLocal == DateTime.MinValue ? DateTime.MinValue : convertedSourceTimestampLocal.ToUniversalTime(),
-                convertedServerTimestampLocal == DateTime.MinValue ? DateTime.MinValue : convertedServerTimestampLocal.ToUniversalTime(),
+                convertedSourceTimestamp,
+                convertedServerTimestamp,
                 convertedStatusCode,
                 false,
                 dataMappingSource.IndexRangeList);
