@@ -27,10 +27,14 @@ public class UAClientOperationContext: AbstractOperationContext
     /// <param name="clientMapper"> The client mapper object to be used. </param>
     public UAClientOperationContext([NotNull] UAClientMapper clientMapper)
     {
-        // Only the argument is checked here; ClientMapper and the four dictionaries are not
-        // assigned in this constructor, while the invariant below requires all five to be
-        // non-null.
+        // The argument is checked here; ClientMapper and the four dictionaries are assigned in
+        // this constructor, as the invariant below requires all five to be non-null.
         ContractUtils.RequiresNotNull(clientMapper, "clientMapper");
+        ClientMapper = clientMapper;
+        ReadDataDictionary = new SourceToMappingsDictionary<UAClientDataMappingSource, UAClientDataMapping>();
+        SubscribeDataDictionary = new SourceToMappingsDictionary<UAClientDataMappingSource, UAClientDataMapping>();
+        UnsubscribeDataDictionary = new SourceToMappingsDictionary<UAClientDataMappingSource, UAClientDataMapping>();
+        WriteDataDictionary = new SourceToMappingsDictionary<UAClientDataMappingSource, UAClientDataMapping>();
     }
 
     /// <summary>
