@@ -40,7 +40,7 @@ namespace BriviNex.EasyOpc.UA.LiveMapping
         /// <summary>
         /// Default value of the <see cref="Trigger" />.
         /// </summary>
-        public const UADataChangeTrigger DefaultTrigger = UADataChangeTrigger.Status;
+        public const UADataChangeTrigger DefaultTrigger = UADataChangeTrigger.StatusValue;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="UADataChangeFilterAttribute" /> class.
@@ -48,14 +48,14 @@ namespace BriviNex.EasyOpc.UA.LiveMapping
         public UADataChangeFilterAttribute()
         {
             // Unset properties on an applied attribute keep these values: no deadband, filter
-            // enabled, triggering on status only.
+            // enabled, triggering on status and value.
             DeadbandType = DefaultDeadbandType;
             // A value of 0.0 with deadband type None means every change selected by the trigger is
             // reported.
             DeadbandValue = DefaultDeadbandValue;
             Enabled = DefaultEnabled;
             // The trigger decides which of status, value and timestamp changes produce a
-            // notification; Status is the narrowest default here.
+            // notification; StatusValue is the default here.
             Trigger = DefaultTrigger;
         }
 
