@@ -44,6 +44,7 @@ namespace BriviNex.EasyOpc.UA.Modelling
             // A null provider is rejected, which backs the invariant that ModelProvider is not
             // null.
             ContractUtils.RequiresNotNull(modelProvider, "modelProvider");
+            ModelProvider = modelProvider;
         }
 
         /// <summary>
