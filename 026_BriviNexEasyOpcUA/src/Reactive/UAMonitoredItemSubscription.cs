@@ -48,14 +48,14 @@ namespace BriviNex.EasyOpc.UA.Reactive
         {
             if (!_disposed)
             {
+                // Set first, so that a step that throws is not repeated by a later call, which
+                // would hand the client back to the pool twice.
+                _disposed = true;
                 // Unsubscribe before the client goes back to the pool, so that it is not handed on
                 // with these items still subscribed.
                 Client.UnsubscribeMultipleMonitoredItems(Handles);
                 Reactive.ReturnClient(Client);
                 Observer.OnCompleted();
-                // Set only after all three steps succeed, so later Dispose calls do nothing; if
-                // any step throws, a later call repeats every step.
-                _disposed = true;
             }
         }
     }

@@ -92,15 +92,15 @@ namespace BriviNex.EasyOpc.UA.Reactive
             // only once.
             if (!_disposed)
             {
+                // Set first, so that a step that throws is not repeated by a later call, which
+                // would hand the client back to the pool twice.
+                _disposed = true;
                 // Unsubscribing first stops further OnNext calls before OnCompleted is sent.
                 Client.UnsubscribeMultipleMonitoredItems(Handles);
                 Reactive.ReturnClient(Client);
                 // Completing the observer last keeps the Rx rule that no OnNext follows
                 // OnCompleted.
                 Observer.OnCompleted();
-
-                // Set only after all three steps; if one throws, a later Dispose retries them all.
-                _disposed = true;
             }
         }
 

@@ -255,6 +255,10 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Reactive
             // cleanup.
             if (! _disposed)
             {
+                // Set first, so that a step that throws is not repeated by a later call, which
+                // would hand the client back to the pool twice.
+                _disposed = true;
+
                 // Unsubscribing comes before the client goes back to the pool, so the pooled
                 // client never carries this subscription's handles to its next user. The observer
                 // is completed only after both steps, so it gets no OnCompleted while the
@@ -262,10 +266,6 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Reactive
                 Client.UnsubscribeMultipleEvents(Handles);
                 Reactive.ReturnClient(Client);
                 Observer.OnCompleted();
-
-                // The flag is set only after all three steps return. If one of them throws, a
-                // later Dispose runs the whole sequence again.
-                _disposed = true;
             }
         }
 

@@ -79,12 +79,14 @@ namespace BriviNex.EasyOpc.DataAccess.Reactive
             // and only the first call acts.
             if (!_disposed)
             {
+                // Set first, so that a step that throws is not repeated by a later call, which
+                // would hand the client back to the pool twice.
+                _disposed = true;
                 // Order matters: items are unsubscribed before the client goes back to the pool,
                 // then the observer is told the stream is complete.
                 Client.UnsubscribeMultipleItems(Handles);
                 Reactive.ReturnClient(Client);
                 Observer.OnCompleted();
-                _disposed = true;
             }
         }
 

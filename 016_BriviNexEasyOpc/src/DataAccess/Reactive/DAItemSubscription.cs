@@ -70,12 +70,14 @@ namespace BriviNex.EasyOpc.DataAccess.Reactive
   {
    if (!_disposed)
    {
+    // Set first, so that a step that throws is not repeated by a later call, which
+    // would hand the client back to the pool twice.
+    _disposed = true;
     // This also runs from the finalizer, so unsubscribing and OnCompleted may then happen on the
     // finalizer thread.
     Client.UnsubscribeMultipleItems(Handles);
     Reactive.ReturnClient(Client);
     Observer.OnCompleted();
-    _disposed = true;
    }
   }
 

@@ -83,6 +83,9 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Reactive
             // observer completed at most once.
             if (!_disposed)
             {
+                // Set first, so that a step that throws is not repeated by a later call, which
+                // would hand the client back to the pool twice.
+                _disposed = true;
                 // Unsubscribe all events
                 Client.UnsubscribeMultipleEvents(Handles);
 
@@ -92,9 +95,6 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Reactive
                 // The observer is completed only after the handles are removed, so no
                 // notifications for these handles should follow completion.
                 Observer.OnCompleted();
-                // The flag is set only after every step succeeds, so an exception above leaves it
-                // unset and a later Dispose tries again.
-                _disposed = true;
             }
         }
 

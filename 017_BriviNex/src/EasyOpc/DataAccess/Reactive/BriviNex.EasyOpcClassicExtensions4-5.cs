@@ -90,6 +90,9 @@ internal class DAItemSubscription<TValue> : IDisposable
     {
         if (!_disposed)
         {
+            // Set first, so that a step that throws is not repeated by a later call, which
+            // would hand the client back to the pool twice.
+            _disposed = true;
             // Unsubscribing happens while the client is still held, because the handles were
             // issued by this client.
             Client.UnsubscribeMultipleItems(Handles);
@@ -97,9 +100,6 @@ internal class DAItemSubscription<TValue> : IDisposable
             // OnCompleted is called only after the items are unsubscribed and the client is handed
             // back.
             Observer.OnCompleted();
-            // The flag is set only after all three steps succeed; if one throws, a later Dispose
-            // repeats the whole sequence.
-            _disposed = true;
         }
     }
 

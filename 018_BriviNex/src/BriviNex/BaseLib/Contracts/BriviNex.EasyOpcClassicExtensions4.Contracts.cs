@@ -544,13 +544,13 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Reactive {
         /// <version version="3.13.335">This method is new in version 3.13.</version>
         protected virtual void Dispose(bool disposing) {
             // Unsubscribing must come before the client goes back to its selector, because the
-            // handles belong to that client; the observer hears OnCompleted only after both, and
-            // the flag is set last, so a second call does nothing.
+            // handles belong to that client; the observer hears OnCompleted only after both. The
+            // flag is set first, so a second call does nothing even after a step threw.
             if (!_disposed) {
+                _disposed = true;
                 Client.UnsubscribeMultipleEvents(Handles);
                 Reactive.ReturnClient(Client);
                 Observer.OnCompleted();
-                _disposed = true;
             }
         }
 

@@ -89,16 +89,16 @@ namespace BriviNex.EasyOpc.UA.Reactive
         {
             if (!this._disposed)
             {
+                // The flag is set before the teardown starts, so that if one step throws, a later
+                // Dispose does not repeat the teardown.
+                this._disposed = true;
+
                 // Unsubscribe comes before the client is returned, since after the return the pool
                 // may hand the client to another user. OnCompleted comes last, after the server
                 // stops sending changes.
                 this.Client.UnsubscribeMultipleMonitoredItems(this.Handles);
                 this.Reactive.ReturnClient(this.Client);
                 this.Observer.OnCompleted();
-
-                // The flag is set only after all three steps succeed. If one throws, a later
-                // Dispose or the finalizer repeats the whole teardown.
-                this._disposed = true;
             }
         }
         #endregion

@@ -97,6 +97,9 @@ namespace BriviNex.EasyOpc.DataAccess.Reactive
         {
             // Guards against double cleanup, since both Dispose and the finalizer lead here.
             if (!_disposed) {
+                // Set first, so that a step that throws is not repeated by a later call, which
+                // would hand the client back to the pool twice.
+                _disposed = true;
                 // Unsubscribe comes before the client is returned, so the handles are released on
                 // the client that created them.
                 Client.UnsubscribeMultipleItems(Handles);
@@ -104,9 +107,6 @@ namespace BriviNex.EasyOpc.DataAccess.Reactive
                 // OnCompleted is sent only after unsubscribing, so no OnNext follows it through
                 // this subscription.
                 Observer.OnCompleted();
-                // Set last: if any step above throws, the flag stays false and a later call
-                // repeats every step, including those that already succeeded.
-                _disposed = true;
             }
         }
 

@@ -89,6 +89,9 @@ namespace BriviNex.EasyOpc.UA.Reactive
         {
             if (!_disposed)
             {
+                // Set first, so that a step that throws is not repeated by a later call, which
+                // would hand the client back to the pool twice.
+                _disposed = true;
                 // The handles are unsubscribed before the client is returned, so the pool never
                 // gets back a client that still holds these monitored items.
                 this.Client.UnsubscribeMultipleMonitoredItems(this.Handles);
@@ -96,9 +99,6 @@ namespace BriviNex.EasyOpc.UA.Reactive
                 // The observer is told the stream is complete only after the client has been
                 // released.
                 this.Observer.OnCompleted();
-                // The flag is set only after all three steps succeed, so if any step throws, a
-                // later Dispose call retries the whole cleanup.
-                _disposed = true;
             }
         }
 
