@@ -57,10 +57,11 @@ namespace BriviNex.Tests.BaseLibForms
                 form.Show();
                 Application.DoEvents();
 
-                // The control starts at the endpoint and lists the sample's top nodes.
+                // The control starts at the endpoint; the sample's top nodes are branches, which the default
+                // mode shows in the tree and not in the list.
                 var tree = AllControls(control).OfType<TreeView>().Single();
                 var list = AllControls(control).OfType<ListView>().First();
-                Assert.Equal(new[] { "Demo", "Boiler" }, Texts(list));
+                Assert.Empty(Texts(list));
 
                 // The user opens Demo in the tree and chooses one of its variables in the list.
                 TreeNode endpointNode = tree.SelectedNode;

@@ -458,8 +458,8 @@ namespace BriviNex.EasyOpc.UA.Forms.Browsing
         {
             BrowseNodesControlOptions returnValue = new BrowseNodesControlOptions();
             returnValue.ShowListWithLeaves = true;
-            returnValue.ShowListWithBranches = true;
-            returnValue.ShowTreeWithBranches = Mode.ShowListBranches;
+            returnValue.ShowListWithBranches = Mode.ShowListBranches;
+            returnValue.ShowTreeWithBranches = true;
             returnValue.ShowSelectedNodesList = MultiSelect;
             returnValue.ShowBranchesFilter = Filtering;
             returnValue.ShowLeavesFilter = Filtering;
