@@ -619,14 +619,12 @@ namespace BriviNex.EasyOpc.UA.Forms.Browsing
             var selectedPaths = new List<IEnumerable<object>>();
             if (MultiSelect)
             {
-                // Without UserPickEndpoint the lengths are not checked, so EndpointDescriptors
-                // must hold at least as many elements as NodeDescriptors, or the indexing below
-                // throws IndexOutOfRangeException. With a single shared endpoint, only one node
-                // can be preselected this way.
+                // Without UserPickEndpoint there is exactly one endpoint, and every node is
+                // paired with that single shared endpoint.
                 for (int index = 0; index < NodeDescriptors.Length; index++)
                 {
                     var currentNodeDescriptor = NodeDescriptors[index];
-                    var currentEndpointDescriptor = EndpointDescriptors[index];
+                    var currentEndpointDescriptor = UserPickEndpoint ? EndpointDescriptors[index] : firstEndpointDescriptor;
                     var browsePath = currentNodeDescriptor.BrowsePath;
                     // Nodes without a browse path are skipped silently, so the preselected list
                     // can be shorter than NodeDescriptors.
