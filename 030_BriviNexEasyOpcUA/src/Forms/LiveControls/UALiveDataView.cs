@@ -840,6 +840,7 @@ namespace BriviNex.EasyOpc.UA.Forms.LiveControls
                 // Redraw the rows of the remaining items
                 if (newCount == 0)
                 {
+                    listViewNoFlicker.VirtualListSize = 0;
                     listViewNoFlicker.Invalidate();
                 }
                 else
