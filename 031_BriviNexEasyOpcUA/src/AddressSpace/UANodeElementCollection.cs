@@ -79,7 +79,13 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                foreach (UANodeElement element in this)
+                    hash = hash * 31 + (ReferenceEquals(element, null) ? 0 : element.GetHashCode());
+                return hash;
+            }
         }
     }
 
