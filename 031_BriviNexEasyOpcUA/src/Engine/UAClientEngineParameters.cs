@@ -114,7 +114,7 @@ namespace BriviNex.EasyOpc.UA.Engine
         ///   Object to be locked when Serializing the object or modifying some properties
         /// </summary>
         [NotNull]
-        private readonly object _serialize = new object();
+        private readonly object _serialize = new object[0];
 
         /// <summary>
         ///   Backing field for the <see cref="ApplicationCertificateStore"/> property.
@@ -220,7 +220,7 @@ namespace BriviNex.EasyOpc.UA.Engine
 
             // The lock object is re-created here because this constructor path must have its own,
             // never the source's; SoftwareCertificates below takes this lock.
-            _serialize = new object();
+            _serialize = new object[0];
 
             // This reset is not redundant; it is used to split the long list of assignments below.
             this.Reset();
