@@ -982,6 +982,7 @@ namespace BriviNex.EasyOpc.UA.Engine
                 // instances.
                 hashCode = (hashCode * 397) ^ AcknowledgedMessagesLimit.GetHashCode();
                 hashCode = (hashCode * 397) ^ AllowEndpointDomainPrompt.GetHashCode();
+                hashCode = (hashCode * 397) ^ CertificateAcceptancePolicy.GetHashCode();
                 // Int members are XORed in directly, because an Int32's hash code is its own
                 // value.
                 hashCode = (hashCode * 397) ^ CloseTimeout;
@@ -1180,6 +1181,7 @@ namespace BriviNex.EasyOpc.UA.Engine
             return
                 (AcknowledgedMessagesLimit == other.AcknowledgedMessagesLimit)
                 && (AllowEndpointDomainPrompt == other.AllowEndpointDomainPrompt)
+                && (CertificateAcceptancePolicy.Equals(other.CertificateAcceptancePolicy))
                 && (CheckAvailableSequenceNumbers == other.CheckAvailableSequenceNumbers)
                 && (CheckBrowseResults == other.CheckBrowseResults)
                 && (CheckEndpointDomain == other.CheckEndpointDomain)
