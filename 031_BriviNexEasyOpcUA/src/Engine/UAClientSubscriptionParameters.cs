@@ -477,9 +477,9 @@ namespace BriviNex.EasyOpc.UA.Engine
 			get { return maxLifetimeDueTime; }
 			set
 			{
-				// Any value above 0 is accepted here, including double.Epsilon and positive
-				// infinity.
-				Contract.Requires<ArgumentOutOfRangeException>(value > 0);
+				// Any value above 0 and up to int.MaxValue is accepted here, including
+				// double.Epsilon.
+				Contract.Requires<ArgumentOutOfRangeException>(value > 0 && value <= int.MaxValue);
 				maxLifetimeDueTime = value;
 			}
 		}
