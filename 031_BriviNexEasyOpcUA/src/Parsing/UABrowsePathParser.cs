@@ -168,7 +168,7 @@ namespace BriviNex.EasyOpc.UA.Parsing
 
             // This must run after DefaultNamespaceUriString is assigned, because the node id
             // parser captures that namespace when it is created. Later changes to
-            // DefaultNamespaceUriString do not reach the node id parser until the flags change.
+            // DefaultNamespaceUriString reach the node id parser when an absolute path is parsed.
             // The relative parser receives the namespace on each call instead.
             UpdateParsers();
         }
@@ -471,7 +471,8 @@ namespace BriviNex.EasyOpc.UA.Parsing
                 }
                 // Trim the terminating ']'
                 value = value.Substring(1);
-                // Parse the node id now
+                // Parse the node id now, with a node id parser that uses the current namespace
+                NodeIdParser = new UANodeIdParser(DefaultNamespaceUriString);
                 IStringParsingError nodeIdStringParsingError = NodeIdParser.TryParse(nodeIdString, out startingNodeId);
                 if (nodeIdStringParsingError != null)
                 {
