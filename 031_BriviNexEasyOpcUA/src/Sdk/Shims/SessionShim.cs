@@ -254,6 +254,10 @@ namespace BriviNex.EasyOpc.UA.Sdk.Shims
                     // server.
                     SilentCloseSession(sessionShim);
                 }
+                else
+                {
+                    SilentCloseChannel(transportChannel);
+                }
                 throw;
             }
 
