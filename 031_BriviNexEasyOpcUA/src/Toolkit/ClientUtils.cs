@@ -425,7 +425,10 @@ namespace BriviNex.EasyOpc.UA.Toolkit
 						// continuation points. This request will need to be resent after the other operations
 						// have been completed and their continuation points released.
 						if (browseResult.StatusCode == StatusCodes.BadNoContinuationPoints)
+						{
 							failedOperations.Add(browseDescription);
+							continue;
+						}
 
 						// Keep track of the error.
 						if (checkBrowseResults)
@@ -473,7 +476,11 @@ namespace BriviNex.EasyOpc.UA.Toolkit
 				// If all operations failed for lack of continuation points, retrying would not help; otherwise,
 				// the failed operations are resent, now that the other continuation points have been released.
 				if (failedOperations.Count == nodesToBrowse.Count)
+				{
+					if (checkBrowseResults && failedOperations.Count != 0)
+						return new ServiceResultException(StatusCodes.BadNoContinuationPoints);
 					break;
+				}
 
 				// Only the operations rejected with BadNoContinuationPoints are resent. Operations
 				// that failed with other bad statuses (when checkBrowseResults is false) are
