@@ -638,7 +638,9 @@ namespace BriviNex.EasyOpc.UA.Toolkit
         protected void DestroySdkApplicationInstance([NotNull] ApplicationInstance sdkApplicationInstance)
         {
             Contract.Requires<ArgumentNullException>(sdkApplicationInstance != null, "sdkApplicationInstance");
-            // Only the cached configuration is cleared; the instance argument is not used.
+            // The cached configuration is released and cleared; the instance argument is not used.
+            if (SdkApplicationConfiguration != null)
+                DestroySdkApplicationConfiguration(SdkApplicationConfiguration);
             SdkApplicationConfiguration = null;
         }
 
