@@ -1755,6 +1755,27 @@ namespace BriviNex.EasyOpc.UA.Toolkit
                 {
                     exceptionArray[index] = methodExceptionArray[index];
                 }
+                // An input argument that cannot be converted to its stack type fails only its own
+                // entry.
+                if (exceptionArray[index] == null)
+                {
+                    foreach (object inputArgument in callEntryArray[index].InputArguments)
+                    {
+                        object sdkInputArgument;
+                        List<Exception> argumentWarnings;
+                        Exception argumentException = ConvertValueToSdk(inputArgument, out sdkInputArgument, out argumentWarnings)
+                            ?? PerformSdkAction(UASdkCallType.Method, "new Variant/1",
+                                delegate
+                                {
+                                    new Variant(sdkInputArgument);
+                                });
+                        if (argumentException != null)
+                        {
+                            exceptionArray[index] = argumentException;
+                            break;
+                        }
+                    }
+                }
             }
 
             // indicesToCallList[i] is the entry index of the i-th call request, and later of the
@@ -1829,9 +1850,12 @@ namespace BriviNex.EasyOpc.UA.Toolkit
                     });
             foreach (object inputArgument in callEntry.InputArguments)
             {
-                // Input arguments are wrapped as they are, without ConvertValueToSdk. Library
-                // types such as UANodeId are passed to the Variant without conversion.
-                Variant sdkVariant = new Variant(inputArgument);
+                // Input arguments are converted with ConvertValueToSdk, so library types such as
+                // UANodeId reach the Variant as their stack types.
+                object sdkInputArgument;
+                List<Exception> argumentWarnings;
+                ConvertValueToSdk(inputArgument, out sdkInputArgument, out argumentWarnings);
+                Variant sdkVariant = new Variant(sdkInputArgument);
                 sdkInputArgumentsCollection.Add(sdkVariant);
             }
 
