@@ -252,6 +252,7 @@ public class UAClientSessionBase : UASession, IDisposable
         }
         protected internal set
         {
+            lock (Serialize)
             lock (_sessionState)
             {
                 Exception oldValue = _sessionState.Exception;
