@@ -107,7 +107,10 @@ namespace BriviNex.EasyOpc.UA.Toolkit
 
 			// Disconnected from the stack before the base class removes it, while the item is
 			// still registered.
-			DisconnectMonitoredItem(monitoredItem);
+			if (Session != null)
+			{
+				DisconnectMonitoredItem(monitoredItem);
+			}
 
 			base.BeforeMonitoredItemRemoved(monitoredItem);
 		}
