@@ -375,7 +375,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
         {
             // Cleared before reconnecting, so the next stop reported by the new SDK subscription
             // counts as a change.
-            PublishingStopped = false;
+            _publishingStopped = false;
 
             // Captured before creating the SDK subscription, because count adjustment and the
             // revised-value checks read InternalClientSession.
@@ -446,6 +446,8 @@ namespace BriviNex.EasyOpc.UA.Toolkit
                         sdkTemp = ObjectFactory.NewSubscription2(
                             sdkSubscriptionTemplate,
                             false));
+                if (exception != null)
+                    throw exception;
                 // The cast and back-reference assignment are inside the try, so a failure in
                 // either disposes the new object before rethrowing.
                 var result = (ToolkitSubscription)sdkTemp;
@@ -1147,7 +1149,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
                 sdkTempSubscription.Create);
             if (exception != null)
             {
-                DestroySdkSubscription(sdkTempSubscription);
+                RemoveFromSdkSessionAndDestroy(sdkTempSubscription, sdkSession);
                 return exception;
             }
 
