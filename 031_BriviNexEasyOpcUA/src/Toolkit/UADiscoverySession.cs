@@ -65,10 +65,12 @@ namespace BriviNex.EasyOpc.UA.Toolkit
             ApplicationConfiguration sdkApplicationConfiguration = this.ClientEngine.SdkApplicationConfiguration;
 
             EndpointConfiguration sdkEndpointConfiguration = null;
-            // The exception returned here is not checked; the next line dereferences the
-            // configuration regardless.
+            // The exception returned here is reported to the caller before the configuration is
+            // used.
             Exception exception = UAEngineBase.PerformSdkAction(UASdkCallType.Object, "EndpointConfiguration.Create",
                 () => sdkEndpointConfiguration = EndpointConfiguration.Create(sdkApplicationConfiguration));
+            if (exception != null)
+                return exception;
 
             // The discovery timeout from the parameters overrides the operation timeout of the SDK
             // endpoint configuration.
