@@ -82,7 +82,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
 			try
 			{
 				// Writing can fail when the event source is not registered or access is denied;
-				// those two exception types are caught and traced so that reporting an error never
+				// those exception types are caught and traced so that reporting an error never
 				// throws itself.
 				EventLog.WriteEntry("BriviNex-UAEngine", eventLogMessage, EventLogEntryType.Error);
 			}
@@ -91,6 +91,10 @@ namespace BriviNex.EasyOpc.UA.Toolkit
 				Trace.TraceError("Exception \"{0}\" writing an internal error to the event log: {1}", ex, message);
 			}
 			catch (Win32Exception ex)
+			{
+				Trace.TraceError("Exception \"{0}\" writing an internal error to the event log: {1}", ex, message);
+			}
+			catch (SecurityException ex)
 			{
 				Trace.TraceError("Exception \"{0}\" writing an internal error to the event log: {1}", ex, message);
 			}
