@@ -49,7 +49,9 @@ namespace BriviNex.EasyOpc.UA.Toolkit {
         [JetBrains.Annotations.CanBeNullAttribute]
         [System.CLSCompliant(false)]
         public static System.Exception MakeSdkUserIdentity([JetBrains.Annotations.NotNullAttribute] System.Func<Opc.Ua.IUserIdentity> sdkUserIdentityFunction, [JetBrains.Annotations.CanBeNullAttribute] out Opc.Ua.IUserIdentity sdkUserIdentity) {
+#if CONTRACTS_FULL
             System.Diagnostics.Contracts.Contract.Requires<System.ArgumentNullException>(sdkUserIdentityFunction != null, "sdkUserIdentityFunction");
+#endif
 
             sdkUserIdentity = null;
             try {
