@@ -55,12 +55,12 @@ namespace BriviNex.EasyOpc.UA
         // Never null once a constructor has finished, because every constructor either chains to
         // the default constructor or sets StatusCode through the guarded setter.
         private UAStatusCode _statusCode;
-        // Starts at tick zero in UTC, so a new object already holds a UTC timestamp and satisfies
+        // Starts at the declared default in UTC, so a new object already holds a UTC timestamp and satisfies
         // the same validity rule the setter enforces.
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private DateTime _serverTimestamp = new DateTime(0, DateTimeKind.Utc);
+        private DateTime _serverTimestamp = DefaultServerTimestamp;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private DateTime _sourceTimestamp = new DateTime(0, DateTimeKind.Utc);
+        private DateTime _sourceTimestamp = DefaultSourceTimestamp;
 
         /// <summary>
         /// Formatter object.

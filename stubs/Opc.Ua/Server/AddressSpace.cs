@@ -77,7 +77,7 @@ namespace Opc.Ua.Server
             {
                 Generator = null;
                 _value = value;
-                _sourceTimestamp = sourceTimestamp == DateTime.MinValue ? DateTime.UtcNow : sourceTimestamp;
+                _sourceTimestamp = sourceTimestamp <= DateTime.FromFileTimeUtc(0) ? DateTime.UtcNow : sourceTimestamp;
             }
         }
     } // VariableNode

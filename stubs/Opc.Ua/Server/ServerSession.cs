@@ -343,7 +343,8 @@ namespace Opc.Ua.Server
             if (!variable.Writable) return StatusCodes.BadNotWritable;
             if (ServiceResult.IsBad(NumericRange.Validate(item.IndexRange, out NumericRange range))) return StatusCodes.BadIndexRangeInvalid;
             DataValue value = item.Value ?? new DataValue();
-            if (value.ServerTimestamp != DateTime.MinValue) return StatusCodes.BadWriteNotSupported;
+            // As on the wire, where a time at or before 1601 travels as no time at all.
+            if (value.ServerTimestamp > DateTime.FromFileTimeUtc(0)) return StatusCodes.BadWriteNotSupported;
             object newValue = value.WrappedValue.Value;
             TypeInfo typeInfo = value.WrappedValue.TypeInfo ?? TypeInfo.Construct(newValue);
             if (newValue == null || typeInfo == null) return StatusCodes.BadTypeMismatch;
