@@ -138,11 +138,9 @@ namespace BriviNex.EasyOpc.UA
 
             IncludeSubtypes = includeSubtypes;
             NodeClasses = nodeClasses;
-            // The set starts from the defaults and the given ids are added on top. The result
-            // therefore always also holds UAReferenceTypeIds.References, even when
-            // referenceTypeIds is empty. A fresh set is taken from DefaultReferenceTypeIds here,
+            // The set starts empty and holds exactly the given ids. A fresh set is created here,
             // so adding to it changes no other instance.
-            ReferenceTypeIds = DefaultReferenceTypeIds;
+            ReferenceTypeIds = new UANodeIdSet(new UANodeId[0]);
             foreach (UANodeId referenceTypeId in referenceTypeIds)
             {
                 ReferenceTypeIds.Add(referenceTypeId);
@@ -157,12 +155,10 @@ namespace BriviNex.EasyOpc.UA
         {
             get
             {
-                // Default yields a new instance, so combining into it leaves no shared state
-                // behind. The starting instance already holds IncludeSubtypes true, all node
-                // classes and the References id. Because CombineWith only ORs and unions, the
-                // result keeps those values. For example, NodeClasses stays UANodeClass.All
-                // whatever Objects and Variables add.
-                UABrowseParameters browseParameters = Default;
+                // A new, empty instance is created, so combining into it leaves no shared state
+                // behind. Because CombineWith only ORs and unions, the result holds exactly what
+                // Objects and Variables add.
+                UABrowseParameters browseParameters = new UABrowseParameters((UANodeClass)0, new UANodeId[0], false);
                 browseParameters.CombineWith(Objects);
                 browseParameters.CombineWith(Variables);
                 return browseParameters;
@@ -179,8 +175,9 @@ namespace BriviNex.EasyOpc.UA
             {
                 UABrowseParameters browseParameters = new UABrowseParameters(UANodeClass.Variable);
                 // Each of these preset sets starts from the single-argument constructor, whose id
-                // set already holds References. AddNew then appends the more specific reference
-                // types to that set.
+                // set already holds References. The set is cleared, and AddNew then appends the
+                // more specific reference types to it.
+                browseParameters.ReferenceTypeIds.Clear();
                 browseParameters.ReferenceTypeIds.AddNew(UAReferenceTypeIds.Aggregates);
                 browseParameters.ReferenceTypeIds.AddNew(UAReferenceTypeIds.Organizes);
                 browseParameters.ReferenceTypeIds.AddNew(UAReferenceTypeIds.HasComponent);
@@ -206,6 +203,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 UABrowseParameters browseParameters = new UABrowseParameters(UANodeClass.Method);
+                browseParameters.ReferenceTypeIds.Clear();
                 browseParameters.ReferenceTypeIds.AddNew(UAReferenceTypeIds.HasComponent);
                 return browseParameters;
             }
@@ -220,6 +218,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 UABrowseParameters browseParameters = new UABrowseParameters(UANodeClass.Object);
+                browseParameters.ReferenceTypeIds.Clear();
                 browseParameters.ReferenceTypeIds.AddNew(UAReferenceTypeIds.Organizes);
                 browseParameters.ReferenceTypeIds.AddNew(UAReferenceTypeIds.HasComponent);
                 return browseParameters;
@@ -235,6 +234,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 UABrowseParameters browseParameters = new UABrowseParameters(UANodeClass.Variable);
+                browseParameters.ReferenceTypeIds.Clear();
                 browseParameters.ReferenceTypeIds.AddNew(UAReferenceTypeIds.HasProperty);
                 return browseParameters;
             }
@@ -248,10 +248,10 @@ namespace BriviNex.EasyOpc.UA
         {
             get
             {
-                // This follows the same pattern as DataNodes. The result keeps UANodeClass.All and
-                // IncludeSubtypes true from Default, and its ids are the union of References,
-                // Aggregates, Organizes, HasComponent and HasProperty.
-                UABrowseParameters browseParameters = Default;
+                // This follows the same pattern as DataNodes. The result holds the Variable node
+                // class, and its ids are the union of Aggregates, Organizes, HasComponent and
+                // HasProperty.
+                UABrowseParameters browseParameters = new UABrowseParameters((UANodeClass)0, new UANodeId[0], false);
                 browseParameters.CombineWith(DataVariables);
                 browseParameters.CombineWith(Properties);
                 return browseParameters;

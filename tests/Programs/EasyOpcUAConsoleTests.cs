@@ -115,8 +115,8 @@ namespace BriviNex.Tests.Programs
         public void SelectByDataNodesVariablesAndProperties()
         {
             Program.nodeId = Demo.TrimEnd('.');
-            // Data nodes of Demo: 1 = its type definition, 2 = Static; variables of Static: 1 = Boolean.
-            Run(Browsing.Main, "3\n2\n6\n1\n0\n");
+            // Data nodes of Demo: 1 = Static; variables of Static: 1 = Boolean.
+            Run(Browsing.Main, "3\n1\n6\n1\n0\n");
             Assert.Equal("Demo.Static.Boolean", Program.nodeId.StringIdentifier);
 
             Program.nodeId = Demo + "Dynamic.Ramp";
