@@ -99,7 +99,7 @@ public class UACertificateAcceptancePolicy : Parameters, _UACertificateAcceptanc
     [NotNull]
     static StringSet DefaultTrustedEndpointUrlStrings => new StringSet();
 
-    public const bool DefaultAcceptAnyCertificate = true;
+    public const bool DefaultAcceptAnyCertificate = false;
 
     [Description(
         "Determines whether the client accepts any server certificate, even if a certificate validation error occurs.")]
