@@ -118,7 +118,7 @@ public class UAClientEngineParameters
         ReconnectionPeriod = clientEngineParameters.ReconnectionPeriod;
         // The source's getter never returns null, substituting an empty collection first if
         // needed, so the private setter receives a collection.
-        SoftwareCertificates = clientEngineParameters.SoftwareCertificates;
+        SoftwareCertificates = new X509Certificate2Collection(clientEngineParameters.SoftwareCertificates);
         TrustedPeersCertificateStore = clientEngineParameters.TrustedPeersCertificateStore;
     }
 
@@ -430,7 +430,7 @@ public class UAClientEngineParameters
         result = (result * 397) ^ (ProductUriString != null ? ProductUriString.GetHashCode() : 0);
         result = (result * 397) ^ RetrialDelay;
         result = (result * 397) ^ ReconnectionPeriod;
-        result = (result * 397) ^ (SoftwareCertificates != null ? SoftwareCertificates.GetHashCode() : 0);
+        result = (result * 397) ^ (SoftwareCertificates != null ? SoftwareCertificates.Count : 0);
         result = (result * 397) ^ (TrustedPeersCertificateStore != null ? TrustedPeersCertificateStore.GetHashCode() : 0);
         return result;
     }
