@@ -726,6 +726,7 @@ namespace BriviNex.EasyOpc.UA
                     RequireNonEmptyServerSignature == other.RequireNonEmptyServerSignature &&
                     RequireServerEndpointsMatchDiscovery == other.RequireServerEndpointsMatchDiscovery &&
                     RequireTimestampsAsRequested == other.RequireTimestampsAsRequested &&
+                    RequireUniqueAuthenticationToken == other.RequireUniqueAuthenticationToken &&
                     RequireUniqueServerNonce == other.RequireUniqueServerNonce &&
                     RequireValidAuthenticationToken == other.RequireValidAuthenticationToken &&
                     RequireValidServerNonce == other.RequireValidServerNonce &&
