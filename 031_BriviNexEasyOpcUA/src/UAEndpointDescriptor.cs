@@ -320,9 +320,9 @@ namespace BriviNex.EasyOpc.UA
         protected bool Equals([NotNull] UAEndpointDescriptor other)
         {
             Contract.Requires<ArgumentNullException>(other != null);
-            // Equality is decided by the base comparison.
+            // Equality is decided by the base comparison and the user identity.
             var result = base.Equals(other)
-                ;
+                && object.Equals(UserIdentity, other.UserIdentity);
             return (result);
         }
 
