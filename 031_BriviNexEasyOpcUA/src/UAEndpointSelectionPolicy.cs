@@ -120,7 +120,7 @@ public class UAEndpointSelectionPolicy : Parameters, _UAEndpointSelectionPolicy,
     [PropertyBehavior(true)]
     public bool EnforceSameSite { get; set; }
 
-    public const Sign DefaultMessageSecurityPreference = Sign.Negative;
+    public const Sign DefaultMessageSecurityPreference = Sign.Positive;
 
     [Description("If 'Positive', endpoints that provide message security are preferred for selection." +
                  "If 'Negative', endpoints that do not provide message security are preferred for selection.")]
