@@ -124,6 +124,7 @@ public partial class UANodeDescriptor : _UANodeDescriptor, INotifyPropertyChange
         // is still null.
         NodeId = nodeId;
         BrowsePath = browsePath;
+        _nodeId.PropertyChanged += NodeIdOnPropertyChanged;
         // Only from here on does the NodeId setter move the change handler between node IDs.
         _constructed = true;
     }
