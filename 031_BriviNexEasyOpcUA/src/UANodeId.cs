@@ -204,9 +204,10 @@ namespace BriviNex.EasyOpc.UA
             // Chaining to the parameterless constructor puts every field at its default before the
             // setters run.
             NamespaceIndex = sdkNodeId.NamespaceIndex;
-            // Every node taken from the SDK type gets the standard OPC-UA namespace URI, whatever
-            // its index.
-            NamespaceUriString = OpcUANamespaceUriString;
+            // A node taken from the SDK type gets the standard OPC-UA namespace URI only when its
+            // index is 0.
+            if (sdkNodeId.NamespaceIndex == 0)
+                NamespaceUriString = OpcUANamespaceUriString;
             // The Identifier setter turns the SDK's uint into the normalized long.
             Identifier = sdkNodeId.Identifier;
         }
@@ -1173,7 +1174,7 @@ namespace BriviNex.EasyOpc.UA
                     // An unknown name throws ArgumentException and leaves the value unchanged.
                     if (!FindStandardNodeId(value, out nodeId))
                         throw new ArgumentException(string.Format(CultureInfo.CurrentCulture, "The string \"{0}\" is not a name of a standard OPC-UA node.", value), "value");
-                    // CopyFrom copies the URI and the identifier, but not the index.
+                    // CopyFrom copies the index, the URI and the identifier.
                     CopyFrom(nodeId);
                 }
             }
@@ -1405,7 +1406,7 @@ to indicate that the associated qualified name was defined outside of the server
             object sdkIdentifier = SdkIdentifierFromIdentifier(_identifier);
             ExpandedNodeId sdkExpandedNodeId = null;
             // The standard namespace URI goes to the SDK as null. This mirrors the SDK-type
-            // constructor, which stores that URI for every node it wraps.
+            // constructor, which stores that URI for every node in namespace 0 it wraps.
             string namespaceUri = _namespaceUriString == OpcUANamespaceUriString ? null : _namespaceUriString;
             UAEngineBase.PerformSdkAction(UASdkCallType.Object, "new ExpandedNodeId",
                 () => sdkExpandedNodeId = new ExpandedNodeId(sdkIdentifier, (ushort) _namespaceIndex, namespaceUri, 0)
@@ -1416,7 +1417,7 @@ to indicate that the associated qualified name was defined outside of the server
 
         private void CopyFrom([NotNull] UANodeId nodeId)
         {
-            // NamespaceIndex is not copied, so this instance keeps its own index.
+            NamespaceIndex = nodeId.NamespaceIndex;
             NamespaceUriString = nodeId.NamespaceUriString;
             Identifier = nodeId.Identifier;
         }
