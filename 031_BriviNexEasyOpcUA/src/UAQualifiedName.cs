@@ -530,10 +530,14 @@ namespace BriviNex.EasyOpc.UA
                 {
                     // No default namespace is passed, so the text must carry its own namespace
                     // URI. A bare name or a namespace-index form has no URI and is rejected with a
-                    // format exception. The parts are written straight through the out parameters.
-                    Exception exception = TryParse(value, null, out _namespaceUriString, out _name);
+                    // format exception. The parts are assigned only after a successful parse.
+                    string namespaceUriString;
+                    string name;
+                    Exception exception = TryParse(value, null, out namespaceUriString, out name);
                     if (exception != null)
                         throw exception;
+                    _namespaceUriString = namespaceUriString;
+                    _name = name;
                 }
 
                 // The stored text is always re-formatted from the parsed parts, never kept as
