@@ -94,13 +94,13 @@ namespace BriviNex.EasyOpc.UA
 
             // Data is required in the serialized form; a missing entry fails deserialization
             // rather than leaving the dictionary null.
-            object value = info.GetValue("Data", typeof(IDictionary));
+            object value = info.GetValue("UAServiceException.Data", typeof(IDictionary));
             if (value == null)
                 throw new SerializationException("The Data value is not present.");
             _data = (IDictionary)value;
             // These keys match the ones written by GetObjectData.
             _helpLink = info.GetString("HelpLink");
-            _source = info.GetString("Source");
+            _source = info.GetString("UAServiceException.Source");
             _stackTrace = info.GetString("StackTrace");
 
             // ServiceResult is read as a non-null value from the same stream.
@@ -502,9 +502,9 @@ namespace BriviNex.EasyOpc.UA
 
             base.GetObjectData(info, context);
             // The key names must stay equal to those read by the serialization constructor.
-            info.AddValue("Data", _data);
+            info.AddValue("UAServiceException.Data", _data);
             info.AddValue("HelpLink", _helpLink);
-            info.AddValue("Source", _source);
+            info.AddValue("UAServiceException.Source", _source);
             info.AddValue("StackTrace", _stackTrace);
 
             // ServiceTargetSite is not written, so it is null after deserialization.
