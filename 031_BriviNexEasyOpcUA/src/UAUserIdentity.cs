@@ -205,9 +205,9 @@ namespace BriviNex.EasyOpc.UA
             instance.KerberosToken.NetworkCredential.UserName = "";
             instance.UserNameToken.UserName = "";
             instance.UserNameToken.Password = "";
-            // The password argument is validated above but is not assigned to any token in this
-            // method.
+            // The password argument is validated above and stored on the X.509 certificate token.
             instance.X509CertificateToken.FileName = fileName;
+            instance.X509CertificateToken.Password = password;
             return instance;
         }
 
