@@ -97,7 +97,7 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
                 elementType: elementType,
                 targetName: targetName,
                 referenceTypeId: null,
-                includeSubtypes: false)
+                includeSubtypes: true)
         {
             // This overload passes no reference type id, so it accepts only the implied types,
             // AnyHierarchical or AnyComponent, which bring their own.
@@ -427,6 +427,7 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
             }
             set
             {
+                BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(value: value, paramName: "value");
                 // Comparing before assigning stops a repeated assignment from re-running the
                 // demotion check below.
                 if (value == _referenceTypeId)
