@@ -407,8 +407,16 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
 		public void Combine([NotNull] string more, [CanBeNull] string defaultNamespaceUriString)
 		{
 			ContractUtils.RequiresNotNull(more, "more");
-			// This only appends to the current path. An absolute path in the text does not replace
-			// the starting node here, as it does in TryCombine.
+			// An absolute path in the text replaces the starting node and the elements, as it does
+			// in TryCombine. Otherwise the text is appended to the current path.
+			UABrowsePath item;
+			StringParsingError stringParsingError = UABrowsePathConverter.TryParse(UABrowsePathParsingFlags.None, more, StartingNodeId.NamespaceUri, defaultNamespaceUriString, out item);
+			if (stringParsingError == null && !item.IsNull)
+			{
+				StartingNodeId = item.StartingNodeId;
+				Elements = item.Elements;
+				return;
+			}
 			this.AppendRelative(more, defaultNamespaceUriString);
 		}
 		#endregion
