@@ -401,7 +401,9 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
                 IsValidIdentifier(second),
                 "The second identifier part is invalid.");
 
-            bool result = Equals(first, second);
+            bool result = ((first is byte[]) && (second is byte[]))
+                ? ((byte[])first).SequenceEqual((byte[])second)
+                : Equals(first, second);
 
             return result;
         }
@@ -532,9 +534,9 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
             if (_lastToStringValue != this)
             {
                 _lastToStringResult = InternalToString();
-                // This stores a reference to this same instance, so the later comparison runs
-                // Equals on the current expanded text against itself.
-                _lastToStringValue = this;
+                // This stores a copy of this instance, so the later comparison runs Equals on the
+                // current expanded text against the text that was cached.
+                _lastToStringValue = Clone();
             }
             return _lastToStringResult;
         }
