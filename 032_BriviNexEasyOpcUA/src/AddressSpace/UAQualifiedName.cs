@@ -135,7 +135,7 @@ public sealed partial class UAQualifiedName : _UAQualifiedName, IComparable, IUA
         get
         {
             ContractUtils.EnsuresNotNullResult<UAQualifiedName>();
-            return default (UAQualifiedName);
+            return new UAQualifiedName(DefaultNamespaceUriString, DefaultName);
         }
     }
 
@@ -382,6 +382,7 @@ public sealed partial class UAQualifiedName : _UAQualifiedName, IComparable, IUA
 
             // The parts are written straight into the fields through out parameters.
             ParseExpandedTextIntoNamespaceUriStringAndName(value, out _namespaceUriString, out _name);
+            UpdateExpandedText();
         }
     }
 
