@@ -84,6 +84,8 @@ namespace BriviNex.EasyOpc.UA.Engine
         internal UAClientEngineException([NotNull] SerializationInfo info, StreamingContext context) : base(info, context)
         {
             ContractUtils.RequiresNotNull(info, "info");
+
+            ErrorCode = info.GetInt32("ErrorCode");
         }
 
         /// <summary>
