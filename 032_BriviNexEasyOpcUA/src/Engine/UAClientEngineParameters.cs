@@ -442,7 +442,7 @@ namespace BriviNex.EasyOpc.UA.Engine
             // Both delays are mixed in as raw millisecond counts.
             hashCode = hashCode * 397 ^ RetrialDelay;
             hashCode = hashCode * 397 ^ ReconnectionPeriod;
-            hashCode = hashCode * 397 ^ SoftwareCertificates.GetHashCode();
+            hashCode = hashCode * 397 ^ SoftwareCertificates.Count;
             hashCode = hashCode * 397 ^ TrustedPeersCertificateStore.GetHashCode();
             hashCode = hashCode * 397 ^ UseParallelNotifier.GetHashCode();
             return hashCode;
@@ -536,7 +536,10 @@ namespace BriviNex.EasyOpc.UA.Engine
             // content is left to ReadXmlElement, and the end tag is consumed afterward. An
             // override of ReadXmlElement must leave the reader on that end tag.
             reader.MoveToContent();
+            bool isEmptyElement = reader.IsEmptyElement;
             reader.ReadStartElement();
+            if (isEmptyElement)
+                return;
             ReadXmlElement(reader);
             reader.ReadEndElement();
         }
