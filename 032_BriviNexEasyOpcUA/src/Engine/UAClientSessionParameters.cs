@@ -835,7 +835,7 @@ namespace BriviNex.EasyOpc.UA.Engine
                     & (this.CheckEndpointDomain == other.CheckEndpointDomain)
                     & (this.CheckNotificationMessage == other.CheckNotificationMessage)
                     & (this.CheckSessionId == other.CheckSessionId)
-                    & (this.CloseTimeout == other.CloseTimeout)
+                    & (this.CertificateAcceptancePolicy == other.CertificateAcceptancePolicy)
                     & (this.DiagnosticsMasks == other.DiagnosticsMasks)
                     & (this.EndpointDescriptionChecks == other.EndpointDescriptionChecks)
                     & (this.EndpointSelectionPolicy == other.EndpointSelectionPolicy)
@@ -884,8 +884,12 @@ namespace BriviNex.EasyOpc.UA.Engine
             // Skips the XML declaration, whitespace and comments so the reader sits on the wrapper
             // element.
             reader.MoveToContent();
+            // An element without content is written in short form and has no separate end tag.
+            bool isEmptyElement = reader.IsEmptyElement;
             // Consumes the wrapper start tag that XmlSerializer wrote around WriteXml's output.
             reader.ReadStartElement();
+            if (isEmptyElement)
+                return;
             // Derived types override ReadXmlElement to read their members between the wrapper
             // tags.
             this.ReadXmlElement(reader);
