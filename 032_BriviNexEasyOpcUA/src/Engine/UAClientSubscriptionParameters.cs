@@ -217,7 +217,13 @@ public class UAClientSubscriptionParameters : Parameters, _UAClientSubscriptionP
     [InvalidValue(-1, typeof(ArgumentOutOfRangeException))]
     [InvalidValue(0, typeof(ArgumentOutOfRangeException))]
     // ReSharper disable once MemberCanBePrivate.Global
-    public Int32 AssumedMinimumPublishingInterval { get; set; }
+    public Int32 AssumedMinimumPublishingInterval
+    {
+        get => _assumedMinimumPublishingInterval;
+        set => _assumedMinimumPublishingInterval = CheckValue(value, value > 0);
+    }
+
+    private Int32 _assumedMinimumPublishingInterval;
 
     /// <summary>
     /// Assumed minimum keep-alive count. For client overflow protection.
@@ -236,7 +242,13 @@ public class UAClientSubscriptionParameters : Parameters, _UAClientSubscriptionP
     [InvalidValue(-1, typeof(ArgumentOutOfRangeException))]
     [InvalidValue(0, typeof(ArgumentOutOfRangeException))]
     // ReSharper disable once MemberCanBePrivate.Global
-    public Int32 AssumedMinimumKeepAliveCount { get; set; }
+    public Int32 AssumedMinimumKeepAliveCount
+    {
+        get => _assumedMinimumKeepAliveCount;
+        set => _assumedMinimumKeepAliveCount = CheckValue(value, value > 0);
+    }
+
+    private Int32 _assumedMinimumKeepAliveCount;
 
     /// <summary>
     /// Assumed minimum lifetime count. For client overflow protection.
@@ -253,7 +265,13 @@ public class UAClientSubscriptionParameters : Parameters, _UAClientSubscriptionP
     [InvalidValue(-2_000, typeof(ArgumentOutOfRangeException))]
     [InvalidValue(-1, typeof(ArgumentOutOfRangeException))]
     [InvalidValue(0, typeof(ArgumentOutOfRangeException))]
-    public Int32 AssumedMinimumLifetimeCount { get; set; }
+    public Int32 AssumedMinimumLifetimeCount
+    {
+        get => _assumedMinimumLifetimeCount;
+        set => _assumedMinimumLifetimeCount = CheckValue(value, value > 0);
+    }
+
+    private Int32 _assumedMinimumLifetimeCount;
 
     /// <summary>
     /// The fastest keep-alive interval that the client will request from the server.
@@ -269,7 +287,13 @@ public class UAClientSubscriptionParameters : Parameters, _UAClientSubscriptionP
     [InvalidValue(-2_000, typeof(ArgumentOutOfRangeException))]
     [InvalidValue(-1, typeof(ArgumentOutOfRangeException))]
     [InvalidValue(0, typeof(ArgumentOutOfRangeException))]
-    public int FastestKeepAliveInterval { get; set; }
+    public int FastestKeepAliveInterval
+    {
+        get => _fastestKeepAliveInterval;
+        set => _fastestKeepAliveInterval = CheckValue(value, value > 0);
+    }
+
+    private int _fastestKeepAliveInterval;
 
     /// <summary>
     /// The fastest keep-alive interval that the client will request from the server when a debugger is attached.
@@ -285,7 +309,13 @@ public class UAClientSubscriptionParameters : Parameters, _UAClientSubscriptionP
     [InvalidValue(-2_000, typeof(ArgumentOutOfRangeException))]
     [InvalidValue(-1, typeof(ArgumentOutOfRangeException))]
     [InvalidValue(0, typeof(ArgumentOutOfRangeException))]
-    public int FastestKeepAliveIntervalDebug { get; set; }
+    public int FastestKeepAliveIntervalDebug
+    {
+        get => _fastestKeepAliveIntervalDebug;
+        set => _fastestKeepAliveIntervalDebug = CheckValue(value, value > 0);
+    }
+
+    private int _fastestKeepAliveIntervalDebug;
 
     /// <summary>
     /// The fastest lifetime interval that the client will request from the server.
@@ -303,7 +333,13 @@ public class UAClientSubscriptionParameters : Parameters, _UAClientSubscriptionP
     [InvalidValue(-1, typeof(ArgumentOutOfRangeException))]
     [InvalidValue(0, typeof(ArgumentOutOfRangeException))]
     // ReSharper disable once MemberCanBePrivate.Global
-    public int FastestLifetimeInterval { get; set; }
+    public int FastestLifetimeInterval
+    {
+        get => _fastestLifetimeInterval;
+        set => _fastestLifetimeInterval = CheckValue(value, value > 0);
+    }
+
+    private int _fastestLifetimeInterval;
 
     /// <summary>
     /// The fastest lifetime interval that the client will request from the server when a debugger is attached.
@@ -319,7 +355,13 @@ public class UAClientSubscriptionParameters : Parameters, _UAClientSubscriptionP
     [InvalidValue(-2_000, typeof(ArgumentOutOfRangeException))]
     [InvalidValue(-1, typeof(ArgumentOutOfRangeException))]
     [InvalidValue(0, typeof(ArgumentOutOfRangeException))]
-    public int FastestLifetimeIntervalDebug { get; set; }
+    public int FastestLifetimeIntervalDebug
+    {
+        get => _fastestLifetimeIntervalDebug;
+        set => _fastestLifetimeIntervalDebug = CheckValue(value, value > 0);
+    }
+
+    private int _fastestLifetimeIntervalDebug;
 
     /// <summary>
     /// Number of empty publishing cycles before the server returns a keep-alive message.
@@ -334,7 +376,13 @@ public class UAClientSubscriptionParameters : Parameters, _UAClientSubscriptionP
     [InvalidValue(Int32.MinValue, typeof(ArgumentOutOfRangeException))]
     [InvalidValue(-1_000, typeof(ArgumentOutOfRangeException))]
     [InvalidValue(-1, typeof(ArgumentOutOfRangeException))]
-    public Int32 KeepAliveCount { get; set; }
+    public Int32 KeepAliveCount
+    {
+        get => _keepAliveCount;
+        set => _keepAliveCount = CheckValue(value, value >= 0);
+    }
+
+    private Int32 _keepAliveCount;
 
     /// <summary>
     /// Number of missing publishing cycles before the server closes the subscription.
@@ -351,7 +399,13 @@ public class UAClientSubscriptionParameters : Parameters, _UAClientSubscriptionP
     [InvalidValue(0, typeof(ArgumentOutOfRangeException))]
     [InvalidValue(-1, typeof(ArgumentOutOfRangeException))]
     // ReSharper disable once MemberCanBePrivate.Global
-    public Int32 LifetimeCount { get; set; }
+    public Int32 LifetimeCount
+    {
+        get => _lifetimeCount;
+        set => _lifetimeCount = CheckValue(value, value > 0);
+    }
+
+    private Int32 _lifetimeCount;
 
     /// <summary>
     /// Maximum lifetime due time. For server overflow protection.
@@ -371,7 +425,13 @@ public class UAClientSubscriptionParameters : Parameters, _UAClientSubscriptionP
     [InvalidValue(-double.Epsilon, typeof(ArgumentOutOfRangeException))]
     [InvalidValue(0d, typeof(ArgumentOutOfRangeException))]
     [InvalidValue(2_147_483_647.001, typeof(ArgumentOutOfRangeException))]
-    public Double MaxLifetimeDueTime { get; set; }
+    public Double MaxLifetimeDueTime
+    {
+        get => _maxLifetimeDueTime;
+        set => _maxLifetimeDueTime = CheckValue(value, !(value <= 0 || value > Int32.MaxValue));
+    }
+
+    private Double _maxLifetimeDueTime;
 
     /// <summary>
     /// Capacity of the queue that holds publish status changes.
@@ -386,7 +446,13 @@ public class UAClientSubscriptionParameters : Parameters, _UAClientSubscriptionP
     [InvalidValue(-2_000, typeof(ArgumentOutOfRangeException))]
     [InvalidValue(-1, typeof(ArgumentOutOfRangeException))]
     [InvalidValue(0, typeof(ArgumentOutOfRangeException))]
-    public int PublishStatusChangedQueueLimit { get; set; }
+    public int PublishStatusChangedQueueLimit
+    {
+        get => _publishStatusChangedQueueLimit;
+        set => _publishStatusChangedQueueLimit = CheckValue(value, value > 0);
+    }
+
+    private int _publishStatusChangedQueueLimit;
 
     /// <summary>
     /// A delay before the component will try to recreate the subscription (in milliseconds).
@@ -403,7 +469,13 @@ public class UAClientSubscriptionParameters : Parameters, _UAClientSubscriptionP
     [InvalidValue(-2_000, typeof(ArgumentOutOfRangeException))]
     [InvalidValue(-1, typeof(ArgumentOutOfRangeException))]
     [InvalidValue(0, typeof(ArgumentOutOfRangeException))]
-    public int RetrialDelay { get; set; }
+    public int RetrialDelay
+    {
+        get => _retrialDelay;
+        set => _retrialDelay = CheckValue(value, value > 0);
+    }
+
+    private int _retrialDelay;
 
     /// <summary>
     /// Check the subscription ID.
@@ -623,6 +695,15 @@ public class UAClientSubscriptionParameters : Parameters, _UAClientSubscriptionP
                 PublishStatusChangedQueueLimit == other.PublishStatusChangedQueueLimit &&
                 RequireMinimumRevisedLifetimeCount == other.RequireMinimumRevisedLifetimeCount &&
                 RetrialDelay == other.RetrialDelay;
+    }
+
+    private static T CheckValue<T>(T value, bool isValid)
+    {
+        if (!isValid)
+        {
+            throw new ArgumentOutOfRangeException(nameof(value), value, null);
+        }
+        return value;
     }
 }
 }
