@@ -174,7 +174,18 @@ namespace BriviNex.EasyOpc.UA.Engine
         [Description("A maximum time a server discovery can take (in milliseconds).")]
         [PropertyBehavior(true)]
         [DefaultValue(DefaultDiscoveryTimeout)]
-        public int DiscoveryTimeout { get; set; }
+        public int DiscoveryTimeout
+        {
+            get { return _discoveryTimeout; }
+            set
+            {
+                if (!TimeoutUtilities.IsValidTimeout(value))
+                    throw new ArgumentOutOfRangeException("value");
+                _discoveryTimeout = value;
+            }
+        }
+
+        private int _discoveryTimeout;
 
         /// ------------------------------------------------------------------------------------------------------------
         /// <summary>
@@ -316,8 +327,7 @@ namespace BriviNex.EasyOpc.UA.Engine
             // missing element or an unparsable value throws XmlException; absent values are not
             // replaced by defaults.
             CheckApplicationDescription = reader.ReadElementContentAsBoolean("CheckApplicationDescription", XmlNs);
-            // The integer is taken as written. Whether it is a valid timeout is stated only by the
-            // object invariant below.
+            // The integer is taken as written; the property setter rejects an invalid timeout.
             DiscoveryTimeout = reader.ReadElementContentAsInt("DiscoveryTimeout", XmlNs);
             ParallelDiscovery = reader.ReadElementContentAsBoolean("ParallelDiscovery", XmlNs);
 
