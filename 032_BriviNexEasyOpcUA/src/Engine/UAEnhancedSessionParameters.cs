@@ -55,14 +55,16 @@ namespace BriviNex.EasyOpc.UA.Engine
 			ContractUtils.RequiresNotNull(clientSessionParameters, "clientSessionParameters");
 		}
 
-		// The cast picks the base-class copy overload, so the retrial delay and sampling interval
-		// are not copied from the source instance.
+		// The cast picks the base-class copy overload; the retrial delay and sampling interval
+		// are then copied from the source instance here.
 		[SuppressMessage("Microsoft.Usage", "CA2214:DoNotCallOverridableMethodsInConstructors")]
 		[SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods")]
 		public UAEnhancedSessionParameters([NotNull] UAEnhancedSessionParameters enhancedSessionParameters)
 			: this((UAClientSessionParameters)enhancedSessionParameters)
 		{
 			ContractUtils.RequiresNotNull(enhancedSessionParameters, "enhancedSessionParameters");
+			ServerShutdownRetrialDelay = enhancedSessionParameters.ServerShutdownRetrialDelay;
+			StatusSubscriptionSamplingInterval = enhancedSessionParameters.StatusSubscriptionSamplingInterval;
 		}
 
 		[NotNull]
