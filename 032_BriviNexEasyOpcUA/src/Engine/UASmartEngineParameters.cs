@@ -92,8 +92,9 @@ namespace BriviNex.EasyOpc.UA.Engine
             : this(smartEngineParameters as UAClientEngineParameters)
         {
             // The cast only picks the overload that takes client-engine parameters.
-            // GarbageCollectionPeriod is not copied by this constructor itself.
+            // GarbageCollectionPeriod is copied by this constructor itself.
             ContractUtils.RequiresNotNull(smartEngineParameters, nameof(smartEngineParameters));
+            GarbageCollectionPeriod = smartEngineParameters.GarbageCollectionPeriod;
         }
 
         #endregion
@@ -169,9 +170,9 @@ namespace BriviNex.EasyOpc.UA.Engine
             if (ReferenceEquals(null, obj)) return false;
             if (ReferenceEquals(this, obj)) return true;
             if (obj.GetType() != GetType()) return false;
-            // The cast cannot fail, because the types were matched exactly above. Only
-            // GarbageCollectionPeriod is compared here.
-            return MembersEqual((UASmartEngineParameters) obj);
+            // The cast cannot fail, because the types were matched exactly above. Base members
+            // are compared first, then GarbageCollectionPeriod.
+            return base.Equals(obj) && MembersEqual((UASmartEngineParameters) obj);
         }
 
         // Combines the base hash with the period. Multiplying by 397 spreads the bits before the
