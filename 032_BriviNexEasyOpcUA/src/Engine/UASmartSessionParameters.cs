@@ -90,6 +90,7 @@ namespace BriviNex.EasyOpc.UA.Engine
             // The cast picks the UAEnhancedSessionParameters overload on purpose; without it the
             // call would resolve to this same constructor and recurse.
             ContractUtils.RequiresNotNull(smartSessionParameters, "smartSessionParameters");
+            HoldPeriod = smartSessionParameters.HoldPeriod;
         }
         #endregion
 
@@ -252,9 +253,9 @@ namespace BriviNex.EasyOpc.UA.Engine
             #region Contract
             ContractUtils.RequiresNotNull(other, "other");
             #endregion
-            // Only HoldPeriod is compared here; Equals already ensured that both objects have the
-            // same runtime type.
-            return Object.Equals(HoldPeriod, other.HoldPeriod);
+            // The base members are compared by the base Equals; Equals already ensured that both
+            // objects have the same runtime type.
+            return base.Equals(other) && Object.Equals(HoldPeriod, other.HoldPeriod);
         }
 
         /// <summary>
