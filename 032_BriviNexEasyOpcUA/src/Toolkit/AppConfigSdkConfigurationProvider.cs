@@ -28,10 +28,17 @@ namespace BriviNex.EasyOpc.UA.Toolkit
                 ApplicationConfiguration sdkTempConfiguration = null;
                 
                 
+                try
+                {
                     var sdkApplicationInstance = new ApplicationInstance();
                     // The true argument asks the OPC UA stack to load silently, without prompting
                     // the user.
                     sdkTempConfiguration = sdkApplicationInstance.LoadApplicationConfiguration(true);
+                }
+                catch (System.Exception)
+                {
+                    sdkTempConfiguration = null;
+                }
                 
 
                 // The loaded configuration, possibly null, is recorded as the call's result before
