@@ -689,8 +689,11 @@ internal static partial class ClientUtils
         sdkEndpointConfiguration.OperationTimeout = millisecondsTimeout;
 
         // Only endpoints using the opc.tcp scheme are considered eligible from this path.
-        return SelectEndpointInternal(discoveryUri, sdkEndpointConfiguration, discoveryUrlString, sdkApplicationConfiguration,
+        SelectEndpointResult result = SelectEndpointInternal(discoveryUri, sdkEndpointConfiguration, discoveryUrlString, sdkApplicationConfiguration,
             endpointDescriptionChecks, "opc.tcp", allowedMessageSecurityModes, allowZeroLevel, securityPreference);
+        if (enforceSameSite && result.SdkEndpointDescription != null)
+            result.SdkEndpointDescription = ClientUtils.NormalizeEndpoint(result.SdkEndpointDescription, discoveryUri, true);
+        return result;
     }
 
     [SuppressMessage("Microsoft.Security", "CA2116:AptcaMethodsShouldOnlyCallAptcaMethods")]
