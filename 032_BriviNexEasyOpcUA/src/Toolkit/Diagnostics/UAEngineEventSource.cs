@@ -50,7 +50,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit.Diagnostics
             get
             {
                 ContractUtils.EnsuresNotNullResult<UAEngineEventSource>();
-                return default(UAEngineEventSource);
+                return ALog;
             }
         }
 
