@@ -40,25 +40,19 @@ namespace BriviNex.BaseLib.Design
             // UITypeEditor editors may not always be disposed() [only for modal editors], so we create
             // the dialog lazily and keep it around, so that we do not leave any unmanaged resources open.
 
-            if (_userIdentityDialog == null)
+            UserIdentity userIdentity = value as UserIdentity;
+            // Creation and InitializeDialog run on the first edit. Later edits with a UserIdentity
+            // value reuse the already configured dialog; a value that is not a UserIdentity,
+            // including null, gets a fresh dialog, so no identity from a previous edit is shown.
+            if ((_userIdentityDialog == null) || (userIdentity == null))
             {
-                // Creation and InitializeDialog run on the first edit. Later edits with a
-                // UserIdentity value reuse the already configured dialog.
+                if (_userIdentityDialog != null)
+                    _userIdentityDialog.Dispose();
                 _userIdentityDialog = NewDialog();
                 InitializeDialog(_userIdentityDialog);
             }
-
-            UserIdentity userIdentity = value as UserIdentity;
-            // A value that is not a UserIdentity, including null, gets a fresh dialog, as on the
-            // first edit, so no identity from a previous edit is shown.
             if (userIdentity != null)
                 _userIdentityDialog.UserIdentity = userIdentity;
-            else
-            {
-                _userIdentityDialog.Dispose();
-                _userIdentityDialog = NewDialog();
-                InitializeDialog(_userIdentityDialog);
-            }
 
             // Shown directly as a modal dialog rather than through the editor service. Any result
             // other than OK keeps the original value.

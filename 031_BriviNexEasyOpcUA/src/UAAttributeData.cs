@@ -55,8 +55,8 @@ namespace BriviNex.EasyOpc.UA
         // Never null once a constructor has finished, because every constructor either chains to
         // the default constructor or sets StatusCode through the guarded setter.
         private UAStatusCode _statusCode;
-        // Starts at the declared default in UTC, so a new object already holds a UTC timestamp and satisfies
-        // the same validity rule the setter enforces.
+        // Starts at the declared default in UTC, so a new object already holds a UTC timestamp and
+        // satisfies the same validity rule the setter enforces.
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private DateTime _serverTimestamp = DefaultServerTimestamp;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
-using System.Linq;
 using System.Threading;
 using BriviNex.EasyOpc.UA;
 using BriviNex.EasyOpc.UA.Connectivity;
@@ -49,7 +48,6 @@ namespace BriviNex.Tests.UAExtensions
                 lock (firstPoints) Assert.All(firstPoints, point => Assert.Equal(ramp, point));
                 lock (secondPoints) Assert.All(secondPoints, point => Assert.Equal(Demo.ReadOnlyInt32, point.NodeDescriptor));
                 Assert.NotEmpty(secondPoints);
-                client.UnsubscribeAllMonitoredItems();
             }
         }
 

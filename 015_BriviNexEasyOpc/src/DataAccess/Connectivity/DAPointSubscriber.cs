@@ -140,8 +140,9 @@ namespace BriviNex.EasyOpc.DataAccess.Connectivity
                 DAItemPointSubscribeParameters itemPointSubscriptionParameters =
                     (DAItemPointSubscribeParameters)subscribeRecord.Parameters;
 
-                // The subscribe record, paired with this subscriber, is passed as the state so ClientOnItemChanged can
-                // map each server notification back to its point, parameters and arguments.
+                // The subscribe record, paired with this subscriber, is passed as the state so
+                // ClientOnItemChanged can map each server notification back to its point,
+                // parameters and arguments.
                 EasyDAItemSubscriptionArguments easyDAItemSubscriptionArguments = new EasyDAItemSubscriptionArguments(
                     itemPoint.ServerDescriptor,
                     itemPoint.ItemDescriptor,
@@ -188,8 +189,8 @@ namespace BriviNex.EasyOpc.DataAccess.Connectivity
         private void ClientOnItemChanged([NotNull] object sender,
             [NotNull] EasyDAItemChangedEventArgs easyDAItemChangedEventArgs)
         {
-            // The state is the subscriber and SubscribeRecord pair set in PerformSubscribes; a notification
-            // made by other code or another subscriber is ignored here.
+            // The state is the subscriber and SubscribeRecord pair set in PerformSubscribes; a
+            // notification made by other code or another subscriber is ignored here.
             var ownedRecord = easyDAItemChangedEventArgs.Arguments.State as Tuple<DAPointSubscriber, SubscribeRecord>;
             if (ownedRecord == null || !ReferenceEquals(ownedRecord.Item1, this))
                 return;
