@@ -996,12 +996,12 @@ namespace BriviNex.EasyOpc.UA
         /// The server timestamp associated with the value. The timestamp is in UTC.
         /// </summary>
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private DateTime _serverTimestamp = new DateTime(0, DateTimeKind.Utc);
+        private DateTime _serverTimestamp = DefaultServerTimestamp;
 
         /// <summary>
         /// The source timestamp associated with the value. The timestamp is in UTC.
         /// </summary>
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private DateTime _sourceTimestamp = new DateTime(0, DateTimeKind.Utc);
+        private DateTime _sourceTimestamp = DefaultSourceTimestamp;
     }
 }
