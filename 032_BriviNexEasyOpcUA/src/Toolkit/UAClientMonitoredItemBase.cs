@@ -52,6 +52,7 @@ public class UAClientMonitoredItemBase : UAMonitoredItem
         // Repeated here so the contract checker attributes the precondition to this constructor as
         // well as the base one.
         ContractUtils.RequiresNotNull(monitoringEntry, "monitoringEntry");
+        _monitoredItemState = CreateClientMonitoredItemState();
     }
 
     [UsedImplicitly]
