@@ -29,6 +29,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
         public UAClientMonitoredItemState([NotNull] UAClientMonitoredItemBase clientMonitoredItem)
         {
             ContractUtils.RequiresNotNull(clientMonitoredItem, "clientMonitoredItem");
+            ClientMonitoredItem = clientMonitoredItem;
         }
 
         [NotNull]
