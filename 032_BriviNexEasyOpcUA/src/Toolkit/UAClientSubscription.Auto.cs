@@ -60,8 +60,10 @@ namespace BriviNex.EasyOpc.UA.Toolkit
         protected override void BeforeMonitoredItemRemoved([NotNull] UAMonitoredItem monitoredItem)
         {
             // Disconnecting happens before the base removal, while the item is still in the
-            // collection. Note that this requires a non-null Session.
-            DisconnectMonitoredItem(monitoredItem);
+            // collection. DisconnectMonitoredItem requires a session, so items removed while
+            // there is no session are not disconnected.
+            if (Session != null)
+                DisconnectMonitoredItem(monitoredItem);
 
             // The base removal runs last, reversing the order used when an item is added.
             base.BeforeMonitoredItemRemoved(monitoredItem);
