@@ -33,6 +33,7 @@ public partial class UAClientSubscriptionBase : UASubscription, IDisposable
     {
         // The base constructor has already received the argument by the time this null check runs.
         ContractUtils.RequiresNotNull(subscriptionParameters, "subscriptionParameters");
+        _subscriptionState = CreateClientSubscriptionState();
     }
 
     #region "Destructor"
