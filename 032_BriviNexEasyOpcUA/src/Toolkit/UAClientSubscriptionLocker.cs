@@ -25,6 +25,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
 		public UAClientSubscriptionLocker([NotNull] UAClientSubscriptionBase clientSubscription)
 		{
 			ContractUtils.RequiresNotNull(clientSubscription, "clientSubscription");
+			_clientSubscription = clientSubscription;
 		}
 
 		/// <summary>
