@@ -27,6 +27,8 @@ namespace BriviNex.EasyOpc.UA.Toolkit
         {
             // Validate arguments
             ContractUtils.RequiresNotNull(host, nameof(host));
+
+            Host = host;
         }
 
         /// <summary>
