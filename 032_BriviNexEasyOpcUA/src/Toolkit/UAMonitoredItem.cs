@@ -30,6 +30,7 @@ public class UAMonitoredItem
         // A null entry is rejected here, before any state is built, so every instance starts with
         // an entry to hold.
         ContractUtils.RequiresNotNull(monitoringEntry, "monitoringEntry");
+        _monitoringEntry = monitoringEntry;
     }
 
     /// <summary>
