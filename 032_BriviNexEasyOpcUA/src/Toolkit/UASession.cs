@@ -44,6 +44,8 @@ namespace BriviNex.EasyOpc.UA.Toolkit
         public UASession([NotNull] UAEndpointDescriptor endpointDescriptor)
         {
             ContractUtils.RequiresNotNull(endpointDescriptor, "endpointDescriptor");
+            EndpointDescriptor = endpointDescriptor;
+            Serialize = new object();
         }
 
         #endregion
