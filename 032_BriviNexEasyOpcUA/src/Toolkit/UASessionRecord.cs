@@ -28,6 +28,8 @@ namespace BriviNex.EasyOpc.UA.Toolkit
 			// Null for either argument fails the precondition before the record is usable.
 			ContractUtils.RequiresNotNull(sdkSession, "sdkSession");
 			ContractUtils.RequiresNotNull(sdkUserIdentityFunction, "sdkUserIdentityFunction");
+			this.SdkSession = sdkSession;
+			this.SdkUserIdentityFunction = sdkUserIdentityFunction;
 		}
 
 		/// <summary>
