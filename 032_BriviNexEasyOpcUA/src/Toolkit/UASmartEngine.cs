@@ -35,6 +35,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
 			// The worker is created first and without starting; it only begins in StartWork, once
 			// the engine parameters supply the period.
 			this._garbageCollectionWorker = new PeriodicWorker(this.GarbageCollector, false);
+			this._smartSessionDictionary = new Dictionary<UASmartSessionDescriptor, UASmartSession>();
 			// These calls reach virtual factory methods from the constructor, so an override runs
 			// before the derived constructor body and must not depend on derived fields.
 			this._smartSessionParameters = this.CreateSmartSessionParameters();
