@@ -49,8 +49,8 @@ namespace BriviNex.EasyOpc.UA.Toolkit
 			base.OnSubscriptionChange(oldValue);
 
 			// Runs after base handling so it picks up the new Subscription; a null subscription
-			// gives null, and a subscription that is not a UASmartSubscription fails the cast.
-			this.SmartSubscription = (UASmartSubscription)this.Subscription;
+			// gives null, and a subscription that is not a UASmartSubscription also gives null.
+			this.SmartSubscription = this.Subscription as UASmartSubscription;
 		}
 		#endregion
 
