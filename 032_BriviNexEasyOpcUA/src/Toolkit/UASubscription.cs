@@ -64,6 +64,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
         public UASubscription([NotNull] UASubscriptionParameters subscriptionParameters)
         {
             ContractUtils.RequiresNotNull(subscriptionParameters, nameof(subscriptionParameters));
+            SubscriptionParameters = subscriptionParameters;
         }
 
         #endregion
@@ -160,15 +161,18 @@ namespace BriviNex.EasyOpc.UA.Toolkit
         {
             ContractUtils.RequiresNotNull(monitoredItem, nameof(monitoredItem));
 
-            // Remove is not wrapped in lock (Serialize) here, but BeforeMonitoredItemRemoved
-            // requires IsSerialized(), so the caller must already hold Serialize.
-            if (!_monitoredItems.Remove(monitoredItem))
-                throw new MonitoredItemIdNoLongerExistsException(this);
+            // Remove and the hook run under one lock (Serialize), so BeforeMonitoredItemRemoved
+            // sees IsSerialized() true as its precondition requires.
+            lock (Serialize)
+            {
+                if (!_monitoredItems.Remove(monitoredItem))
+                    throw new MonitoredItemIdNoLongerExistsException(this);
 
-            // This hook runs after the item has left the set but while its Subscription still
-            // points here.
-            BeforeMonitoredItemRemoved(monitoredItem);
-            monitoredItem.Subscription = null;
+                // This hook runs after the item has left the set but while its Subscription still
+                // points here.
+                BeforeMonitoredItemRemoved(monitoredItem);
+                monitoredItem.Subscription = null;
+            }
         }
 
         /// <summary>
