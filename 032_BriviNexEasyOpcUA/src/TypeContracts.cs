@@ -341,7 +341,7 @@ namespace BriviNex.EasyOpc.UA
         {
             get
             {
-                ContractUtils.EnsuresNotNullResult<_UAStatusCode>();
+                ContractUtils.EnsuresNotNullResult<UAStatusCode>();
                 return default(UAStatusCode);
             }
             set
