@@ -313,7 +313,7 @@ BriviNex.EasyOpc.UA.Discovery
             // A missing LocalizedText gives "", so the name is never null when it reaches the
             // constructor that checks for null.
             ContractUtils.EnsuresNotNullResult<String>();
-            return sdkApplicationName == null ? "" : sdkApplicationName.Text;
+            return sdkApplicationName == null ? "" : sdkApplicationName.Text ?? "";
         }
 
         #endregion
