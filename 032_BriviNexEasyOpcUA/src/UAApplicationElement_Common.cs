@@ -135,17 +135,23 @@ namespace BriviNex.EasyOpc.UA
             ContractUtils.RequiresNotNull(discoveryUriString, "discoveryUriString");
             ContractUtils.RequiresNotNull(sdkApplicationDescription, "sdkApplicationDescription");
 
-            // Only the discovery URI is taken over; the SDK description is only checked for null,
-            // and every other property is set to an empty or All default.
+            // The discovery URI and the SDK description are taken over; missing strings become empty.
             DiscoveryUriString = discoveryUriString;
 
-            ProductUriString = "";
-            GatewayServerUriString = "";
-            ApplicationName = "";
-            ApplicationUriString = "";
-            // All is used here instead of Server, unlike the public constructors.
-            ApplicationType = UAApplicationTypes.All;
-            DiscoveryProfileUriString = "";
+            ProductUriString = sdkApplicationDescription.ProductUri ?? "";
+            GatewayServerUriString = sdkApplicationDescription.GatewayServerUri ?? "";
+            ApplicationName = (sdkApplicationDescription.ApplicationName == null)
+                ? "" : (sdkApplicationDescription.ApplicationName.Text ?? "");
+            ApplicationUriString = sdkApplicationDescription.ApplicationUri ?? "";
+            // Each SDK type maps to its own type and ClientAndServer to ClientOrServer; any other
+            // value gives None.
+            UAApplicationType sdkApplicationType = sdkApplicationDescription.ApplicationType;
+            ApplicationType = (sdkApplicationType == UAApplicationType.Server) ? UAApplicationTypes.Server
+                : (sdkApplicationType == UAApplicationType.Client) ? UAApplicationTypes.Client
+                : (sdkApplicationType == UAApplicationType.ClientAndServer) ? UAApplicationTypes.ClientOrServer
+                : (sdkApplicationType == UAApplicationType.DiscoveryServer) ? UAApplicationTypes.DiscoveryServer
+                : UAApplicationTypes.None;
+            DiscoveryProfileUriString = sdkApplicationDescription.DiscoveryProfileUri ?? "";
         }
         #endregion
 
