@@ -371,6 +371,7 @@ namespace BriviNex.EasyOpc.UA
             // Consumes the wrapper start tag before the content is read. The matching
             // ReadEndElement must come after, or the reader is left inside the element for the
             // caller.
+            if (reader.IsEmptyElement) { reader.Read(); return; }
             reader.ReadStartElement();
             ReadXmlElement(reader);
             reader.ReadEndElement();
@@ -430,7 +431,7 @@ namespace BriviNex.EasyOpc.UA
 
             // SetEquals ignores order and duplicates, so {A, B} equals {B, A}. This must stay in
             // step with GetHashCode.
-            return NodeClasses == other.NodeClasses && ReferenceTypeIds.SetEquals(other.ReferenceTypeIds);
+            return NodeClasses == other.NodeClasses && IncludeSubtypes == other.IncludeSubtypes && ReferenceTypeIds.SetEquals(other.ReferenceTypeIds);
         }
 
         [SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods")]
