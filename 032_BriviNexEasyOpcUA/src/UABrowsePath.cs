@@ -488,19 +488,9 @@ namespace BriviNex.EasyOpc.UA
                             return UABrowsePathFormatError.UnexpectedEndOfString;
                         }
 
-                        // eat till end of this path element, i.e. '/' or end of string
-                        int slashIndex = value.IndexOf('/', valueIndex);
-                        // valueIndex lands on the slash itself rather than past it, and the
-                        // element text that follows is read from that position.
-                        if (slashIndex != -1)
-                        {
-                            valueIndex = slashIndex;
-                        }
-                        else
-                        {
-                            // eat till end of string
-                            valueIndex = value.Length;
-                        }
+                        // move over the end character of the argument sequence; the element text
+                        // that follows is read from that position.
+                        valueIndex += 1;
                     }
                 }
 
