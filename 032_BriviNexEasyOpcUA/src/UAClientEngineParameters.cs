@@ -72,6 +72,18 @@ namespace BriviNex.EasyOpc.UA
             // Only the string members and the store paths are checked. The boolean, enum and
             // integer members have no null state to reject.
             Contract.Requires<ArgumentException>(clientEngineParameters.TrustedPeersCertificateStore != null);
+
+            AllowCertificatePrompt = clientEngineParameters.AllowCertificatePrompt;
+            ApplicationCertificateStore = clientEngineParameters.ApplicationCertificateStore;
+            ApplicationCertificateSubject = clientEngineParameters.ApplicationCertificateSubject;
+            ApplicationName = clientEngineParameters.ApplicationName;
+            ApplicationUriString = clientEngineParameters.ApplicationUriString;
+            ConfigurationSource = clientEngineParameters.ConfigurationSource;
+            ProductUriString = clientEngineParameters.ProductUriString;
+            ReconnectionPeriod = clientEngineParameters.ReconnectionPeriod;
+            RetrialDelay = clientEngineParameters.RetrialDelay;
+            SoftwareCertificates = new X509Certificate2Collection(clientEngineParameters.SoftwareCertificates);
+            TrustedPeersCertificateStore = clientEngineParameters.TrustedPeersCertificateStore;
         }
 
         #endregion
