@@ -52,6 +52,12 @@ namespace BriviNex.EasyOpc.UA
         {
             // Null is rejected with a contract failure before anything else runs.
             ContractUtils.RequiresNotNull(clientMonitoredItemParameters, "clientMonitoredItemParameters");
+
+            CheckMonitoredItemId = clientMonitoredItemParameters.CheckMonitoredItemId;
+            RequireValidRevisedSamplingInterval = clientMonitoredItemParameters.RequireValidRevisedSamplingInterval;
+            RequireValidRevisedQueueSize = clientMonitoredItemParameters.RequireValidRevisedQueueSize;
+            RetrialDelay = clientMonitoredItemParameters.RetrialDelay;
+            SanitizeNotificationDataValue = clientMonitoredItemParameters.SanitizeNotificationDataValue;
         }
 
         #endregion
