@@ -52,6 +52,11 @@ namespace BriviNex.EasyOpc.UA
         {
             // Null is rejected with a contract failure.
             ContractUtils.RequiresNotNull(clientSubscriptionParameters, "clientSubscriptionParameters");
+            AllowPublishTimeAhead = clientSubscriptionParameters.AllowPublishTimeAhead;
+            AllowPublishTimeStale = clientSubscriptionParameters.AllowPublishTimeStale;
+            CheckSubscriptionId = clientSubscriptionParameters.CheckSubscriptionId;
+            RequireMinimumRevisedLifetimeCount = clientSubscriptionParameters.RequireMinimumRevisedLifetimeCount;
+            RetrialDelay = clientSubscriptionParameters.RetrialDelay;
         }
 
         #endregion
