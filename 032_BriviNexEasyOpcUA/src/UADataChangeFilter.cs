@@ -218,8 +218,8 @@ public partial class UADataChangeFilter :
 
     private double _deadbandValue;
 
-    // The attributes describe the accepted range as finite and non-negative. The shown setter
-    // itself does not check this; only the constructors do.
+    // The attributes describe the accepted range as finite and non-negative. The setter checks
+    // this in the same way as the constructors do.
     [RefreshProperties(RefreshProperties.All)]
     [DefaultValue(0.0)]
     [ValidValue(0.0)]
@@ -242,6 +242,8 @@ public partial class UADataChangeFilter :
         get { return _deadbandValue; }
         set
         {
+            Contract.Requires<ArgumentOutOfRangeException>(
+                UAUtilities.IsValidDeadbandValue(value));
             double oldValue = _deadbandValue;
             _deadbandValue = value;
             // This uses double inequality. A NaN old value compares unequal to everything, so

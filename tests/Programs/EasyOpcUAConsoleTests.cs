@@ -220,5 +220,14 @@ namespace BriviNex.Tests.Programs
                 Assert.Equal(count, Volatile.Read(ref changes));
             }
         }
+
+        [Fact]
+        public void SubscribeWithANegativeDeadbandIsRefused()
+        {
+            Program.nodeId = Demo + "Dynamic.Ramp";
+            // As above, with a filter whose deadband is -5; the rest would finish a subscription.
+            string output = Run(DataOperations.Main, "5\n\n\n\n100\ny\n\n-5\n\n\n100\n\n0\n");
+            Assert.Contains("*** Failure: ArgumentOutOfRangeException", output);
+        }
     }
 }
