@@ -200,7 +200,7 @@ namespace BriviNex.EasyOpc.UA
         [ValidValues("BriviNex.BaseLibFactory.IdentityModel.User.UserIdentityInstances, BriviNex.BaseLibFactory, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddca41dacb409")]
         [InvalidValue(null, typeof(ArgumentNullException))]
         [RefreshProperties(RefreshProperties.All)]
-        public new UserIdentity UserIdentity { get; set; }
+        public new UserIdentity UserIdentity { get { return base.UserIdentity; } set { base.UserIdentity = value; } }
 
         // Hides the base Clone so callers get the derived type without a cast. It relies on
         // CloneImplementation returning a UAEndpointDescriptor.
