@@ -72,9 +72,11 @@ namespace BriviNex.EasyOpc.UA
         // Creates a deep copy of the enhancedSessionParameters parameter.
         //
         {
-            // The cast routes the copy through the base-class constructor, so only the inherited
-            // settings are carried over by this path.
+            // The cast routes the copy through the base-class constructor for the inherited
+            // settings; the enhanced settings are copied below.
             ContractUtils.RequiresNotNull(enhancedSessionParameters, "enhancedSessionParameters");
+            ServerShutdownRetrialDelay = enhancedSessionParameters.ServerShutdownRetrialDelay;
+            StatusSubscriptionSamplingInterval = enhancedSessionParameters.StatusSubscriptionSamplingInterval;
         } // UAEnhancedSessionParameters
         #endregion
         #endregion
@@ -152,9 +154,9 @@ namespace BriviNex.EasyOpc.UA
             if (ReferenceEquals(this, obj)) return (true);
             // Different than usual, because of derived classes
             if (obj.GetType() != this.GetType()) return (false);
-            // Only the two enhanced properties are compared here; inherited settings are not
-            // compared.
-            return (MembersEqual((UAEnhancedSessionParameters)obj));
+            // The inherited settings are compared by the base class, then the two enhanced
+            // properties are compared here.
+            return (base.Equals(obj) && MembersEqual((UAEnhancedSessionParameters)obj));
         } // Equals
 
         public override int GetHashCode()
@@ -162,8 +164,7 @@ namespace BriviNex.EasyOpc.UA
         // Returns a hash code for this instance.
         //
         {
-            // Seeding from the base hash lets inherited settings contribute even though Equals
-            // ignores them, so equal objects can hash differently.
+            // Seeding from the base hash lets inherited settings contribute, matching Equals.
             int result = base.GetHashCode();
             unchecked
             {
