@@ -202,9 +202,10 @@ public class UAIndexRangeList: List<UAIndexRange>, _UAIndexRangeList
         var sdkIndexRangeList = IndexRangeUtilities.Parse(formattedText);
         foreach (var sdkIndexRange in sdkIndexRangeList)
         {
-            // The SDK end value is passed through as given. For a single index that value is
-            // negative in the single-index form, which can fail the maximum >= 0 contract.
-            var indexRange = new UAIndexRange(sdkIndexRange.Begin, sdkIndexRange.End);
+            // For a single index the SDK end value is negative, so the begin value is used as the
+            // maximum in that case.
+            var indexRange = new UAIndexRange(sdkIndexRange.Begin,
+                (sdkIndexRange.End < 0) ? sdkIndexRange.Begin : sdkIndexRange.End);
             indexRangeList.Add(indexRange);
         }
         return indexRangeList;
