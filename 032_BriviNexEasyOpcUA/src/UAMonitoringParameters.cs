@@ -375,6 +375,7 @@ namespace BriviNex.EasyOpc.UA
             {
                 // The old value is read before the store, so the event fires only on an actual
                 // change. Setting the same size again is silent.
+                UAUtilities.ValidateQueueSize(value, nameof(value));
                 int old = QueueSize;
                 _queueSize = value;
                 if (QueueSize != old)
@@ -402,8 +403,9 @@ namespace BriviNex.EasyOpc.UA
             get { return _samplingInterval; }
             set
             {
-                // Same change-only notification as QueueSize. The setter itself does no range
-                // check; the allowed range is checked in the constructors.
+                // Same change-only notification as QueueSize. The allowed range is checked before
+                // the value is stored.
+                Contract.Requires<ArgumentOutOfRangeException>(UAUtilities.IsValidSamplingInterval(value));
                 int old = SamplingInterval;
                 _samplingInterval = value;
                 if (SamplingInterval != old)
