@@ -101,7 +101,14 @@ public class UANodeElementCollection : KeyedCollection<UAQualifiedName, UANodeEl
     /// </summary>
     public override int GetHashCode()
     {
-        return base.GetHashCode();
+        // Combines the element hash codes in order, so collections that compare equal hash alike.
+        unchecked
+        {
+            int hash = 17;
+            foreach (UANodeElement element in this)
+                hash = hash * 31 + (element == null ? 0 : element.GetHashCode());
+            return hash;
+        }
     }
 
     /// <summary>

@@ -67,12 +67,18 @@ namespace BriviNex.EasyOpc.UA
         }
 
         /// <summary>
-        /// Keeps reference-based hashing, so two collections that compare equal usually get
-        /// different hash codes.
+        /// Combines the element hash codes in order, so two collections that compare equal get
+        /// the same hash code.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                foreach (UANodeElement element in this)
+                    hash = hash * 31 + (element == null ? 0 : element.GetHashCode());
+                return hash;
+            }
         }
 
         /// <summary>
