@@ -269,7 +269,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-                return new UANodeId(307);
+                return new UANodeId(306);
             }
         }
 
