@@ -365,9 +365,21 @@ namespace BriviNex.EasyOpc.UA
             set
             {
                 ContractUtils.RequiresNotNull(value, "value");
-                // The assigned text is immediately overwritten from the name and namespace by
-                // UpdateExpandedText, so a value set here does not persist.
+                // The assigned text is parsed into the name and namespace, and the expanded text
+                // is then rebuilt from them by UpdateExpandedText.
                 _expandedText = value;
+                if (value.IsEmpty())
+                {
+                    _name = "";
+                    _namespaceUriString = "";
+                }
+                else
+                {
+                    Opc.Ua.ExpandedNodeId sdkExpandedNodeId = Opc.Ua.ExpandedNodeId.Parse(value);
+                    _namespaceUriString = sdkExpandedNodeId.NamespaceUri ?? "";
+                    _name = sdkExpandedNodeId.IdType == IdType.Numeric ? "Cannot-convert-to-string"
+                        : sdkExpandedNodeId.Identifier.ToString();
+                }
                 UpdateExpandedText();
             }
         }
