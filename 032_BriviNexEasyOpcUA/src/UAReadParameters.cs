@@ -240,13 +240,14 @@ namespace BriviNex.EasyOpc.UA
             get { return _maximumAge; }
             set
             {
+                UAUtilities.ValidateMaximumAge(value, nameof(value));
                 // The old value is captured before the write so the comparison below can decide
                 // whether to raise PropertyChanged.
                 Double oldValue = _maximumAge;
                 _maximumAge = value;
                 // PropertyChanged is raised only when the value actually changes. Assigning the
-                // same number again stays silent. Because this comparison uses ==, assigning NaN
-                // would raise the event every time, since NaN never equals itself.
+                // same number again stays silent. NaN is rejected by the validation above, so the
+                // == comparison never sees it.
                 if (MaximumAge != oldValue)
                     OnPropertyChanged();
             }
@@ -380,7 +381,7 @@ namespace BriviNex.EasyOpc.UA
         private void ObjectInvariant()
         {
             // Every method and constructor is expected to leave _maximumAge inside the accepted
-            // range. Note that the MaximumAge setter itself does not call the validator.
+            // range. Note that the MaximumAge setter also calls the validator.
             Contract.Invariant(UAUtilities.IsValidMaximumAge(_maximumAge));
         }
 
