@@ -57,6 +57,11 @@ namespace BriviNex.EasyOpc.UA
             // The formatter calls this when deserializing. It is protected so derived service
             // exceptions can chain to it.
             ContractUtils.RequiresNotNull(info, "info");
+            _data = (IDictionary) info.GetValue(@"Data", typeof(IDictionary));
+            _helpLink = info.GetString(@"HelpLink");
+            _source = info.GetString(@"Source");
+            _stackTrace = info.GetString(@"StackTrace");
+            ServiceResult = (UAServiceResult) info.GetValue(@"ServiceResult", typeof(UAServiceResult));
         }
 
         /// <summary>
@@ -121,6 +126,7 @@ namespace BriviNex.EasyOpc.UA
             base(MakeMessage(serviceResult), null)
         {
             ContractUtils.RequiresNotNull(serviceResult, "serviceResult");
+            ServiceResult = serviceResult;
         }
 
         private UAServiceException([NotNull][LocalizationRequired(true)] string originalMessage,
@@ -129,6 +135,7 @@ namespace BriviNex.EasyOpc.UA
         {
             ContractUtils.RequiresNotNull(originalMessage, "originalMessage");
             ContractUtils.RequiresNotNull(serviceResult, "serviceResult");
+            ServiceResult = serviceResult;
         }
 
         #endregion
@@ -315,7 +322,7 @@ namespace BriviNex.EasyOpc.UA
 
         [NotNull]
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private IDictionary _data;
+        private IDictionary _data = new Hashtable();
 
         /// <summary>
         /// Backed by _data, not by the base dictionary, so the two hold separate entries.
