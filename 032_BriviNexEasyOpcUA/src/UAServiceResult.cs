@@ -247,6 +247,8 @@ namespace BriviNex.EasyOpc.UA
                         _sdkServiceResult.LocalizedText,
                         _sdkServiceResult.AdditionalInfo,
                         value == null ? null : value.SdkServiceResult));
+                lock (_serialize)
+                    _innerResult = null;
             }
         }
 
