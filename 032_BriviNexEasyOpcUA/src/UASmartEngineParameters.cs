@@ -66,9 +66,9 @@ namespace BriviNex.EasyOpc.UA
             : this((UAClientEngineParameters) smartEngineParameters)
         {
             // The cast picks the UAClientEngineParameters overload, so the base properties are
-            // copied and GarbageCollectionPeriod keeps its default value instead of being copied
-            // from the source.
+            // copied there, and GarbageCollectionPeriod is copied from the source here.
             ContractUtils.RequiresNotNull(smartEngineParameters, "smartEngineParameters");
+            GarbageCollectionPeriod = smartEngineParameters.GarbageCollectionPeriod;
         }
 
         /// <summary>
