@@ -65,9 +65,10 @@ namespace BriviNex.EasyOpc.UA
         public UASmartSessionParameters([NotNull] UASmartSessionParameters smartSessionParameters)
             : this((UAEnhancedSessionParameters) smartSessionParameters)
         {
-            // The cast selects the UAEnhancedSessionParameters overload, so HoldPeriod is not
-            // copied and keeps whatever the default construction gives it.
+            // The cast selects the UAEnhancedSessionParameters overload, so HoldPeriod is
+            // copied here.
             ContractUtils.RequiresNotNull(smartSessionParameters, "smartSessionParameters");
+            HoldPeriod = smartSessionParameters.HoldPeriod;
         }
 
         /// <summary>
