@@ -260,6 +260,8 @@ namespace BriviNex.EasyOpc.UA
             get { return _publishingInterval; }
             set
             {
+                Contract.Requires<ArgumentOutOfRangeException>(UAUtilities.IsValidPublishingInterval(value));
+
                 int oldPublishingInterval = PublishingInterval;
                 _publishingInterval = value;
                 // The event fires only when the value differs from the previous one, which keeps
