@@ -47,13 +47,17 @@ namespace BriviNex.EasyOpc.UA
         // Copy constructor.
         //
         {
-            // The copy constructor checks its argument but copies nothing, so its tokens start out
-            // null.
+            // The copy constructor checks its argument and then copies each token through the
+            // token's own copy constructor.
             ContractUtils.RequiresNotNull(userIdentity, "userIdentity");
             // A copied identity must carry an anonymous token; a null one is rejected with
             // ArgumentException.
             Contract.Requires<System.ArgumentException>(userIdentity.AnonymousToken != null,
                 "The AnonymousToken must be specified in the UAUserIdentity.");
+            AnonymousToken = new UAAnonymousToken(userIdentity.AnonymousToken);
+            KerberosToken = new UAKerberosToken(userIdentity.KerberosToken);
+            UserNameToken = new UAUserNameToken(userIdentity.UserNameToken);
+            X509CertificateToken = new UAX509CertificateToken(userIdentity.X509CertificateToken);
         } // UAUserIdentity
         #endregion
 
