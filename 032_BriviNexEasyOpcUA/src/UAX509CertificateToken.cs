@@ -61,7 +61,7 @@ namespace BriviNex.EasyOpc.UA
         }
 
         /// <summary>
-        /// Copy constructor. It takes file name and password only; key storage flags stay zero.
+        /// Copy constructor. It takes file name, password and key storage flags.
         /// </summary>
         [SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods")]
         [SuppressMessage("Microsoft.Usage", "CA2214:DoNotCallOverridableMethodsInConstructors")]
@@ -76,6 +76,7 @@ namespace BriviNex.EasyOpc.UA
             Contract.Requires<ArgumentException>(
                 x509CertificateToken.Password != null,
                 "The Password must be specified in the UAX509CertificateToken.");
+            KeyStorageFlags = x509CertificateToken.KeyStorageFlags;
         }
 
         /// <summary>
