@@ -99,7 +99,7 @@ public class AENotificationPayload
         ContractUtils.RequiresNotNull(eventArgs, nameof(eventArgs));
         // Declares the non-null result that callers and the invariant rely on.
         ContractUtils.EnsuresNotNullResult<AEEventPayload>();
-        return default(AEEventPayload);
+        return new AEEventPayload();
     }
 
     /// <summary>
