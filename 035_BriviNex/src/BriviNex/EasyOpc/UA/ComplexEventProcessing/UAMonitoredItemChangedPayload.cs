@@ -58,6 +58,9 @@ namespace BriviNex.EasyOpc.UA.ComplexEventProcessing
             // defaultAttributeDataPayload must be non-null, because it stands in for
             // AttributeDataPayload, which the invariant requires to be non-null.
             ContractUtils.RequiresNotNull(defaultAttributeDataPayload, "defaultAttributeDataPayload");
+            Endpoint = "";  // CA2214
+            Attribute = "";  // CA2214
+            AttributeDataPayload = defaultAttributeDataPayload;  // CA2214
         }
 
         /// <summary>
