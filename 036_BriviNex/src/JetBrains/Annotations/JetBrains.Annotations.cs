@@ -315,7 +315,7 @@ namespace JetBrains.Annotations
     /// </summary>
     [ComVisible(false)]
     [SuppressMessage("BriviNex.Documentation", "CX5303:AttributeSinceDocMissing")]
-    [AttributeUsage(AttributeTargets.Parameter)]
+    [AttributeUsage(AttributeTargets.All)]
     public sealed class UsedImplicitlyAttribute : Attribute
     {
         #region Public Constructors
