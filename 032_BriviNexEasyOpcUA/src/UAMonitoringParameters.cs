@@ -373,9 +373,9 @@ namespace BriviNex.EasyOpc.UA
             get { return _queueSize; }
             set
             {
+                UAUtilities.ValidateQueueSize(value, nameof(value));
                 // The old value is read before the store, so the event fires only on an actual
                 // change. Setting the same size again is silent.
-                UAUtilities.ValidateQueueSize(value, nameof(value));
                 int old = QueueSize;
                 _queueSize = value;
                 if (QueueSize != old)

@@ -65,8 +65,8 @@ namespace BriviNex.EasyOpc.UA
         public UASmartSessionParameters([NotNull] UASmartSessionParameters smartSessionParameters)
             : this((UAEnhancedSessionParameters) smartSessionParameters)
         {
-            // The cast selects the UAEnhancedSessionParameters overload, so HoldPeriod is
-            // copied here.
+            // The cast selects the UAEnhancedSessionParameters overload for the inherited
+            // settings; HoldPeriod is copied here.
             ContractUtils.RequiresNotNull(smartSessionParameters, "smartSessionParameters");
             HoldPeriod = smartSessionParameters.HoldPeriod;
         }

@@ -112,8 +112,10 @@ namespace BriviNex.BaseLib.LiveBinding
             MakeLinks(true);
             // The mode is chosen last, after bindings and links are in place, because switching
             // Online pushes the mode to every registered provider.
-            Online = (DesignMode ? OnlineDesign : OnlineRuntime);
-            SetProvidersOnline(Online);
+            if (Online && (DesignMode ? OnlineDesign : OnlineRuntime))
+                SetProvidersOnline(true);
+            else
+                Online = (DesignMode ? OnlineDesign : OnlineRuntime);
         }
 
         /// <summary>
