@@ -1,72 +1,68 @@
+#region Using directives
+
 using System;
-using System.Diagnostics.CodeAnalysis;
-using System.Diagnostics.Contracts;
 using System.Runtime.InteropServices;
+
 using JetBrains.Annotations;
+
+using BriviNex.BaseLib.ComponentModel;
+using BriviNex.BaseLib.Diagnostics;
 using BriviNex.BaseLib.Diagnostics.Contracts;
+using BriviNex.BaseLib.Testing;
+
+#endregion
 
 namespace BriviNex.BaseLib.Connectivity.Point
 {
-    /// <summary>
-    /// Event arguments for point change events.
-    /// </summary>
-    [SuppressMessage("Microsoft.Design", "CA1005:AvoidExcessiveParametersOnGenericTypes")]
-    [CLSCompliant(true), ComVisible(false)]
-    public class PointChangedEventArgs<TPoint, TParameters, TArguments> : EventArgs
-    {
-        /// <summary>
-        /// Gets the point that generated the change.
-        /// </summary>
-        [NotNull]
-        public TPoint Point { get; private set; }
+	#region Tests
 
-        /// <summary>
-        /// Gets the parameters of the subscribe operation.
-        /// </summary>
-        [NotNull]
-        public TParameters Parameters { get; private set; }
+	// The tester attributes name test types that exercise serialization, equivalence and property
+	// behaviour of this class, so any field added here has to survive those round trips.
+	[Tester("BriviNex.UnitTestLib.Testers.BinarySerializationTester, BriviNex.UnitTestLib, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddca41dacb409")]
+	[Tester("BriviNex.UnitTestLib.Testers.DataContractSerializationTester, BriviNex.UnitTestLib, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddca41dacb409")]
+	[Tester("BriviNex.UnitTestLib.Testers.EquivalenceTester, BriviNex.UnitTestLib, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddca41dacb409")]
+	[Tester("BriviNex.UnitTestLib.Testers.PropertyBehaviorTester, BriviNex.UnitTestLib, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddca41dacb409")]
+	[Tester("BriviNex.UnitTestLib.Testers.ValidDataMemberTester, BriviNex.UnitTestLib, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddca41dacb409")]
+	[Tester("BriviNex.UnitTestLib.Testers.XmlSerializationTester, BriviNex.UnitTestLib, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddca41dacb409")]
+	[Tester("BriviNex.UnitTestLib.Testers.InvalidDataMemberTester, BriviNex.UnitTestLib, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddca41dacb409")]
+	#endregion
+	#region IntelliSense Support
 
-        /// <summary>
-        /// Gets the arguments of the subscribe operation.
-        /// </summary>
-        [NotNull]
-        public TArguments Arguments { get; private set; }
+	[ComVisible(false)]
+	#endregion
+	[CLSCompliant(true)]
+	public class PointChangedEventArgs : PointChangedEventArgs<object, object, object>
+	{
+		#region Construction
 
-        /// <summary>
-        /// Gets the user supplied data.
-        /// </summary>
-        [CanBeNull]
-        public object State { get; private set; }
+		/// <summary>
+		///   Constructor.
+		/// </summary>
+		/// <param name="state">Object that holds the subscriber’s state.</param>
+		/// <param name="point">Point that caused the event.</param>
+		/// <param name="parameters">Reading parameters.</param>
+		/// <param name="arguments">Reading/writing arguments.</param>
+		/// <exception cref="ArgumentNullException">
+		///   <i>point</i> is a <see langword="null" /> reference (<c>Nothing</c> in Visual Basic).
+		/// </exception>
+		/// <exception cref="ArgumentNullException">
+		///   <i>parameters</i> is a <see langword="null" /> reference (<c>Nothing</c> in Visual Basic).
+		/// </exception>
+		/// <exception cref="ArgumentNullException">
+		///   <i>arguments</i> is a <see langword="null" /> reference (<c>Nothing</c> in Visual Basic).
+		/// </exception>
+		public PointChangedEventArgs([CanBeNull] object state,
+			[NotNull] object point, [NotNull] object parameters, [NotNull] object arguments)
+			: base(state, point, parameters, arguments)
+		{
+			// The same three arguments are checked again after the base constructor has seen them,
+			// so a caller passing null always gets ArgumentNullException naming the parameter,
+			// whatever the base does. State may be null.
+			ContractUtils.RequiresNotNull(point, "point");
+			ContractUtils.RequiresNotNull(parameters, "parameters");
+			ContractUtils.RequiresNotNull(arguments, "arguments");
 
-        /// <summary>
-        /// Initializes a new instance of the <see cref="PointChangedEventArgs&lt;TPoint, TParameters, TArguments&gt;"/> class.
-        /// </summary>
-        /// <param name="state">User-defined data.</param>
-        /// <param name="point">The point that changed.</param>
-        /// <param name="parameters">The parameters.</param>
-        /// <param name="arguments">The arguments.</param>
-        public PointChangedEventArgs([CanBeNull] object state, [NotNull] TPoint point, [NotNull] TParameters parameters, [NotNull] TArguments arguments)
-        {
-            // Point, parameters and arguments must all be non-null; state may be null.
-            ContractUtils.RequiresNotNull(point, "point");
-            ContractUtils.RequiresNotNull(parameters, "parameters");
-            ContractUtils.RequiresNotNull(arguments, "arguments");
-
-            // The properties are set only here, and their private setters keep the invariants
-            // below true for the whole lifetime.
-            this.State = state;
-            this.Point = point;
-            this.Parameters = parameters;
-            this.Arguments = arguments;
-        }
-
-        [UsedImplicitly, ContractInvariantMethod]
-        private void ObjectInvariant()
-        {
-            // These invariants restate the constructor checks for point, parameters and arguments.
-            System.Diagnostics.Contracts.Contract.Invariant(this.Arguments != null);
-            System.Diagnostics.Contracts.Contract.Invariant(this.Parameters != null);
-            System.Diagnostics.Contracts.Contract.Invariant(this.Point != null);
-        }
-    }
+		}
+		#endregion
+	}
 }
