@@ -29,7 +29,7 @@ namespace BriviNex.EasyOpcUAFormsTestApp
             // uaBrowseControl1
             // 
             this.uaBrowseControl1.Anchor = ((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
-            | ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right))));
+            | (System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right));
             this.uaBrowseControl1.Location = new System.Drawing.Point(12, 12);
             this.uaBrowseControl1.Name = "uaBrowseControl1";
             this.uaBrowseControl1.Size = new System.Drawing.Size(594, 395);

@@ -391,7 +391,7 @@ namespace BriviNex.EasyOpcUAFormsTestApp
             // panel1
             // 
             this.panel1.Anchor = ((AnchorStyles.Top | AnchorStyles.Bottom) 
-            | ((AnchorStyles)((AnchorStyles.Left | AnchorStyles.Right))));
+            | (AnchorStyles.Left | AnchorStyles.Right));
             this.panel1.Location = new Point(12, 41);
             this.panel1.Name = "panel1";
             this.panel1.Size = new Size(610, 509);

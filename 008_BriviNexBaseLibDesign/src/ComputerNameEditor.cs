@@ -49,7 +49,7 @@ public class ComputerNameEditor : System.Drawing.Design.UITypeEditor, System.IDi
 	public override object EditValue(System.ComponentModel.ITypeDescriptorContext context, System.IServiceProvider provider, object value)
 	{
 		// Create the dialog
-		if (_computerBrowserDialog == (BriviNex.BaseLib.Forms.Browsing.ComputerBrowserDialog)null)
+		if (_computerBrowserDialog == null)
 		{
 			// The dialog is created on the first edit and reused afterwards, so InitializeDialog
 			// runs only once per editor. When the dialog is not confirmed with OK, the incoming

@@ -35,16 +35,16 @@ public static class DesignUtilities
 			// Entries are read through their public Value and Parent properties by name. If a
 			// level lacks Value, the search stops with false.
 			System.Reflection.PropertyInfo valueProperty = currentEntry.GetType().GetProperty("Value", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public);
-			if (valueProperty == (System.Reflection.PropertyInfo)null)
+			if (valueProperty == null)
 				return false;
-			object valueAsObject = valueProperty.GetValue(currentEntry, (object[])null);
+			object valueAsObject = valueProperty.GetValue(currentEntry, null);
 			if (valueAsObject != null)
 			{
 				// The named property may be non-public.
 				System.Reflection.PropertyInfo namedProperty = valueAsObject.GetType().GetProperty(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public);
-				if (namedProperty != (System.Reflection.PropertyInfo)null)
+				if (namedProperty != null)
 				{
-					object namedPropertyValueAsObject = namedProperty.GetValue(valueAsObject, (object[])null);
+					object namedPropertyValueAsObject = namedProperty.GetValue(valueAsObject, null);
 					// Finding the property is enough to return true. When its value is null or not
 					// a T, value keeps what the caller passed in.
 					if (namedPropertyValueAsObject is T)
@@ -55,9 +55,9 @@ public static class DesignUtilities
 			// If a level lacks Parent, the search stops with false. A null parent ends the walk at
 			// the root.
 			System.Reflection.PropertyInfo parentProperty = currentEntry.GetType().GetProperty("Parent", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public);
-			if (parentProperty == (System.Reflection.PropertyInfo)null)
+			if (parentProperty == null)
 				return false;
-			currentEntry = parentProperty.GetValue(currentEntry, (object[])null);
+			currentEntry = parentProperty.GetValue(currentEntry, null);
 		} while (currentEntry != null);
 		return false;
 	}

@@ -48,13 +48,13 @@ public class ProvidedPropertyInfo : System.Reflection.PropertyInfo
 	public override bool Equals([CanBeNull] object obj)
 	{
 		// Initial references checks
-		if ((object)null == obj)
+		if (null == obj)
 			return false;
 		if (ReferenceEquals(this, obj))
 			return true;
 		// Type check
 		ProvidedPropertyInfo objAsProvidedPropertyInfo = obj as ProvidedPropertyInfo;
-		if (objAsProvidedPropertyInfo == (System.Reflection.PropertyInfo)null)
+		if (objAsProvidedPropertyInfo == null)
 			return false;
 		// Value check - base (declared)
 		return
@@ -78,10 +78,10 @@ public class ProvidedPropertyInfo : System.Reflection.PropertyInfo
 	public override object[] GetCustomAttributes(bool inherit)
 	{
 		var methodInfo = this.GetGetMethod(true);
-		if (methodInfo != (System.Reflection.MethodInfo)null)
+		if (methodInfo != null)
 			return methodInfo.GetCustomAttributes(inherit);
 		methodInfo = this.GetSetMethod(true);
-		if (methodInfo != (System.Reflection.MethodInfo)null)
+		if (methodInfo != null)
 			return methodInfo.GetCustomAttributes(inherit);
 		return new object[0];
 	}
@@ -104,7 +104,7 @@ public class ProvidedPropertyInfo : System.Reflection.PropertyInfo
 		[CanBeNull] object[] index, [CanBeNull] System.Globalization.CultureInfo culture)
 	{
 		var methodInfo = this.GetGetMethod(true);
-		if (methodInfo == (System.Reflection.MethodInfo)null)
+		if (methodInfo == null)
 			throw new System.InvalidOperationException();
 		// obj must be the provider instance. The index argument is ignored because the extendee is
 		// always the single argument passed to the getter.
@@ -115,7 +115,7 @@ public class ProvidedPropertyInfo : System.Reflection.PropertyInfo
 		[CanBeNull] object[] index, [CanBeNull] System.Globalization.CultureInfo culture)
 	{
 		var methodInfo = this.GetSetMethod(true);
-		if (methodInfo == (System.Reflection.MethodInfo)null)
+		if (methodInfo == null)
 			throw new System.InvalidOperationException();
 		// The setter receives (extendee, value), in that order.
 		methodInfo.Invoke(obj, invokeAttr, binder, new object[] { _extendee, value }, culture);
@@ -199,7 +199,7 @@ public class ProvidedPropertyInfo : System.Reflection.PropertyInfo
 	{
 		get
 		{
-			return GetGetMethod(true) != (System.Reflection.MethodInfo)null;
+			return GetGetMethod(true) != null;
 		}
 	}
 
@@ -207,7 +207,7 @@ public class ProvidedPropertyInfo : System.Reflection.PropertyInfo
 	{
 		get
 		{
-			return GetSetMethod(true) != (System.Reflection.MethodInfo)null;
+			return GetSetMethod(true) != null;
 		}
 	}
 
@@ -281,7 +281,7 @@ public class ProvidedPropertyInfo : System.Reflection.PropertyInfo
 				var propertyType = method.GetDataType();
 				// A getter without a usable data type, or one returning void, cannot define a
 				// property.
-				if (propertyType == (System.Type)null || propertyType == typeof(void))
+				if (propertyType == null || propertyType == typeof(void))
 					continue;
 
 				// Find existing ProvidedPropertyInfo (if any)
@@ -296,7 +296,7 @@ public class ProvidedPropertyInfo : System.Reflection.PropertyInfo
 				}
 
 				// Determine if none or found
-				if (providedProperty == (System.Reflection.PropertyInfo)null)
+				if (providedProperty == null)
 				{
 					providedProperty = new ProvidedPropertyInfo(name, extenderProvider, extendee, propertyType);
 					providedProperty._getMethod = method;
@@ -332,7 +332,7 @@ public class ProvidedPropertyInfo : System.Reflection.PropertyInfo
 				}
 
 				// Determine if none or found
-				if (providedProperty == (System.Reflection.PropertyInfo)null)
+				if (providedProperty == null)
 				{
 					providedProperty = new ProvidedPropertyInfo(name, extenderProvider, extendee, propertyType);
 					providedProperty._setMethod = method;

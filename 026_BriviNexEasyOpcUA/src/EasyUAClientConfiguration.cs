@@ -572,7 +572,7 @@ namespace BriviNex.EasyOpc.UA
 		/// </summary>
 		protected void ResetEngineParameters()
 		{
-			((UAClientEngineParameters) EngineParameters).Reset();
+			EngineParameters.Reset();
 		}
 
 		/// <summary>
@@ -627,7 +627,7 @@ namespace BriviNex.EasyOpc.UA
 		/// </summary>
 		protected void ResetSessionParameters()
 		{
-			((UAClientSessionParameters) SessionParameters).Reset();
+			SessionParameters.Reset();
 		}
 
 		/// <summary>
@@ -636,9 +636,8 @@ namespace BriviNex.EasyOpc.UA
 		/// <returns>True if the property value should be serialized, false otherwise.</returns>
 		protected Boolean ShouldSerializeSessionParameters()
 		{
-			// Cast to the base type so its != operator is used and both sides compare as
-			// UAClientSessionParameters.
-			return (UAClientSessionParameters) SessionParameters != new UAClientSessionParameters();
+			// The != operator of UAClientSessionParameters compares both sides.
+			return SessionParameters != new UAClientSessionParameters();
 		}
 
 		/// <summary>
@@ -680,7 +679,7 @@ namespace BriviNex.EasyOpc.UA
 		/// </summary>
 		protected void ResetDefaultIsolatedSessionParameters()
 		{
-			((UAClientSessionParameters) DefaultIsolatedSessionParameters).Reset();
+			DefaultIsolatedSessionParameters.Reset();
 		}
 
 		/// <summary>

@@ -328,7 +328,7 @@ namespace BriviNex.EasyOpc.UA
         [NotNull]
         private UASmartClientIsolator Isolator
         {
-            get { return Isolated ? (UASmartClientIsolator)IsolatedParameters : AdaptableParameters; }
+            get { return Isolated ? IsolatedParameters : AdaptableParameters; }
         }
 
         #endregion

@@ -158,7 +158,7 @@ namespace BriviNex.EasyOpc.UA
                 // A new, empty instance is created, so combining into it leaves no shared state
                 // behind. Because CombineWith only ORs and unions, the result holds exactly what
                 // Objects and Variables add.
-                UABrowseParameters browseParameters = new UABrowseParameters((UANodeClass)0, new UANodeId[0], false);
+                UABrowseParameters browseParameters = new UABrowseParameters(0, new UANodeId[0], false);
                 browseParameters.CombineWith(Objects);
                 browseParameters.CombineWith(Variables);
                 return browseParameters;
@@ -251,7 +251,7 @@ namespace BriviNex.EasyOpc.UA
                 // This follows the same pattern as DataNodes. The result holds the Variable node
                 // class, and its ids are the union of Aggregates, Organizes, HasComponent and
                 // HasProperty.
-                UABrowseParameters browseParameters = new UABrowseParameters((UANodeClass)0, new UANodeId[0], false);
+                UABrowseParameters browseParameters = new UABrowseParameters(0, new UANodeId[0], false);
                 browseParameters.CombineWith(DataVariables);
                 browseParameters.CombineWith(Properties);
                 return browseParameters;

@@ -28,194 +28,194 @@ public static class UACodeBits
     /// returns the first match that reflection yields, and reflection does not promise any
     /// particular field order.
     /// </summary>
-    public const int Good = unchecked((int)0);
+    public const int Good = unchecked(0);
 
     /// <summary>
     /// Uncertain is the bare 0x4000 bit. Every Uncertain* code below is this value plus a low-order
     /// number, for example 0x4000 + 0x8F = 0x408F.
     /// </summary>
-    public const int Uncertain = unchecked((int)0x4000);
+    public const int Uncertain = unchecked(0x4000);
 
     /// <summary>
     /// Bad is the bare 0x8000 bit. Every Bad* code below is this value plus a low-order number, for
     /// example 0x8000 + 0x0A = 0x800A.
     /// </summary>
-    public const int Bad = unchecked((int)0x8000);
+    public const int Bad = unchecked(0x8000);
 
-    public const int BadUnexpectedError = unchecked((int)0x8001);
+    public const int BadUnexpectedError = unchecked(0x8001);
 
-    public const int BadInternalError = unchecked((int)0x8002);
+    public const int BadInternalError = unchecked(0x8002);
 
-    public const int BadOutOfMemory = unchecked((int)0x8003);
+    public const int BadOutOfMemory = unchecked(0x8003);
 
-    public const int BadResourceUnavailable = unchecked((int)0x8004);
+    public const int BadResourceUnavailable = unchecked(0x8004);
 
-    public const int BadCommunicationError = unchecked((int)0x8005);
+    public const int BadCommunicationError = unchecked(0x8005);
 
-    public const int BadEncodingError = unchecked((int)0x8006);
+    public const int BadEncodingError = unchecked(0x8006);
 
-    public const int BadDecodingError = unchecked((int)0x8007);
+    public const int BadDecodingError = unchecked(0x8007);
 
-    public const int BadEncodingLimitsExceeded = unchecked((int)0x8008);
+    public const int BadEncodingLimitsExceeded = unchecked(0x8008);
 
-    public const int BadRequestTooLarge = unchecked((int)0x80B8);
+    public const int BadRequestTooLarge = unchecked(0x80B8);
 
-    public const int BadResponseTooLarge = unchecked((int)0x80B9);
+    public const int BadResponseTooLarge = unchecked(0x80B9);
 
-    public const int BadUnknownResponse = unchecked((int)0x8009);
+    public const int BadUnknownResponse = unchecked(0x8009);
 
-    public const int BadTimeout = unchecked((int)0x800A);
+    public const int BadTimeout = unchecked(0x800A);
 
-    public const int BadServiceUnsupported = unchecked((int)0x800B);
+    public const int BadServiceUnsupported = unchecked(0x800B);
 
-    public const int BadShutdown = unchecked((int)0x800C);
+    public const int BadShutdown = unchecked(0x800C);
 
-    public const int BadServerNotConnected = unchecked((int)0x800D);
+    public const int BadServerNotConnected = unchecked(0x800D);
 
-    public const int BadServerHalted = unchecked((int)0x800E);
+    public const int BadServerHalted = unchecked(0x800E);
 
-    public const int BadNothingToDo = unchecked((int)0x800F);
+    public const int BadNothingToDo = unchecked(0x800F);
 
-    public const int BadTooManyOperations = unchecked((int)0x8010);
+    public const int BadTooManyOperations = unchecked(0x8010);
 
-    public const int BadDataTypeIdUnknown = unchecked((int)0x8011);
+    public const int BadDataTypeIdUnknown = unchecked(0x8011);
 
-    public const int BadCertificateInvalid = unchecked((int)0x8012);
+    public const int BadCertificateInvalid = unchecked(0x8012);
 
-    public const int BadSecurityChecksFailed = unchecked((int)0x8013);
+    public const int BadSecurityChecksFailed = unchecked(0x8013);
 
-    public const int BadCertificateTimeInvalid = unchecked((int)0x8014);
+    public const int BadCertificateTimeInvalid = unchecked(0x8014);
 
-    public const int BadCertificateIssuerTimeInvalid = unchecked((int)0x8015);
+    public const int BadCertificateIssuerTimeInvalid = unchecked(0x8015);
 
-    public const int BadCertificateHostNameInvalid = unchecked((int)0x8016);
+    public const int BadCertificateHostNameInvalid = unchecked(0x8016);
 
-    public const int BadCertificateUriInvalid = unchecked((int)0x8017);
+    public const int BadCertificateUriInvalid = unchecked(0x8017);
 
-    public const int BadCertificateUseNotAllowed = unchecked((int)0x8018);
+    public const int BadCertificateUseNotAllowed = unchecked(0x8018);
 
-    public const int BadCertificateIssuerUseNotAllowed = unchecked((int)0x8019);
+    public const int BadCertificateIssuerUseNotAllowed = unchecked(0x8019);
 
-    public const int BadCertificateUntrusted = unchecked((int)0x801A);
+    public const int BadCertificateUntrusted = unchecked(0x801A);
 
-    public const int BadCertificateRevocationUnknown = unchecked((int)0x801B);
+    public const int BadCertificateRevocationUnknown = unchecked(0x801B);
 
-    public const int BadCertificateIssuerRevocationUnknown = unchecked((int)0x801C);
+    public const int BadCertificateIssuerRevocationUnknown = unchecked(0x801C);
 
-    public const int BadCertificateRevoked = unchecked((int)0x801D);
+    public const int BadCertificateRevoked = unchecked(0x801D);
 
-    public const int BadCertificateIssuerRevoked = unchecked((int)0x801E);
+    public const int BadCertificateIssuerRevoked = unchecked(0x801E);
 
-    public const int BadUserAccessDenied = unchecked((int)0x801F);
+    public const int BadUserAccessDenied = unchecked(0x801F);
 
-    public const int BadIdentityTokenInvalid = unchecked((int)0x8020);
+    public const int BadIdentityTokenInvalid = unchecked(0x8020);
 
-    public const int BadIdentityTokenRejected = unchecked((int)0x8021);
+    public const int BadIdentityTokenRejected = unchecked(0x8021);
 
-    public const int BadSecureChannelIdInvalid = unchecked((int)0x8022);
+    public const int BadSecureChannelIdInvalid = unchecked(0x8022);
 
-    public const int BadInvalidTimestamp = unchecked((int)0x8023);
+    public const int BadInvalidTimestamp = unchecked(0x8023);
 
-    public const int BadNonceInvalid = unchecked((int)0x8024);
+    public const int BadNonceInvalid = unchecked(0x8024);
 
-    public const int BadSessionIdInvalid = unchecked((int)0x8025);
+    public const int BadSessionIdInvalid = unchecked(0x8025);
 
-    public const int BadSessionClosed = unchecked((int)0x8026);
+    public const int BadSessionClosed = unchecked(0x8026);
 
-    public const int BadSessionNotActivated = unchecked((int)0x8027);
+    public const int BadSessionNotActivated = unchecked(0x8027);
 
-    public const int BadSubscriptionIdInvalid = unchecked((int)0x8028);
+    public const int BadSubscriptionIdInvalid = unchecked(0x8028);
 
-    public const int BadRequestHeaderInvalid = unchecked((int)0x802A);
+    public const int BadRequestHeaderInvalid = unchecked(0x802A);
 
-    public const int BadTimestampsToReturnInvalid = unchecked((int)0x802B);
+    public const int BadTimestampsToReturnInvalid = unchecked(0x802B);
 
     [SuppressMessage("Microsoft.Naming", "CA1726:UsePreferredTerms")]
-    public const int BadRequestCancelledByClient = unchecked((int)0x802C);
+    public const int BadRequestCancelledByClient = unchecked(0x802C);
 
-    public const int GoodSubscriptionTransferred = unchecked((int)0x002D);
+    public const int GoodSubscriptionTransferred = unchecked(0x002D);
 
-    public const int GoodCompletesAsynchronously = unchecked((int)0x002E);
+    public const int GoodCompletesAsynchronously = unchecked(0x002E);
 
-    public const int GoodOverload = unchecked((int)0x002F);
+    public const int GoodOverload = unchecked(0x002F);
 
-    public const int GoodClamped = unchecked((int)0x0030);
+    public const int GoodClamped = unchecked(0x0030);
 
-    public const int BadNoCommunication = unchecked((int)0x8031);
+    public const int BadNoCommunication = unchecked(0x8031);
 
-    public const int BadWaitingForInitialData = unchecked((int)0x8032);
+    public const int BadWaitingForInitialData = unchecked(0x8032);
 
-    public const int BadNodeIdInvalid = unchecked((int)0x8033);
+    public const int BadNodeIdInvalid = unchecked(0x8033);
 
-    public const int BadNodeIdUnknown = unchecked((int)0x8034);
+    public const int BadNodeIdUnknown = unchecked(0x8034);
 
-    public const int BadAttributeIdInvalid = unchecked((int)0x8035);
+    public const int BadAttributeIdInvalid = unchecked(0x8035);
 
-    public const int BadIndexRangeInvalid = unchecked((int)0x8036);
+    public const int BadIndexRangeInvalid = unchecked(0x8036);
 
-    public const int BadIndexRangeNoData = unchecked((int)0x8037);
+    public const int BadIndexRangeNoData = unchecked(0x8037);
 
-    public const int BadDataEncodingInvalid = unchecked((int)0x8038);
+    public const int BadDataEncodingInvalid = unchecked(0x8038);
 
-    public const int BadDataEncodingUnsupported = unchecked((int)0x8039);
+    public const int BadDataEncodingUnsupported = unchecked(0x8039);
 
-    public const int BadNotReadable = unchecked((int)0x803A);
+    public const int BadNotReadable = unchecked(0x803A);
 
-    public const int BadNotWritable = unchecked((int)0x803B);
+    public const int BadNotWritable = unchecked(0x803B);
 
-    public const int BadOutOfRange = unchecked((int)0x803C);
+    public const int BadOutOfRange = unchecked(0x803C);
 
-    public const int BadNotSupported = unchecked((int)0x803D);
+    public const int BadNotSupported = unchecked(0x803D);
 
-    public const int BadNotFound = unchecked((int)0x803E);
+    public const int BadNotFound = unchecked(0x803E);
 
-    public const int BadObjectDeleted = unchecked((int)0x803F);
+    public const int BadObjectDeleted = unchecked(0x803F);
 
-    public const int BadNotImplemented = unchecked((int)0x8040);
+    public const int BadNotImplemented = unchecked(0x8040);
 
-    public const int BadMonitoringModeInvalid = unchecked((int)0x8041);
+    public const int BadMonitoringModeInvalid = unchecked(0x8041);
 
-    public const int BadMonitoredItemIdInvalid = unchecked((int)0x8042);
+    public const int BadMonitoredItemIdInvalid = unchecked(0x8042);
 
-    public const int BadMonitoredItemFilterInvalid = unchecked((int)0x8043);
+    public const int BadMonitoredItemFilterInvalid = unchecked(0x8043);
 
-    public const int BadMonitoredItemFilterUnsupported = unchecked((int)0x8044);
+    public const int BadMonitoredItemFilterUnsupported = unchecked(0x8044);
 
-    public const int BadFilterNotAllowed = unchecked((int)0x8045);
+    public const int BadFilterNotAllowed = unchecked(0x8045);
 
-    public const int BadStructureMissing = unchecked((int)0x8046);
+    public const int BadStructureMissing = unchecked(0x8046);
 
-    public const int BadEventFilterInvalid = unchecked((int)0x8047);
+    public const int BadEventFilterInvalid = unchecked(0x8047);
 
-    public const int BadContentFilterInvalid = unchecked((int)0x8048);
+    public const int BadContentFilterInvalid = unchecked(0x8048);
 
-    public const int BadFilterOperatorInvalid = unchecked((int)0x80C1);
+    public const int BadFilterOperatorInvalid = unchecked(0x80C1);
 
-    public const int BadFilterOperatorUnsupported = unchecked((int)0x80C2);
+    public const int BadFilterOperatorUnsupported = unchecked(0x80C2);
 
-    public const int BadFilterOperandCountMismatch = unchecked((int)0x80C3);
+    public const int BadFilterOperandCountMismatch = unchecked(0x80C3);
 
-    public const int BadFilterOperandInvalid = unchecked((int)0x8049);
+    public const int BadFilterOperandInvalid = unchecked(0x8049);
 
-    public const int BadFilterElementInvalid = unchecked((int)0x80C4);
+    public const int BadFilterElementInvalid = unchecked(0x80C4);
 
-    public const int BadFilterLiteralInvalid = unchecked((int)0x80C5);
+    public const int BadFilterLiteralInvalid = unchecked(0x80C5);
 
-    public const int BadContinuationPointInvalid = unchecked((int)0x804A);
+    public const int BadContinuationPointInvalid = unchecked(0x804A);
 
-    public const int BadNoContinuationPoints = unchecked((int)0x804B);
+    public const int BadNoContinuationPoints = unchecked(0x804B);
 
-    public const int BadReferenceTypeIdInvalid = unchecked((int)0x804C);
+    public const int BadReferenceTypeIdInvalid = unchecked(0x804C);
 
-    public const int BadBrowseDirectionInvalid = unchecked((int)0x804D);
+    public const int BadBrowseDirectionInvalid = unchecked(0x804D);
 
-    public const int BadNodeNotInView = unchecked((int)0x804E);
+    public const int BadNodeNotInView = unchecked(0x804E);
 
-    public const int BadServerUriInvalid = unchecked((int)0x804F);
+    public const int BadServerUriInvalid = unchecked(0x804F);
 
-    public const int BadServerNameMissing = unchecked((int)0x8050);
+    public const int BadServerNameMissing = unchecked(0x8050);
 
-    public const int BadDiscoveryUrlMissing = unchecked((int)0x8051);
+    public const int BadDiscoveryUrlMissing = unchecked(0x8051);
 
     /// <summary>
     /// The field name is the exact symbol that FindCodeBits matches and that FindSymbolName and
@@ -223,267 +223,267 @@ public static class UACodeBits
     /// back.
     /// </summary>
     [SuppressMessage("Microsoft.Naming", "CA1704:IdentifiersShouldBeSpelledCorrectly")]
-    public const int BadSempahoreFileMissing = unchecked((int)0x8052);
+    public const int BadSempahoreFileMissing = unchecked(0x8052);
 
-    public const int BadRequestTypeInvalid = unchecked((int)0x8053);
+    public const int BadRequestTypeInvalid = unchecked(0x8053);
 
-    public const int BadSecurityModeRejected = unchecked((int)0x8054);
+    public const int BadSecurityModeRejected = unchecked(0x8054);
 
-    public const int BadSecurityPolicyRejected = unchecked((int)0x8055);
+    public const int BadSecurityPolicyRejected = unchecked(0x8055);
 
-    public const int BadTooManySessions = unchecked((int)0x8056);
+    public const int BadTooManySessions = unchecked(0x8056);
 
-    public const int BadUserSignatureInvalid = unchecked((int)0x8057);
+    public const int BadUserSignatureInvalid = unchecked(0x8057);
 
-    public const int BadApplicationSignatureInvalid = unchecked((int)0x8058);
+    public const int BadApplicationSignatureInvalid = unchecked(0x8058);
 
-    public const int BadNoValidCertificates = unchecked((int)0x8059);
+    public const int BadNoValidCertificates = unchecked(0x8059);
 
-    public const int BadIdentityChangeNotSupported = unchecked((int)0x80C6);
+    public const int BadIdentityChangeNotSupported = unchecked(0x80C6);
 
     [SuppressMessage("Microsoft.Naming", "CA1726:UsePreferredTerms")]
-    public const int BadRequestCancelledByRequest = unchecked((int)0x805A);
+    public const int BadRequestCancelledByRequest = unchecked(0x805A);
 
-    public const int BadParentNodeIdInvalid = unchecked((int)0x805B);
+    public const int BadParentNodeIdInvalid = unchecked(0x805B);
 
-    public const int BadReferenceNotAllowed = unchecked((int)0x805C);
+    public const int BadReferenceNotAllowed = unchecked(0x805C);
 
-    public const int BadNodeIdRejected = unchecked((int)0x805D);
+    public const int BadNodeIdRejected = unchecked(0x805D);
 
-    public const int BadNodeIdExists = unchecked((int)0x805E);
+    public const int BadNodeIdExists = unchecked(0x805E);
 
-    public const int BadNodeClassInvalid = unchecked((int)0x805F);
+    public const int BadNodeClassInvalid = unchecked(0x805F);
 
-    public const int BadBrowseNameInvalid = unchecked((int)0x8060);
+    public const int BadBrowseNameInvalid = unchecked(0x8060);
 
-    public const int BadBrowseNameDuplicated = unchecked((int)0x8061);
+    public const int BadBrowseNameDuplicated = unchecked(0x8061);
 
-    public const int BadNodeAttributesInvalid = unchecked((int)0x8062);
+    public const int BadNodeAttributesInvalid = unchecked(0x8062);
 
-    public const int BadTypeDefinitionInvalid = unchecked((int)0x8063);
+    public const int BadTypeDefinitionInvalid = unchecked(0x8063);
 
-    public const int BadSourceNodeIdInvalid = unchecked((int)0x8064);
+    public const int BadSourceNodeIdInvalid = unchecked(0x8064);
 
-    public const int BadTargetNodeIdInvalid = unchecked((int)0x8065);
+    public const int BadTargetNodeIdInvalid = unchecked(0x8065);
 
-    public const int BadDuplicateReferenceNotAllowed = unchecked((int)0x8066);
+    public const int BadDuplicateReferenceNotAllowed = unchecked(0x8066);
 
-    public const int BadInvalidSelfReference = unchecked((int)0x8067);
+    public const int BadInvalidSelfReference = unchecked(0x8067);
 
-    public const int BadReferenceLocalOnly = unchecked((int)0x8068);
+    public const int BadReferenceLocalOnly = unchecked(0x8068);
 
-    public const int BadNoDeleteRights = unchecked((int)0x8069);
+    public const int BadNoDeleteRights = unchecked(0x8069);
 
-    public const int UncertainReferenceNotDeleted = unchecked((int)0x40BC);
+    public const int UncertainReferenceNotDeleted = unchecked(0x40BC);
 
-    public const int BadServerIndexInvalid = unchecked((int)0x806A);
+    public const int BadServerIndexInvalid = unchecked(0x806A);
 
-    public const int BadViewIdUnknown = unchecked((int)0x806B);
+    public const int BadViewIdUnknown = unchecked(0x806B);
 
-    public const int BadViewTimestampInvalid = unchecked((int)0x80C9);
+    public const int BadViewTimestampInvalid = unchecked(0x80C9);
 
-    public const int BadViewParameterMismatch = unchecked((int)0x80CA);
+    public const int BadViewParameterMismatch = unchecked(0x80CA);
 
-    public const int BadViewVersionInvalid = unchecked((int)0x80CB);
+    public const int BadViewVersionInvalid = unchecked(0x80CB);
 
-    public const int UncertainNotAllNodesAvailable = unchecked((int)0x40C0);
+    public const int UncertainNotAllNodesAvailable = unchecked(0x40C0);
 
-    public const int GoodResultsMayBeIncomplete = unchecked((int)0x00BA);
+    public const int GoodResultsMayBeIncomplete = unchecked(0x00BA);
 
-    public const int BadNotTypeDefinition = unchecked((int)0x80C8);
+    public const int BadNotTypeDefinition = unchecked(0x80C8);
 
-    public const int UncertainReferenceOutOfServer = unchecked((int)0x406C);
+    public const int UncertainReferenceOutOfServer = unchecked(0x406C);
 
-    public const int BadTooManyMatches = unchecked((int)0x806D);
+    public const int BadTooManyMatches = unchecked(0x806D);
 
-    public const int BadQueryTooComplex = unchecked((int)0x806E);
+    public const int BadQueryTooComplex = unchecked(0x806E);
 
-    public const int BadNoMatch = unchecked((int)0x806F);
+    public const int BadNoMatch = unchecked(0x806F);
 
-    public const int BadMaxAgeInvalid = unchecked((int)0x8070);
+    public const int BadMaxAgeInvalid = unchecked(0x8070);
 
-    public const int BadHistoryOperationInvalid = unchecked((int)0x8071);
+    public const int BadHistoryOperationInvalid = unchecked(0x8071);
 
-    public const int BadHistoryOperationUnsupported = unchecked((int)0x8072);
+    public const int BadHistoryOperationUnsupported = unchecked(0x8072);
 
-    public const int BadInvalidTimestampArgument = unchecked((int)0x80BD);
+    public const int BadInvalidTimestampArgument = unchecked(0x80BD);
 
-    public const int BadWriteNotSupported = unchecked((int)0x8073);
+    public const int BadWriteNotSupported = unchecked(0x8073);
 
-    public const int BadTypeMismatch = unchecked((int)0x8074);
+    public const int BadTypeMismatch = unchecked(0x8074);
 
-    public const int BadMethodInvalid = unchecked((int)0x8075);
+    public const int BadMethodInvalid = unchecked(0x8075);
 
-    public const int BadArgumentsMissing = unchecked((int)0x8076);
+    public const int BadArgumentsMissing = unchecked(0x8076);
 
-    public const int BadTooManySubscriptions = unchecked((int)0x8077);
+    public const int BadTooManySubscriptions = unchecked(0x8077);
 
-    public const int BadTooManyPublishRequests = unchecked((int)0x8078);
+    public const int BadTooManyPublishRequests = unchecked(0x8078);
 
-    public const int BadNoSubscription = unchecked((int)0x8079);
+    public const int BadNoSubscription = unchecked(0x8079);
 
-    public const int BadSequenceNumberUnknown = unchecked((int)0x807A);
+    public const int BadSequenceNumberUnknown = unchecked(0x807A);
 
-    public const int BadMessageNotAvailable = unchecked((int)0x807B);
+    public const int BadMessageNotAvailable = unchecked(0x807B);
 
-    public const int BadInsufficientClientProfile = unchecked((int)0x807C);
+    public const int BadInsufficientClientProfile = unchecked(0x807C);
 
-    public const int BadStateNotActive = unchecked((int)0x80BF);
+    public const int BadStateNotActive = unchecked(0x80BF);
 
-    public const int BadTcpServerTooBusy = unchecked((int)0x807D);
+    public const int BadTcpServerTooBusy = unchecked(0x807D);
 
-    public const int BadTcpMessageTypeInvalid = unchecked((int)0x807E);
+    public const int BadTcpMessageTypeInvalid = unchecked(0x807E);
 
-    public const int BadTcpSecureChannelUnknown = unchecked((int)0x807F);
+    public const int BadTcpSecureChannelUnknown = unchecked(0x807F);
 
-    public const int BadTcpMessageTooLarge = unchecked((int)0x8080);
+    public const int BadTcpMessageTooLarge = unchecked(0x8080);
 
-    public const int BadTcpNotEnoughResources = unchecked((int)0x8081);
+    public const int BadTcpNotEnoughResources = unchecked(0x8081);
 
-    public const int BadTcpInternalError = unchecked((int)0x8082);
+    public const int BadTcpInternalError = unchecked(0x8082);
 
-    public const int BadTcpEndpointUrlInvalid = unchecked((int)0x8083);
+    public const int BadTcpEndpointUrlInvalid = unchecked(0x8083);
 
-    public const int BadRequestInterrupted = unchecked((int)0x8084);
+    public const int BadRequestInterrupted = unchecked(0x8084);
 
-    public const int BadRequestTimeout = unchecked((int)0x8085);
+    public const int BadRequestTimeout = unchecked(0x8085);
 
-    public const int BadSecureChannelClosed = unchecked((int)0x8086);
+    public const int BadSecureChannelClosed = unchecked(0x8086);
 
-    public const int BadSecureChannelTokenUnknown = unchecked((int)0x8087);
+    public const int BadSecureChannelTokenUnknown = unchecked(0x8087);
 
-    public const int BadSequenceNumberInvalid = unchecked((int)0x8088);
+    public const int BadSequenceNumberInvalid = unchecked(0x8088);
 
-    public const int BadProtocolVersionUnsupported = unchecked((int)0x80BE);
+    public const int BadProtocolVersionUnsupported = unchecked(0x80BE);
 
-    public const int BadConfigurationError = unchecked((int)0x8089);
+    public const int BadConfigurationError = unchecked(0x8089);
 
-    public const int BadNotConnected = unchecked((int)0x808A);
+    public const int BadNotConnected = unchecked(0x808A);
 
-    public const int BadDeviceFailure = unchecked((int)0x808B);
+    public const int BadDeviceFailure = unchecked(0x808B);
 
-    public const int BadSensorFailure = unchecked((int)0x808C);
+    public const int BadSensorFailure = unchecked(0x808C);
 
-    public const int BadOutOfService = unchecked((int)0x808D);
+    public const int BadOutOfService = unchecked(0x808D);
 
-    public const int BadDeadbandFilterInvalid = unchecked((int)0x808E);
+    public const int BadDeadbandFilterInvalid = unchecked(0x808E);
 
-    public const int UncertainNoCommunicationLastUsableValue = unchecked((int)0x408F);
+    public const int UncertainNoCommunicationLastUsableValue = unchecked(0x408F);
 
-    public const int UncertainLastUsableValue = unchecked((int)0x4090);
+    public const int UncertainLastUsableValue = unchecked(0x4090);
 
-    public const int UncertainSubstituteValue = unchecked((int)0x4091);
+    public const int UncertainSubstituteValue = unchecked(0x4091);
 
-    public const int UncertainInitialValue = unchecked((int)0x4092);
+    public const int UncertainInitialValue = unchecked(0x4092);
 
-    public const int UncertainSensorNotAccurate = unchecked((int)0x4093);
+    public const int UncertainSensorNotAccurate = unchecked(0x4093);
 
-    public const int UncertainEngineeringUnitsExceeded = unchecked((int)0x4094);
+    public const int UncertainEngineeringUnitsExceeded = unchecked(0x4094);
 
     [SuppressMessage("Microsoft.Naming", "CA1702:CompoundWordsShouldBeCasedCorrectly")]
-    public const int UncertainSubNormal = unchecked((int)0x4095);
+    public const int UncertainSubNormal = unchecked(0x4095);
 
-    public const int GoodLocalOverride = unchecked((int)0x0096);
+    public const int GoodLocalOverride = unchecked(0x0096);
 
-    public const int BadRefreshInProgress = unchecked((int)0x8097);
+    public const int BadRefreshInProgress = unchecked(0x8097);
 
-    public const int BadConditionAlreadyDisabled = unchecked((int)0x8098);
+    public const int BadConditionAlreadyDisabled = unchecked(0x8098);
 
-    public const int BadConditionAlreadyEnabled = unchecked((int)0x80CC);
+    public const int BadConditionAlreadyEnabled = unchecked(0x80CC);
 
-    public const int BadConditionDisabled = unchecked((int)0x8099);
+    public const int BadConditionDisabled = unchecked(0x8099);
 
-    public const int BadEventIdUnknown = unchecked((int)0x809A);
+    public const int BadEventIdUnknown = unchecked(0x809A);
 
-    public const int BadEventNotAcknowledgeable = unchecked((int)0x80BB);
+    public const int BadEventNotAcknowledgeable = unchecked(0x80BB);
 
-    public const int BadDialogNotActive = unchecked((int)0x80CD);
+    public const int BadDialogNotActive = unchecked(0x80CD);
 
-    public const int BadDialogResponseInvalid = unchecked((int)0x80CE);
+    public const int BadDialogResponseInvalid = unchecked(0x80CE);
 
     [SuppressMessage("Microsoft.Naming", "CA1704:IdentifiersShouldBeSpelledCorrectly")]
-    public const int BadConditionBranchAlreadyAcked = unchecked((int)0x80CF);
+    public const int BadConditionBranchAlreadyAcked = unchecked(0x80CF);
 
-    public const int BadConditionBranchAlreadyConfirmed = unchecked((int)0x80D0);
+    public const int BadConditionBranchAlreadyConfirmed = unchecked(0x80D0);
 
-    public const int BadConditionAlreadyShelved = unchecked((int)0x80D1);
+    public const int BadConditionAlreadyShelved = unchecked(0x80D1);
 
-    public const int BadConditionNotShelved = unchecked((int)0x80D2);
-
-    [SuppressMessage("Microsoft.Naming", "CA1702:CompoundWordsShouldBeCasedCorrectly")]
-    public const int BadShelvingTimeOutOfRange = unchecked((int)0x80D3);
-
-    public const int BadNoData = unchecked((int)0x809B);
-
-    public const int BadBoundNotFound = unchecked((int)0x80D7);
-
-    public const int BadBoundNotSupported = unchecked((int)0x80D8);
-
-    public const int BadDataLost = unchecked((int)0x809D);
-
-    public const int BadDataUnavailable = unchecked((int)0x809E);
-
-    public const int BadEntryExists = unchecked((int)0x809F);
-
-    public const int BadNoEntryExists = unchecked((int)0x80A0);
-
-    public const int BadTimestampNotSupported = unchecked((int)0x80A1);
-
-    public const int GoodEntryInserted = unchecked((int)0x00A2);
-
-    public const int GoodEntryReplaced = unchecked((int)0x00A3);
+    public const int BadConditionNotShelved = unchecked(0x80D2);
 
     [SuppressMessage("Microsoft.Naming", "CA1702:CompoundWordsShouldBeCasedCorrectly")]
-    public const int UncertainDataSubNormal = unchecked((int)0x40A4);
+    public const int BadShelvingTimeOutOfRange = unchecked(0x80D3);
 
-    public const int GoodNoData = unchecked((int)0x00A5);
+    public const int BadNoData = unchecked(0x809B);
 
-    public const int GoodMoreData = unchecked((int)0x00A6);
+    public const int BadBoundNotFound = unchecked(0x80D7);
 
-    public const int BadAggregateListMismatch = unchecked((int)0x80D4);
+    public const int BadBoundNotSupported = unchecked(0x80D8);
 
-    public const int BadAggregateNotSupported = unchecked((int)0x80D5);
+    public const int BadDataLost = unchecked(0x809D);
 
-    public const int BadAggregateInvalidInputs = unchecked((int)0x80D6);
+    public const int BadDataUnavailable = unchecked(0x809E);
 
-    public const int BadAggregateConfigurationRejected = unchecked((int)0x80DA);
+    public const int BadEntryExists = unchecked(0x809F);
 
-    public const int GoodDataIgnored = unchecked((int)0x00D9);
+    public const int BadNoEntryExists = unchecked(0x80A0);
 
-    public const int GoodCommunicationEvent = unchecked((int)0x00A7);
+    public const int BadTimestampNotSupported = unchecked(0x80A1);
 
-    public const int GoodShutdownEvent = unchecked((int)0x00A8);
+    public const int GoodEntryInserted = unchecked(0x00A2);
 
-    public const int GoodCallAgain = unchecked((int)0x00A9);
+    public const int GoodEntryReplaced = unchecked(0x00A3);
 
     [SuppressMessage("Microsoft.Naming", "CA1702:CompoundWordsShouldBeCasedCorrectly")]
-    public const int GoodNonCriticalTimeout = unchecked((int)0x00AA);
+    public const int UncertainDataSubNormal = unchecked(0x40A4);
 
-    public const int BadInvalidArgument = unchecked((int)0x80AB);
+    public const int GoodNoData = unchecked(0x00A5);
 
-    public const int BadConnectionRejected = unchecked((int)0x80AC);
+    public const int GoodMoreData = unchecked(0x00A6);
 
-    public const int BadDisconnect = unchecked((int)0x80AD);
+    public const int BadAggregateListMismatch = unchecked(0x80D4);
 
-    public const int BadConnectionClosed = unchecked((int)0x80AE);
+    public const int BadAggregateNotSupported = unchecked(0x80D5);
 
-    public const int BadInvalidState = unchecked((int)0x80AF);
+    public const int BadAggregateInvalidInputs = unchecked(0x80D6);
 
-    public const int BadEndOfStream = unchecked((int)0x80B0);
+    public const int BadAggregateConfigurationRejected = unchecked(0x80DA);
 
-    public const int BadNoDataAvailable = unchecked((int)0x80B1);
+    public const int GoodDataIgnored = unchecked(0x00D9);
 
-    public const int BadWaitingForResponse = unchecked((int)0x80B2);
+    public const int GoodCommunicationEvent = unchecked(0x00A7);
 
-    public const int BadOperationAbandoned = unchecked((int)0x80B3);
+    public const int GoodShutdownEvent = unchecked(0x00A8);
 
-    public const int BadExpectedStreamToBlock = unchecked((int)0x80B4);
+    public const int GoodCallAgain = unchecked(0x00A9);
 
-    public const int BadWouldBlock = unchecked((int)0x80B5);
+    [SuppressMessage("Microsoft.Naming", "CA1702:CompoundWordsShouldBeCasedCorrectly")]
+    public const int GoodNonCriticalTimeout = unchecked(0x00AA);
 
-    public const int BadSyntaxError = unchecked((int)0x80B6);
+    public const int BadInvalidArgument = unchecked(0x80AB);
 
-    public const int BadMaxConnectionsReached = unchecked((int)0x80B7);
+    public const int BadConnectionRejected = unchecked(0x80AC);
+
+    public const int BadDisconnect = unchecked(0x80AD);
+
+    public const int BadConnectionClosed = unchecked(0x80AE);
+
+    public const int BadInvalidState = unchecked(0x80AF);
+
+    public const int BadEndOfStream = unchecked(0x80B0);
+
+    public const int BadNoDataAvailable = unchecked(0x80B1);
+
+    public const int BadWaitingForResponse = unchecked(0x80B2);
+
+    public const int BadOperationAbandoned = unchecked(0x80B3);
+
+    public const int BadExpectedStreamToBlock = unchecked(0x80B4);
+
+    public const int BadWouldBlock = unchecked(0x80B5);
+
+    public const int BadSyntaxError = unchecked(0x80B6);
+
+    public const int BadMaxConnectionsReached = unchecked(0x80B7);
     #endregion
 
     #region Public methods

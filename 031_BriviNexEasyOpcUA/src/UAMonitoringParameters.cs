@@ -224,7 +224,7 @@ namespace BriviNex.EasyOpc.UA
         /// <value>
         /// An optional data change filter.
         /// </value>
-        [ValidValue((string)null)]
+        [ValidValue(null)]
         [DefaultValue(DefaultDataChangeFilter)]
         [ValidValues(typeof(UADataChangeFilter))]
         [Description("Optional data change filter. Defines the conditions under which a data change notification should be reported.")]

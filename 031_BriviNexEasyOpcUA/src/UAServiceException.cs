@@ -339,7 +339,7 @@ namespace BriviNex.EasyOpc.UA
 
             string remarks = null;
             // ReSharper disable once SwitchStatementMissingSomeCases
-            switch ((int)serviceResult.StatusCode.CodeBits)
+            switch (serviceResult.StatusCode.CodeBits)
             {
                 // A Good code normally gets no remark. The only exception is a message about
                 // creating a certificate through a proxy.
@@ -373,7 +373,7 @@ namespace BriviNex.EasyOpc.UA
                     if (innerServiceResult != null)
                     {
                         // ReSharper disable once SwitchStatementMissingSomeCases
-                        switch ((int)innerServiceResult.StatusCode.CodeBits)
+                        switch (innerServiceResult.StatusCode.CodeBits)
                         {
                             case (int)(StatusCodes.BadTcpMessageTooLarge >> 16):
                                 remarks += Environment.NewLine + Resource1.UAServiceException_Remarks_BadSecureChannelClosed_BadTcpMessageTooLarge;

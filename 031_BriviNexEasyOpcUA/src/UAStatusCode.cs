@@ -292,7 +292,7 @@ namespace BriviNex.EasyOpc.UA
         [ValidValue(0xFFFF)]
         [ValidValue(2000)]
         [InvalidValue(unchecked((int)0x80000000), typeof(ArgumentOutOfRangeException))]
-        [InvalidValue(unchecked((int)0x7FFFFFFF), typeof(ArgumentOutOfRangeException))]
+        [InvalidValue(unchecked(0x7FFFFFFF), typeof(ArgumentOutOfRangeException))]
         [InvalidValue(0x10000, typeof(ArgumentOutOfRangeException))]
         [InvalidValue(-1, typeof(ArgumentOutOfRangeException))]
         [InvalidValue(-2000, typeof(ArgumentOutOfRangeException))]
@@ -320,7 +320,7 @@ namespace BriviNex.EasyOpc.UA
                 Contract.Requires<ArgumentOutOfRangeException>((value >= 0) && (value <= 0xFFFF), "value");
                 // The cast to uint before shifting keeps the sign bit from sign-extending when
                 // value is 0x8000 or above.
-                _sdkStatusCode.Code = (SdkStatusCode.Code & 0x0000FFFF) | (uint)((uint)value << 0x10);
+                _sdkStatusCode.Code = (SdkStatusCode.Code & 0x0000FFFF) | (uint)value << 0x10;
             }
         }
 
@@ -359,7 +359,7 @@ namespace BriviNex.EasyOpc.UA
                 // overwrite the severity bits.
                 Contract.Requires<ArgumentOutOfRangeException>((value >= 0) && (value <= 0xFFF), "value");
                 // The mask 0xF000FFFF clears just bits 16-27 so the shifted value can be ORed in.
-                _sdkStatusCode.Code = (SdkStatusCode.Code & 0xF000FFFF) | (uint)((uint)value << 0x10);
+                _sdkStatusCode.Code = (SdkStatusCode.Code & 0xF000FFFF) | (uint)value << 0x10;
             }
         }
 
@@ -399,7 +399,7 @@ namespace BriviNex.EasyOpc.UA
                 Contract.Requires<ArgumentOutOfRangeException>((value >= 0) && (value <= 0xFFFF), "value");
                 // Replacing the low half also overwrites InfoType, LimitInfo and Overflow, which
                 // live inside it.
-                _sdkStatusCode.Code = (SdkStatusCode.Code & 0xFFFF0000) | (uint)((uint)value);
+                _sdkStatusCode.Code = (SdkStatusCode.Code & 0xFFFF0000) | (uint)value;
             }
         }
 

@@ -209,7 +209,7 @@ public class UASubscriptionParameters : Parameters, _UASubscriptionParameters, I
         UASubscriptionParameters objAsUASubscriptionParameters = obj as UASubscriptionParameters;
         // Uses the overloaded ==, which returns false here for a non-null object, so a failed cast
         // or null input yields false.
-        if (objAsUASubscriptionParameters == (UASubscriptionParameters)null)
+        if (objAsUASubscriptionParameters == null)
             return false;
 
         // Resolves to the IEquatable overload, so subclass instances with equal values compare

@@ -369,7 +369,7 @@ namespace BriviNex.EasyOpc.UA
                     TokenImpersonationLevel.Impersonation);
             // Waits up to one minute for the ticket.
             KerberosRequestorSecurityToken securityToken = (KerberosRequestorSecurityToken)
-                ((SecurityTokenProvider) tokenProvider).GetToken(new TimeSpan(0, 1, 0));
+                tokenProvider.GetToken(new TimeSpan(0, 1, 0));
             return new UserIdentity(securityToken);
         }
 

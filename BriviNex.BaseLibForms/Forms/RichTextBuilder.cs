@@ -68,7 +68,7 @@ namespace BriviNex.BaseLib.Forms
                 else if (c == '\r')
                     continue;
                 else if (c > 127)
-                    _body.Append(@"\u").Append(((int)c > 32767) ? (int)c - 65536 : (int)c).Append('?');
+                    _body.Append(@"\u").Append((c > 32767) ? c - 65536 : c).Append('?');
                 else
                     _body.Append(c);
             }

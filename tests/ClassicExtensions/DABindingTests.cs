@@ -46,7 +46,7 @@ namespace BriviNex.Tests.ClassicExtensions
             {
                 DAItemBinding binding = BindText(binder, textBox);
                 // Online without the automatic subscribe (which the licence check refuses): the binding links its mapping.
-                ((DABindingGroup) binder.DefaultBindingGroup).AutoSubscribe = false;
+                binder.DefaultBindingGroup.AutoSubscribe = false;
                 binder.Online = true;
 
                 // Behind the check, as the binder's read does: the item's result to the binding's mapping.

@@ -32,7 +32,7 @@ namespace BriviNex.Tests.UAExtensions
             {
                 UADataBinding binding = BindText(binder, textBox);
                 // Online without the automatic subscribe (which the licence check refuses): the binding links its mapping.
-                ((UABindingGroup) binder.DefaultBindingGroup).AutoSubscribe = false;
+                binder.DefaultBindingGroup.AutoSubscribe = false;
                 binder.Online = true;
 
                 // Behind the check, as the binder's read does: the node's value to the mapping's linking target.

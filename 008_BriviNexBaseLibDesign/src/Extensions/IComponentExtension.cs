@@ -50,10 +50,10 @@ namespace BriviNex.BaseLib.Design.Extensions
                 // This is the only real way we have to inform the designer that a property has changed.
                 // Note OnComponentChanging CAN throw a CheckoutException which is handled upstream of
                 // this call stack.
-                changeService.OnComponentChanging(component, (MemberDescriptor) null);
+                changeService.OnComponentChanging(component, null);
                 // A null member and null values report the component as changed as a whole, with
                 // no specific property.
-                changeService.OnComponentChanged(component, (MemberDescriptor) null, (object) null, (object) null);
+                changeService.OnComponentChanged(component, null, null, null);
             }
         }
     }

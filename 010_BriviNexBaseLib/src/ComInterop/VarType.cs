@@ -604,7 +604,7 @@ public sealed partial class VarType :
 
     [PropertyBehavior(false)]
     [ValidValue(DefaultAsString)]
-    [InvalidValue((string) null, typeof (ArgumentNullException))]
+    [InvalidValue(null, typeof (ArgumentNullException))]
     [InvalidValue("unk", typeof (ArgumentException))]
     [ValidValue("ArrayOfI4")]
     [ValidValue("")]

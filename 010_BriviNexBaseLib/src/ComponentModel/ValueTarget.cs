@@ -338,7 +338,7 @@ namespace BriviNex.BaseLib.ComponentModel
         [RefreshProperties(RefreshProperties.All)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         [EditorBrowsable(EditorBrowsableState.Advanced)]
-        [Testing.InvalidValue((string)null, typeof(ArgumentNullException))]
+        [Testing.InvalidValue(null, typeof(ArgumentNullException))]
         [NotNull]
         public string TargetElement
         {
@@ -373,7 +373,7 @@ namespace BriviNex.BaseLib.ComponentModel
         [Description("Name of the member (typically, a property) on the target component. An empty string if the target path has more than one element.")]
         [RefreshProperties(RefreshProperties.All)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        [Testing.InvalidValue((string)null, typeof(ArgumentNullException))]
+        [Testing.InvalidValue(null, typeof(ArgumentNullException))]
         [NotNull]
         public string TargetMember
         {
@@ -405,7 +405,7 @@ namespace BriviNex.BaseLib.ComponentModel
         [Editor("BriviNex.BaseLib.Design.MemberPathEditor, BriviNex.BaseLibDesign, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddca41dacb409", typeof(UITypeEditor))]
         [Description("Path to a member (typically, a property) on the target component.")]
         [RefreshProperties(RefreshProperties.All)]
-        [Testing.InvalidValue((string)null, typeof(ArgumentNullException))]
+        [Testing.InvalidValue(null, typeof(ArgumentNullException))]
         [NotNull]
         public string TargetPath
         {

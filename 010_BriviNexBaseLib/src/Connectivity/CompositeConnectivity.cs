@@ -161,7 +161,7 @@ public class CompositeConnectivity : ConnectivityBase, IEnumerable<IConnectivity
     IEnumerator<IConnectivity> IEnumerable<IConnectivity>.GetEnumerator()
     {
         // Cast throws if the provider yields an item that is not an IConnectivity.
-        return ((IEnumerable)_compositeServiceProvider).Cast<IConnectivity>().GetEnumerator();
+        return _compositeServiceProvider.Cast<IConnectivity>().GetEnumerator();
     }
 
     #endregion

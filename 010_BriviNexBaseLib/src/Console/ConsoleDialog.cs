@@ -507,7 +507,7 @@ namespace BriviNex.BaseLib.Console
             WriteLine(Resource1.ChoiceItemFormat, 0, escapeText);
 
             // Number 0 (or the end of input) selects the escape option.
-            int selection = Input(promptText, (int?)0, (string text, out int result) =>
+            int selection = Input(promptText, 0, (string text, out int result) =>
                 Int32.TryParse(text, NumberStyles.Integer, CultureInfo.CurrentCulture, out result) && result >= 0 && result <= items.Count);
             return (selection == 0) ? default(T) : items[selection - 1];
         }

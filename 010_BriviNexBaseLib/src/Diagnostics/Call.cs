@@ -52,7 +52,7 @@ namespace BriviNex.BaseLib.Diagnostics
         [NotNull]
         public static IDisposable Diagnostics([NotNull] string area, [NotNull] string name)
         {
-            return Diagnostics(area, name, (string) null);
+            return Diagnostics(area, name, null);
         }
 
         /// <summary>

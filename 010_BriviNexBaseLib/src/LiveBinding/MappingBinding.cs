@@ -103,7 +103,7 @@ namespace BriviNex.BaseLib.LiveBinding
             ContractUtils.EnsuresNotNullResult<MappingTarget>();
 
             MappingTarget result = (valueTarget.ExtenderProvider != null)
-                ? (MappingTarget) new ExtenderPropertyMappingTarget(valueTarget)
+                ? new ExtenderPropertyMappingTarget(valueTarget)
                 : new ObjectMemberMappingTarget(valueTarget);
             result.Converter = Converter;
             result.ConverterParameter = ConverterParameter;

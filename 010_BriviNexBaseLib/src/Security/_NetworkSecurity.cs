@@ -97,7 +97,7 @@ namespace BriviNex.BaseLib.Security
         /// <summary>
         /// The identity of the security token.
         /// </summary>
-        [InvalidValue((string)null, typeof(ArgumentNullException))]
+        [InvalidValue(null, typeof(ArgumentNullException))]
         [NotNull]
         NetworkCredential2 NetworkCredential
         {

@@ -56,7 +56,7 @@ public class EasyAEEventsSubscriptionArguments : AEEventsSubscriptionArguments
     public EasyAEEventsSubscriptionArguments(
         [NotNull] ServerDescriptor serverDescriptor, [NotNull] AESubscriptionParameters subscriptionParameters, bool refreshWhenActive,
         [CanBeNull] object state)
-        : this(serverDescriptor, subscriptionParameters, refreshWhenActive, (EventHandler<EasyAENotificationEventArgs>) null, state)
+        : this(serverDescriptor, subscriptionParameters, refreshWhenActive, null, state)
     {
         // These checks repeat the ones in the chained constructor, which runs first.
         Requires.ArgumentNotNull(serverDescriptor, "serverDescriptor");

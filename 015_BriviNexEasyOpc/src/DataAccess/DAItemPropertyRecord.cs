@@ -599,9 +599,8 @@ switch ((int)propertyId.InternalValue)
     case (int)DAPropertyIds.DataType:
         // A VarType object is stored as is. Otherwise the boxed value must be exactly a short,
         // because unboxing needs the stored type: a boxed int throws InvalidCastException and null
-        // throws NullReferenceException. The short is then widened to int before the conversion
-        // to VarType.
-        DataType = (value is BaseLib.ComInterop.VarType) ? (BaseLib.ComInterop.VarType)value : (BaseLib.ComInterop.VarType)(int)(short)value;
+        // throws NullReferenceException.
+        DataType = (value is BaseLib.ComInterop.VarType) ? (BaseLib.ComInterop.VarType)value : (BaseLib.ComInterop.VarType)(short)value;
         break;
     case (int)DAPropertyIds.Description:
         // For the string properties a null value passes the cast and is then rejected by the
@@ -640,7 +639,7 @@ switch ((int)propertyId.InternalValue)
         // As with DataType, a DAQuality object is stored as is; otherwise the boxed value must be
         // exactly a short. A boxed int such as 1 throws InvalidCastException even though it would
         // fit in a short.
-        Quality = (value is DAQuality) ? (DAQuality)value : (DAQuality)(int)(short)value;
+        Quality = (value is DAQuality) ? (DAQuality)value : (DAQuality)(short)value;
         break;
     case (int)DAPropertyIds.ScanRate:
         // ScanRate needs a boxed float. A boxed double such as 1000.0 throws InvalidCastException,

@@ -268,7 +268,7 @@ namespace BriviNex.EasyOpc.DataAccess
                 return false;
             // The call goes to the instance override, so the result depends on content regardless
             // of insertion order.
-            return first.Equals((object)second);
+            return first.Equals(second);
         }
 
         #endregion

@@ -61,7 +61,7 @@ using BriviNex.BaseLib.Testing;
 	#region Public properties
 
 	/// <include file='LiveBinding/XmlDocs.xml' path='BriviNex.EasyOpc.LiveBinding/CommonBinder/Property[@name="ServerDescriptorTemplate"]/*'/>
-	[InvalidValue((string)null, typeof(ArgumentNullException))]
+	[InvalidValue(null, typeof(ArgumentNullException))]
 	[Category("Templates")]
 	[Description("Template for OPC server descriptor in newly added bindings.")]
 	[SuppressMessage("BriviNex.VSI", "CX5204:DefaultValuePrecludesMethods")]

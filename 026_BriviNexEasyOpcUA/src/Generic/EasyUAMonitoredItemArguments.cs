@@ -342,7 +342,7 @@ namespace BriviNex.EasyOpc.UA.Generic
         [CanBeNull]
         [SuppressMessage("BriviNex.VSI", "CX5203:PublicPropertiesDesignable")]
         [XmlIgnore]
-        [DefaultValue((string)null)]
+        [DefaultValue(null)]
         [Description("A typed callback method to be invoked for each significant monitored item change.")]
         public EasyUAMonitoredItemChangedEventHandler<T> TypedCallback { get; set; }
 
@@ -415,7 +415,7 @@ namespace BriviNex.EasyOpc.UA.Generic
             // untyped Callback is bound to that instance's own BaseCallback, how that comparison
             // in the base class behaves determines whether two separate instances can ever compare
             // equal.
-            return base.Equals((OperationModel.EasyUAMonitoredItemArguments) other)
+            return base.Equals(other)
             && Equals(TypedCallback, other.TypedCallback);
         }
 

@@ -141,7 +141,7 @@ namespace BriviNex.EasyOpc.UA.LiveMapping
         /// <exception cref="ArgumentNullException">
         /// <para><i>value</i> is a <see langword="null"/> reference.</para>
         /// </exception>
-        [InvalidValue((string) null, typeof (ArgumentNullException))]
+        [InvalidValue(null, typeof (ArgumentNullException))]
         [NotNull]
         public static EasyUAClient DefaultClient
         {
@@ -160,7 +160,7 @@ namespace BriviNex.EasyOpc.UA.LiveMapping
         /// </summary>
         /// <seealso cref="DefaultClient"/>
         /// <seealso cref="DefaultMappingContextTemplate"/>
-        [InvalidValue((string) null, typeof (ArgumentNullException))]
+        [InvalidValue(null, typeof (ArgumentNullException))]
         [NotNull]
         public static UAClientMapper SharedInstance
         {
@@ -180,7 +180,7 @@ namespace BriviNex.EasyOpc.UA.LiveMapping
         /// <exception cref="ArgumentNullException">
         /// <para><i>value</i> is a <see langword="null"/> reference.</para>
         /// </exception>
-        [InvalidValue((string) null, typeof (ArgumentNullException))]
+        [InvalidValue(null, typeof (ArgumentNullException))]
         [NotNull]
         public static UAMappingProvider DefaultMappingProvider
         {
@@ -411,7 +411,7 @@ namespace BriviNex.EasyOpc.UA.LiveMapping
         [SuppressMessage("BriviNex.VSI", "CX5201:DefaultValueSupport")]
         [Description("The client object that this mapper uses to make OPC operations.")]
         [Browsable(false)]
-        [InvalidValue((string) null, typeof (ArgumentNullException))]
+        [InvalidValue(null, typeof (ArgumentNullException))]
         [NotNull]
         public EasyUAClient Client
         {
@@ -453,7 +453,7 @@ namespace BriviNex.EasyOpc.UA.LiveMapping
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         [SuppressMessage("BriviNex.VSI", "CX5201:DefaultValueSupport")]
         [Browsable(false)]
-        [InvalidValue((string) null, typeof (ArgumentNullException))]
+        [InvalidValue(null, typeof (ArgumentNullException))]
         [NotNull]
         public new UAMappingContext MappingContextTemplate
         {

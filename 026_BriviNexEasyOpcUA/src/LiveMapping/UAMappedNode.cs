@@ -21,7 +21,7 @@ namespace BriviNex.EasyOpc.UA.LiveMapping
         [Description("An enumeration of OPC-UA data mappings defined directly on the target object.")]
         [CanBeNull]
         [SuppressMessage("BriviNex.VSI", "CX5203:PublicPropertiesDesignable")]
-        [DefaultValue((string)null)]
+        [DefaultValue(null)]
         public IEnumerable<UAMapping> DataMappings {
             // Yields null rather than an empty sequence when Mappings is null, so callers must
             // test for null before enumerating.
@@ -39,7 +39,7 @@ namespace BriviNex.EasyOpc.UA.LiveMapping
         [MetaMember("EndpointDescriptor")]
         [CanBeNull]
         [Description("The OPC-UA server involved in the operation.")]
-        [DefaultValue((string)null)]
+        [DefaultValue(null)]
         public UAEndpointDescriptor EndpointDescriptor { get; set; }
         /// <summary>
         /// An object containing monitoring parameters, such as the sampling interval, and optional data change filter.
@@ -47,7 +47,7 @@ namespace BriviNex.EasyOpc.UA.LiveMapping
         [MetaMember("MonitoringParameters")]
         [CanBeNull]
         [Description("An object containing monitoring parameters, such as the sampling interval, and optional data change filter.")]
-        [DefaultValue((string)null)]
+        [DefaultValue(null)]
         public UAMonitoringParameters MonitoringParameters { get; set; }
         /// <summary>
         /// The descriptor of the OPC-UA node involved in the operation.
@@ -55,7 +55,7 @@ namespace BriviNex.EasyOpc.UA.LiveMapping
         [MetaMember("NodeDescriptor")]
         [CanBeNull]
         [Description("The descriptor of the OPC-UA node involved in the operation.")]
-        [DefaultValue((string)null)]
+        [DefaultValue(null)]
         public UANodeDescriptor NodeDescriptor { get; set; }
         /// <summary>
         /// The read parameters (such as the maximum age of the value).
@@ -63,7 +63,7 @@ namespace BriviNex.EasyOpc.UA.LiveMapping
         [MetaMember("ReadParameters")]
         [CanBeNull]
         [Description("The read parameters (such as the maximum age of the value).")]
-        [DefaultValue((string)null)]
+        [DefaultValue(null)]
         public UAReadParameters ReadParameters { get; set; }
         /// <summary>
         /// An object containing subscription parameters, such as the publishing interval.
@@ -71,7 +71,7 @@ namespace BriviNex.EasyOpc.UA.LiveMapping
         [MetaMember("SubscriptionParameters")]
         [CanBeNull]
         [Description("An object containing subscription parameters, such as the publishing interval.")]
-        [DefaultValue((string)null)]
+        [DefaultValue(null)]
         public UASubscriptionParameters SubscriptionParameters { get; set; }
     }
 }

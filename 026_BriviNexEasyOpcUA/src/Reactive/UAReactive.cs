@@ -107,7 +107,7 @@ namespace BriviNex.EasyOpc.UA.Reactive
             // throws, this client is not returned by this method, so callers such as Subscribe
             // release it themselves.
             EasyUAClient client =
-                (EasyUAClient)EasyUAClientProvider.Instance.RequestObject(ClientSelector);
+                EasyUAClientProvider.Instance.RequestObject(ClientSelector);
 
             // Which license option is checked depends on the calling host. Only one of the two
             // options is validated per call.

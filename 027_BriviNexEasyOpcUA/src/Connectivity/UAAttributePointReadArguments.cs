@@ -266,7 +266,7 @@ public class UAAttributePointReadArguments : UAAttributePointArguments
   /// </summary>
 
   [Description("The value of attribute data.")]
-  [DefaultValue((string) null)]
+  [DefaultValue(null)]
   [ArgumentDirections(ArgumentDirections.Output)]
   [ValidValue(null)]
   [ValidValues("BriviNex.BaseLibFactory.ObjectInstances, BriviNex.BaseLibFactory, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddca41dacb409")]

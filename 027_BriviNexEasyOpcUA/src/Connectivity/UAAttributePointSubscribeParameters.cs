@@ -175,7 +175,7 @@ namespace BriviNex.EasyOpc.UA.Connectivity
         [PropertyBehavior(true)]
         [ValidValues(typeof(UAMonitoringParameters))]
         [ValidValues("BriviNex.EasyOpcUAFactory.UAMonitoringParametersInstances, BriviNex.EasyOpcUAFactory, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddca41dacb409")]
-        [InvalidValue((string)null, typeof(ArgumentNullException))]
+        [InvalidValue(null, typeof(ArgumentNullException))]
         [NotNull]
         public UAMonitoringParameters MonitoringParameters
         {
@@ -198,7 +198,7 @@ namespace BriviNex.EasyOpc.UA.Connectivity
         [PropertyBehavior(true)]
         [ValidValues(typeof(UASubscriptionParameters))]
         [ValidValues("BriviNex.EasyOpcUAFactory.UASubscriptionParametersInstances, BriviNex.EasyOpcUAFactory, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddca41dacb409")]
-        [InvalidValue((string)null, typeof(ArgumentNullException))]
+        [InvalidValue(null, typeof(ArgumentNullException))]
         [NotNull]
         public UASubscriptionParameters SubscriptionParameters
         {
@@ -261,8 +261,8 @@ namespace BriviNex.EasyOpc.UA.Connectivity
         {
             unchecked
             {
-                return ((object)MonitoringParameters).GetHashCode() ^
-                       ((object)SubscriptionParameters).GetHashCode();
+                return MonitoringParameters.GetHashCode() ^
+                       SubscriptionParameters.GetHashCode();
             }
         }
 

@@ -265,7 +265,7 @@ public class UAAttributePointWriteArguments : UAAttributePointArguments
   /// </summary>
 
   [Description("The value of attribute data.")]
-  [DefaultValue((string) null)]
+  [DefaultValue(null)]
   [ArgumentDirections(ArgumentDirections.Input)]
   [ValidValue(null)]
   [ValidValues("BriviNex.BaseLibFactory.ObjectInstances, BriviNex.BaseLibFactory, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddca41dacb409")]

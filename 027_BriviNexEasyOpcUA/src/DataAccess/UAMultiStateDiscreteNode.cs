@@ -61,7 +61,7 @@ namespace BriviNex.EasyOpc.UA.DataAccess
 				// Only the non-null result is stated here; callers may rely on CurrentState never
 				// being null.
 				ContractUtils.EnsuresNotNullResult<string>();
-				return (string)default; // dummy return
+				return default; // dummy return
 			}
 		}
 

@@ -60,7 +60,7 @@ namespace BriviNex.EasyOpc.UA.DataAccess
 				ContractUtils.EnsuresNotNullResult<string>();
 				// Only the non-null result is stated here; callers may rely on CurrentState never
 				// being null.
-				return (string)default; // dummy return
+				return default; // dummy return
 			}
 		}
 

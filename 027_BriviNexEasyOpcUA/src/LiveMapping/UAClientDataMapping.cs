@@ -69,7 +69,7 @@ namespace BriviNex.EasyOpc.UA.LiveMapping
         /// <param name="operations">The mapping operations.</param>
         public UAClientDataMapping([NotNull] Type attributeType, UADataMappingKind kind,
             UADataMappingOperations operations)
-            : this((BriviNex.BaseLib.LiveMapping.AbstractMapping) null, attributeType, kind, operations)
+            : this(null, attributeType, kind, operations)
         {
             // Repeats the check of the chained constructor so the contract is stated on this
             // overload too.
@@ -82,7 +82,7 @@ namespace BriviNex.EasyOpc.UA.LiveMapping
         /// <param name="attributeType">Type of the attribute value.</param>
         /// <param name="kind">The data mapping kind.</param>
         public UAClientDataMapping([NotNull] Type attributeType, UADataMappingKind kind)
-            : this((BriviNex.BaseLib.LiveMapping.AbstractMapping) null, attributeType, kind, UADataMappingOperations.All)
+            : this(null, attributeType, kind, UADataMappingOperations.All)
         {
             ContractUtils.RequiresNotNull(attributeType, "attributeType");
         }
@@ -92,7 +92,7 @@ namespace BriviNex.EasyOpc.UA.LiveMapping
         /// </summary>
         /// <param name="attributeType">Type of the attribute value.</param>
         public UAClientDataMapping([NotNull] Type attributeType)
-            : this((BriviNex.BaseLib.LiveMapping.AbstractMapping) null, attributeType, UADataMappingKind.Value,
+            : this(null, attributeType, UADataMappingKind.Value,
                 UADataMappingOperations.All)
         {
             ContractUtils.RequiresNotNull(attributeType, "attributeType");

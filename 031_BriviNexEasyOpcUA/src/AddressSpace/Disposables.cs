@@ -288,9 +288,9 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
 
         System.Collections.IEnumerator _UANodeIdSet.GetEnumerator()
         {
-            // The explicit cast boxes the struct enumerator that HashSet returns so that it can go
-            // across COM as an IEnumerator.
-            return (System.Collections.IEnumerator)base.GetEnumerator();
+            // The struct enumerator that HashSet returns is boxed, so that it can go across COM as
+            // an IEnumerator.
+            return base.GetEnumerator();
         }
 
         void _UANodeIdSet.IntersectWith(object other)

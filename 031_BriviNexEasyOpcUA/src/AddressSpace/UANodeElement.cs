@@ -151,7 +151,7 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
         [DefaultValue(typeof(UAQualifiedName), "")]
         [ValidValues("BriviNex.EasyOpcUAFactory.AddressSpace.UAQualifiedNameInstances, BriviNex.EasyOpcUAFactory, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddca41dacb409")]
         [Description("Browse name of the node (this string is intended for programmatic use).")]
-        [InvalidValue((string)null, typeof(ArgumentNullException))]
+        [InvalidValue(null, typeof(ArgumentNullException))]
         public UAQualifiedName BrowseName
         {
             get { return _browseName; }
@@ -166,7 +166,7 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
         [ValidValues("BriviNex.EasyOpcUAFactory.AddressSpace.UABrowsePathInstances, BriviNex.EasyOpcUAFactory, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddca41dacb409")]
         [ValidValues(typeof(UABrowsePath))]
         [Description("Specifies the browse path for the OPC-UA node.")]
-        [InvalidValue((string)null, typeof(ArgumentNullException))]
+        [InvalidValue(null, typeof(ArgumentNullException))]
         [PropertyBehavior(true)]
         public UABrowsePath BrowsePath
         {
@@ -182,7 +182,7 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
         [ValidValues(typeof(UANodeId))]
         [DefaultValue(typeof(UANodeId), "")]
         [Description("Node Id of this node.")]
-        [InvalidValue((string)null, typeof(ArgumentNullException))]
+        [InvalidValue(null, typeof(ArgumentNullException))]
         [PropertyBehavior(true)]
         public UANodeId NodeId
         {
@@ -203,7 +203,7 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
         public bool IsForward { get; set; }
 
         [DefaultValue("")]
-        [InvalidValue((string)null, typeof(ArgumentNullException))]
+        [InvalidValue(null, typeof(ArgumentNullException))]
         [PropertyBehavior(true)]
         [Description("The display name of the node (this string is localized and intended to be human readable).")]
         public string DisplayName
@@ -227,7 +227,7 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
         [DefaultValue(typeof(UANodeId), "")]
         [Description("Type Id of the reference that was used to reach the node.")]
         [ValidValues("BriviNex.EasyOpcUAFactory.AddressSpace.UANodeIdInstances, BriviNex.EasyOpcUAFactory, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddca41dacb409")]
-        [InvalidValue((string)null, typeof(ArgumentNullException))]
+        [InvalidValue(null, typeof(ArgumentNullException))]
         public UANodeId ReferenceTypeId
         {
             get { return _referenceTypeId; }
@@ -243,7 +243,7 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
         [Description("Type Id of the type of this node.")]
         [PropertyBehavior(true)]
         [ValidValues(typeof(UANodeId))]
-        [InvalidValue((string)null, typeof(ArgumentNullException))]
+        [InvalidValue(null, typeof(ArgumentNullException))]
         public UANodeId TypeDefinition
         {
             get { return _typeDefinition; }

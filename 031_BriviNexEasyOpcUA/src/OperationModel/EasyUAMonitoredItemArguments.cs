@@ -122,7 +122,7 @@ namespace BriviNex.EasyOpc.UA.OperationModel
         /// </summary>
         [CanBeNull]
         [XmlIgnore]
-        [DefaultValue((string)null)]
+        [DefaultValue(null)]
         [Description("A callback method to be invoked for each significant monitored item change.")]
         public EasyUAMonitoredItemChangedEventHandler Callback { get; set; }
 

@@ -304,7 +304,7 @@ namespace BriviNex.EasyOpc.UA.Parsing
         [PropertyBehavior(true)]
         [ValidValues(typeof(UABrowsePath))]
         [Description("The base path for relative input paths. A null browse path if none given.")]
-        [InvalidValue((string)null, typeof(ArgumentNullException))]
+        [InvalidValue(null, typeof(ArgumentNullException))]
         public UABrowsePath BasePath
         {
             get { return _basePath; }
@@ -326,7 +326,7 @@ namespace BriviNex.EasyOpc.UA.Parsing
         [DefaultValue("http://opcfoundation.org/UA/")]
         [Description("The namespace URI to be used with all elements that do not explicitly specify a namespace.")]
         [PropertyBehavior(true)]
-        [ValidValue((string)null)]
+        [ValidValue(null)]
         public string DefaultNamespaceUriString { get; set; }
 
         /// <summary>
@@ -507,7 +507,7 @@ namespace BriviNex.EasyOpc.UA.Parsing
             // bits do not affect which parser is chosen. The extended parser is the shared
             // Standard instance, while the basic one is created anew each time.
             RelativeBrowsePathParser = ((ParsingFlags & UABrowsePathParsingFlags.ExtendedSyntax) == 0)
-                ? (IUARelativeBrowsePathParser)new BasicUARelativeBrowsePathParser()
+                ? new BasicUARelativeBrowsePathParser()
                 : ExtendedUARelativeBrowsePathParser.Standard;
         }
 

@@ -134,7 +134,7 @@ namespace BriviNex.EasyOpc.UA.Parsing
         /// The default namespace to be used if no namespace is specified in the input string.
         /// </summary>
         [DefaultValue(StandardNamespaceUriString)]
-        [ValidValue((string)null)]
+        [ValidValue(null)]
         [PropertyBehavior(true)]
         [ValidValues("BriviNex.BaseLibFactory.StringInstances, BriviNex.BaseLibFactory, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddca41dacb409")]
         [SuppressMessage("Microsoft.Design", "CA1056:UriPropertiesShouldNotBeStrings")]

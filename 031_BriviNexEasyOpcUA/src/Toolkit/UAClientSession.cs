@@ -1234,7 +1234,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
                 && sdkDataValue.SourceTimestamp == default(DateTime))
             {
                 exception = UAClientEngineException.Create(2314, "Session.RequireTimestampsAsRequested",
-                    (Exception)null, sdkTimestampsExpected);
+                    null, sdkTimestampsExpected);
                 if (ClientSessionParameters.RequireTimestampsAsRequested)
                     return exception;
                 warnings.Add(exception);
@@ -1244,7 +1244,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
                 && sdkDataValue.ServerTimestamp == default(DateTime))
             {
                 exception = UAClientEngineException.Create(2315, "Session.RequireTimestampsAsRequested",
-                    (Exception)null, sdkTimestampsExpected);
+                    null, sdkTimestampsExpected);
                 if (ClientSessionParameters.RequireTimestampsAsRequested)
                     return exception;
                 warnings.Add(exception);
@@ -1467,7 +1467,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
             // 4294967295. This line runs outside PerformSdkAction, so that exception reaches the
             // caller instead of being returned.
             object sdkIdentifier = (identifier is long)
-                ? (object)Convert.ToUInt32(identifier, CultureInfo.InvariantCulture)
+                ? Convert.ToUInt32(identifier, CultureInfo.InvariantCulture)
                 : identifier;
 
             NodeId sdkTempNodeId = null;
@@ -2093,7 +2093,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
                         {
                             diagnostics.Details = string.Format(CultureInfo.InvariantCulture,
                                 "item.NodeId = \"{0}\", item.AttributeId = {1}, item.IndexRange = \"{2}\", item.DataEncoding = \"{3}\"",
-                                sdkReadValueId.NodeId, (uint)(sdkReadValueId.AttributeId), sdkReadValueId.IndexRange, sdkReadValueId.DataEncoding);
+                                sdkReadValueId.NodeId, sdkReadValueId.AttributeId, sdkReadValueId.IndexRange, sdkReadValueId.DataEncoding);
                         },
                         delegate(Call diagnostics)
                         {
@@ -2610,7 +2610,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
                             {
                                 diagnostics.Details = string.Format(CultureInfo.InvariantCulture,
                                     "item.NodeId = \"{0}\", item.AttributeId = {1}, item.IndexRange = \"{2}\", item.Value = {{{3}}}",
-                                    sdkWriteValue.NodeId, (uint)(sdkWriteValue.AttributeId),
+                                    sdkWriteValue.NodeId, sdkWriteValue.AttributeId,
                                     sdkWriteValue.IndexRange, sdkWriteValue.Value);
                             },
                             delegate(Call diagnostics)

@@ -145,11 +145,11 @@ public class UAClientSessionBase : UASession, IDisposable
         System.IdentityModel.Tokens.SecurityToken securityToken = securityTokenFunction();
         if (securityToken is null)
         {
-            return (Func<IUserIdentity>) (() => new Opc.Ua.UserIdentity());
+            return () => new Opc.Ua.UserIdentity();
         }
         else
         {
-            return (Func<IUserIdentity>) (() => new Opc.Ua.UserIdentity(securityToken));
+            return () => new Opc.Ua.UserIdentity(securityToken);
         }
     }
 
@@ -157,15 +157,15 @@ public class UAClientSessionBase : UASession, IDisposable
     private static HashSet<MessageSecurityMode> MakeSdkMessageSecurityModes(UAMessageSecurityModes messageSecurityModes)
     {
        var result = new HashSet<MessageSecurityMode>();
-       if ((messageSecurityModes & UAMessageSecurityModes.SecurityNone) != (UAMessageSecurityModes) 0)
+       if ((messageSecurityModes & UAMessageSecurityModes.SecurityNone) != 0)
        {
           result.AddNew(MessageSecurityMode.None);
        }
-       if ((messageSecurityModes & UAMessageSecurityModes.SecuritySign) != (UAMessageSecurityModes) 0)
+       if ((messageSecurityModes & UAMessageSecurityModes.SecuritySign) != 0)
        {
           result.AddNew(MessageSecurityMode.Sign);
        }
-       if ((messageSecurityModes & UAMessageSecurityModes.SecuritySignAndEncrypt) != (UAMessageSecurityModes) 0)
+       if ((messageSecurityModes & UAMessageSecurityModes.SecuritySignAndEncrypt) != 0)
        {
           result.AddNew(MessageSecurityMode.SignAndEncrypt);
        }
@@ -269,7 +269,7 @@ public class UAClientSessionBase : UASession, IDisposable
     /// Parameters of the client session.
     /// </summary>
     [NotNull]
-    [InvalidValue((string)null, typeof(ArgumentNullException))]
+    [InvalidValue(null, typeof(ArgumentNullException))]
     public UAClientSessionParameters ClientSessionParameters
     {
         get
@@ -287,7 +287,7 @@ public class UAClientSessionBase : UASession, IDisposable
     /// Diagnostic counters of the session.
     /// </summary>
     [NotNull]
-    [InvalidValue((string)null, typeof(ArgumentNullException))]
+    [InvalidValue(null, typeof(ArgumentNullException))]
     public SymbolicCounters Counters { get; private set; }
 
     #endregion

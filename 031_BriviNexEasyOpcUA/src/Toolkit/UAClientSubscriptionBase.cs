@@ -504,7 +504,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
             if (clientSession != null)
             {
                 int connectSequenceNumber = clientSession.ConnectSequenceNumber;
-                string sessionEndpointAddress = ((ResourceDescriptor)clientSession.EndpointDescriptor).UrlString;
+                string sessionEndpointAddress = clientSession.EndpointDescriptor.UrlString;
                 if (PublishingStopped)
                 {
                     int count = clientSession.Counters.Increment("PublishingStopped");
@@ -543,7 +543,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
                 SubscriptionException = UAClientEngineException.Create(
                     UAClientEngineStatusCode.SubscriptionNotPublishing,
                     null,
-                    ((ResourceDescriptor)ClientSession.EndpointDescriptor).UrlString,
+                    ClientSession.EndpointDescriptor.UrlString,
                     subscriptionId,
                     overdueTime,
                     _sdkSubscription.CurrentKeepAliveCount,
@@ -991,7 +991,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
             {
                 // Engine event: Publishing keep-alive and lifetime counts have been adjusted
                 int connectSequenceNumber = InternalClientSession.ConnectSequenceNumber;
-                string sessionEndpointAddress = ((ResourceDescriptor)InternalClientSession.EndpointDescriptor).UrlString;
+                string sessionEndpointAddress = InternalClientSession.EndpointDescriptor.UrlString;
                 UAEngineEventSource.Log.PublishingCountsAdjusted(
                     connectSequenceNumber,
                     sessionEndpointAddress,
@@ -1083,7 +1083,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
                     {
                         ResetMonitoredItemsAttributesModified(itemsToAdd2);
                         int connectSequenceNumber = InternalClientSession.ConnectSequenceNumber;
-                        string sessionEndpointAddress = ((ResourceDescriptor)InternalClientSession.EndpointDescriptor).UrlString;
+                        string sessionEndpointAddress = InternalClientSession.EndpointDescriptor.UrlString;
                         int addedMonitoredItems = itemsToAdd2.Count;
                         int count = InternalClientSession.Counters.Increment("SubscriptionCompensateChangesFailure");
                         if (count <= 1)
@@ -1161,7 +1161,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
                 // removed from the session and destroyed. A duplicate id leaves it in the session.
                 if (!(exception is UAClientEngineException)
                     || ((UAClientEngineException) exception).ErrorCode !=
-                       (int) UAClientEngineStatusCode.SubscriptionHasDuplicateSubscriptionId)
+                       UAClientEngineStatusCode.SubscriptionHasDuplicateSubscriptionId)
                 {
                     RemoveFromSdkSessionAndDestroy(sdkTempSubscription, sdkSession);
                 }
@@ -1225,7 +1225,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
 
             // Determine the maximum keep-alive count. Note that we are using long to calculate it, otherwise we hit
             // overflows too much easily.
-            if ((sdkSubscription.KeepAliveCount != 0) && ((long)keepAliveCount * publishingInterval > int.MaxValue - 1))
+            if ((sdkSubscription.KeepAliveCount != 0) && (keepAliveCount * publishingInterval > int.MaxValue - 1))
             {
                 // The long product in the condition keeps keep-alive count × publishing interval
                 // from wrapping. The division only runs when that product exceeds int.MaxValue -
@@ -1246,7 +1246,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
             // The division below runs only when the product exceeds the due time. With a
             // non-negative due time, that requires a positive interval. For example, a due time of
             // 3600000 ms at 1000 ms caps the lifetime count at 3600.
-            if ((long)lifetimeCount * publishingInterval > maxLifetimeDueTime)
+            if (lifetimeCount * publishingInterval > maxLifetimeDueTime)
             {
                 uint lifetimeCount2 = (uint)(maxLifetimeDueTime / publishingInterval);
                 maxLifetimeCount = Math.Min(maxLifetimeCount, lifetimeCount2);
@@ -1292,7 +1292,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
                 if (clientSession == null)
                     return;
                 int connectSequenceNumber = clientSession.ConnectSequenceNumber;
-                string sessionEndpointAddress = ((ResourceDescriptor)clientSession.EndpointDescriptor).UrlString;
+                string sessionEndpointAddress = clientSession.EndpointDescriptor.UrlString;
                 int count = clientSession.Counters.Increment("PublishStatusChangedQueueOverflow");
                 // Only while the per-session counter is at most 1 is the event logged, so a burst
                 // of overflows writes one entry. This count <= 1 rule applies to every diagnostic
@@ -1442,7 +1442,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
                 if (clientSession != null)
                 {
                     int connectSequenceNumber = clientSession.ConnectSequenceNumber;
-                    string sessionEndpointAddress = ((ResourceDescriptor)clientSession.EndpointDescriptor).UrlString;
+                    string sessionEndpointAddress = clientSession.EndpointDescriptor.UrlString;
                     int removedMonitoredItems = itemsToRemove == null ? 0 : itemsToRemove.Count();
                     int modifiedMonitoredItems = itemsToModify == null ? 0 : itemsToModify.Count();
                     int addedMonitoredItems = itemsToAdd == null ? 0 : itemsToAdd.Count();
@@ -1562,7 +1562,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
                 if (count <= 1)
                 {
                     int connectSequenceNumber = InternalClientSession.ConnectSequenceNumber;
-                    string sessionEndpointAddress = ((ResourceDescriptor)InternalClientSession.EndpointDescriptor).UrlString;
+                    string sessionEndpointAddress = InternalClientSession.EndpointDescriptor.UrlString;
                     string exceptionMessage = exception.Message;
                     UAEngineEventSource.Log.SubscriptionRemoveFailure(connectSequenceNumber, sessionEndpointAddress, exceptionMessage);
                 }
@@ -1644,7 +1644,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
         {
             if (revisedLifetimeCount != requestedLifetimeCount)
             {
-                string sessionEndpointAddress = ((ResourceDescriptor)InternalClientSession.EndpointDescriptor).UrlString;
+                string sessionEndpointAddress = InternalClientSession.EndpointDescriptor.UrlString;
                 int count = InternalClientSession.Counters.Increment("RevisedLifetimeCountDifferent");
                 if (count <= 1)
                 {
@@ -1661,7 +1661,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
             var threeTimesRevisedMaxKeepAliveCount = 3 * (ulong)revisedMaxKeepAliveCount;
             if (revisedLifetimeCount < threeTimesRevisedMaxKeepAliveCount)
             {
-                string sessionEndpointAddress = ((ResourceDescriptor)InternalClientSession.EndpointDescriptor).UrlString;
+                string sessionEndpointAddress = InternalClientSession.EndpointDescriptor.UrlString;
                 int count = InternalClientSession.Counters.Increment("RevisedLifetimeCountBelowMinimum");
                 if (count <= 1)
                 {
@@ -1694,7 +1694,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
             Single requestedLifetimeCountSingle = requestedLifetimeCount / tolerance;
             if (revisedLifetimeCount < requestedLifetimeCountSingle)
             {
-                string sessionEndpointAddress = ((ResourceDescriptor)InternalClientSession.EndpointDescriptor).UrlString;
+                string sessionEndpointAddress = InternalClientSession.EndpointDescriptor.UrlString;
                 int count = InternalClientSession.Counters.Increment("RevisedLifetimeCountBelowTolerance");
                 if (count <= 1)
                 {
@@ -1711,7 +1711,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
                 Single revisedLifetimeCountSingle = requestedLifetimeCount * tolerance2;
                 if (revisedLifetimeCount > revisedLifetimeCountSingle)
                 {
-                    string sessionEndpointAddress = ((ResourceDescriptor)InternalClientSession.EndpointDescriptor).UrlString;
+                    string sessionEndpointAddress = InternalClientSession.EndpointDescriptor.UrlString;
                     int count = InternalClientSession.Counters.Increment("RevisedLifetimeCountAboveTolerance");
                     if (count <= 1)
                     {
@@ -1735,7 +1735,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
         {
             if (revisedMaxKeepAliveCount != requestedMaxKeepAliveCount)
             {
-                string sessionEndpointAddress = ((ResourceDescriptor)InternalClientSession.EndpointDescriptor).UrlString;
+                string sessionEndpointAddress = InternalClientSession.EndpointDescriptor.UrlString;
                 int count = InternalClientSession.Counters.Increment("RevisedMaxKeepAliveCountDifferent");
                 if (count <= 1)
                 {
@@ -1753,7 +1753,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
             Single requestedMaxKeepAliveCountSingle = requestedMaxKeepAliveCount / tolerance;
             if (revisedMaxKeepAliveCount < requestedMaxKeepAliveCountSingle)
             {
-                string sessionEndpointAddress = ((ResourceDescriptor)InternalClientSession.EndpointDescriptor).UrlString;
+                string sessionEndpointAddress = InternalClientSession.EndpointDescriptor.UrlString;
                 int count = InternalClientSession.Counters.Increment("RevisedMaxKeepAliveCountBelowTolerance");
                 if (count <= 1)
                 {
@@ -1770,7 +1770,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
                 Single revisedMaxKeepAliveCountSingle = requestedMaxKeepAliveCount * tolerance2;
                 if (revisedMaxKeepAliveCount > revisedMaxKeepAliveCountSingle)
                 {
-                    string sessionEndpointAddress = ((ResourceDescriptor)InternalClientSession.EndpointDescriptor).UrlString;
+                    string sessionEndpointAddress = InternalClientSession.EndpointDescriptor.UrlString;
                     int count = InternalClientSession.Counters.Increment("RevisedMaxKeepAliveCountAboveTolerance");
                     if (count <= 1)
                     {
@@ -1795,7 +1795,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
             // An exact comparison of the server's double with the requested int.
             if (revisedPublishingInterval != requestedPublishingInterval)
             {
-                string sessionEndpointAddress = ((ResourceDescriptor)InternalClientSession.EndpointDescriptor).UrlString;
+                string sessionEndpointAddress = InternalClientSession.EndpointDescriptor.UrlString;
                 int count = InternalClientSession.Counters.Increment("RevisedPublishingIntervalDifferent");
                 if (count <= 1)
                 {
@@ -1814,7 +1814,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
                 double requestedPublishingIntervalDouble = requestedPublishingInterval / tolerance;
                 if (revisedPublishingInterval < requestedPublishingIntervalDouble)
                 {
-                    string sessionEndpointAddress = ((ResourceDescriptor)InternalClientSession.EndpointDescriptor).UrlString;
+                    string sessionEndpointAddress = InternalClientSession.EndpointDescriptor.UrlString;
                     int count = InternalClientSession.Counters.Increment("RevisedPublishingIntervalBelowTolerance");
                     if (count <= 1)
                     {
@@ -1831,7 +1831,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
                     double revisedPublishingIntervalDouble = requestedPublishingInterval * tolerance2;
                     if (revisedPublishingInterval > revisedPublishingIntervalDouble)
                     {
-                        string sessionEndpointAddress = ((ResourceDescriptor)InternalClientSession.EndpointDescriptor).UrlString;
+                        string sessionEndpointAddress = InternalClientSession.EndpointDescriptor.UrlString;
                         int count = InternalClientSession.Counters.Increment("RevisedPublishingIntervalAboveTolerance");
                         if (count <= 1)
                         {
@@ -1900,7 +1900,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
             if (duplicate != null)
             {
                 // SDK subscription id has a duplicate.
-                string sessionEndpointAddress = ((ResourceDescriptor)InternalClientSession.EndpointDescriptor).UrlString;
+                string sessionEndpointAddress = InternalClientSession.EndpointDescriptor.UrlString;
                 int count = InternalClientSession.Counters.Increment("SubscriptionIdDuplicate");
                 if (count <= 1)
                 {

@@ -137,7 +137,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
                 // Only a subscription whose Session is this exact object may be removed; a
                 // subscription that was never added, or was already removed, has a Session other
                 // than this and is rejected.
-                if ((object)subscription.Session != this)
+                if (subscription.Session != this)
                     throw new ArgumentException(Resource1.UASession_RemoveSubscription_SubscriptionNotInSession, "subscription");
                 try
                 {

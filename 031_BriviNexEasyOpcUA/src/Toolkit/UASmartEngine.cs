@@ -200,7 +200,7 @@ public class UASmartEngine : UAClientEngine
 
         var smartSession = session as UASmartSession;
         if (smartSession != null)
-            ((IDictionary<UASmartSessionDescriptor, UASmartSession>)_smartSessionDictionary).AddNew(smartSession.SmartSessionDescriptor, smartSession);
+            _smartSessionDictionary.AddNew(smartSession.SmartSessionDescriptor, smartSession);
     }
 
     /// <remarks/>
@@ -211,7 +211,7 @@ public class UASmartEngine : UAClientEngine
         Contract.Requires<ArgumentException>((session == null) || (session.Engine == this));
         var smartSession = session as UASmartSession;
         if (smartSession != null)
-            ((IDictionary<UASmartSessionDescriptor, UASmartSession>)_smartSessionDictionary).RemoveExisting(smartSession.SmartSessionDescriptor);
+            _smartSessionDictionary.RemoveExisting(smartSession.SmartSessionDescriptor);
         // The dictionary entry is removed before the base removes the session, the reverse of the
         // order used when adding.
         base.BeforeSessionRemoved(session);

@@ -106,7 +106,7 @@ namespace BriviNex.BaseLib.Forms.Browsing
             get
             {
                 var info = CurrentNode;
-                return (info != null) ? info.Path.ToList() : (IEnumerable<object>)_pendingPath.ToList();
+                return (info != null) ? info.Path.ToList() : _pendingPath.ToList();
             }
             set
             {

@@ -458,7 +458,7 @@ namespace BriviNex.EasyOpcRaw.Simulation
                     hr = Read(itemId, out v, out q, out t);
                     if (hr < 0)
                         return hr;
-                    value = (propertyId == PropValue) ? v : (propertyId == PropQuality) ? (object)q : t;
+                    value = (propertyId == PropValue) ? v : (propertyId == PropQuality) ? q : t;
                     break;
                 case PropAccessRights: value = item.AccessRights; break;
                 case PropScanRate: value = item.ScanRate; break;

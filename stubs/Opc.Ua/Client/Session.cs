@@ -149,7 +149,7 @@ namespace Opc.Ua.Client
             byte[] clientNonce = Guid.NewGuid().ToByteArray().Concat(Guid.NewGuid().ToByteArray()).ToArray();
 
             CreateSession(null, clientDescription, endpoint.Server == null ? null : endpoint.Server.ApplicationUri, endpoint.EndpointUrl,
-                sessionName, clientNonce, null, sessionTimeout, (uint)ServiceMessageContext.DefaultMaxMessageSize,
+                sessionName, clientNonce, null, sessionTimeout, ServiceMessageContext.DefaultMaxMessageSize,
                 out NodeId sessionId, out NodeId authenticationToken, out double revisedSessionTimeout, out byte[] serverNonce,
                 out byte[] serverCertificate, out EndpointDescriptionCollection serverEndpoints,
                 out SignedSoftwareCertificateCollection serverSoftwareCertificates, out SignatureData serverSignature,

@@ -276,7 +276,7 @@ namespace Opc.Ua.Server
                 case Attributes.Symmetric:
                 case Attributes.InverseName:
                     if (node.NodeClass != NodeClass.ReferenceType) return new DataValue(StatusCodes.BadAttributeIdInvalid);
-                    value = attributeId == Attributes.Symmetric ? (object)node.Symmetric : node.InverseName ?? new LocalizedText(""); break;
+                    value = attributeId == Attributes.Symmetric ? node.Symmetric : node.InverseName ?? new LocalizedText(""); break;
                 case Attributes.EventNotifier:
                     if (node.NodeClass != NodeClass.Object && node.NodeClass != NodeClass.View) return new DataValue(StatusCodes.BadAttributeIdInvalid);
                     value = node.EventNotifier; break;

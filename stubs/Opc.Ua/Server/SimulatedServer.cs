@@ -124,7 +124,7 @@ namespace Opc.Ua.Server
             revisedTimeout = Math.Max(10000, Math.Min(requestedTimeout <= 0 ? 60000 : requestedTimeout, 3600000));
             serverNonce = NewNonce();
             endpoints = GetEndpoints(endpointUrl, null);
-            maxRequestMessageSize = (uint)ServiceMessageContext.DefaultMaxMessageSize;
+            maxRequestMessageSize = ServiceMessageContext.DefaultMaxMessageSize;
             lock (_sessions) _sessions.Add(authenticationToken, new ServerSession(this, sessionId, sessionName));
         }
 

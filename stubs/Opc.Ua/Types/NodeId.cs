@@ -169,7 +169,7 @@ namespace Opc.Ua
         }
         public ExpandedNodeId(object identifier, string namespaceUri) : this(identifier, 0, namespaceUri, 0) { }
         /// <summary>A node id with the string identifier (not parsed) in the namespace of the URI.</summary>
-        public ExpandedNodeId(string identifier, string namespaceUri) : this((object)identifier, 0, namespaceUri, 0) { }
+        public ExpandedNodeId(string identifier, string namespaceUri) : this(identifier, 0, namespaceUri, 0) { }
 
         internal NodeId InnerNodeId { get; private set; }
         public ushort NamespaceIndex { get { return InnerNodeId.NamespaceIndex; } }

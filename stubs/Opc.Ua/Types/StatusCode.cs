@@ -170,7 +170,7 @@ namespace Opc.Ua
     {
         public static readonly ServiceResult Good = new ServiceResult(StatusCodes.Good);
 
-        public ServiceResult(StatusCode code) : this(code, (string)null, null, null, null, null) { }
+        public ServiceResult(StatusCode code) : this(code, null, null, null, null, null) { }
         public ServiceResult(StatusCode code, LocalizedText localizedText) : this(code, null, null, localizedText, null, null) { }
         public ServiceResult(StatusCode code, string message) : this(code, null, null, message == null ? null : new LocalizedText(message), null, null) { }
         public ServiceResult(StatusCode code, ServiceResult innerResult) : this(code, null, null, null, null, innerResult) { }

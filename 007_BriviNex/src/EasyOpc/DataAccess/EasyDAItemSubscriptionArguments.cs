@@ -281,7 +281,7 @@ namespace BriviNex.EasyOpc.DataAccess.OperationModel
         /// </summary>
         public EasyDAItemSubscriptionArguments([NotNull] string machineName, [NotNull] string serverClass, [NotNull] string itemId,
             int requestedUpdateRate, [CanBeNull] object state)
-            : this(machineName, serverClass, itemId, requestedUpdateRate, (EasyDAItemChangedEventHandler)null, state)
+            : this(machineName, serverClass, itemId, requestedUpdateRate, null, state)
         {
         }
 

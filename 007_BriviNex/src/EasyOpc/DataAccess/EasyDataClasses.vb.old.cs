@@ -89,7 +89,7 @@ public class EasyDAItemChangedEventArgs : System.EventArgs, System.Runtime.Seria
     [CanBeNull] EasyDAItemChangedEventArgs eventArgs2)
     {
         // If both are null refernces, or both have the same reference, return true.
-        if ((object) eventArgs1 == (object) eventArgs2)
+        if (eventArgs1 == (object) eventArgs2)
             return true;
         // If only one is a null reference, return false.
         if (((object) eventArgs1 == null) || ((object) eventArgs2 == null))
@@ -330,7 +330,7 @@ public class EasyDAItemChangedEventArgs : System.EventArgs, System.Runtime.Seria
             other.ItemDescriptor == this.ItemDescriptor
             && other.GroupParameters == this.GroupParameters
             && ObjectUtilities.ValueEquals(other.State, this.State)
-            && ObjectUtilities.VirtualEquals((object) other.ErrorMessage, (object) this.ErrorMessage)
+            && ObjectUtilities.VirtualEquals(other.ErrorMessage, ErrorMessage)
             && other.Vtq == this.Vtq;
         return result;
     }
@@ -342,7 +342,7 @@ public class EasyDAItemChangedEventArgs : System.EventArgs, System.Runtime.Seria
         // The descriptor and group hashes can be taken directly because those properties are never
         // null.
         return this.Handle ^ this.ServerDescriptor.GetHashCode() ^ this.ItemDescriptor.GetHashCode() ^ this.GroupParameters.GetHashCode()
-            ^ ObjectUtilities.GetHashCode(this.State) ^ ObjectUtilities.GetHashCode((object) this.ErrorMessage) ^ ObjectUtilities.GetHashCode((object) this.Vtq);
+            ^ ObjectUtilities.GetHashCode(this.State) ^ ObjectUtilities.GetHashCode(ErrorMessage) ^ ObjectUtilities.GetHashCode(Vtq);
     }
 
 
@@ -461,7 +461,7 @@ public class EasyDAMultipleItemsChangedEventArgs : System.EventArgs, System.Runt
     [CanBeNull] EasyDAMultipleItemsChangedEventArgs eventArgs2)
     {
         // If both are null refernces, or both have the same reference, return true.
-        if ((object) eventArgs1 == (object) eventArgs2)
+        if (eventArgs1 == (object) eventArgs2)
             return true;
         // If only one is a null reference, return false.
         if (((object) eventArgs1 == null) || ((object) eventArgs2 == null))

@@ -56,7 +56,7 @@ public class ResultArguments
     [System.ComponentModel.DefaultValue("")]
     [System.ComponentModel.Description("Gets or sets a message that describes the current exception.")]
     [JetBrains.Annotations.NotNull]
-    [BriviNex.BaseLib.Testing.InvalidValue((string)null, typeof(System.ArgumentNullException))]
+    [BriviNex.BaseLib.Testing.InvalidValue(null, typeof(System.ArgumentNullException))]
     [BriviNex.BaseLib.Testing.PropertyBehavior(true)]
     public string ErrorMessage
     {
@@ -86,7 +86,7 @@ public class ResultArguments
     ///
     [ArgumentDirections(ArgumentDirections.Result)]
     [System.ComponentModel.Category("Result")]
-    [System.ComponentModel.DefaultValue((string)null)]
+    [System.ComponentModel.DefaultValue(null)]
     [System.ComponentModel.Description("Gets or sets the information about the reason of the failure of the operation.")]
     [JetBrains.Annotations.CanBeNull]
     [BriviNex.BaseLib.Testing.PropertyBehavior(true)]

@@ -57,7 +57,7 @@ namespace BriviNex.BaseLib.IdentityModel.User
         /// <value>
         /// Service principal name.
         /// </value>
-        [Testing.InvalidValue((string)null, typeof(ArgumentNullException))]
+        [Testing.InvalidValue(null, typeof(ArgumentNullException))]
         [NotNull]
         public string ServicePrincipalName
         {
@@ -73,7 +73,7 @@ namespace BriviNex.BaseLib.IdentityModel.User
         /// <value>
         /// The token profile URI.
         /// </value>
-        [Testing.InvalidValue((string)null, typeof(ArgumentNullException))]
+        [Testing.InvalidValue(null, typeof(ArgumentNullException))]
         [NotNull]
         public string TokenProfile
         {

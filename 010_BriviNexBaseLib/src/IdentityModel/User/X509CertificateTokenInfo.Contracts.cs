@@ -95,7 +95,7 @@ namespace BriviNex.BaseLib.IdentityModel.User
 		/// <summary>
 		/// Gets a token info that is not configured.
 		/// </summary>
-		[BriviNex.BaseLib.Testing.InvalidValue((string)null, typeof(System.ArgumentNullException))]
+		[BriviNex.BaseLib.Testing.InvalidValue(null, typeof(System.ArgumentNullException))]
 		[JetBrains.Annotations.NotNull]
 		public static X509CertificateTokenInfo NotConfigured
 		{
@@ -132,7 +132,7 @@ namespace BriviNex.BaseLib.IdentityModel.User
 		[BriviNex.BaseLib.Testing.ValidValues("BriviNex.BaseLibFactory.StringInstances, BriviNex.BaseLibFactory, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddca41dacb409")]
 		[System.ComponentModel.Description("The name of a certificate file.")]
 		[System.ComponentModel.Editor("System.Windows.Forms.Design.FileNameEditor, System.Design, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a", typeof(System.Drawing.Design.UITypeEditor))]
-		[BriviNex.BaseLib.Testing.InvalidValue((string)null, typeof(System.ArgumentNullException))]
+		[BriviNex.BaseLib.Testing.InvalidValue(null, typeof(System.ArgumentNullException))]
 		[JetBrains.Annotations.NotNull]
 		[BriviNex.BaseLib.Testing.PropertyBehavior(true)]
 		[System.ComponentModel.RefreshProperties(System.ComponentModel.RefreshProperties.All)]
@@ -213,7 +213,7 @@ namespace BriviNex.BaseLib.IdentityModel.User
 		[System.ComponentModel.DefaultValue("")]
 		[JetBrains.Annotations.NotNull]
 		[BriviNex.BaseLib.Testing.ValidValues("BriviNex.BaseLibFactory.StringInstances, BriviNex.BaseLibFactory, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddca41dacb409")]
-		[BriviNex.BaseLib.Testing.InvalidValue((string)null, typeof(System.ArgumentNullException))]
+		[BriviNex.BaseLib.Testing.InvalidValue(null, typeof(System.ArgumentNullException))]
 		[BriviNex.BaseLib.Testing.ValidValues(typeof(string))]
 		[System.ComponentModel.Description("The password required to access the X.509 certificate data.")]
 		[BriviNex.BaseLib.Testing.PropertyBehavior(true)]

@@ -257,7 +257,7 @@ namespace BriviNex.EasyOpc.DataAccess.Connectivity
         [SuppressMessage("Microsoft.Reliability", "CA2000:Dispose objects before losing scope")]
         [ValidValues(typeof(EasyDAClient))]
         [ValidValues("BriviNex.EasyOpcClassicFactory.DataAccess.EasyDAClientInstances, BriviNex.EasyOpcClassicFactory, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddca41dacb409")]
-        [InvalidValue((string)null, typeof(ArgumentNullException))]
+        [InvalidValue(null, typeof(ArgumentNullException))]
         [Description("The EasyDAClient component to use for this connectivity. A default client component will be used if none specified.")]
         [SuppressMessage("BriviNex.VSI", "CX5203:PublicPropertiesDesignable")]
         [SuppressMessage("BriviNex.VSI", "CX5202:DescriptionTextMeetsStandard", MessageId = "CheckSpelling_EasyDAClient")]
@@ -306,7 +306,7 @@ namespace BriviNex.EasyOpc.DataAccess.Connectivity
         [Description("Template for OPC item read parameters in newly added bindings.")]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         [ValidValues(typeof(DAItemPointReadParameters))]
-        [InvalidValue((string)null, typeof(ArgumentNullException))]
+        [InvalidValue(null, typeof(ArgumentNullException))]
         public DAItemPointReadParameters ItemReadParametersTemplate
         {
             get { return _itemReadParametersTemplate; }
@@ -324,7 +324,7 @@ namespace BriviNex.EasyOpc.DataAccess.Connectivity
         [Description("Template for OPC item subscribe parameters in newly added bindings.")]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         [ValidValues(typeof(DAItemPointSubscribeParameters))]
-        [InvalidValue((string)null, typeof(ArgumentNullException))]
+        [InvalidValue(null, typeof(ArgumentNullException))]
         public DAItemPointSubscribeParameters ItemSubscribeParametersTemplate
         {
             get { return _itemSubscribeParametersTemplate; }
@@ -342,7 +342,7 @@ namespace BriviNex.EasyOpc.DataAccess.Connectivity
         [Description("Template for OPC item write parameters in newly added bindings.")]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         [ValidValues(typeof(DAItemPointWriteParameters))]
-        [InvalidValue((string)null, typeof(ArgumentNullException))]
+        [InvalidValue(null, typeof(ArgumentNullException))]
         public DAItemPointWriteParameters ItemWriteParametersTemplate
         {
             get { return _itemWriteParametersTemplate; }

@@ -206,11 +206,11 @@ namespace BriviNex.EasyOpc.DataAccess.Extensions
             Contract.Requires<ArgumentNullException>(serverDescriptor != null, "serverDescriptor");
             Contract.Requires<ArgumentNullException>(nodeDescriptor != null, "nodeDescriptor");
 
-            // The data type derived from T is attached to the item descriptor. The cast to object
-            // selects the untyped WriteItemValue overload and boxes value types. A null value is
+            // The data type derived from T is attached to the item descriptor. The untyped
+            // WriteItemValue overload takes the value boxed. A null value is
             // passed on unchanged.
             IEasyDAClientExtension.WriteItemValue(easyDAClient, serverDescriptor,
-                new DAItemDescriptor(nodeDescriptor, VarTypeUtilities.VarTypeFromType(typeof(T))), (object)value);
+                new DAItemDescriptor(nodeDescriptor, VarTypeUtilities.VarTypeFromType(typeof(T))), value);
         }
 
         /// <summary>

@@ -57,7 +57,7 @@ namespace BriviNex.EasyOpc.DataAccess.Generic
         [SuppressMessage("Microsoft.Usage", "CA2214:DoNotCallOverridableMethodsInConstructors")]
         public EasyDAItemSubscriptionArguments([NotNull] ServerDescriptor serverDescriptor, [NotNull] DAItemDescriptor itemDescriptor,
             [NotNull] DAGroupParameters groupParameters, [CanBeNull] EasyDAItemChangedEventHandler<T> callback, [CanBeNull] object state)
-            : base(serverDescriptor, itemDescriptor, groupParameters, (BriviNex.EasyOpc.DataAccess.EasyDAItemChangedEventHandler) null, state)
+            : base(serverDescriptor, itemDescriptor, groupParameters, null, state)
         {
             // C# runs the base constructor first, so these checks run after the base has already
             // received the arguments. They still guarantee that no instance of this class exists
@@ -115,7 +115,7 @@ namespace BriviNex.EasyOpc.DataAccess.Generic
             [NotNull] VarType dataType, int requestedUpdateRate, float percentDeadband,
             [CanBeNull] EasyDAItemChangedEventHandler<T> callback, [CanBeNull] object state)
             : base(machineName, serverClass, itemId, dataType, requestedUpdateRate, percentDeadband,
-            (BriviNex.EasyOpc.DataAccess.EasyDAItemChangedEventHandler) null, state)
+            null, state)
         {
             // These checks repeat, after the base call, the rules for machine name, server class,
             // item id, data type, update rate and deadband. A value that DAUtilities rejects
@@ -180,7 +180,7 @@ namespace BriviNex.EasyOpc.DataAccess.Generic
         public EasyDAItemSubscriptionArguments([NotNull] string machineName, [NotNull] string serverClass, [NotNull] string itemId,
             int requestedUpdateRate, [CanBeNull] EasyDAItemChangedEventHandler<T> callback, [CanBeNull] object state)
             : base(machineName, serverClass, itemId, requestedUpdateRate,
-            (BriviNex.EasyOpc.DataAccess.EasyDAItemChangedEventHandler) null, state)
+            null, state)
         {
             if (machineName == null) throw new ArgumentNullException("machineName");
             if (serverClass == null) throw new ArgumentNullException("serverClass");
@@ -239,7 +239,7 @@ namespace BriviNex.EasyOpc.DataAccess.Generic
         [SuppressMessage("Microsoft.Usage", "CA2214:DoNotCallOverridableMethodsInConstructors")]
         public EasyDAItemSubscriptionArguments([NotNull] DAItemGroupArguments args,
             [CanBeNull] EasyDAItemChangedEventHandler<T> callback)
-            : base(args, (BriviNex.EasyOpc.DataAccess.EasyDAItemChangedEventHandler) null)
+            : base(args, null)
         {
             // The base receives a null untyped handler, and the typed one is routed through the
             // adapter instead.
@@ -257,7 +257,7 @@ namespace BriviNex.EasyOpc.DataAccess.Generic
         /// Another <see cref="EasyDAItemSubscriptionArguments"/> object to copy to the current one.
         /// </param>
         public EasyDAItemSubscriptionArguments([NotNull] EasyDAItemSubscriptionArguments<T> args)
-            : base((BriviNex.EasyOpc.DataAccess.OperationModel.EasyDAItemSubscriptionArguments) args)
+            : base(args)
         {
             if (ReferenceEquals(args, null)) throw new ArgumentNullException("args");
             // Callback is re-pointed at this instance's adapter. A delegate carried over from the

@@ -60,7 +60,7 @@ namespace BriviNex.EasyOpc.DataAccess.LiveMapping
         /// <param name="itemType">Item type.</param>
         /// <param name="kind">Mapping kind.</param>
         public DAClientItemMapping([NotNull] Type itemType, DAItemMappingKind kind)
-            : this((AbstractMapping) null, itemType, kind, DefaultOperations)
+            : this(null, itemType, kind, DefaultOperations)
         {
             if (itemType == null) throw new ArgumentNullException("itemType");
         }

@@ -60,7 +60,7 @@ namespace BriviNex.EasyOpc.DataAccess.Connectivity
         [SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods")]
         [SuppressMessage("Microsoft.Usage", "CA2214:DoNotCallOverridableMethodsInConstructors")]
         public DAItemPointReadParameters([NotNull] DAItemPointReadParameters parameters)
-            : this((DAReadParameters)parameters, parameters.ValueOnly)
+            : this(parameters, parameters.ValueOnly)
         {
             // This runs only after the this(...) chain, and so after the base copy constructor has
             // already run.

@@ -157,7 +157,7 @@ namespace BriviNex.EasyOpc.DataAccess.Connectivity
 
             // The change becomes a VTQ result: an error result when the change carries an exception.
             DAVtqResult vtqResult = EasyDAItemChangedEventArgs.ToDAVtqResult(easyDAItemChangedEventArgs);
-            Assign((OperationResult)vtqResult);
+            Assign(vtqResult);
             StatusInfo = vtqResult.StatusInfo;
             if (vtqResult.Succeeded && (vtqResult.Vtq != null))
                 Vtq = vtqResult.Vtq;

@@ -295,11 +295,10 @@ namespace BriviNex.EasyOpc.DataAccess.Connectivity
 
             DAPropertyPoint other = (DAPropertyPoint)obj;
 
-            // Operators are chosen at compile time. The casts make the node comparison use the
-            // equality operator declared for BriviNex.EasyOpc.NodeDescriptor, so removing them
-            // could change which comparison runs.
+            // The node descriptors compare with the equality operator declared for
+            // BriviNex.EasyOpc.NodeDescriptor.
             return base.Equals(other) &&
-                (BriviNex.EasyOpc.NodeDescriptor)other.NodeDescriptor == (BriviNex.EasyOpc.NodeDescriptor)NodeDescriptor &&
+                other.NodeDescriptor == NodeDescriptor &&
                 other.PropertyDescriptor == PropertyDescriptor;
         }
 

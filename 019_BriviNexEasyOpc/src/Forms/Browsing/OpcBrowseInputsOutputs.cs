@@ -120,7 +120,7 @@ namespace BriviNex.EasyOpc.Forms.Browsing
         [Description("Contain information necessary to identify the current node.")]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         [PropertyBehavior(true)]
-        [InvalidValue((string)null, typeof(ArgumentNullException))]
+        [InvalidValue(null, typeof(ArgumentNullException))]
         [ValidValues(typeof(OpcBrowseNodeDescriptor))]
         [ValidValues("BriviNex.EasyOpcClassicFactory.Forms.Browsing.OpcBrowseNodeDescriptorInstances, BriviNex.EasyOpcClassicFactory, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddca41dacb409")]
         public OpcBrowseNodeDescriptor CurrentNodeDescriptor
@@ -156,7 +156,7 @@ namespace BriviNex.EasyOpc.Forms.Browsing
         [Description("Contain information that identifies the selected nodes (for multi-select mode).")]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         [PropertyBehavior(true)]
-        [InvalidValue((string)null, typeof(ArgumentNullException))]
+        [InvalidValue(null, typeof(ArgumentNullException))]
         [SuppressMessage("BriviNex.VSI", "CX5203:PublicPropertiesDesignable")]
         [SuppressMessage("BriviNex.VSI", "CX5205:ResetRequiresPublicSetter")]
         public OpcBrowseNodeDescriptorCollection SelectionDescriptors

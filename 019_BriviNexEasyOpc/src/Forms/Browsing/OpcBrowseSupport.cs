@@ -728,8 +728,8 @@ namespace BriviNex.EasyOpc.Forms.Browsing
             // Simulated is read when the browseable is built, so changing it takes effect only for
             // browseables created afterwards.
             INetworkManagementClient networkManagementClient = Simulated ? _simulatedNetworkManagementClient : _networkManagementClient;
-            IEasyAEClient easyAEClient = Simulated ? (IEasyAEClient)_simulatedEasyAEClient : _easyAEClient;
-            IEasyDAClient easyDAClient = Simulated ? (IEasyDAClient)_simulatedEasyDAClient : _easyDAClient;
+            IEasyAEClient easyAEClient = Simulated ? _simulatedEasyAEClient : _easyAEClient;
+            IEasyDAClient easyDAClient = Simulated ? _simulatedEasyDAClient : _easyDAClient;
 
             // AE Subcondition
 

@@ -23,7 +23,7 @@ public interface _OpcBrowseNodeDescriptorCollection
 	/// The indexer rejects null with ArgumentNullException, so the collection never holds null
 	/// entries.
 	/// </summary>
-	[BriviNex.BaseLib.Testing.InvalidValue((string)null, typeof(System.ArgumentNullException))]
+	[BriviNex.BaseLib.Testing.InvalidValue(null, typeof(System.ArgumentNullException))]
 	[JetBrains.Annotations.NotNull]
 	BriviNex.EasyOpc.Forms.Browsing.OpcBrowseNodeDescriptor this[int index]
 	{
@@ -91,7 +91,7 @@ public interface _OpcBrowseNodeElementCollection
 	/// <summary>
 	/// Assigning null through the indexer throws ArgumentNullException.
 	/// </summary>
-	[BriviNex.BaseLib.Testing.InvalidValue((string)null, typeof(System.ArgumentNullException))]
+	[BriviNex.BaseLib.Testing.InvalidValue(null, typeof(System.ArgumentNullException))]
 	[JetBrains.Annotations.NotNull]
 	BriviNex.EasyOpc.Forms.Browsing.OpcBrowseNodeElement this[int index]
 	{

@@ -49,7 +49,7 @@ public interface _OpcBrowseInputsOutputs
 	/// The InvalidValue attribute declares that assigning null must throw ArgumentNullException,
 	/// matching the NotNull contract on the getter.
 	/// </summary>
-	[BriviNex.BaseLib.Testing.InvalidValue((string)null, typeof(System.ArgumentNullException))]
+	[BriviNex.BaseLib.Testing.InvalidValue(null, typeof(System.ArgumentNullException))]
 	[JetBrains.Annotations.NotNull]
 	BriviNex.EasyOpc.Forms.Browsing.OpcBrowseNodeDescriptor CurrentNodeDescriptor
 	{
@@ -110,7 +110,7 @@ public interface _OpcBrowseNodeDescriptor
 	/// Null is rejected with ArgumentNullException. There is no empty descriptor value, so a
 	/// non-null object must always be assigned.
 	/// </summary>
-	[BriviNex.BaseLib.Testing.InvalidValue((string)null, typeof(System.ArgumentNullException))]
+	[BriviNex.BaseLib.Testing.InvalidValue(null, typeof(System.ArgumentNullException))]
 	[JetBrains.Annotations.NotNull]
 	BriviNex.EasyOpc.DataAccess.DANodeDescriptor DANodeDescriptor
 	{
@@ -119,7 +119,7 @@ public interface _OpcBrowseNodeDescriptor
 		set;
 	}
 
-	[BriviNex.BaseLib.Testing.InvalidValue((string)null, typeof(System.ArgumentNullException))]
+	[BriviNex.BaseLib.Testing.InvalidValue(null, typeof(System.ArgumentNullException))]
 	[JetBrains.Annotations.NotNull]
 	BriviNex.EasyOpc.DataAccess.DAPropertyDescriptor DAPropertyDescriptor
 	{
@@ -181,7 +181,7 @@ public interface _OpcBrowseNodeDescriptor
 		set;
 	}
 
-	[BriviNex.BaseLib.Testing.InvalidValue((string)null, typeof(System.ArgumentNullException))]
+	[BriviNex.BaseLib.Testing.InvalidValue(null, typeof(System.ArgumentNullException))]
 	[JetBrains.Annotations.NotNull]
 	BriviNex.EasyOpc.AlarmsAndEvents.AENodeDescriptor AENodeDescriptor
 	{
@@ -190,7 +190,7 @@ public interface _OpcBrowseNodeDescriptor
 		set;
 	}
 
-	[BriviNex.BaseLib.Testing.InvalidValue((string)null, typeof(System.ArgumentNullException))]
+	[BriviNex.BaseLib.Testing.InvalidValue(null, typeof(System.ArgumentNullException))]
 	[JetBrains.Annotations.NotNull]
 	BriviNex.EasyOpc.ServerDescriptor ServerDescriptor
 	{
@@ -326,7 +326,7 @@ public interface _OpcBrowseOutputs
 	/// The current element may not be set to null, as the InvalidValue attribute declares an
 	/// ArgumentNullException for it.
 	/// </summary>
-	[BriviNex.BaseLib.Testing.InvalidValue((string)null, typeof(System.ArgumentNullException))]
+	[BriviNex.BaseLib.Testing.InvalidValue(null, typeof(System.ArgumentNullException))]
 	[JetBrains.Annotations.NotNull]
 	BriviNex.EasyOpc.Forms.Browsing.OpcBrowseNodeElement CurrentNodeElement
 	{
@@ -567,7 +567,7 @@ public interface _OpcComputerAndServerDialog
 	/// ServerDescriptor is the only input here that is not nullable, and assigning null throws
 	/// ArgumentNullException.
 	/// </summary>
-	[BriviNex.BaseLib.Testing.InvalidValue((string)null, typeof(System.ArgumentNullException))]
+	[BriviNex.BaseLib.Testing.InvalidValue(null, typeof(System.ArgumentNullException))]
 	[JetBrains.Annotations.NotNull]
 	BriviNex.EasyOpc.ServerDescriptor ServerDescriptor
 	{

@@ -132,11 +132,11 @@ namespace BriviNex.EasyOpc.Forms.Browsing
 		public string Location
 		{
 			[DebuggerStepThrough]
-			get { return ((ObjectDescriptor)ServerDescriptor).Location; }
+			get { return ServerDescriptor.Location; }
 			set
 			{
 				Contract.Requires<ArgumentNullException>(value != null, "value");
-				((ObjectDescriptor)ServerDescriptor).Location = value;
+				ServerDescriptor.Location = value;
 			}
 		}
 
@@ -306,7 +306,7 @@ namespace BriviNex.EasyOpc.Forms.Browsing
 			List<object> currentPath = nodePaths;
 			// A Null ServerDescriptor, as left by ResetArguments, opens the browse at the computer
 			// level with no server preselected.
-			if (!((ObjectDescriptor)ServerDescriptor).IsNull)
+			if (!ServerDescriptor.IsNull)
 				currentPath.Add(new ServerBrowseNode(ServerDescriptor));
 
 			// Prepare

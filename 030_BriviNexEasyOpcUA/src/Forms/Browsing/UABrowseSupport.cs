@@ -666,9 +666,9 @@ namespace BriviNex.EasyOpc.UA.Forms.Browsing
             // Simulated is read each time a browseable is built, so changing it affects only
             // browseables created afterwards.
             INetworkManagementClient networkManagementClient = (Simulated ?
-                (INetworkManagementClient)_simulatedNetworkManagementClient : _networkManagementClient);
+                _simulatedNetworkManagementClient : _networkManagementClient);
             IEasyUAClient easyUAClient = (Simulated ?
-                (IEasyUAClient)_simulatedEasyUAClient : _easyUAClient);
+                _simulatedEasyUAClient : _easyUAClient);
 
             // Attributes
             if (NeedBrowseElementType(rootDepth, UAElementType.Attribute))

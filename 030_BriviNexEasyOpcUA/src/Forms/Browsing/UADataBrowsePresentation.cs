@@ -32,11 +32,11 @@ namespace BriviNex.EasyOpc.UA.Forms.Browsing
         public UAEndpointDescriptor EndpointDescriptor { get; private set; }
 
         [NotNull]
-        [InvalidValue((string)null, typeof (ArgumentNullException))]
+        [InvalidValue(null, typeof (ArgumentNullException))]
         public UANodeDescriptor NodeDescriptor { get; private set; }
 
         [NotNull]
-        [InvalidValue((string)null, typeof (ArgumentNullException))]
+        [InvalidValue(null, typeof (ArgumentNullException))]
         public PresentationScheme PresentationScheme { get; set; }
 
         public bool UserPickEndpoint { get; private set; }

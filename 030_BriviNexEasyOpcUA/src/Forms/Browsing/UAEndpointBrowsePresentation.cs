@@ -23,7 +23,7 @@ namespace BriviNex.EasyOpc.UA.Forms.Browsing
         }
 
         [NotNull]
-        [InvalidValue((string)null, typeof(ArgumentNullException))]
+        [InvalidValue(null, typeof(ArgumentNullException))]
         public string DiscoveryHost { get; set; }
 
         public override string GetText(BrowseNodesTextId id)

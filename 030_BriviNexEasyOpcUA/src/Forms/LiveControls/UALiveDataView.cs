@@ -1108,9 +1108,9 @@ namespace BriviNex.EasyOpc.UA.Forms.LiveControls
             // 
             // listViewNoFlicker
             // 
-            this.listViewNoFlicker.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
+            this.listViewNoFlicker.Anchor = (((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
             | System.Windows.Forms.AnchorStyles.Left)
-            | System.Windows.Forms.AnchorStyles.Right)));
+            | System.Windows.Forms.AnchorStyles.Right);
             this.listViewNoFlicker.Location = new System.Drawing.Point(0, 0);
             this.listViewNoFlicker.Name = "listViewNoFlicker";
             this.listViewNoFlicker.ShowItemToolTips = true;

@@ -79,7 +79,7 @@ namespace BriviNex.BaseLib.Forms.Connectivity.Browsing
         [CanBeNull]
         public static INodePresentation CreateFacetNodePresentation([NotNull] IBrowsePointService browsePointService, [CanBeNull] object owner)
         {
-            foreach (var source in new[] { (object)browsePointService, owner }.Where(o => o != null))
+            foreach (var source in new[] { browsePointService, owner }.Where(o => o != null))
                 for (Type type = source.GetType(); type != null; type = type.BaseType)
                     foreach (FacetAttribute facet in type.GetCustomAttributes(typeof(FacetAttribute), false))
                     {

@@ -133,15 +133,15 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Engine {
         /// int.MinValue must throw ArgumentOutOfRangeException. They have to agree with the
         /// setter's check of 1 or more.
         /// </summary>
-        [ValidValueAttribute((int)(2147483647))]
-        [InvalidValueAttribute((int)(-1), typeof(ArgumentOutOfRangeException))]
-        [InvalidValueAttribute((int)(-2147483648), typeof(ArgumentOutOfRangeException))]
-        [ValidValueAttribute((int)(33333333))]
-        [InvalidValueAttribute((int)(0), typeof(ArgumentOutOfRangeException))]
+        [ValidValueAttribute(2147483647)]
+        [InvalidValueAttribute(-1, typeof(ArgumentOutOfRangeException))]
+        [InvalidValueAttribute(-2147483648, typeof(ArgumentOutOfRangeException))]
+        [ValidValueAttribute(33333333)]
+        [InvalidValueAttribute(0, typeof(ArgumentOutOfRangeException))]
         [PropertyBehaviorAttribute(true)]
-        [ValidValueAttribute((int)(2222))]
-        [ValidValueAttribute((int)(1))]
-        [DefaultValue((int)(DefaultRequestQueueSize))]
+        [ValidValueAttribute(2222)]
+        [ValidValueAttribute(1)]
+        [DefaultValue(DefaultRequestQueueSize)]
         [Description("The maximum number of requests in a global queue.")]
         public int RequestQueueSize {
             get {
@@ -159,16 +159,16 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Engine {
             }
         }
 
-        [DefaultValue((int)(DefaultLinkCallbackQueueSize))]
-        [ValidValueAttribute((int)(2147483647))]
-        [ValidValueAttribute((int)(33333333))]
+        [DefaultValue(DefaultLinkCallbackQueueSize)]
+        [ValidValueAttribute(2147483647)]
+        [ValidValueAttribute(33333333)]
         [Description("Size of the internal queue that holds callback data from the OPC server.")]
-        [InvalidValueAttribute((int)(-2147483648), typeof(ArgumentOutOfRangeException))]
-        [InvalidValueAttribute((int)(-1), typeof(ArgumentOutOfRangeException))]
-        [InvalidValueAttribute((int)(0), typeof(ArgumentOutOfRangeException))]
+        [InvalidValueAttribute(-2147483648, typeof(ArgumentOutOfRangeException))]
+        [InvalidValueAttribute(-1, typeof(ArgumentOutOfRangeException))]
+        [InvalidValueAttribute(0, typeof(ArgumentOutOfRangeException))]
         [PropertyBehaviorAttribute(true)]
-        [ValidValueAttribute((int)(1))]
-        [ValidValueAttribute((int)(2222))]
+        [ValidValueAttribute(1)]
+        [ValidValueAttribute(2222)]
         public int LinkCallbackQueueSize {
             get {
                 return _linkCallbackQueueSize;
@@ -184,16 +184,16 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Engine {
             }
         }
 
-        [ValidValueAttribute((int)(33333333))]
-        [ValidValueAttribute((int)(2147483647))]
-        [InvalidValueAttribute((int)(-1), typeof(ArgumentOutOfRangeException))]
-        [ValidValueAttribute((int)(2222))]
+        [ValidValueAttribute(33333333)]
+        [ValidValueAttribute(2147483647)]
+        [InvalidValueAttribute(-1, typeof(ArgumentOutOfRangeException))]
+        [ValidValueAttribute(2222)]
         [Description("The maximum number of responses in a global queue.")]
-        [InvalidValueAttribute((int)(-2147483648), typeof(ArgumentOutOfRangeException))]
-        [DefaultValue((int)(DefaultResponseQueueSize))]
-        [InvalidValueAttribute((int)(0), typeof(ArgumentOutOfRangeException))]
+        [InvalidValueAttribute(-2147483648, typeof(ArgumentOutOfRangeException))]
+        [DefaultValue(DefaultResponseQueueSize)]
+        [InvalidValueAttribute(0, typeof(ArgumentOutOfRangeException))]
         [PropertyBehaviorAttribute(true)]
-        [ValidValueAttribute((int)(1))]
+        [ValidValueAttribute(1)]
         public int ResponseQueueSize {
             get {
                 return _responseQueueSize;
@@ -209,17 +209,17 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Engine {
             }
         }
 
-        [ValidValueAttribute((int)(1))]
+        [ValidValueAttribute(1)]
         [Description("Number of nodes requested in one call when browsing for OPC areas o" +
             "r sources.")]
-        [InvalidValueAttribute((int)(-2147483648), typeof(ArgumentOutOfRangeException))]
-        [InvalidValueAttribute((int)(-1), typeof(ArgumentOutOfRangeException))]
-        [ValidValueAttribute((int)(33333333))]
-        [ValidValueAttribute((int)(2147483647))]
-        [DefaultValue((int)(DefaultBrowseNodesChunk))]
-        [ValidValueAttribute((int)(2222))]
+        [InvalidValueAttribute(-2147483648, typeof(ArgumentOutOfRangeException))]
+        [InvalidValueAttribute(-1, typeof(ArgumentOutOfRangeException))]
+        [ValidValueAttribute(33333333)]
+        [ValidValueAttribute(2147483647)]
+        [DefaultValue(DefaultBrowseNodesChunk)]
+        [ValidValueAttribute(2222)]
         [PropertyBehaviorAttribute(true)]
-        [InvalidValueAttribute((int)(0), typeof(ArgumentOutOfRangeException))]
+        [InvalidValueAttribute(0, typeof(ArgumentOutOfRangeException))]
         public int BrowseNodesChunk {
             get {
                 return _browseNodesChunk;
@@ -240,15 +240,15 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Engine {
         /// The attribute list marks 0 as valid and -1 as invalid, matching the setter's check of 0
         /// or more.
         /// </summary>
-        [ValidValueAttribute((int)(0))]
-        [InvalidValueAttribute((int)(-1), typeof(ArgumentOutOfRangeException))]
+        [ValidValueAttribute(0)]
+        [InvalidValueAttribute(-1, typeof(ArgumentOutOfRangeException))]
         [PropertyBehaviorAttribute(true)]
-        [ValidValueAttribute((int)(2147483647))]
-        [InvalidValueAttribute((int)(-2147483648), typeof(ArgumentOutOfRangeException))]
-        [ValidValueAttribute((int)(1))]
-        [ValidValueAttribute((int)(2222))]
-        [ValidValueAttribute((int)(33333333))]
-        [DefaultValue((int)(DefaultLinkRetrialPeriod))]
+        [ValidValueAttribute(2147483647)]
+        [InvalidValueAttribute(-2147483648, typeof(ArgumentOutOfRangeException))]
+        [ValidValueAttribute(1)]
+        [ValidValueAttribute(2222)]
+        [ValidValueAttribute(33333333)]
+        [DefaultValue(DefaultLinkRetrialPeriod)]
         [Editor("BriviNex.EasyOpc.Design.OpcMillisecondsInt32Editor, BriviNex.EasyOpcClassicD" +
             "esign, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddca41dacb409", typeof(UITypeEditor))]
         [Description("Link retrial period. Number of milliseconds.")]

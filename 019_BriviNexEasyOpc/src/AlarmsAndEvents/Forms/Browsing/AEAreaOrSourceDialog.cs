@@ -378,9 +378,8 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Forms.Browsing
         /// </returns>
         protected bool ShouldSerializeNodeDescriptor()
         {
-            // Both sides are cast to the base NodeDescriptor type, so the base type's inequality
-            // operator decides the comparison rather than reference identity.
-            return ((BriviNex.EasyOpc.NodeDescriptor)NodeDescriptor != (BriviNex.EasyOpc.NodeDescriptor)DefaultNodeDescriptor);
+            // The inequality operator of the base NodeDescriptor type decides the comparison rather than reference identity.
+            return (NodeDescriptor != DefaultNodeDescriptor);
         }
 
         /// <summary>

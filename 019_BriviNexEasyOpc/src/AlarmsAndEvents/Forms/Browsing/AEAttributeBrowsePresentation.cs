@@ -58,7 +58,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Forms.Browsing
 
         [ValidValue(0xFFFFFFFFL)]
         [InvalidValue(-2147483648, typeof(ArgumentOutOfRangeException))]
-        [InvalidValue((long)0x100000000, typeof(ArgumentOutOfRangeException))]
+        [InvalidValue(0x100000000, typeof(ArgumentOutOfRangeException))]
         [InvalidValue(long.MaxValue, typeof(ArgumentOutOfRangeException))]
         [ValidValue(0L)]
         [ValidValue(1L)]

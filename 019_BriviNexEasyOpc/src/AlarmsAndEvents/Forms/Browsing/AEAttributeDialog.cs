@@ -573,10 +573,9 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Forms.Browsing
 
         object _AEAttributeDialog.Tag
         {
-            // The cast routes the COM Tag to the CommonDialog Tag, so .NET and COM callers share
-            // one value.
-            get { return ((CommonDialog) this).Tag; }
-            set { ((CommonDialog) this).Tag = value; }
+            // The COM Tag is the CommonDialog Tag, so .NET and COM callers share one value.
+            get { return this.Tag; }
+            set { this.Tag = value; }
         }
 
         DialogResult _AEAttributeDialog.ShowDialog(IWin32Window owner)

@@ -149,7 +149,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Forms.Browsing
         /// Contains information necessary to identify and connect to an OPC server, such as the server's ProgID.
         /// </summary>
         [DefaultValue(typeof(ServerDescriptor), "")]
-        [InvalidValue((string)null, typeof(ArgumentNullException))]
+        [InvalidValue(null, typeof(ArgumentNullException))]
         [Category("Inputs")]
         [SuppressMessage("BriviNex.VSI", "CX5202:DescriptionTextMeetsStandard",
             MessageId = "CheckSpelling_ProgID")]
@@ -212,7 +212,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Forms.Browsing
         /// </summary>
         [NotNull]
         [DefaultValue(DefaultConditionName)]
-        [InvalidValue((string)null, typeof(ArgumentNullException))]
+        [InvalidValue(null, typeof(ArgumentNullException))]
         [Category("Inputs/Outputs")]
         [Editor(
             @"BriviNex.EasyOpc.Design.AlarmsAndEvents.AEConditionEditor, BriviNex.EasyOpcClassicDesign, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddca41dacb409",

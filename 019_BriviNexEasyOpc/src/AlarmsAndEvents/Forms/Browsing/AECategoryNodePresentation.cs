@@ -43,7 +43,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Forms.Browsing
         /// Presentation scheme.
         /// </summary>
         [NotNull]
-        [InvalidValue((string)null, typeof(ArgumentNullException))]
+        [InvalidValue(null, typeof(ArgumentNullException))]
         public PresentationScheme PresentationScheme { get; set; }
 
         #endregion

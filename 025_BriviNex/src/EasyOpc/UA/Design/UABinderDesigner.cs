@@ -192,7 +192,7 @@ namespace BriviNex.EasyOpc.UA.Design
                 // The bag is replaced as a whole through the property setter rather than edited in
                 // place.
                 BindingBag newComposedBindingBag = new BindingBag(
-                    composedBindingBag.BindingProvider, (IAbstractBinding[]) newBindings);
+                    composedBindingBag.BindingProvider, newBindings);
                 bindingExtender.ComposedBindingBag = newComposedBindingBag;
             }
 

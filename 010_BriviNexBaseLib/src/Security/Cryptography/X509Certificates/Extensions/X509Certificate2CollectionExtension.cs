@@ -33,11 +33,11 @@ namespace BriviNex.BaseLib.Security.Cryptography.X509Certificates.Extensions
 			ContractUtils.RequiresNotNull(collection, nameof(collection));
 			ContractUtils.RequiresNotNull(other, nameof(other));
 
-			// X509Certificate2Collection is non-generic, so it is cast to IEnumerable and each
-			// element to X509Certificate2 before the LINQ comparison; the result depends on
+			// X509Certificate2Collection is non-generic, so each element is cast to
+			// X509Certificate2 before the LINQ comparison; the result depends on
 			// element order, so the same certificates in a different order compare unequal.
-			return ((IEnumerable)collection).Cast<X509Certificate2>().SequenceEqual(
-				((IEnumerable)other).Cast<X509Certificate2>(),
+			return collection.Cast<X509Certificate2>().SequenceEqual(
+				other.Cast<X509Certificate2>(),
 				X509Certificate2EqualityComparer.Default
 				);
 		}
