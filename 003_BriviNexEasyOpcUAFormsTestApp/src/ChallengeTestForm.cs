@@ -36,8 +36,7 @@ namespace BriviNex.EasyOpcUAFormsTestApp
         private static Color ColorFromHashCode(int hashCode)
         {
             hashCode = unchecked((int)(hashCode * 0x9E3779B1));
-            var color = Color.FromArgb(hashCode | unchecked((int)0xFF000000) | ((hashCode >> 24) & 0xFF));
-            return color;
+            return Color.FromArgb(hashCode | unchecked((int)0xFF000000) | ((hashCode >> 24) & 0xFF));
         }
 
         private Rectangle ComputeElementRectangle(int elementIndex)
@@ -48,8 +47,7 @@ namespace BriviNex.EasyOpcUAFormsTestApp
             var top = (int)(rowIndex * ElementSize.Y);
             var right = (int)((columnIndex + 1) * ElementSize.X);
             var bottom = (int)((rowIndex + 1) * ElementSize.Y);
-            var result = new Rectangle(left, top, right - left, bottom - top);
-            return result;
+            return new Rectangle(left, top, right - left, bottom - top);
         }
 
         [NotNull]

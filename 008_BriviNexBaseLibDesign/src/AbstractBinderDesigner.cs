@@ -50,8 +50,7 @@ namespace BriviNex.BaseLib.Design
             Contract.Requires<System.ArgumentNullException>(extendee != null, "extendee");
 
             // A new collection is created on every call, so overrides may add to it freely.
-            var result = new DesignerVerbCollection();
-            return result;
+            return new DesignerVerbCollection();
         }
     }
 }

@@ -140,8 +140,7 @@ namespace BriviNex.BaseLib.Design
             if (bindingProvider == null)
                 throw new InvalidOperationException(Resource1.BindingBagEditorForm_CreateItem_NullBindingProvider);
 
-            var itemObject = bindingBagEditor.CreateItem(itemType);
-            return itemObject;
+            return bindingBagEditor.CreateItem(itemType);
         }
 
         /// ------------------------------------------------------------------------------------------------

@@ -253,8 +253,7 @@ namespace BriviNex.BaseLib.Design
 
             // The base hook always returns null, which keeps the type names shown by the base
             // editor.
-            string result = null;
-            return result;
+            return null;
         }
 
         /// <summary>

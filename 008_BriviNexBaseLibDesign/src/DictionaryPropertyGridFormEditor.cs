@@ -37,8 +37,7 @@ namespace BriviNex.BaseLib.Design
 
             // A fresh adapter wraps the dictionary on each edit. Overrides configure it before it
             // reaches the grid.
-            var dictionaryPropertyGridAdapter = new BaseLib.ComponentModel.DictionaryPropertyGridAdapter(dictionary);
-            return dictionaryPropertyGridAdapter;
+            return new BaseLib.ComponentModel.DictionaryPropertyGridAdapter(dictionary);
         }
 
         /// <summary>

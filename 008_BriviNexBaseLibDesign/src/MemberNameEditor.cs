@@ -109,8 +109,7 @@ namespace BriviNex.BaseLib.Design
             // drop-down later. Each edit overwrites it, and it becomes null when the provider does
             // not supply the service.
             _editorService = provider.GetService<IWindowsFormsEditorService>();
-            IWindowsFormsEditorService result = _editorService;
-            return result;
+            return _editorService;
         }
 
         [CanBeNull]
@@ -390,8 +389,7 @@ namespace BriviNex.BaseLib.Design
             if (parameters == null)
                 throw new ArgumentNullException("parameters");
 
-            IEnumerable<MemberInfo> result = IncludeObjectMembers(type.GetMembers(parameters.BindingFlags), parameters);
-            return result;
+            return IncludeObjectMembers(type.GetMembers(parameters.BindingFlags), parameters);
         }
 
         [CanBeNull]

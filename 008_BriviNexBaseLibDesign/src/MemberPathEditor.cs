@@ -467,8 +467,7 @@ public class MemberPathEditor: MemberNameEditor
 
             // Members listed under a path come from the type that path leads to; a path with no
             // such type yields an empty list.
-            var members = _owner.GetMembers(memberInfoPath, _parameters);
-            return members;
+            return _owner.GetMembers(memberInfoPath, _parameters);
         }
 
         [SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId = "0")]

@@ -87,8 +87,7 @@ namespace BriviNex.BaseLib.Design
             Contract.Requires<ArgumentNullException>(propertyDescriptor != null, "propertyDescriptor");
             // Returns the first matching attribute, or null when the property carries none.
             // AttributeUsage leaves AllowMultiple false, so at most one can be declared.
-            var attribute = propertyDescriptor.Attributes.OfType<MillisecondsEditorParametersAttribute>().FirstOrDefault();
-            return attribute;
+            return propertyDescriptor.Attributes.OfType<MillisecondsEditorParametersAttribute>().FirstOrDefault();
         }
 
         #endregion

@@ -81,8 +81,7 @@ namespace BriviNex.BaseLib.Design
             if (dialogResult != DialogResult.OK)
                 return null;
 
-            object result = pointEditorForm.Point;
-            return result;
+            return pointEditorForm.Point;
         }
 
         /// <summary>

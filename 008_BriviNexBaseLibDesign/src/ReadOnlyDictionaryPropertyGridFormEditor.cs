@@ -39,8 +39,7 @@ namespace BriviNex.BaseLib.Design
             // ReadOnly is set before the adapter is returned, so the grid only ever receives the
             // read-only adapter.
             gridAdapter.ReadOnly = true;
-            var gridAdapter2 = gridAdapter;
-            return gridAdapter2;
+            return gridAdapter;
         }
 
         #endregion

@@ -102,8 +102,7 @@ namespace BriviNex.BaseLib
         {
             Contract.Requires<ArgumentNullException>(other != null, "other");
             // Equality is delegated entirely to TextParsingError's comparison of its members.
-            var result = base.Equals((TextParsingError) other);
-            return result;
+            return base.Equals((TextParsingError) other);
         }
 
         /// <summary>

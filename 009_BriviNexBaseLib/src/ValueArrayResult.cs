@@ -181,9 +181,8 @@ namespace BriviNex.BaseLib
 
             // The base members are compared first, and the arrays are compared only when those
             // match.
-            bool result = base.MembersEqual(valueArrayResult)
+            return base.MembersEqual(valueArrayResult)
                 && ObjectUtilities.ValueEquals(valueArrayResult.ValueArray, ValueArray);
-            return result;
         }
     }
 }

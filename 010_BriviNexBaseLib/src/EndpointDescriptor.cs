@@ -277,8 +277,7 @@ public class EndpointDescriptor : ResourceDescriptor, _EndpointDescriptor
     {
         // The hash combines the base hash and the NetworkSecurity hash with XOR, so instances
         // differing in either part usually land in different buckets.
-        int hashCode = base.GetHashCode() ^ NetworkSecurity.GetHashCode();
-        return hashCode;
+        return base.GetHashCode() ^ NetworkSecurity.GetHashCode();
     }
 
     [SecurityCritical]

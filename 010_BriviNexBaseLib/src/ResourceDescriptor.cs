@@ -636,8 +636,7 @@ namespace BriviNex.BaseLib
                 if (path == null && query == null)
                     return null;
 
-                string pathAndQuery = (path ?? "") + (query ?? "");
-                return pathAndQuery;
+                return (path ?? "") + (query ?? "");
             }
             set
             {
@@ -729,8 +728,7 @@ namespace BriviNex.BaseLib
                 if (userName == null && password == null)
                     return null;
 
-                string userInfo = (userName ?? "") + (string.IsNullOrEmpty(password) ? "" : ":" + password);
-                return userInfo;
+                return (userName ?? "") + (string.IsNullOrEmpty(password) ? "" : ":" + password);
             }
             set
             {

@@ -71,8 +71,7 @@ namespace BriviNex.BaseLib
             #endregion
 
             // Case-sensitive comparison of the URL strings.
-            bool result = String.Equals(UrlString, other.UrlString, StringComparison.Ordinal);
-            return result;
+            return String.Equals(UrlString, other.UrlString, StringComparison.Ordinal);
         }
 
         protected void OnPropertyChanged([NotNull] string propertyName)

@@ -248,11 +248,10 @@ namespace BriviNex.BaseLib
 			int connectAsyncResultSet = _connectAsyncResult == null ? 0 : 1;
 			int lastEndConnectExceptionSet = _lastEndConnectException == null ? 0 : 1;
 			int lastEndConnectCalledOnSet = _lastEndConnectCalledOn == null ? 0 : 1;
-			var result = (connectAsyncResultSet == 0 && lastEndConnectExceptionSet == 0 && lastEndConnectCalledOnSet == 0)
+			return (connectAsyncResultSet == 0 && lastEndConnectExceptionSet == 0 && lastEndConnectCalledOnSet == 0)
 				|| (connectAsyncResultSet == 1 && lastEndConnectExceptionSet == 0 && lastEndConnectCalledOnSet == 0)
 				|| (connectAsyncResultSet == 1 && lastEndConnectExceptionSet == 0 && lastEndConnectCalledOnSet == 1)
 				|| (connectAsyncResultSet == 1 && lastEndConnectExceptionSet == 1 && lastEndConnectCalledOnSet == 1);
-			return result;
 		}
 
 		#endregion

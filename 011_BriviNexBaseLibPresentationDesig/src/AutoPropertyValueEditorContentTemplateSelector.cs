@@ -34,14 +34,12 @@ namespace BriviNex.BaseLib.Presentation.Design
             if (valueType != null && typeof(bool).IsAssignableFrom(valueType))
             {
                 // Boolean type
-                var dataTemplate = _editorResources["BooleanTypeEditorTemplate"] as DataTemplate;
-                return dataTemplate;
+                return _editorResources["BooleanTypeEditorTemplate"] as DataTemplate;
             }
             else
             {
                 // Default control
-                var dataTemplate = _editorResources["DefaultTypeEditorTemplate"] as DataTemplate;
-                return dataTemplate;
+                return _editorResources["DefaultTypeEditorTemplate"] as DataTemplate;
             }
         }
 

@@ -29,14 +29,12 @@ namespace BriviNex.BaseLib.Presentation.Design
             if (menuAction != null && menuAction.Checkable)
             {
                 // Checkable menu action
-                var dataTemplate = _editorResources["CheckBoxMenuActionTemplateKey"] as DataTemplate;
-                return dataTemplate;
+                return _editorResources["CheckBoxMenuActionTemplateKey"] as DataTemplate;
             }
             else
             {
                 // Default control
-                var dataTemplate = _editorResources["TextBlockMenuActionTemplateKey"] as DataTemplate;
-                return dataTemplate;
+                return _editorResources["TextBlockMenuActionTemplateKey"] as DataTemplate;
             }
         }
 

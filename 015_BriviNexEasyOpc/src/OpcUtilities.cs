@@ -38,8 +38,7 @@ namespace BriviNex.EasyOpc
                 // The invariant culture makes "1.5" convert the same on every locale.
                 // FormatException ("abc" to Int32) and OverflowException (300 to Byte) are not
                 // caught here.
-                T result = (T)Convert.ChangeType(value, typeof(T), CultureInfo.InvariantCulture);
-                return result;
+                return (T)Convert.ChangeType(value, typeof(T), CultureInfo.InvariantCulture);
             }
             catch (InvalidCastException exc)
             {

@@ -109,8 +109,7 @@ namespace BriviNex.EasyOpc.NetApi.DataAccess
             // Contract
 
             ContractUtils.EnsuresNotNullResult<Guid[]>();
-            Guid[] returnOutcome = null;
-            return returnOutcome;
+            return null;
         }
 
         #endregion
@@ -132,8 +131,7 @@ namespace BriviNex.EasyOpc.NetApi.DataAccess
             ContractUtils.RequiresNotNull(argumentsArray, "argumentsArray");
             ContractUtils.RequiresNotNull(exception, "exception");
             ContractUtils.EnsuresNotNullResult<ValueResult[]>();
-            ValueResult[] returnOutcome = null;
-            return returnOutcome;
+            return null;
         }
 
         /// <summary>
@@ -151,8 +149,7 @@ namespace BriviNex.EasyOpc.NetApi.DataAccess
             ContractUtils.RequiresNotNull(argumentsArray, "argumentsArray");
             ContractUtils.RequiresNotNull(exception, "exception");
             ContractUtils.EnsuresNotNullResult<OperationResult[]>();
-            OperationResult[] returnOutcome = null;
-            return returnOutcome;
+            return null;
         }
 
         /// <summary>
@@ -170,8 +167,7 @@ namespace BriviNex.EasyOpc.NetApi.DataAccess
             ContractUtils.RequiresNotNull(argumentsArray, "argumentsArray");
             ContractUtils.RequiresNotNull(exception, "exception");
             ContractUtils.EnsuresNotNullResult<DAVtqResult[]>();
-            DAVtqResult[] returnOutcome = null;
-            return returnOutcome;
+            return null;
         }
 
         #endregion
@@ -422,8 +418,7 @@ namespace BriviNex.EasyOpc.NetApi.DataAccess
             // Contract
             ContractUtils.RequiresNotNull(serverDescriptor, "serverDescriptor");
             ContractUtils.EnsuresNotNullResult<OriginalUrl>();
-            OriginalUrl returnOutcome = null;
-            return returnOutcome;
+            return null;
         }
 
         [CanBeNull]
@@ -431,8 +426,7 @@ namespace BriviNex.EasyOpc.NetApi.DataAccess
         {
             // Contract
             ContractUtils.RequiresNotNull(nodeDescriptor, "nodeDescriptor");
-            OriginalItemIdentifier returnOutcome = null;
-            return returnOutcome;
+            return null;
         }
 
         [CanBeNull]
@@ -441,8 +435,7 @@ namespace BriviNex.EasyOpc.NetApi.DataAccess
         {
             // Contract
             ContractUtils.RequiresNotNull(nodeDescriptor, "nodeDescriptor");
-            OriginalItemIdentifier returnOutcome = null;
-            return returnOutcome;
+            return null;
         }
 
         [CanBeNull]
@@ -510,8 +503,7 @@ namespace BriviNex.EasyOpc.NetApi.DataAccess
             [CanBeNull] ItemValueResult itemValueResult, int operationErrorCode, OpcTechnologies technology)
         {
             ContractUtils.EnsuresNotNullResult<DAVtqResult>();
-            DAVtqResult returnOutcome = null;
-            return returnOutcome;
+            return null;
         }
 
         /// <summary>
@@ -556,8 +548,7 @@ namespace BriviNex.EasyOpc.NetApi.DataAccess
         {
             // Contract
             ContractUtils.RequiresNotNull(nodePath, "nodePath");
-            OriginalItemIdentifier returnOutcome = null;
-            return returnOutcome;
+            return null;
         }
 
         [NotNull]
@@ -569,8 +560,7 @@ namespace BriviNex.EasyOpc.NetApi.DataAccess
             noBrowse = false;
             removeHasChildren = false;
             postFiltering = false;
-            OriginalDa.BrowseFilters returnOutcome = null;
-            return returnOutcome;
+            return null;
         }
 
         private static bool PostFiltering([NotNull] BrowseElement element, [NotNull] DABrowseParameters browseParameters)
@@ -611,8 +601,7 @@ namespace BriviNex.EasyOpc.NetApi.DataAccess
             // Contract
             ContractUtils.RequiresNotNull(element, "element");
             ContractUtils.EnsuresNotNullResult<DANodeElement>();
-            DANodeElement returnOutcome = null;
-            return returnOutcome;
+            return null;
         }
 
         [NotNull]
@@ -621,32 +610,28 @@ namespace BriviNex.EasyOpc.NetApi.DataAccess
             // Contract
             ContractUtils.RequiresNotNull(itemProperty, "itemProperty");
             ContractUtils.EnsuresNotNullResult<DAPropertyElement>();
-            DAPropertyElement returnOutcome = null;
-            return returnOutcome;
+            return null;
         }
 
         [NotNull]
         private static VarType ToVarType([CanBeNull] Type dataType)
         {
             ContractUtils.EnsuresNotNullResult<VarType>();
-            VarType returnOutcome = 0;
-            return returnOutcome;
+            return 0;
         }
 
         [NotNull]
         private static DAPropertyId ToDAPropertyId(PropertyID propertyID)
         {
             ContractUtils.EnsuresNotNullResult<DAPropertyId>();
-            DAPropertyId returnOutcome = 0;
-            return returnOutcome;
+            return 0;
         }
 
         private static PropertyID ToPropertyID([NotNull] DAPropertyDescriptor propertyDescriptor)
         {
             // Contract
             ContractUtils.RequiresNotNull(propertyDescriptor, "propertyDescriptor");
-            PropertyID returnOutcome = default(PropertyID);
-            return returnOutcome;
+            return default(PropertyID);
         }
 
         [NotNull]
@@ -657,8 +642,7 @@ namespace BriviNex.EasyOpc.NetApi.DataAccess
             // Contract
             ContractUtils.RequiresNotNull(operationResult, "operationResult");
             ContractUtils.EnsuresNotNullResult<DAVtqResult>();
-            DAVtqResult returnOutcome = null;
-            return returnOutcome;
+            return null;
         }
 
         [NotNull]
@@ -669,8 +653,7 @@ namespace BriviNex.EasyOpc.NetApi.DataAccess
             // Contract
             ContractUtils.RequiresNotNull(operationResult, "operationResult");
             ContractUtils.EnsuresNotNullResult<ValueResult>();
-            ValueResult returnOutcome = null;
-            return returnOutcome;
+            return null;
         }
 
         /// <summary>
@@ -684,8 +667,7 @@ namespace BriviNex.EasyOpc.NetApi.DataAccess
             Contract.Requires(itemNotReturned || e == null || exceptionErrorCode <= 0);
             // Contract
             ContractUtils.EnsuresNotNullResult<OperationResult>();
-            OperationResult returnOutcome = null;
-            return returnOutcome;
+            return null;
         }
 
         [NotNull]
@@ -694,8 +676,7 @@ namespace BriviNex.EasyOpc.NetApi.DataAccess
             // Contract
             ContractUtils.RequiresNotNull(itemValue, "itemValue");
             ContractUtils.EnsuresNotNullResult<DAVtq>();
-            DAVtq returnOutcome = null;
-            return returnOutcome;
+            return null;
         }
 
         [NotNull]
@@ -705,8 +686,7 @@ namespace BriviNex.EasyOpc.NetApi.DataAccess
             ContractUtils.RequiresNotNull(nodeDescriptor, "nodeDescriptor");
             ContractUtils.RequiresNotNull(groupParameters, "groupParameters");
             ContractUtils.EnsuresNotNullResult<Item>();
-            Item returnOutcome = null;
-            return returnOutcome;
+            return null;
         }
 
         public static int SetItemParameters([NotNull] Item item, [NotNull] DAGroupParameters groupParameters)
@@ -714,8 +694,7 @@ namespace BriviNex.EasyOpc.NetApi.DataAccess
             // Contract
             ContractUtils.RequiresNotNull(item, "item");
             ContractUtils.RequiresNotNull(groupParameters, "groupParameters");
-            int returnOutcome = 0;
-            return returnOutcome;
+            return 0;
         }
 
         public static bool SetGroupParameters([NotNull] DAGroupParameters groupParameters, [NotNull] Item item)
@@ -723,8 +702,7 @@ namespace BriviNex.EasyOpc.NetApi.DataAccess
             // Contract
             ContractUtils.RequiresNotNull(groupParameters, "groupParameters");
             ContractUtils.RequiresNotNull(item, "item");
-            bool returnOutcome = false;
-            return returnOutcome;
+            return false;
         }
 
         #endregion

@@ -171,8 +171,7 @@ internal partial class NetApiOpcDaServer : IDisposable
 		ContractUtils.RequiresNotNull(netApiEasyDaClient, "netApiEasyDaClient");
 		ContractUtils.EnsuresNotNullResult<NetApiOpcDaServerLink>();
 
-		NetApiOpcDaServerLink netApiOpcDaServerLink = null;
-		return netApiOpcDaServerLink;
+		return null;
 	}
 
 	/// <summary>
@@ -376,8 +375,7 @@ internal partial class NetApiOpcDaServer : IDisposable
 		ContractUtils.EnsuresNotNullResult<Opc.Server>();
 
 		technology = default(OpcTechnologies);
-		Server server = null;
-		return server;
+		return null;
 	}
 
 	/// <summary>

@@ -44,8 +44,7 @@ internal class NetApiOpcDaServerLink : IDisposable
 		get
 		{
 			ContractUtils.EnsuresNotNullResult<NetApiOpcDaServer>();
-            NetApiOpcDaServer returnValue = null;
-            return returnValue;
+            return null;
 		}
 	}
 

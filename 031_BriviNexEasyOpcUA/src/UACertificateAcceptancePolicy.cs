@@ -236,8 +236,7 @@ public class UACertificateAcceptancePolicy : Parameters, _UACertificateAcceptanc
         if (endpointUrlString == null)
             throw new ArgumentNullException(nameof(endpointUrlString));
 
-        bool result = this.TrustedEndpointUrlStrings.Contains(endpointUrlString);
-        return result;
+        return this.TrustedEndpointUrlStrings.Contains(endpointUrlString);
     }
 
     [Description("Adds a given endpoint URL to the collection of endpoint URLs that are always trusted, without regard for the certificate provided.")]

@@ -136,8 +136,7 @@ namespace BriviNex.EasyOpc.UA
         {
             // Array.Clone is shallow and returns object. The strings are shared, which has no
             // effect on either array because strings are immutable.
-            var result = (string[]) discoveryUriTemplateStrings.Clone();
-            return result;
+            return (string[]) discoveryUriTemplateStrings.Clone();
         }
 
         #endregion

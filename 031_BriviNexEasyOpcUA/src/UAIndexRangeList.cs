@@ -192,8 +192,7 @@ public partial class UAIndexRangeList : List<UAIndexRange>, _UAIndexRangeList
         Contract.Requires<ArgumentNullException>(formattedText != null, "formattedText");
 
         var parser = new BriviNex.EasyOpc.UA.Parsing.UAIndexRangeListParser();
-        var result = parser.Parse(formattedText);
-        return result;
+        return parser.Parse(formattedText);
     }
 
     /// <summary>
@@ -216,8 +215,7 @@ public partial class UAIndexRangeList : List<UAIndexRange>, _UAIndexRangeList
         Contract.Requires<ArgumentNullException>(input != null, "input");
 
         var parser = new BriviNex.EasyOpc.UA.Parsing.UAIndexRangeListParser();
-        var result = parser.TryParse(input, out resultList);
-        return result;
+        return parser.TryParse(input, out resultList);
     }
 
     #endregion // Public static methods

@@ -1084,8 +1084,7 @@ namespace BriviNex.EasyOpc.UA
                 // tell them apart.
                 if (NodeIdType != UANodeIdType.Numeric)
                     return 0;
-                long result = (long) _identifier;
-                return result;
+                return (long) _identifier;
             }
             set
             {
@@ -1219,8 +1218,7 @@ namespace BriviNex.EasyOpc.UA
             // No constructor here takes a UANodeId, so this call goes through the implicit string
             // conversion and the string constructor. The copy is rebuilt by parsing ExpandedText,
             // and an empty text yields a null node Id.
-            UANodeId clone = new UANodeId(this);
-            return clone;
+            return new UANodeId(this);
         }
 
         /// <summary>

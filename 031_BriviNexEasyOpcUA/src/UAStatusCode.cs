@@ -209,8 +209,7 @@ namespace BriviNex.EasyOpc.UA
             Contract.Requires<ArgumentOutOfRangeException>((0 <= internalValue) && (internalValue <= UInt32.MaxValue));
             // Always a new instance, so two conversions of the same number compare equal by value
             // but not by reference.
-            UAStatusCode result = FromInt64(internalValue);
-            return result;
+            return FromInt64(internalValue);
         }
 
 
@@ -240,8 +239,7 @@ namespace BriviNex.EasyOpc.UA
             // The contract duplicates the constructor's check so the violation is reported at this
             // public entry point.
             Contract.Requires<ArgumentOutOfRangeException>((0 <= internalValue) && (internalValue <= UInt32.MaxValue));
-            UAStatusCode result = new UAStatusCode(internalValue);
-            return result;
+            return new UAStatusCode(internalValue);
         }
 
 

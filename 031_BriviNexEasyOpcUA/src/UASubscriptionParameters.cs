@@ -170,8 +170,7 @@ public class UASubscriptionParameters : Parameters, _UASubscriptionParameters, I
         // anyway.
         Contract.Requires<ArgumentOutOfRangeException>(UAUtilities.IsValidPublishingInterval(publishingInterval));
         // Handover
-        UASubscriptionParameters returnValue = FromInt32(publishingInterval);
-        return returnValue;
+        return FromInt32(publishingInterval);
     }
 
     #endregion
@@ -189,8 +188,7 @@ public class UASubscriptionParameters : Parameters, _UASubscriptionParameters, I
     {
         Contract.Requires<ArgumentOutOfRangeException>(UAUtilities.IsValidPublishingInterval(publishingInterval));
         // Handover
-        UASubscriptionParameters returnValue = new UASubscriptionParameters(publishingInterval);
-        return returnValue;
+        return new UASubscriptionParameters(publishingInterval);
     }
 
     #endregion
@@ -226,8 +224,7 @@ public class UASubscriptionParameters : Parameters, _UASubscriptionParameters, I
     public override int GetHashCode()
     {
         // Plain XOR: for example interval 1000 with priority 255 gives 1000 ^ 255 = 791.
-        int returnValue = this.PublishingInterval.GetHashCode() ^ this.Priority.GetHashCode();
-        return returnValue;
+        return this.PublishingInterval.GetHashCode() ^ this.Priority.GetHashCode();
     }
 
     /// <summary>

@@ -78,8 +78,7 @@ namespace BriviNex.EasyOpc.UA
         /// </summary>
         public override int GetHashCode()
         {
-            int result = 0;
-            return result;
+            return 0;
         }
 
         #endregion
@@ -96,8 +95,7 @@ namespace BriviNex.EasyOpc.UA
                 throw new ArgumentNullException(nameof(other));
             // /precondition value != null/
 
-            bool result = true;
-            return result;
+            return true;
         }
 
         #endregion

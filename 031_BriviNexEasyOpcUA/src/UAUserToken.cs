@@ -91,8 +91,7 @@ namespace BriviNex.EasyOpc.UA
         /// </summary>
         public override int GetHashCode()
         {
-            int result = 0;
-            return result;
+            return 0;
         }
 
         /// <summary>
@@ -105,8 +104,7 @@ namespace BriviNex.EasyOpc.UA
                 throw new ArgumentNullException(nameof(other));
             // /precondition value != null/
 
-            bool result = true;
-            return result;
+            return true;
         }
 
         #endregion

@@ -45,8 +45,7 @@ public static class UAUtilities
         // it.
         Contract.Requires<ArgumentNullException>(nodeId != null, "nodeId");
 
-        bool result = StandardNamedValues.FindName(nodeId, out standardName);
-        return result;
+        return StandardNamedValues.FindName(nodeId, out standardName);
     }
 
 

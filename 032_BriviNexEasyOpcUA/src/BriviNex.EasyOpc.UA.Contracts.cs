@@ -35,8 +35,7 @@ namespace BriviNex.EasyOpc.UA
                 // promise that the NotNull attribute gives to editor analysis, so callers need no
                 // null check.
                 ContractUtils.EnsuresNotNullResult<UANodeId>();
-                UANodeId result = default;
-                return result;
+                return default;
             }
         }
         /// <summary>
@@ -55,8 +54,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 ContractUtils.EnsuresNotNullResult<UANodeId>();
-                UANodeId result = default;
-                return result;
+                return default;
             }
         }
         /// <summary>
@@ -76,8 +74,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 ContractUtils.EnsuresNotNullResult<UANodeId>();
-                UANodeId result = default;
-                return result;
+                return default;
             }
         }
         /// <summary>
@@ -96,8 +93,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 ContractUtils.EnsuresNotNullResult<UANodeId>();
-                UANodeId result = default;
-                return result;
+                return default;
             }
         }
         /// <summary>
@@ -116,8 +112,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 ContractUtils.EnsuresNotNullResult<UANodeId>();
-                UANodeId result = default;
-                return result;
+                return default;
             }
         }
         /// <summary>
@@ -137,8 +132,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 ContractUtils.EnsuresNotNullResult<UANodeId>();
-                UANodeId result = default;
-                return result;
+                return default;
             }
         }
         /// <summary>
@@ -158,8 +152,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 ContractUtils.EnsuresNotNullResult<UANodeId>();
-                UANodeId result = default;
-                return result;
+                return default;
             }
         }
         /// <summary>
@@ -178,8 +171,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 ContractUtils.EnsuresNotNullResult<UANodeId>();
-                UANodeId result = default;
-                return result;
+                return default;
             }
         }
         /// <summary>
@@ -199,8 +191,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 ContractUtils.EnsuresNotNullResult<UANodeId>();
-                UANodeId result = default;
-                return result;
+                return default;
             }
         }
         /// <summary>
@@ -220,8 +211,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 ContractUtils.EnsuresNotNullResult<UANodeId>();
-                UANodeId result = default;
-                return result;
+                return default;
             }
         }
         /// <summary>
@@ -240,8 +230,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 ContractUtils.EnsuresNotNullResult<UANodeId>();
-                UANodeId result = default;
-                return result;
+                return default;
             }
         }
         /// <summary>
@@ -260,8 +249,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 ContractUtils.EnsuresNotNullResult<UANodeId>();
-                UANodeId result = default;
-                return result;
+                return default;
             }
         }
         /// <summary>
@@ -280,8 +268,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 ContractUtils.EnsuresNotNullResult<UANodeId>();
-                UANodeId result = default;
-                return result;
+                return default;
             }
         }
         /// <summary>
@@ -301,8 +288,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 ContractUtils.EnsuresNotNullResult<UANodeId>();
-                UANodeId result = default;
-                return result;
+                return default;
             }
         }
         /// <summary>
@@ -321,8 +307,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 ContractUtils.EnsuresNotNullResult<UANodeId>();
-                UANodeId result = default;
-                return result;
+                return default;
             }
         }
         /// <summary>
@@ -341,8 +326,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 ContractUtils.EnsuresNotNullResult<UANodeId>();
-                UANodeId result = default;
-                return result;
+                return default;
             }
         }
         /// <summary>
@@ -361,8 +345,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 ContractUtils.EnsuresNotNullResult<UANodeId>();
-                UANodeId result = default;
-                return result;
+                return default;
             }
         }
         /// <summary>
@@ -381,8 +364,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 ContractUtils.EnsuresNotNullResult<UANodeId>();
-                UANodeId result = default;
-                return result;
+                return default;
             }
         }
         /// <summary>
@@ -401,8 +383,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 ContractUtils.EnsuresNotNullResult<UANodeId>();
-                UANodeId result = default;
-                return result;
+                return default;
             }
         }
         /// <summary>
@@ -421,8 +402,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 ContractUtils.EnsuresNotNullResult<UANodeId>();
-                UANodeId result = default;
-                return result;
+                return default;
             }
         }
         /// <summary>
@@ -441,8 +421,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 ContractUtils.EnsuresNotNullResult<UANodeId>();
-                UANodeId result = default;
-                return result;
+                return default;
             }
         }
         /// <summary>
@@ -461,8 +440,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 ContractUtils.EnsuresNotNullResult<UANodeId>();
-                UANodeId result = default;
-                return result;
+                return default;
             }
         }
         /// <summary>
@@ -481,8 +459,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 ContractUtils.EnsuresNotNullResult<UANodeId>();
-                UANodeId result = default;
-                return result;
+                return default;
             }
         }
         /// <summary>
@@ -501,8 +478,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 ContractUtils.EnsuresNotNullResult<UANodeId>();
-                UANodeId result = default;
-                return result;
+                return default;
             }
         }
     }

@@ -236,8 +236,7 @@ namespace BriviNex.EasyOpc.UA
             // referenceTypeId is passed on, so the constructor does not replace it, even for an
             // implied element type.
             var elementType = UABrowsePathElementTypeExtension.Create(isInverse, includeSubtypes);
-            var browsePathElement = new UABrowsePathElement(elementType, targetName, referenceTypeId, includeSubtypes);
-            return browsePathElement;
+            return new UABrowsePathElement(elementType, targetName, referenceTypeId, includeSubtypes);
         }
 
         //
@@ -281,8 +280,7 @@ namespace BriviNex.EasyOpc.UA
             ContractUtils.EnsuresNotNullResult<string>();
 
             // All reserved characters are ASCII (0x00 .. 0x7F), so we can use the culture-invariant characters.
-            var result =  StringUtils.EscapeExceptNonreserved(s, UAQualifiedName.NonreservedAsciiCharacters);
-            return result;
+            return  StringUtils.EscapeExceptNonreserved(s, UAQualifiedName.NonreservedAsciiCharacters);
         }
 
         /// <summary>
@@ -366,8 +364,7 @@ namespace BriviNex.EasyOpc.UA
             }
             // Completion
             sb.Append("?");
-            string result = sb.ToString();
-            return result;
+            return sb.ToString();
         }
 
         /// <summary>
@@ -389,8 +386,7 @@ namespace BriviNex.EasyOpc.UA
             {
                 sb.Append(typeId.Format(defaultNamespaceUriString: defaultNamespaceUriString));
             }
-            string result = sb.ToString();
-            return result;
+            return sb.ToString();
         }
 
         //
@@ -687,11 +683,10 @@ namespace BriviNex.EasyOpc.UA
 
             // Compares the same four members that GetHashCode combines. Keep both lists in step,
             // or equal elements may hash differently.
-            bool result = ElementType == other.ElementType &&
+            return ElementType == other.ElementType &&
                           IncludeSubtypes == other.IncludeSubtypes &&
                           Equals(ReferenceTypeId, other.ReferenceTypeId) &&
                           Equals(TargetName, other.TargetName);
-            return result;
         }
 
         //

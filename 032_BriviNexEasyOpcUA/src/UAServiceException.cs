@@ -159,8 +159,7 @@ namespace BriviNex.EasyOpc.UA
         {
             ContractUtils.RequiresNotNull(sdkServiceResult, "sdkServiceResult");
             
-            bool isGood = Opc.Ua.ServiceResult.IsGood(sdkServiceResult);
-            return isGood;
+            return Opc.Ua.ServiceResult.IsGood(sdkServiceResult);
         }
         
 
@@ -178,8 +177,7 @@ namespace BriviNex.EasyOpc.UA
             {
                 ContractUtils.EnsuresNotNullResult<UAServiceResult>();
                 
-                var result = new UAServiceResult(StatusCode.DefaultCode);
-                return result;
+                return new UAServiceResult(StatusCode.DefaultCode);
             }
         }
 

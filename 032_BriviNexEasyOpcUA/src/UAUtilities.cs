@@ -193,7 +193,7 @@ namespace BriviNex.EasyOpc.UA
             // Each key is the stack's Attributes field name, turned into a string with ToString,
             // and is paired with the matching UAAttributeId. Only the attributes listed here can
             // be looked up by name.
-            var namedValues = new NamedValuesList2
+            return new NamedValuesList2
             (
                 (Attributes.AccessLevel.ToString(), UAAttributeId.AccessLevel),
                 (Attributes.ArrayDimensions.ToString(), UAAttributeId.ArrayDimensions),
@@ -218,7 +218,6 @@ namespace BriviNex.EasyOpc.UA
                 (Attributes.ValueRank.ToString(), UAAttributeId.ValueRank),
                 (Attributes.WriteMask.ToString(), UAAttributeId.WriteMask)
             );
-            return namedValues;
         }
 
         /// <summary>

@@ -41,8 +41,7 @@ namespace BriviNex.EasyOpc.UA
                 // value does not fail here; it addresses another node or none at all. Every entry
                 // passes 0 as the second argument, matching the namespace 0 named in the class
                 // summary.
-                var result = new UANodeId(3073, 0);
-                return result;
+                return new UANodeId(3073, 0);
             }
         }
 
@@ -63,8 +62,7 @@ namespace BriviNex.EasyOpc.UA
                 // The numbers are not in ascending order across the class, and each one appears on
                 // only one entry. Search the whole list before adding an entry, since two names
                 // sharing a number would address the same node.
-                var result = new UANodeId(8912, 0);
-                return result;
+                return new UANodeId(8912, 0);
             }
         }
 
@@ -80,8 +78,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 ContractUtils.EnsuresNotNullResult<UANodeId>();
-                var result = new UANodeId(5061, 0);
-                return result;
+                return new UANodeId(5061, 0);
             }
         }
 
@@ -97,8 +94,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 ContractUtils.EnsuresNotNullResult<UANodeId>();
-                var result = new UANodeId(8981, 0);
-                return result;
+                return new UANodeId(8981, 0);
             }
         }
 
@@ -114,8 +110,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 ContractUtils.EnsuresNotNullResult<UANodeId>();
-                var result = new UANodeId(9458, 0);
-                return result;
+                return new UANodeId(9458, 0);
             }
         }
 
@@ -136,8 +131,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 ContractUtils.EnsuresNotNullResult<UANodeId>();
-                var result = new UANodeId(12883, 0);
-                return result;
+                return new UANodeId(12883, 0);
             }
         }
 
@@ -154,8 +148,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 ContractUtils.EnsuresNotNullResult<UANodeId>();
-                var result = new UANodeId(8605, 0);
-                return result;
+                return new UANodeId(8605, 0);
             }
         }
 
@@ -178,8 +171,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 ContractUtils.EnsuresNotNullResult<UANodeId>();
-                var result = new UANodeId(12910, 0);
-                return result;
+                return new UANodeId(12910, 0);
             }
         }
 
@@ -200,8 +192,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 ContractUtils.EnsuresNotNullResult<UANodeId>();
-                var result = new UANodeId(12967, 0);
-                return result;
+                return new UANodeId(12967, 0);
             }
         }
 
@@ -221,8 +212,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 ContractUtils.EnsuresNotNullResult<UANodeId>();
-                var result = new UANodeId(12973, 0);
-                return result;
+                return new UANodeId(12973, 0);
             }
         }
 
@@ -242,8 +232,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 ContractUtils.EnsuresNotNullResult<UANodeId>();
-                var result = new UANodeId(12976, 0);
-                return result;
+                return new UANodeId(12976, 0);
             }
         }
 
@@ -261,8 +250,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 ContractUtils.EnsuresNotNullResult<UANodeId>();
-                var result = new UANodeId(12982, 0);
-                return result;
+                return new UANodeId(12982, 0);
             }
         }
 
@@ -283,8 +271,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 ContractUtils.EnsuresNotNullResult<UANodeId>();
-                var result = new UANodeId(14013, 0);
-                return result;
+                return new UANodeId(14013, 0);
             }
         }
 
@@ -302,8 +289,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 ContractUtils.EnsuresNotNullResult<UANodeId>();
-                var result = new UANodeId(14034, 0);
-                return result;
+                return new UANodeId(14034, 0);
             }
         }
 
@@ -321,8 +307,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 ContractUtils.EnsuresNotNullResult<UANodeId>();
-                var result = new UANodeId(14044, 0);
-                return result;
+                return new UANodeId(14044, 0);
             }
         }
 
@@ -340,8 +325,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 ContractUtils.EnsuresNotNullResult<UANodeId>();
-                var result = new UANodeId(14050, 0);
-                return result;
+                return new UANodeId(14050, 0);
             }
         }
 
@@ -358,8 +342,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 ContractUtils.EnsuresNotNullResult<UANodeId>();
-                var result = new UANodeId(12901, 0);
-                return result;
+                return new UANodeId(12901, 0);
             }
         }
 
@@ -375,8 +358,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 ContractUtils.EnsuresNotNullResult<UANodeId>();
-                var result = new UANodeId(7594, 0);
-                return result;
+                return new UANodeId(7594, 0);
             }
         }
 
@@ -392,8 +374,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 ContractUtils.EnsuresNotNullResult<UANodeId>();
-                var result = new UANodeId(5033, 0);
-                return result;
+                return new UANodeId(5033, 0);
             }
         }
 
@@ -413,8 +394,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 ContractUtils.EnsuresNotNullResult<UANodeId>();
-                var result = new UANodeId(19018, 0);
-                return result;
+                return new UANodeId(19018, 0);
             }
         }
 
@@ -430,8 +410,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 ContractUtils.EnsuresNotNullResult<UANodeId>();
-                var result = new UANodeId(19023, 0);
-                return result;
+                return new UANodeId(19023, 0);
             }
         }
 
@@ -448,8 +427,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 ContractUtils.EnsuresNotNullResult<UANodeId>();
-                var result = new UANodeId(19043, 0);
-                return result;
+                return new UANodeId(19043, 0);
             }
         }
 
@@ -466,8 +444,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 ContractUtils.EnsuresNotNullResult<UANodeId>();
-                var result = new UANodeId(19055, 0);
-                return result;
+                return new UANodeId(19055, 0);
             }
         }
 
@@ -484,8 +461,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 ContractUtils.EnsuresNotNullResult<UANodeId>();
-                var result = new UANodeId(19067, 0);
-                return result;
+                return new UANodeId(19067, 0);
             }
         }
     }

@@ -25,8 +25,7 @@ namespace BriviNex.EasyOpc.UA {
         // result. Every accessor in this class repeats the same two-part promise, the NotNull
         // attribute plus this call, so a new accessor should carry both.
         BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-        UANodeId result = default(UANodeId);
-        return result;
+        return default(UANodeId);
       }
     }
     [JetBrains.Annotations.NotNull]
@@ -39,8 +38,7 @@ namespace BriviNex.EasyOpc.UA {
     public static UANodeId SessionsDiagnosticsSummaryType_SessionPlaceholder_SessionDiagnostics_RegisterNodesCount {
       get {
         BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-        UANodeId result = default(UANodeId);
-        return result;
+        return default(UANodeId);
       }
     }
     [JetBrains.Annotations.NotNull]
@@ -53,8 +51,7 @@ namespace BriviNex.EasyOpc.UA {
     public static UANodeId SessionsDiagnosticsSummaryType_SessionPlaceholder_SessionDiagnostics_UnregisterNodesCount {
       get {
         BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-        UANodeId result = default(UANodeId);
-        return result;
+        return default(UANodeId);
       }
     }
     /// <summary>
@@ -73,8 +70,7 @@ namespace BriviNex.EasyOpc.UA {
     public static UANodeId SessionsDiagnosticsSummaryType_SessionPlaceholder_SessionSecurityDiagnostics {
       get {
         BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-        UANodeId result = default(UANodeId);
-        return result;
+        return default(UANodeId);
       }
     }
     /// <summary>
@@ -91,8 +87,7 @@ namespace BriviNex.EasyOpc.UA {
     public static UANodeId SessionsDiagnosticsSummaryType_SessionPlaceholder_SessionSecurityDiagnostics_SessionId {
       get {
         BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-        UANodeId result = default(UANodeId);
-        return result;
+        return default(UANodeId);
       }
     }
     [JetBrains.Annotations.NotNull]
@@ -105,8 +100,7 @@ namespace BriviNex.EasyOpc.UA {
     public static UANodeId SessionsDiagnosticsSummaryType_SessionPlaceholder_SessionSecurityDiagnostics_ClientUserIdOfSession {
       get {
         BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-        UANodeId result = default(UANodeId);
-        return result;
+        return default(UANodeId);
       }
     }
     [JetBrains.Annotations.NotNull]
@@ -119,8 +113,7 @@ namespace BriviNex.EasyOpc.UA {
     public static UANodeId SessionsDiagnosticsSummaryType_SessionPlaceholder_SessionSecurityDiagnostics_ClientUserIdHistory {
       get {
         BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-        UANodeId result = default(UANodeId);
-        return result;
+        return default(UANodeId);
       }
     }
     [JetBrains.Annotations.NotNull]
@@ -133,8 +126,7 @@ namespace BriviNex.EasyOpc.UA {
     public static UANodeId SessionsDiagnosticsSummaryType_SessionPlaceholder_SessionSecurityDiagnostics_AuthenticationMechanism {
       get {
         BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-        UANodeId result = default(UANodeId);
-        return result;
+        return default(UANodeId);
       }
     }
     [JetBrains.Annotations.NotNull]
@@ -147,8 +139,7 @@ namespace BriviNex.EasyOpc.UA {
     public static UANodeId SessionsDiagnosticsSummaryType_SessionPlaceholder_SessionSecurityDiagnostics_Encoding {
       get {
         BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-        UANodeId result = default(UANodeId);
-        return result;
+        return default(UANodeId);
       }
     }
     [JetBrains.Annotations.NotNull]
@@ -161,8 +152,7 @@ namespace BriviNex.EasyOpc.UA {
     public static UANodeId SessionsDiagnosticsSummaryType_SessionPlaceholder_SessionSecurityDiagnostics_TransportProtocol {
       get {
         BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-        UANodeId result = default(UANodeId);
-        return result;
+        return default(UANodeId);
       }
     }
     [JetBrains.Annotations.NotNull]
@@ -175,8 +165,7 @@ namespace BriviNex.EasyOpc.UA {
     public static UANodeId SessionsDiagnosticsSummaryType_SessionPlaceholder_SessionSecurityDiagnostics_SecurityMode {
       get {
         BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-        UANodeId result = default(UANodeId);
-        return result;
+        return default(UANodeId);
       }
     }
     [JetBrains.Annotations.NotNull]
@@ -189,8 +178,7 @@ namespace BriviNex.EasyOpc.UA {
     public static UANodeId SessionsDiagnosticsSummaryType_SessionPlaceholder_SessionSecurityDiagnostics_SecurityPolicyUri {
       get {
         BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-        UANodeId result = default(UANodeId);
-        return result;
+        return default(UANodeId);
       }
     }
     [JetBrains.Annotations.NotNull]
@@ -203,8 +191,7 @@ namespace BriviNex.EasyOpc.UA {
     public static UANodeId SessionsDiagnosticsSummaryType_SessionPlaceholder_SessionSecurityDiagnostics_ClientCertificate {
       get {
         BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-        UANodeId result = default(UANodeId);
-        return result;
+        return default(UANodeId);
       }
     }
     /// <summary>
@@ -222,8 +209,7 @@ namespace BriviNex.EasyOpc.UA {
     public static UANodeId SessionsDiagnosticsSummaryType_SessionPlaceholder_SubscriptionDiagnosticsArray {
       get {
         BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-        UANodeId result = default(UANodeId);
-        return result;
+        return default(UANodeId);
       }
     }
     /// <summary>
@@ -243,8 +229,7 @@ namespace BriviNex.EasyOpc.UA {
     public static UANodeId SessionDiagnosticsObjectType_SessionDiagnostics {
       get {
         BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-        UANodeId result = default(UANodeId);
-        return result;
+        return default(UANodeId);
       }
     }
     /// <summary>
@@ -262,8 +247,7 @@ namespace BriviNex.EasyOpc.UA {
     public static UANodeId SessionDiagnosticsObjectType_SessionDiagnostics_SessionId {
       get {
         BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-        UANodeId result = default(UANodeId);
-        return result;
+        return default(UANodeId);
       }
     }
     [JetBrains.Annotations.NotNull]
@@ -276,8 +260,7 @@ namespace BriviNex.EasyOpc.UA {
     public static UANodeId SessionDiagnosticsObjectType_SessionDiagnostics_SessionName {
       get {
         BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-        UANodeId result = default(UANodeId);
-        return result;
+        return default(UANodeId);
       }
     }
     [JetBrains.Annotations.NotNull]
@@ -290,8 +273,7 @@ namespace BriviNex.EasyOpc.UA {
     public static UANodeId SessionDiagnosticsObjectType_SessionDiagnostics_ClientDescription {
       get {
         BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-        UANodeId result = default(UANodeId);
-        return result;
+        return default(UANodeId);
       }
     }
     [JetBrains.Annotations.NotNull]
@@ -304,8 +286,7 @@ namespace BriviNex.EasyOpc.UA {
     public static UANodeId SessionDiagnosticsObjectType_SessionDiagnostics_ServerUri {
       get {
         BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-        UANodeId result = default(UANodeId);
-        return result;
+        return default(UANodeId);
       }
     }
     [JetBrains.Annotations.NotNull]
@@ -318,8 +299,7 @@ namespace BriviNex.EasyOpc.UA {
     public static UANodeId SessionDiagnosticsObjectType_SessionDiagnostics_EndpointUrl {
       get {
         BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-        UANodeId result = default(UANodeId);
-        return result;
+        return default(UANodeId);
       }
     }
     [JetBrains.Annotations.NotNull]
@@ -332,8 +312,7 @@ namespace BriviNex.EasyOpc.UA {
     public static UANodeId SessionDiagnosticsObjectType_SessionDiagnostics_LocaleIds {
       get {
         BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-        UANodeId result = default(UANodeId);
-        return result;
+        return default(UANodeId);
       }
     }
     [JetBrains.Annotations.NotNull]
@@ -346,8 +325,7 @@ namespace BriviNex.EasyOpc.UA {
     public static UANodeId SessionDiagnosticsObjectType_SessionDiagnostics_ActualSessionTimeout {
       get {
         BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-        UANodeId result = default(UANodeId);
-        return result;
+        return default(UANodeId);
       }
     }
     [JetBrains.Annotations.NotNull]
@@ -360,8 +338,7 @@ namespace BriviNex.EasyOpc.UA {
     public static UANodeId SessionDiagnosticsObjectType_SessionDiagnostics_MaxResponseMessageSize {
       get {
         BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-        UANodeId result = default(UANodeId);
-        return result;
+        return default(UANodeId);
       }
     }
   }

@@ -59,8 +59,7 @@ namespace BriviNex.EasyOpc.OperationModel
             string message = string.Format(CultureInfo.CurrentCulture,
                 Resource1.opcOperationFailureFormat,
                 errorCode, innerException.GetBaseException().Source);
-            var exception = new OpcException(message, errorCode, innerException);
-            return exception;
+            return new OpcException(message, errorCode, innerException);
         }
 
         /// <summary>

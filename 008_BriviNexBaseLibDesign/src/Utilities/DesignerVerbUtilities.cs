@@ -24,8 +24,7 @@ public static class DesignerVerbUtilities
 		Contract.Requires<System.ArgumentNullException>(handler != null, "handler");
 
 		string nonBreakableText = text.MakeNonBreakable();
-		var result = new System.ComponentModel.Design.DesignerVerb(nonBreakableText, handler);
-		return result;
+		return new System.ComponentModel.Design.DesignerVerb(nonBreakableText, handler);
 	}
 }
 

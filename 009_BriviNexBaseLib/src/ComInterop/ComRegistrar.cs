@@ -24,8 +24,7 @@ namespace BriviNex.BaseLib.ComInterop
         public static RegistryKey OpenClassesRootRegistryKey()
         {
             // The returned key is not wrapped in a using here; every caller must dispose it.
-            RegistryKey retval = RegistryKey.OpenBaseKey(RegistryHive.ClassesRoot, RegistryView.Registry32);
-            return retval;
+            return RegistryKey.OpenBaseKey(RegistryHive.ClassesRoot, RegistryView.Registry32);
         }
 
         /// <summary>

@@ -208,8 +208,7 @@ namespace BriviNex.BaseLib.Licensing
 
             // Unboxing requires the exact stored type. A name that was never set throws from the
             // dictionary lookup or the cast.
-            uint result = (uint)this.GetFieldValue(name);
-            return result;
+            return (uint)this.GetFieldValue(name);
         }
 
         public long GetFileTimeField([NotNull] string name)
@@ -220,8 +219,7 @@ namespace BriviNex.BaseLib.Licensing
 
             // FileTimes are stored as QWords. The unchecked ulong-to-long cast keeps the bit
             // pattern.
-            long result = (long)(ulong)this.GetFieldValue(name);
-            return result;
+            return (long)(ulong)this.GetFieldValue(name);
         }
 
         [SuppressMessage("Microsoft.Naming", "CA1702:CompoundWordsShouldBeCasedCorrectly", MessageId = "MultiString")]
@@ -233,8 +231,7 @@ namespace BriviNex.BaseLib.Licensing
             if (string.IsNullOrEmpty(name))
                 throw new ArgumentException("Field name must be neither null nor empty.");
 
-            string[] result = (string[])this.GetFieldValue(name);
-            return result;
+            return (string[])this.GetFieldValue(name);
         }
 
         [NotNull]
@@ -244,8 +241,7 @@ namespace BriviNex.BaseLib.Licensing
             if (string.IsNullOrEmpty(name))
                 throw new ArgumentException("Field name must be neither null nor empty.");
 
-            string result = (string)this.GetFieldValue(name);
-            return result;
+            return (string)this.GetFieldValue(name);
         }
 
         public bool HasField([NotNull] string name)
@@ -257,8 +253,7 @@ namespace BriviNex.BaseLib.Licensing
 
             // Only definitions are consulted. A value set without a definition still reports false
             // here.
-            bool result = _definitionDictionary.Contains(name);
-            return result;
+            return _definitionDictionary.Contains(name);
         }
 
         /// <summary>
@@ -583,8 +578,7 @@ namespace BriviNex.BaseLib.Licensing
 
             // The DWord is reinterpreted as int, so values above int.MaxValue become negative.
             int runTimeLimit = (int)this.GetDWordField("RunTimeLimit");
-            bool result = TimePlus.IsIntervalOver(this._startupTick, runTimeLimit);
-            return result;
+            return TimePlus.IsIntervalOver(this._startupTick, runTimeLimit);
         }
 
         protected void Shutdown()
@@ -668,8 +662,7 @@ namespace BriviNex.BaseLib.Licensing
         [NotNull]
         private object GetFieldValue([NotNull] string name)
         {
-            object value = this._valueDictionary[name];
-            return value;
+            return this._valueDictionary[name];
         }
 
         /// <summary>

@@ -35,8 +35,7 @@ namespace BriviNex.BaseLib.Licensing
             if (license == null)
                 throw new System.ArgumentNullException("license");
 
-            bool result = license.GetBoolean("IsEvaluation", false);
-            return result;
+            return license.GetBoolean("IsEvaluation", false);
         }
 
         /// <summary>
@@ -48,8 +47,7 @@ namespace BriviNex.BaseLib.Licensing
             if (license == null)
                 throw new System.ArgumentNullException("license");
 
-            bool result = license.GetBoolean("RunOnServer", true);
-            return result;
+            return license.GetBoolean("RunOnServer", true);
         }
     }
 }

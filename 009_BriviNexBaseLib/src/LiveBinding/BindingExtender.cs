@@ -82,8 +82,7 @@ namespace BriviNex.BaseLib.LiveBinding
 
             // Bindings, binding groups, extenders and providers are not offered the Binding
             // properties, so a binding can never be bound itself.
-            bool result = !(extendee is AbstractBinding) && !(extendee is AbstractBindingGroup) && !(extendee is BindingExtender) && !(extendee is IBindingProvider);
-            return result;
+            return !(extendee is AbstractBinding) && !(extendee is AbstractBindingGroup) && !(extendee is BindingExtender) && !(extendee is IBindingProvider);
         }
 
         public void BeginInit()
@@ -304,8 +303,7 @@ namespace BriviNex.BaseLib.LiveBinding
 
             // When the component has no binding, or more than one, no single binding can be
             // returned this way.
-            IAbstractBinding binding = GetBindingBag(component).Bindings.SoloElementOrDefault();
-            return binding;
+            return GetBindingBag(component).Bindings.SoloElementOrDefault();
         }
 
         [Category("Live Binding")]
@@ -325,8 +323,7 @@ namespace BriviNex.BaseLib.LiveBinding
             }
             // The bag carries the composite provider, so passing it back to SetBindingBag passes
             // the provider check.
-            BindingBag result = new BindingBag(ComposedBindingBag.BindingProvider, bindings.ToArray());
-            return result;
+            return new BindingBag(ComposedBindingBag.BindingProvider, bindings.ToArray());
         }
 
         /// <summary>
@@ -415,16 +412,14 @@ namespace BriviNex.BaseLib.LiveBinding
         {
             Contract.Requires<ArgumentNullException>(component != null);
 
-            bool result = GetBinding(component) != null;
-            return result;
+            return GetBinding(component) != null;
         }
 
         protected bool ShouldSerializeBindingBag([NotNull] System.ComponentModel.IComponent component)
         {
             Contract.Requires<ArgumentNullException>(component != null);
 
-            bool result = !GetBindingBag(component).IsEmpty;
-            return result;
+            return !GetBindingBag(component).IsEmpty;
         }
 
         protected bool ShouldSerializeBindingProviders()

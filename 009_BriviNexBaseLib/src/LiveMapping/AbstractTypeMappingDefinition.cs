@@ -84,8 +84,7 @@ namespace BriviNex.BaseLib.LiveMapping
         {
             // The argument is checked even though the result does not depend on it.
             this.CodeContractsVerifyAllArgumentsNotNull(type);
-            bool temp = false;
-            return temp;
+            return false;
         }
     }
 }

@@ -152,8 +152,7 @@ public class NodeCollection : ObservableKeyedCollection<KeyValuePair<string, boo
         Requires.NotNull(component, nameof(component));
 
         // The comparer is written out only when it differs from the default one.
-        bool result = !(Equals(this.Comparer, DefaultComparer));
-        return result;
+        return !(Equals(this.Comparer, DefaultComparer));
     }
 }
 

@@ -330,8 +330,7 @@ namespace BriviNex.BaseLib.OperationModel
         protected bool Equals([NotNull] OperationEventArgs other)
         {
             Contract.Requires<ArgumentNullException>(other != null, "other");
-            var result = MembersEqual(other);
-            return result;
+            return MembersEqual(other);
         }
 
         [SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods")]
@@ -340,8 +339,7 @@ namespace BriviNex.BaseLib.OperationModel
             Contract.Requires<ArgumentNullException>(operationEventArgs != null, "operationEventArgs");
             // Diagnostics and the exception's type or inner exception do not take part in
             // equality; only code and message text do.
-            var result = operationEventArgs.ErrorCode == ErrorCode && ObjectUtilities.VirtualEquals(operationEventArgs.ErrorMessage, ErrorMessage);
-            return result;
+            return operationEventArgs.ErrorCode == ErrorCode && ObjectUtilities.VirtualEquals(operationEventArgs.ErrorMessage, ErrorMessage);
         }
 
         protected void ResetDiagnostics()

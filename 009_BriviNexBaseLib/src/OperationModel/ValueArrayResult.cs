@@ -202,8 +202,7 @@ public class ValueArrayResult : OperationResult, _ValueArrayResult
     protected bool Equals([NotNull] ValueArrayResult other)
     {
         Requires.NotNull(other, nameof(other));
-        bool result = this.MembersEqual(other);
-        return result;
+        return this.MembersEqual(other);
     }
 
     [SuppressMessage("Microsoft.Naming", "CA1704:IdentifiersShouldBeSpelledCorrectly")]

@@ -350,8 +350,7 @@ namespace BriviNex.BaseLib.Parsing
         {
             // The conditional has the lowest precedence, so a null BasePath hashes to 0 whatever
             // the depth. Equal parsers still get equal hashes because Equals compares both values.
-            int result = (BasePath == null) ? 0 : BasePath.GetHashCode() ^ MaximumParentDepth.GetHashCode();
-            return result;
+            return (BasePath == null) ? 0 : BasePath.GetHashCode() ^ MaximumParentDepth.GetHashCode();
         }
 
         #endregion
@@ -584,8 +583,7 @@ namespace BriviNex.BaseLib.Parsing
             
             // The object must be a StringCollection, or the cast throws InvalidCastException. A
             // null error casts to null and signals success.
-            StringParsingError error = (StringParsingError)TryParseRelative(value ?? "", (StringCollection)stringCollection);
-            return error;
+            return (StringParsingError)TryParseRelative(value ?? "", (StringCollection)stringCollection);
         }
 
         // Exposes the runtime type through the COM interface.

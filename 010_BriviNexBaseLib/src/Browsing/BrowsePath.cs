@@ -448,8 +448,7 @@ namespace BriviNex.BaseLib.Browsing
 		public int CommonPrefixLength([NotNull] BrowsePath path2)
 		{
 			ContractUtils.RequiresNotNull(path2, nameof(path2));
-			int result = CommonPrefix(path2).Count();
-			return result;
+			return CommonPrefix(path2).Count();
 		}
 
 		/// <summary>
@@ -478,8 +477,7 @@ namespace BriviNex.BaseLib.Browsing
 		{
 			// The hash is taken over the elements, not the collection reference, so two paths with
 			// the same names in the same order hash alike, as Equals requires.
-			int result = _browseNames.HashCodeOfElements();
-			return result;
+			return _browseNames.HashCodeOfElements();
 		}
 
 		/// <summary>
@@ -492,8 +490,7 @@ namespace BriviNex.BaseLib.Browsing
 		public bool IsPrefix([NotNull] BrowsePath prefix)
 		{
 			ContractUtils.RequiresNotNull(prefix, nameof(prefix));
-			bool result = (prefix.Length <= Length) && (CommonPrefixLength(prefix) == prefix.Length);
-			return result;
+			return (prefix.Length <= Length) && (CommonPrefixLength(prefix) == prefix.Length);
 		}
 
 		/// <summary>

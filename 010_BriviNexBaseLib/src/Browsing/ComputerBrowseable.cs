@@ -459,8 +459,7 @@ namespace BriviNex.BaseLib.Browsing
 				ComputerBrowseNode b = nodeB as ComputerBrowseNode;
 				if (b != null)
 				{
-					bool matches = a.Matches(b);
-					return matches;
+					return a.Matches(b);
 				}
 				return false;
 			}
@@ -470,8 +469,7 @@ namespace BriviNex.BaseLib.Browsing
 			if (aa != null && bb != null)
 			{
 				// Domain names compare without regard to case, using the current culture's rules.
-				bool matches = string.Equals(aa.DomainName, bb.DomainName, StringComparison.CurrentCultureIgnoreCase);
-				return matches;
+				return string.Equals(aa.DomainName, bb.DomainName, StringComparison.CurrentCultureIgnoreCase);
 			}
 
 			return false;

@@ -170,8 +170,7 @@ namespace BriviNex.BaseLib.Browsing
             // Only reached from Equals(object) after null and type checks, so other is never null
             // there.
             ContractUtils.RequiresNotNull(other, "other");
-            bool result = (EndpointDescriptor == other.EndpointDescriptor) && (ApplicationName == other.ApplicationName);
-            return result;
+            return (EndpointDescriptor == other.EndpointDescriptor) && (ApplicationName == other.ApplicationName);
         }
 
         // ReSharper disable once UnusedMember.Global

@@ -16,8 +16,7 @@ namespace BriviNex.BaseLib.Browsing
             get
             {
                 ContractUtils.EnsuresNotNullResult<EndpointDescriptor>();
-                EndpointDescriptor result = null;
-                return result;
+                return null;
             }
         }
 

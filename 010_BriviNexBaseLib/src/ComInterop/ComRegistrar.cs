@@ -32,8 +32,7 @@ public static class ComRegistrar
     {
         ContractUtils.EnsuresNotNullResult<RegistryKey>();
         // HKEY_CLASSES_ROOT is a merged view of the machine-wide and per-user class registrations.
-        RegistryKey registryKey = Registry.ClassesRoot;
-        return registryKey;
+        return Registry.ClassesRoot;
     }
 
     /// <summary>

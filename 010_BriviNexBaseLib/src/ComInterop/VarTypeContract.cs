@@ -22,8 +22,7 @@ namespace BriviNex.BaseLib.ComInterop
             get
             {
                 ContractUtils.EnsuresNotNullResult<string>();
-                string result = null;
-                return result;
+                return null;
             }
             set { }
         }
@@ -52,8 +51,7 @@ namespace BriviNex.BaseLib.ComInterop
             // never null.
             System.Diagnostics.Contracts.Contract.Requires<ArgumentException>(!IsArray);
             ContractUtils.EnsuresNotNullResult<VarType>();
-            VarType result = null;
-            return result;
+            return null;
         }
     }
 }

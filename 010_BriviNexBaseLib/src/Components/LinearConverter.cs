@@ -596,8 +596,7 @@ public class LinearConverter : Component, IDataConverter
     {
         // The result is boxed as a double whatever type the value had.
         double source = InputValue(value, culture);
-        double result = EvaluateF(source);
-            return result;
+        return EvaluateF(source);
     }
 
     ////////////////////////////////////////////////////////////////////////
@@ -609,8 +608,7 @@ public class LinearConverter : Component, IDataConverter
     {
         double source = InputValue(value, culture);
         // The inverse direction applies OffY1Limit and OffY2Limit, not the X behaviors.
-        double result = EvaluateInverseF(source);
-            return result;
+        return EvaluateInverseF(source);
     }
 
 #endregion

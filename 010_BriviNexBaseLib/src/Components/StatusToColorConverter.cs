@@ -127,8 +127,7 @@ namespace BriviNex.BaseLib.Components
 		{
 			// The result is boxed as object because the converter contract returns object; it is
 			// never null, even for a null input.
-			Color result = ConvertToColor(value);
-			return result;
+			return ConvertToColor(value);
 		}
 
 		[CanBeNull]
@@ -309,8 +308,7 @@ namespace BriviNex.BaseLib.Components
 			ContractUtils.RequiresNotNull(exception, "exception");
 
 			// An exception stands for an error.
-			Color result = ErrorColor;
-			return result;
+			return ErrorColor;
 		}
 
 		/// <summary>

@@ -798,8 +798,7 @@ namespace BriviNex.BaseLib.Console
             // The result is never null, even if standard input has ended; an empty string is a
             // possible answer.
             ContractUtils.EnsuresNotNullResult<string>();
-            string stringResult = InputString(promptText, null);
-            return stringResult;
+            return InputString(promptText, null);
         }
 
         /// <summary>

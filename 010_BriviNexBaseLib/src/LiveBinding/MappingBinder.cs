@@ -79,12 +79,11 @@ namespace BriviNex.BaseLib.LiveBinding
 			// The current mappings of the attached bindings in the groups; a binding without a group is in the
 			// default group, and so is a null group (UABinder's callers pass null for it). Groups are matched by reference.
 			List<AbstractBindingGroup> groups = bindingGroups.Cast<AbstractBindingGroup>().Select(group => group ?? DefaultBindingGroup).ToList();
-			IEnumerable<TMapping> result = Bindings.OfType<MappingBinding>()
+			return Bindings.OfType<MappingBinding>()
 				.Where(binding => groups.Any(group => ReferenceEquals(group, binding.BindingGroup ?? DefaultBindingGroup)))
 				.Select(binding => binding.CurrentMapping)
 				.OfType<TMapping>()
 				.ToList();
-			return result;
 		}
 
 		protected void MapperOnUpdateFailure([NotNull] object sender, [NotNull] MappingUpdateFailureEventArgs mappingUpdateFailureEventArgs)
@@ -124,8 +123,7 @@ namespace BriviNex.BaseLib.LiveBinding
 			// Overrides of CreateMapper must return a new non-null mapper.
 			ContractUtils.EnsuresNotNullResult<AbstractMapper>();
 
-			AbstractMapper result = default(AbstractMapper);
-			return result;
+			return default(AbstractMapper);
 		}
 	}
 }

@@ -147,11 +147,10 @@ using BriviNex.BaseLib.Diagnostics.Contracts;
 	        int requestExceptions = _connectAsyncResult == null ? 0 : 1;
             int resultExceptions = _lastEndConnectException == null ? 0 : 1;
             int doneExceptions = _lastEndConnectCalledOn == null ? 0 : 1;
-            bool valid = (requestExceptions == 0 && resultExceptions == 0 && doneExceptions == 0) ||
+            return (requestExceptions == 0 && resultExceptions == 0 && doneExceptions == 0) ||
                 (requestExceptions == 1 && resultExceptions == 0 && doneExceptions == 0) ||
                 (requestExceptions == 1 && resultExceptions == 0 && doneExceptions == 1) ||
                 (requestExceptions == 1 && resultExceptions == 1 && doneExceptions == 1);
-            return valid;
         }
 
         private void OnConnectCompleted(IAsyncResult asyncResult)

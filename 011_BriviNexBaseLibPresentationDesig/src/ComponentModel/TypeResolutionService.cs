@@ -63,8 +63,7 @@ class TypeResolutionService : ITypeResolutionService
         try
         {
             // CodeBase is a file URL and is converted to a local path before loading.
-            var assembly = AssemblyUtilitiesR.GetAssemblyLoadedFrom(FileUrlUtilities.ConvertFileUrlToFileName(name.CodeBase), name.FullName);
-            return assembly;
+            return AssemblyUtilitiesR.GetAssemblyLoadedFrom(FileUrlUtilities.ConvertFileUrlToFileName(name.CodeBase), name.FullName);
         }
         catch
         {

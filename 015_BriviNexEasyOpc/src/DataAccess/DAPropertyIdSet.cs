@@ -213,8 +213,7 @@ namespace BriviNex.EasyOpc.DataAccess
                 throw new ArgumentNullException(nameof(second));
 
             // Duplicates are dropped: a union of {2,3} and {3,4} gives {2,3,4}.
-            DAPropertyIdSet result = DAPropertyIdSet.Add(first, second);
-            return result;
+            return DAPropertyIdSet.Add(first, second);
         }
 
         /// <summary>
@@ -248,8 +247,7 @@ namespace BriviNex.EasyOpc.DataAccess
 
             // Union removes duplicates with the default equality of DAPropertyId, which is also
             // what the new HashSet uses.
-            DAPropertyIdSet result = new DAPropertyIdSet(System.Linq.Enumerable.Union(first, second));
-            return result;
+            return new DAPropertyIdSet(System.Linq.Enumerable.Union(first, second));
         }
 
         /// <summary>

@@ -69,8 +69,7 @@ namespace BriviNex.EasyOpc.Forms
                 // without a trailing line break.
                 richTextBuilder.SetStyle(presentationScheme.CodeStyle).AppendText(serverElement.UrlString);
 
-                var result = richTextBuilder.ToString();
-                return result;
+                return richTextBuilder.ToString();
             }
         }
 

@@ -165,8 +165,7 @@ namespace BriviNex.EasyOpc.UA.Browsing
         public IEnumerable<Type> GetAddableBranchTypes(object parentNode)
         {
             Contract.Requires<ArgumentNullException>(parentNode != null, "parentNode");
-            IEnumerable<Type> result = Enumerable.Empty<Type>();
-            return result;
+            return Enumerable.Empty<Type>();
         }
 
         /// <summary>
@@ -183,8 +182,7 @@ namespace BriviNex.EasyOpc.UA.Browsing
             Contract.Requires<ArgumentNullException>(parentNode != null, "parentNode");
             // Provided that we know nothing about the type of the parent node, we don't know either
             // what to add underneath. Just return an empty collection.
-            IEnumerable<Type> result = Enumerable.Empty<Type>();
-            return result;
+            return Enumerable.Empty<Type>();
         }
 
         /// <summary>
@@ -290,8 +288,7 @@ namespace BriviNex.EasyOpc.UA.Browsing
             {
                 // Only the node descriptors are compared, so two nodes from different endpoints
                 // can still match. Use Equals when the endpoint and element must also agree.
-                bool result = uaNodeBrowseNodeA.NodeDescriptor.Match(uaNodeBrowseNodeB.NodeDescriptor);
-                return result;
+                return uaNodeBrowseNodeA.NodeDescriptor.Match(uaNodeBrowseNodeB.NodeDescriptor);
             }
             return false;
         }
@@ -347,8 +344,7 @@ namespace BriviNex.EasyOpc.UA.Browsing
         {
             // A copy is returned so that a caller changing the result cannot alter the shared
             // Objects or Variables presets.
-            UABrowseParameters browseParameters = new UABrowseParameters(baseParameters);
-            return browseParameters;
+            return new UABrowseParameters(baseParameters);
         }
 
         [CanBeNull]

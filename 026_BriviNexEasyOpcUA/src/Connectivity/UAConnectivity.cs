@@ -121,8 +121,7 @@ namespace BriviNex.EasyOpc.UA.Connectivity
                 }
                 // The template is cloned so each new binding gets its own parameters and later
                 // edits to the binding do not change the template.
-                var parameters = objectTemplate.Clone();
-                return parameters;
+                return objectTemplate.Clone();
             }
         }
 

@@ -106,9 +106,8 @@ namespace BriviNex.EasyOpc.UA.Extensions
 
             // Defaults to data nodes, so only the nodes that browse filter accepts are returned,
             // not every node under the start.
-            IEnumerable<UATreePosition> result = TraverseNodeTree(easyUAClient, endpointDescriptor, nodeDescriptor,
+            return TraverseNodeTree(easyUAClient, endpointDescriptor, nodeDescriptor,
                 UABrowseParameters.DataNodes);
-            return result;
         }
 
         /// <summary>
@@ -141,8 +140,7 @@ namespace BriviNex.EasyOpc.UA.Extensions
             // The tree is browsed only as the result is enumerated, and each enumeration browses
             // the server again, so a caller that needs the positions more than once should copy
             // them first.
-            IEnumerable<UATreePosition> returnValue = new TreeTraversalEnumerable<UATreePosition>(treeEnumerable);
-            return returnValue;
+            return new TreeTraversalEnumerable<UATreePosition>(treeEnumerable);
         }
 
         #endregion

@@ -103,9 +103,8 @@ namespace BriviNex.EasyOpc.UA.Graphs
 
             // The child enumerator shares the position collection, so every level registers its
             // positions in one keyed store.
-            var nodeEnumerator = new UATreeEnumerator(BrowseNodes,
+            return new UATreeEnumerator(BrowseNodes,
                 TreePositionCollection, currentNodeDescriptor, nodeEnumerable);
-            return nodeEnumerator;
         }
 
         /// <summary>
@@ -160,8 +159,7 @@ namespace BriviNex.EasyOpc.UA.Graphs
         {
             get
             {
-                UATreePosition current = Current;
-                return current;
+                return Current;
             }
         }
 

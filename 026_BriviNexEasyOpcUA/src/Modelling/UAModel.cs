@@ -291,8 +291,7 @@ namespace BriviNex.EasyOpc.UA.Modelling
 			}
 
 			// Obtain information about the target node
-			Type nodeType = GetNodeType(typeDefinitionId, endpointDescriptor, nodeDescriptor);
-			return nodeType;
+			return GetNodeType(typeDefinitionId, endpointDescriptor, nodeDescriptor);
 		}
 
 		#endregion

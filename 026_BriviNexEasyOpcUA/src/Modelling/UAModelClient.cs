@@ -234,8 +234,7 @@ namespace BriviNex.EasyOpc.UA.Modelling
             Contract.Requires<InvalidOperationException>(this.Model != null, Resource1.UAModelClient_GetNode_NullModel);
 
             // Asks for object so that the type comes entirely from the model.
-            var node = GetNode(endpointDescriptor, nodeDescriptor, typeof(object));
-            return node;
+            return GetNode(endpointDescriptor, nodeDescriptor, typeof(object));
         }
 
         /// <summary>

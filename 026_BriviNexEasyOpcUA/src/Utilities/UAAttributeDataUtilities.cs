@@ -24,8 +24,7 @@ namespace BriviNex.EasyOpc.UA.Utilities
 
             // A null value passes for any T, so a reference-type T also accepts a missing value;
             // for a value-type T the is-test is false unless the boxed value matches exactly.
-            bool result = attributeData.Value == null || attributeData.Value is T;
-            return result;
+            return attributeData.Value == null || attributeData.Value is T;
         }
     }
 }

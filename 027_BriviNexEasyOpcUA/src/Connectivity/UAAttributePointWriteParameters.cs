@@ -214,8 +214,7 @@ namespace BriviNex.EasyOpc.UA.Connectivity
         {
             get
             {
-                TypeCode result = Type.GetTypeCode(ValueType);
-                return result;
+                return Type.GetTypeCode(ValueType);
             }
             set { ValueType = TypeCodeUtilities.GetType(value); }
         }

@@ -336,8 +336,7 @@ namespace BriviNex.EasyOpc.UA.Connectivity
         public IEnumerable<object> NodePathFromPoint([CanBeNull] UAPoint point)
         {
             ContractUtils.EnsuresNotNullResult<IEnumerable<object>>();
-            IEnumerable<object> result = default(IEnumerable<object>);
-            return result;
+            return default(IEnumerable<object>);
         }
 
         /// <summary>
@@ -348,8 +347,7 @@ namespace BriviNex.EasyOpc.UA.Connectivity
         public UAPoint PointFromNodePath([NotNull] IEnumerable<object> nodePath)
         {
             ContractUtils.RequiresNotNull(nodePath, "nodePath");
-            UAPoint result = default(UAPoint);
-            return result;
+            return default(UAPoint);
         }
 
         /// <summary>
@@ -704,8 +702,7 @@ namespace BriviNex.EasyOpc.UA.Connectivity
         protected IEasyUAClient GetLicensedClient()
         {
             ContractUtils.EnsuresNotNullResult<IEasyUAClient>();
-            IEasyUAClient result = default(IEasyUAClient);
-            return result;
+            return default(IEasyUAClient);
         }
 
         #endregion

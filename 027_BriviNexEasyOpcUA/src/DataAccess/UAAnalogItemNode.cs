@@ -160,8 +160,7 @@ using BriviNex.EasyOpc.UA.Modelling;
                     resultBuilder.AppendFormat(CultureInfo.InvariantCulture, "; InstrumentRange: {0}", InstrumentRange);
             }
 
-            var result = resultBuilder.ToString();
-            return result;
+            return resultBuilder.ToString();
         }
 
         #endregion

@@ -757,8 +757,7 @@ namespace BriviNex.EasyOpc.UA.LiveBinding
         private UADataBinding CreateDataBinding()
         {
             ContractUtils.EnsuresNotNullResult<UADataBinding>();
-            UADataBinding result = default(UADataBinding);
-            return result;
+            return default(UADataBinding);
         }
 
         /// <summary>

@@ -363,8 +363,7 @@ namespace BriviNex.EasyOpc.UA.LiveMapping
         {
             ContractUtils.EnsuresNotNullResult<EasyUAClient>();
             // The configured client is returned as is, with no further check.
-            var result = Client;
-            return result;
+            return Client;
         }
 
         /// <summary>
@@ -388,8 +387,7 @@ namespace BriviNex.EasyOpc.UA.LiveMapping
             // DeferredMapNodeFunction is nullable, but this call assumes it has been set. If it is
             // null, invoking it throws NullReferenceException.
             Contract.Assume(DeferredMapNodeFunction != null);
-            var result = DeferredMapNodeFunction(mappingContext, nodeType);
-            return result;
+            return DeferredMapNodeFunction(mappingContext, nodeType);
         }
 
         /// <summary>

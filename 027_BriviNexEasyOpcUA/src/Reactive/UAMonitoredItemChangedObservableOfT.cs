@@ -115,8 +115,7 @@ namespace BriviNex.EasyOpc.UA.Reactive
 
             // Combines the item settings with the handler, so each monitored item reports to this
             // same observer.
-            var monitoredItemArgumentsB = new EasyUAMonitoredItemArguments(monitoredItemArguments, ObserverHandler);
-            return monitoredItemArgumentsB;
+            return new EasyUAMonitoredItemArguments(monitoredItemArguments, ObserverHandler);
         }
 
         #endregion

@@ -275,8 +275,7 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
             Contract.Requires<ArgumentNullException>(browsePath != null, "browsePath");
             Contract.Requires<ArgumentNullException>(element != null, "element");
 
-            UABrowsePath result = browsePath + element;
-            return result;
+            return browsePath + element;
         }
 
         /// <summary>
@@ -312,8 +311,7 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
             // Parsing with Null as the base means a relative string has no starting node to
             // resolve against. Only text that carries its own starting node produces a non-null
             // path.
-            UABrowsePath browsePath = Parse(Null, value, defaultNamespaceUriString);
-            return browsePath;
+            return Parse(Null, value, defaultNamespaceUriString);
         }
 
         /// <summary>
@@ -331,9 +329,8 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
             Contract.Requires<ArgumentNullException>(value != null, "value");
 
             // The overloads without flags use ExtendedSyntax.
-            UABrowsePath browsePath = Parse(
+            return Parse(
                 UABrowsePathParsingFlags.ExtendedSyntax, basePath, value, defaultNamespaceUriString);
-            return browsePath;
         }
 
         /// <summary>
@@ -355,8 +352,7 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
             UABrowsePathParser parser = new UABrowsePathParser(parsingFlags, basePath, defaultNamespaceUriString);
             // Parse reports malformed text by throwing. TryParse reports it through the returned
             // error.
-            UABrowsePath browsePath = parser.Parse(value);
-            return browsePath;
+            return parser.Parse(value);
         }
 
         /// <summary>
@@ -373,8 +369,7 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
         {
             Contract.Requires<ArgumentNullException>(value != null, "value");
 
-            IStringParsingError stringParsingError = TryParse(Null, value, defaultNamespaceUriString, out browsePath);
-            return stringParsingError;
+            return TryParse(Null, value, defaultNamespaceUriString, out browsePath);
         }
 
         /// <summary>
@@ -393,10 +388,9 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
             Contract.Requires<ArgumentNullException>(basePath != null, "basePath");
             Contract.Requires<ArgumentNullException>(value != null, "value");
 
-            IStringParsingError error = TryParse(
+            return TryParse(
                 UABrowsePathParsingFlags.ExtendedSyntax, basePath, value, defaultNamespaceUriString,
                 out browsePath);
-            return error;
         }
 
         /// <summary>
@@ -419,8 +413,7 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
             UABrowsePathParser parser = new UABrowsePathParser(parsingFlags, basePath, defaultNamespaceUriString);
             // A null return means success. browsePath is then set; otherwise the error describes
             // the failure.
-            IStringParsingError error = parser.TryParse(value, out browsePath);
-            return error;
+            return parser.TryParse(value, out browsePath);
         }
 
         #endregion
@@ -519,8 +512,7 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
         public UABrowsePath Clone()
         {
             // Note: Implementation quite similar to the copy ctor.
-            UABrowsePath copy = new UABrowsePath(this);
-            return copy;
+            return new UABrowsePath(this);
         }
 
         [Description("Combines the current OPC-UA browse path with a given relative browse path string.")]
@@ -555,8 +547,7 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
             Contract.Requires<InvalidOperationException>(!IsEmpty, "The OPC-UA browse path must not be empty.");
             Contract.Requires<InvalidOperationException>(Elements.Any());
 
-            UABrowsePathElement lastElement = Elements.Last();
-            return lastElement;
+            return Elements.Last();
         }
 
         [Pure, Diagnostics.Contracts.Pure]
@@ -565,8 +556,7 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
             // The hash combines the starting node with a hash over the elements, matching the
             // parts Equals compares. It changes whenever the path is mutated, so a path used as a
             // dictionary key must not be modified while stored.
-            int result = StartingNodeId.GetHashCode() ^ Elements.HashCodeOfElements();
-            return result;
+            return StartingNodeId.GetHashCode() ^ Elements.HashCodeOfElements();
         }
 
         [Description("Converts a browse path to a node descriptor.")]
@@ -674,8 +664,7 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
         {
             Contract.Requires<ArgumentNullException>(more != null, "more");
 
-            IStringParsingError error = this.TryAppendRelative(UABrowsePathParsingFlags.ExtendedSyntax, more, defaultNamespaceUriString);
-            return error;
+            return this.TryAppendRelative(UABrowsePathParsingFlags.ExtendedSyntax, more, defaultNamespaceUriString);
         }
 
         /// <summary>
@@ -741,8 +730,7 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
         {
             Contract.Requires<ArgumentNullException>(more != null, "more");
 
-            IStringParsingError error = this.TryCombine(UABrowsePathParsingFlags.ExtendedSyntax, more, defaultNamespaceUriString);
-            return error;
+            return this.TryCombine(UABrowsePathParsingFlags.ExtendedSyntax, more, defaultNamespaceUriString);
         }
 
         /// <summary>

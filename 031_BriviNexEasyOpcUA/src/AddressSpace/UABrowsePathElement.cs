@@ -572,8 +572,7 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
                     AmpersandEscaped.ReplaceByEscapeSequence(']',
                     _targetName.Format("http://opcfoundation.org/UA/")));
 
-            string result = referenceString + targetNameString;
-            return result;
+            return referenceString + targetNameString;
         }
 
         // ----------------------------------------------------------------------------------------

@@ -410,8 +410,7 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
             Contract.Requires<ArgumentNullException>(s != null, "s");
 
             var parser = new BriviNex.EasyOpc.UA.Parsing.UANodeIdParser(defaultNamespaceUriString);
-            UANodeId result = parser.Parse(s);
-            return result;
+            return parser.Parse(s);
         }
 
         [SuppressMessage("Microsoft.Interoperability", "CA1407:AvoidStaticMembersInComVisibleTypes")]
@@ -566,8 +565,7 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
         [NotNull]
         public UANodeId Clone()
         {
-            UANodeId result = new UANodeId(this);
-            return result;
+            return new UANodeId(this);
         }
 
         /// <summary>
@@ -941,8 +939,7 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
                 // identifier 0. Check NodeIdType to tell them apart.
                 if (NodeIdType != UANodeIdType.Numeric)
                     return 0;
-                long asBigInteger = (long)_identifier;
-                return asBigInteger;
+                return (long)_identifier;
             }
             set
             {
@@ -1206,8 +1203,7 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
             Contract.Requires<ArgumentNullException>(other != null, "other");
 
             // An object that is not a node Id makes the cast throw InvalidCastException.
-            bool result = Match((UANodeId)other);
-            return result;
+            return Match((UANodeId)other);
         }
 
         void _UANodeId.SetOpaqueIdentifier(ref byte[] opaqueIdentifier)

@@ -262,8 +262,7 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
                 throw new ArgumentNullException("expandedText");
 
             var parser = new UAQualifiedNameParser(defaultNamespaceUriString);
-            var result = parser.Parse(expandedText);
-            return result;
+            return parser.Parse(expandedText);
         }
 
         /// <summary>
@@ -295,8 +294,7 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
                 throw new ArgumentNullException("s");
 
             var parser = new UAQualifiedNameParser(defaultNamespaceUriString);
-            var result = parser.TryParse(s, out qualifiedName);
-            return result;
+            return parser.TryParse(s, out qualifiedName);
         }
 
         /// <summary>

@@ -136,8 +136,7 @@ namespace BriviNex.EasyOpc.UA.DataAccess
 
             // The result is built from the low and high bounds, so it is always normalised even
             // when both inputs are reversed.
-            var result = new UARange(first2Low, last2High);
-            return result;
+            return new UARange(first2Low, last2High);
         }
 
         [NotNull]

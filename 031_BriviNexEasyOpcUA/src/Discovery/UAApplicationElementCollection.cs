@@ -94,8 +94,7 @@ namespace BriviNex.EasyOpc.UA.Discovery
             {
                 // A null key from COM is treated as an empty string, the key of an element with no
                 // discovery URL. A missing key still throws KeyNotFoundException.
-                var element = this[key ?? string.Empty];
-                return element;
+                return this[key ?? string.Empty];
             }
         }
 
@@ -135,8 +134,7 @@ namespace BriviNex.EasyOpc.UA.Discovery
             // The key is the discovery URL. Adding two elements with the same URL throws
             // ArgumentException, so changing DiscoveryUriString after the element is added leaves
             // the stored key stale.
-            string key = item.DiscoveryUriString;
-            return key;
+            return item.DiscoveryUriString;
         }
     }
 }

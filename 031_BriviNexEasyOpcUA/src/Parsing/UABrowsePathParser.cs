@@ -243,8 +243,7 @@ namespace BriviNex.EasyOpc.UA.Parsing
             Require.NotNull(formatError, "formatError");
             Require.NotNull(s, "s");
 
-            FormatException formatException = new UABrowsePathFormatException(formatError, s);
-            return formatException;
+            return new UABrowsePathFormatException(formatError, s);
         }
 
         /// <summary>
@@ -579,10 +578,9 @@ namespace BriviNex.EasyOpc.UA.Parsing
             {
                 // XOR of the three component hashes matches the fields used by Equals. A null
                 // namespace contributes 0.
-                int hashCode = ParsingFlags.GetHashCode() ^
+                return ParsingFlags.GetHashCode() ^
                                BasePath.GetHashCode() ^
                                (DefaultNamespaceUriString == null ? 0 : DefaultNamespaceUriString.GetHashCode());
-                return hashCode;
             }
         }
 
@@ -685,8 +683,7 @@ namespace BriviNex.EasyOpc.UA.Parsing
             // On failure, the collection may already hold elements appended before the error was
             // found. Callers that reuse a collection should not rely on its contents after an
             // error.
-            IStringParsingError result = RelativeBrowsePathParser.TryParse(value, DefaultNamespaceUriString, browsePathElementCollection);
-            return result;
+            return RelativeBrowsePathParser.TryParse(value, DefaultNamespaceUriString, browsePathElementCollection);
         }
 
         #endregion

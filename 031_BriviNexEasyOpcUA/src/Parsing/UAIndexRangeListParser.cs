@@ -213,8 +213,7 @@ namespace BriviNex.EasyOpc.UA.Parsing
             // The parser holds no fields, so any two non-null instances are equal.
             if (other == null) throw new ArgumentNullException("other", "value != null");
             #endregion
-            bool result = true;
-            return result;
+            return true;
         }
 
         #region _UAIndexRangeListParser Members

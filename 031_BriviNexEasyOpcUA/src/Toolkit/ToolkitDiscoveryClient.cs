@@ -42,8 +42,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
             {
                 throw new ServiceResultException("Could not create transport channel for the discovery client.");
             }
-            var client = new ToolkitDiscoveryClient(channel);
-            return client;
+            return new ToolkitDiscoveryClient(channel);
         }
 
         [SuppressMessage("Microsoft.Security", "CA2116:AptcaMethodsShouldOnlyCallAptcaMethods")]
@@ -64,8 +63,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
             {
                 throw new ServiceResultException("Could not create transport channel for the discovery client.");
             }
-            var client = new ToolkitDiscoveryClient(channel);
-            return client;
+            return new ToolkitDiscoveryClient(channel);
         }
 
         [SuppressMessage("Microsoft.Reliability", "CA2000:Dispose objects before losing scope")]
@@ -88,8 +86,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
             {
                 throw new ServiceResultException("Could not create transport channel for the discovery client.");
             }
-            var client = new ToolkitDiscoveryClient(channel);
-            return client;
+            return new ToolkitDiscoveryClient(channel);
         }
 
         [SecuritySafeCritical]
@@ -97,8 +94,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
         {
             try
             {
-                var result = base.GetEndpoints(profileUris);
-                return result;
+                return base.GetEndpoints(profileUris);
             }
             catch (ArgumentNullException theException)
             {
@@ -125,8 +121,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
         [SecuritySafeCritical]
         ApplicationDescriptionCollection ISdkDiscoveryClient.FindServers(StringCollection serverUris)
         {
-            var result = base.FindServers(serverUris);
-            return result;
+            return base.FindServers(serverUris);
         }
 
         [SecurityCritical]

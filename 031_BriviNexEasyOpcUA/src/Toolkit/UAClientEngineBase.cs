@@ -990,9 +990,8 @@ namespace BriviNex.EasyOpc.UA.Toolkit
         {
             // _notifier is set only during connect and cleared on disconnect, so this must be
             // called while the engine is connected.
-            DialogResult result = _notifier.Show(createControlFunc, retrieveResultsAction, defaultResult,
+            return _notifier.Show(createControlFunc, retrieveResultsAction, defaultResult,
                 millisecondsTimeout, description, icon);
-            return result;
         }
 
         internal DialogResult ShowNotificationMessage([NotNull] string text, [NotNull] string caption,

@@ -29,8 +29,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
         {
             System.Diagnostics.Contracts.Contract.Requires<ArgumentNullException>(exception != null, "exception");
 
-            int result = ClientEngine.ClientEngineParameters.RetrialDelay;
-            return result;
+            return ClientEngine.ClientEngineParameters.RetrialDelay;
         }
 
         [SuppressMessage("BriviNex.Contracts", "CX5100:ArgumentNotNullRequires")]

@@ -39,8 +39,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
             // The delay comes from the item's parameters at the moment of each retry, so changing
             // RetrialDelay on the parameters affects the next retrial without recreating this
             // state.
-            int retrialDelay = this.ClientMonitoredItem.ClientMonitoredItemParameters.RetrialDelay;
-            return retrialDelay;
+            return this.ClientMonitoredItem.ClientMonitoredItemParameters.RetrialDelay;
         }
 
         /// <summary>

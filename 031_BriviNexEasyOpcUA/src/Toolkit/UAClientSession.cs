@@ -258,8 +258,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
                 }
             }
 
-            var targetPathElement = UABrowsePathElement.Create(referenceTypeId, isInverse, includeSubtypes, targetName);
-            return targetPathElement;
+            return UABrowsePathElement.Create(referenceTypeId, isInverse, includeSubtypes, targetName);
         }
 
         [SuppressMessage("Microsoft.Security", "CA2116:AptcaMethodsShouldOnlyCallAptcaMethods")]

@@ -134,9 +134,8 @@ public class UAClientSessionBase : UASession, IDisposable
 
     internal static bool IsSessionTerminatingStatusCode(uint statusCode)
     {
-        bool ret = false || (statusCode == 0x80260000) || (statusCode == 0x800E0000) || (statusCode == 0x80860000)
+        return false || (statusCode == 0x80260000) || (statusCode == 0x800E0000) || (statusCode == 0x80860000)
             || (statusCode == 0x80250000) || (statusCode == 0x80820000);
-        return ret;
     }
 
     [NotNull]
@@ -330,8 +329,7 @@ public class UAClientSessionBase : UASession, IDisposable
     [SuppressMessage("Microsoft.Design", "CA1021:AvoidOutParameters", MessageId = "1#")]
     public int ExternalConnect(int millisecondsTimeout, [CanBeNull] out Exception exception)
     {
-       int ret = ConnectWait(millisecondsTimeout, out exception);
-       return ret;
+       return ConnectWait(millisecondsTimeout, out exception);
     }
 
     /// <summary>
@@ -363,8 +361,7 @@ public class UAClientSessionBase : UASession, IDisposable
     public new UAClientSubscription FindSubscription([NotNull] Func<UAClientSubscription, bool> predicate)
     {
        Contract.Requires<ArgumentNullException>(predicate != null, "predicate");
-       var resultLink = (UAClientSubscription) base.FindSubscription(subscription => predicate((UAClientSubscription) subscription));
-       return resultLink;
+       return (UAClientSubscription) base.FindSubscription(subscription => predicate((UAClientSubscription) subscription));
     }
 
     /// <summary>
@@ -400,8 +397,7 @@ public class UAClientSessionBase : UASession, IDisposable
     {
         get
         {
-            IEnumerable<UAClientSubscription> temporary = SubscriptionSet.Cast<UAClientSubscription>();
-            return temporary;
+            return SubscriptionSet.Cast<UAClientSubscription>();
         }
     }
 
@@ -545,8 +541,7 @@ public class UAClientSessionBase : UASession, IDisposable
             {
                 return null;
             }
-            var monitorLock = new MonitorLock(Serialize);
-            return monitorLock;
+            return new MonitorLock(Serialize);
         }
         finally
         {
@@ -1830,8 +1825,7 @@ public class UAClientSessionBase : UASession, IDisposable
 
     private int ConnectWait(int millisecondsTimeout, [CanBeNull] out Exception exception)
     {
-       int ret = _sessionConnector.ConnectWait(millisecondsTimeout, out exception);
-       return ret;
+       return _sessionConnector.ConnectWait(millisecondsTimeout, out exception);
     }
 
     [SuppressMessage("Microsoft.Security", "CA2116:AptcaMethodsShouldOnlyCallAptcaMethods")]

@@ -40,8 +40,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
 
             // The delay comes from the session's parameters, so every kind of failure waits the
             // same configured time before the next attempt.
-            var result = ClientSession.ClientSessionParameters.RetrialDelay;
-            return result;
+            return ClientSession.ClientSessionParameters.RetrialDelay;
         }
 
 

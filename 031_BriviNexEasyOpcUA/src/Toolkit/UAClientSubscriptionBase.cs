@@ -213,9 +213,8 @@ namespace BriviNex.EasyOpc.UA.Toolkit
 
             // Every monitored item of this subscription must be a UAClientMonitoredItem; the cast
             // throws otherwise. ClientMonitoredItemSet relies on the same rule.
-            UAClientMonitoredItem result = (UAClientMonitoredItem)base
+            return (UAClientMonitoredItem)base
                 .FindMonitoredItem(monitoredItem => predicate((UAClientMonitoredItem)monitoredItem));
-            return result;
         }
 
         /// <summary>
@@ -282,8 +281,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
             get
             {
                 // ReSharper disable once RedundantEnumerableCastCall
-                IEnumerable<UAClientMonitoredItem> result = MonitoredItemSet.Cast<UAClientMonitoredItem>();
-                return result;
+                return MonitoredItemSet.Cast<UAClientMonitoredItem>();
             }
         }
 
@@ -851,11 +849,10 @@ namespace BriviNex.EasyOpc.UA.Toolkit
         [CanBeNull]
         private static Exception ApplySdkSubscriptionChanges([NotNull] SubscriptionShim sdkSubscription)
         {
-            Exception exception = UAEngineBase.PerformSdkAction(
+            return UAEngineBase.PerformSdkAction(
                 UASdkCallType.Target,
                 "Subscription.ApplyChanges",
                 new Action(sdkSubscription.ApplyChanges));
-            return exception;
         }
 
         private static void ResetMonitoredItemsAttributesModified([NotNull] IEnumerable<UAClientMonitoredItem> monitoredItems)

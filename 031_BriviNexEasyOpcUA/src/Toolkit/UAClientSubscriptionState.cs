@@ -30,8 +30,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
         {
             System.Diagnostics.Contracts.Contract.Requires<ArgumentNullException>(exception != null, "exception");
 
-            int result = ClientSubscription.ClientSubscriptionParameters.RetrialDelay;
-            return result;
+            return ClientSubscription.ClientSubscriptionParameters.RetrialDelay;
         }
 
         [SuppressMessage("BriviNex.Contracts", "CX5100:ArgumentNotNullRequires")]

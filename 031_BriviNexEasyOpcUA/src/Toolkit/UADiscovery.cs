@@ -102,8 +102,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
             UADiscoveryResult uaDiscoveryResult = FullyParallel.That(discoveryUriStringList,
                 uriString =>
                 {
-                    UADiscoveryResult result = DiscoveryFindServers(uriString, applicationTypes);
-                    return result;
+                    return DiscoveryFindServers(uriString, applicationTypes);
                 },
                 result => result.Exception == null,
                 maxDegreeOfParallelism);

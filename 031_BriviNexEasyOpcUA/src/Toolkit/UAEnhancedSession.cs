@@ -102,9 +102,8 @@ namespace BriviNex.EasyOpc.UA.Toolkit
 			int publishingInterval = statusSubscriptionSamplingInterval / 2;
 			var subscriptionParameters = new UASubscriptionParameters(
 				publishingInterval, byte.MaxValue);
-			var subscription = new UAStatusSubscription(subscriptionParameters,
+			return new UAStatusSubscription(subscriptionParameters,
 				statusSubscriptionSamplingInterval);
-			return subscription;
 		}
 
 		#endregion

@@ -43,9 +43,8 @@ namespace BriviNex.EasyOpc.UA.Toolkit
             var discovery = new UADiscovery { ClientEngine = this.ClientEngine, DiscoveryParameters = this.DiscoveryParameters };
             // Failures of the discovery itself come back as the returned exception, not thrown;
             // callers must check both the result and the out collection.
-            var exception = discovery.FindServers(discoveryUrlStrings, applicationTypes,
+            return discovery.FindServers(discoveryUrlStrings, applicationTypes,
                 out applicationElementCollection);
-            return exception;
         }
 
         [NotNull]

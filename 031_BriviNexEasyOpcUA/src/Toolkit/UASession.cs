@@ -119,8 +119,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
             // The predicate runs over a snapshot taken without the Serialize lock, so it never
             // executes inside the lock, and a result may already have been removed by the time it
             // is returned.
-            UASubscription foundSubscription = _subscriptions.ToArray().FirstOrDefault(predicate);
-            return foundSubscription;
+            return _subscriptions.ToArray().FirstOrDefault(predicate);
         }
 
         /// <summary>

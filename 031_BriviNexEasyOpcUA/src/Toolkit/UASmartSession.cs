@@ -377,8 +377,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
         {
             Contract.Requires<ArgumentNullException>(subscriptionParameters != null);
 
-            var subscription = new UASmartSubscription(subscriptionParameters);
-            return subscription;
+            return new UASmartSubscription(subscriptionParameters);
         }
 
         /// <summary>

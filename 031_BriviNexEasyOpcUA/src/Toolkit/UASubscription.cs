@@ -112,8 +112,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
             // slightly stale set.
             Contract.Requires<ArgumentNullException>(predicate != null, "predicate");
 
-            var monitoredItem = _monitoredItems.ToArray().FirstOrDefault(predicate);
-            return monitoredItem;
+            return _monitoredItems.ToArray().FirstOrDefault(predicate);
         }
 
 

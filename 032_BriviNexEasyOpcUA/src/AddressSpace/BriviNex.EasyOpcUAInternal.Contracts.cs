@@ -131,8 +131,7 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
             get
             {
                 BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.EnsuresNotNullResult<BriviNex.EasyOpc.UA.AddressSpace.UANodeId>();
-                BriviNex.EasyOpc.UA.AddressSpace.UANodeId result = default(BriviNex.EasyOpc.UA.AddressSpace.UANodeId);
-                return result;
+                return default(BriviNex.EasyOpc.UA.AddressSpace.UANodeId);
             }
         }
 
@@ -168,8 +167,7 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
             BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(value: referenceTypeId, paramName: "referenceTypeId");
             BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(value: targetName, paramName: "targetName");
             BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.EnsuresNotNullResult<BriviNex.EasyOpc.UA.AddressSpace.UABrowsePathElement>();
-            BriviNex.EasyOpc.UA.AddressSpace.UABrowsePathElement result = default(BriviNex.EasyOpc.UA.AddressSpace.UABrowsePathElement);
-            return result;
+            return default(BriviNex.EasyOpc.UA.AddressSpace.UABrowsePathElement);
         }
 
         /// <summary>
@@ -192,8 +190,7 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
         {
             BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(value: s, paramName: "s");
             BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.EnsuresNotNullResult<string>();
-            string result = default(string);
-            return result;
+            return default(string);
         }
 
         [global::JetBrains.Annotations.NotNullAttribute()]
@@ -201,8 +198,7 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
         {
             BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(value: typeId, paramName: "typeId");
             BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.EnsuresNotNullResult<string>();
-            string result = default(string);
-            return result;
+            return default(string);
         }
 
         [global::JetBrains.Annotations.NotNullAttribute()]
@@ -210,8 +206,7 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
         {
             BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(value: typeId, paramName: "typeId");
             BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.EnsuresNotNullResult<string>();
-            string result = default(string);
-            return result;
+            return default(string);
         }
 
         /// <summary>
@@ -273,8 +268,7 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
         public override string ToString()
         {
             BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.EnsuresNotNullResult<string>();
-            string result = default(string);
-            return result;
+            return default(string);
         }
 
         /// <summary>
@@ -488,8 +482,7 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
         public string Format(string defaultNamespaceUriString)
         {
             BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.EnsuresNotNullResult<string>();
-            string result = default(string);
-            return result;
+            return default(string);
         }
 
         /// <summary>
@@ -499,8 +492,7 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
         private bool Equals([global::JetBrains.Annotations.NotNullAttribute()] BriviNex.EasyOpc.UA.AddressSpace.UABrowsePathElement other)
         {
             BriviNex.BaseLib.Diagnostics.Contracts.ContractUtils.RequiresNotNull(value: other, paramName: "other");
-            bool result = default(bool);
-            return result;
+            return default(bool);
         }
 
         [global::JetBrains.Annotations.UsedImplicitlyAttribute]

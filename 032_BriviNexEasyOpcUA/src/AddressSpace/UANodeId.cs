@@ -450,8 +450,7 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
             ContractUtils.EnsuresNotNullResult<string>();
 
             SdkExpandedNodeId sdkExpandedNodeId = MakeSdkExpandedNodeId(namespaceIndex, namespaceUriString, identifier);
-            string expandedText = sdkExpandedNodeId.Format();
-            return expandedText;
+            return sdkExpandedNodeId.Format();
         }
 
         [NotNull]

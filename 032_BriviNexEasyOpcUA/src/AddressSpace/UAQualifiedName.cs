@@ -303,8 +303,7 @@ public sealed partial class UAQualifiedName : _UAQualifiedName, IComparable, IUA
         Opc.Ua.ExpandedNodeId sdkQualifiedNameAsExpandedNodeId = new Opc.Ua.ExpandedNodeId(name, namespaceUriString);
         // This text is the single form used for equality, hashing, ordering and ToString. Two
         // instances whose parts format to the same text are treated as equal.
-        string expandedText = sdkQualifiedNameAsExpandedNodeId.Format();
-        return expandedText;
+        return sdkQualifiedNameAsExpandedNodeId.Format();
     }
 
     #region Implementation of Object

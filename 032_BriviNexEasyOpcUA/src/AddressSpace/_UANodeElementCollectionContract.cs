@@ -52,8 +52,7 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
 		public Boolean Contains(Object item)
 		{
 			ContractUtils.RequiresNotNull(item, "item");
-			Boolean booleanResult = default(Boolean);
-			return booleanResult;
+			return default(Boolean);
 		}
 
 		#endregion
@@ -75,8 +74,7 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
 		public Int32 IndexOf(Object item)
 		{
 			ContractUtils.RequiresNotNull(item, "item");
-			Int32 int32Result = default(Int32);
-			return int32Result;
+			return default(Int32);
 		}
 
 		#endregion
@@ -95,8 +93,7 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
 		public Boolean Remove(Object item)
 		{
 			ContractUtils.RequiresNotNull(item, "item");
-			Boolean booleanResult = default(Boolean);
-			return booleanResult;
+			return default(Boolean);
 		}
 
 		#endregion

@@ -30,8 +30,7 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
 			get
 			{
 				ContractUtils.EnsuresNotNullResult<UAQualifiedName>();
-				UAQualifiedName uAQualifiedNameResult = default(UAQualifiedName);
-				return uAQualifiedNameResult;
+				return default(UAQualifiedName);
 			}
 			set
 			{
@@ -44,8 +43,7 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
 			get
 			{
 				ContractUtils.EnsuresNotNullResult<UABrowsePath>();
-				UABrowsePath uABrowsePathResult = default(UABrowsePath);
-				return uABrowsePathResult;
+				return default(UABrowsePath);
 			}
 			set
 			{
@@ -63,8 +61,7 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
 			get
 			{
 				ContractUtils.EnsuresNotNullResult<String>();
-				String result = default(String);
-				return result;
+				return default(String);
 			}
 			set
 			{
@@ -82,8 +79,7 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
 			get
 			{
 				ContractUtils.EnsuresNotNullResult<UANodeId>();
-				UANodeId uANodeIdResult = default(UANodeId);
-				return uANodeIdResult;
+				return default(UANodeId);
 			}
 			set
 			{
@@ -102,8 +98,7 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
 			get
 			{
 				ContractUtils.EnsuresNotNullResult<UANodeId>();
-				UANodeId uANodeIdResult = default(UANodeId);
-				return uANodeIdResult;
+				return default(UANodeId);
 			}
 			set
 			{
@@ -116,8 +111,7 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
 			get
 			{
 				ContractUtils.EnsuresNotNullResult<UANodeId>();
-				UANodeId uANodeIdResult = default(UANodeId);
-				return uANodeIdResult;
+				return default(UANodeId);
 			}
 			set
 			{
@@ -132,8 +126,7 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
 		public UANodeDescriptor ToUANodeDescriptor()
 		{
 			ContractUtils.EnsuresNotNullResult<UANodeDescriptor>();
-			UANodeDescriptor uANodeDescriptorResult = default(UANodeDescriptor);
-			return uANodeDescriptorResult;
+			return default(UANodeDescriptor);
 		}
 
 		#endregion

@@ -36,8 +36,7 @@ namespace BriviNex.EasyOpc.UA.DataAccess
 			get
 			{
 				ContractUtils.EnsuresNotNullResult<String>();
-				String result = default(String);
-				return result;
+				return default(String);
 			}
 			set
 			{
@@ -53,8 +52,7 @@ namespace BriviNex.EasyOpc.UA.DataAccess
 			get
 			{
 				ContractUtils.EnsuresNotNullResult<String>();
-				String result = default(String);
-				return result;
+				return default(String);
 			}
 			set
 			{
@@ -70,8 +68,7 @@ namespace BriviNex.EasyOpc.UA.DataAccess
 			get
 			{
 				ContractUtils.EnsuresNotNullResult<String>();
-				String result = default(String);
-				return result;
+				return default(String);
 			}
 			set
 			{

@@ -104,8 +104,7 @@ namespace BriviNex.EasyOpc.UA.Engine
 			get
 			{
 				ContractUtils.EnsuresNotNullResult<UAClientMonitoredItemParameters>();
-				UAClientMonitoredItemParameters result = default;
-				return result;
+				return default;
 			}
 		}
 
@@ -327,8 +326,7 @@ namespace BriviNex.EasyOpc.UA.Engine
 			get
 			{
 				ContractUtils.EnsuresNotNullResult<string>();
-				string result = default;
-				return result;
+				return default;
 			}
 			// The setter forwards to the base parameters' StandardName through the _Parameters
 			// interface, so it does not store anything in this class.
@@ -418,8 +416,7 @@ namespace BriviNex.EasyOpc.UA.Engine
 			// call this method directly must guard their argument themselves.
 			ContractUtils.RequiresNotNull(other, @"other");
 
-			bool result = default;
-			return result;
+			return default;
 		}
 	}
 }

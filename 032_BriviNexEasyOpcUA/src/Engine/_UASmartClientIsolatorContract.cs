@@ -38,8 +38,7 @@ namespace BriviNex.EasyOpc.UA.Engine
 			get
 			{
 				ContractUtils.EnsuresNotNullResult<UADiscoveryParameters>();
-				UADiscoveryParameters uADiscoveryParametersResult = default(UADiscoveryParameters);
-				return uADiscoveryParametersResult;
+				return default(UADiscoveryParameters);
 			}
 			set
 			{
@@ -56,8 +55,7 @@ namespace BriviNex.EasyOpc.UA.Engine
 			get
 			{
 				ContractUtils.EnsuresNotNullResult<UAHostParameters>();
-				UAHostParameters uAHostParametersResult = default(UAHostParameters);
-				return uAHostParametersResult;
+				return default(UAHostParameters);
 			}
 			set
 			{
@@ -74,8 +72,7 @@ namespace BriviNex.EasyOpc.UA.Engine
 			get
 			{
 				ContractUtils.EnsuresNotNullResult<UAClientMonitoredItemParameters>();
-				UAClientMonitoredItemParameters uAClientMonitoredItemParametersResult = default(UAClientMonitoredItemParameters);
-				return uAClientMonitoredItemParametersResult;
+				return default(UAClientMonitoredItemParameters);
 			}
 			set
 			{
@@ -92,8 +89,7 @@ namespace BriviNex.EasyOpc.UA.Engine
 			get
 			{
 				ContractUtils.EnsuresNotNullResult<UASmartSessionParameters>();
-				UASmartSessionParameters uASmartSessionParametersResult = default(UASmartSessionParameters);
-				return uASmartSessionParametersResult;
+				return default(UASmartSessionParameters);
 			}
 			set
 			{
@@ -120,8 +116,7 @@ namespace BriviNex.EasyOpc.UA.Engine
 			get
 			{
 				ContractUtils.EnsuresNotNullResult<UAClientSubscriptionParameters>();
-				UAClientSubscriptionParameters uAClientSubscriptionParametersResult = default(UAClientSubscriptionParameters);
-				return uAClientSubscriptionParametersResult;
+				return default(UAClientSubscriptionParameters);
 			}
 			set
 			{

@@ -402,12 +402,11 @@ namespace BriviNex.EasyOpc.UA.Parsing
             // flags hash 1 with path hash 6 and a null namespace gives 7. All three properties are
             // settable, so an instance changed while stored in a hash set or dictionary key will
             // no longer be found.
-            int hashCode = unchecked(
+            return unchecked(
                 ParsingFlags.GetHashCode() ^
                 BasePath.GetHashCode() ^
                 (DefaultNamespaceUriString == null ? 0 : DefaultNamespaceUriString.GetHashCode())
                 );
-            return hashCode;
         }
 
         /// <summary>
@@ -470,8 +469,7 @@ namespace BriviNex.EasyOpc.UA.Parsing
             // A null return means success. The caller supplies the collection to be filled.
             ContractUtils.RequiresNotNull(value, "value");
             ContractUtils.RequiresNotNull(browsePathElementCollection, "browsePathElementCollection");
-            IStringParsingError error = default(IStringParsingError);
-            return error;
+            return default(IStringParsingError);
         }
 
         // COM clients get ToString output as the display text.

@@ -155,8 +155,7 @@ namespace BriviNex.EasyOpc.UA.Parsing
         {
             // Hashes only the namespace string, the same single field Equals compares, so equal
             // parsers always hash alike. A null namespace hashes to 0.
-            int hashCode = DefaultNamespaceUriString == null ? 0 : DefaultNamespaceUriString.GetHashCode();
-            return hashCode;
+            return DefaultNamespaceUriString == null ? 0 : DefaultNamespaceUriString.GetHashCode();
         }
 
         /// <summary>

@@ -159,8 +159,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
     {
       // Sequence number zero is excluded because zero marks the "nothing acknowledged" state.
       Contract.Requires(sequenceNumber != 0);
-     bool result = false;
-      return result;
+     return false;
     }
 
     /// <summary>
@@ -172,8 +171,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
     {
       // Zero is excluded here for the same reason as for acknowledged numbers.
       Contract.Requires(sequenceNumber != 0);
-     bool result = false;
-      return result;
+     return false;
     }
 
     /// <summary>
@@ -184,8 +182,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
     {
       // Promises a non-null queue, matching the invariant on the acknowledged messages field.
       ContractUtils.EnsuresNotNullResult<Queue<uint>>();
-      Queue<uint> result = null;
-      return result;
+      return null;
     }
 
     #region Object Invariant

@@ -97,8 +97,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
             ContractUtils.RequiresNotNull(certificate, "certificate");
             ContractUtils.EnsuresNotNullResult<Opc.Ua.SignedSoftwareCertificate>();
 
-            Opc.Ua.SignedSoftwareCertificate result = default(Opc.Ua.SignedSoftwareCertificate);
-            return result;
+            return default(Opc.Ua.SignedSoftwareCertificate);
         }
         #endregion
         #region Ctor Call Sites
@@ -311,8 +310,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
         {
             ContractUtils.EnsuresNotNullResult<IAsyncResult>();
 
-            IAsyncResult result = default(IAsyncResult);
-            return result;
+            return default(IAsyncResult);
         }
 
         [SuppressMessage("Microsoft.Security", "CA2116:AptcaMethodsShouldOnlyCallAptcaMethods")]
@@ -453,8 +451,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
         {
             ContractUtils.EnsuresNotNullResult<UAClientSessionBase>();
 
-            UAClientSessionBase result = default(UAClientSessionBase);
-            return result;
+            return default(UAClientSessionBase);
         }
         [SuppressMessage("Microsoft.Security", "CA2116:AptcaMethodsShouldOnlyCallAptcaMethods")]
         private void InternalClearValidatedCertificates()
@@ -482,8 +479,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
         {
             ContractUtils.EnsuresNotNullResult<UAClientEngineState>();
 
-            UAClientEngineState result = default(UAClientEngineState);
-            return result;
+            return default(UAClientEngineState);
         }
 
         [NotNull]
@@ -491,8 +487,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
         {
             ContractUtils.EnsuresNotNullResult<UAClientEngineParameters>();
 
-            UAClientEngineParameters result = default(UAClientEngineParameters);
-            return result;
+            return default(UAClientEngineParameters);
         }
 
         [NotNull]
@@ -500,8 +495,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
         {
             ContractUtils.EnsuresNotNullResult<UADiscoveryParameters>();
 
-            UADiscoveryParameters result = default(UADiscoveryParameters);
-            return result;
+            return default(UADiscoveryParameters);
         }
 
         [NotNull]
@@ -509,8 +503,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
         {
             ContractUtils.EnsuresNotNullResult<UAHostParameters>();
 
-            UAHostParameters result = default(UAHostParameters);
-            return result;
+            return default(UAHostParameters);
         }
         [SuppressMessage("Microsoft.Usage", "CA1801:ReviewUnusedParameters")]
         [CLSCompliant(false)]
@@ -536,8 +529,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
         {
             ContractUtils.EnsuresNotNullResult<IEnumerable<ISdkConfigurationProvider>>();
 
-            IEnumerable<ISdkConfigurationProvider> result = default(IEnumerable<ISdkConfigurationProvider>);
-            return result;
+            return default(IEnumerable<ISdkConfigurationProvider>);
         }
         protected virtual void OnConnected()
         {
@@ -600,8 +592,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
             // skipped.
             ContractUtils.RequiresNotNull(predicate, "predicate");
 
-            UAClientSessionInfo result = default(UAClientSessionInfo);
-            return result;
+            return default(UAClientSessionInfo);
         }
 
         internal void LeaveSessionCreation()
@@ -633,8 +624,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
             ContractUtils.RequiresNotNull(createControlFunc, "createControlFunc");
             ContractUtils.RequiresNotNull(retrieveResultsAction, "retrieveResultsAction");
             ContractUtils.RequiresNotNull(description, "description");
-            DialogResult result = default(DialogResult);
-            return result;
+            return default(DialogResult);
         }
         internal DialogResult ShowNotificationMessage(
             [NotNull] string text, [NotNull] string caption, MessageBoxButtons buttons, MessageBoxIcon icon,
@@ -643,8 +633,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
             // Text and caption are required; the other arguments are enum or integer values.
             ContractUtils.RequiresNotNull(text, "text");
             ContractUtils.RequiresNotNull(caption, "caption");
-            DialogResult result = default(DialogResult);
-            return result;
+            return default(DialogResult);
         }
         [SuppressMessage("Microsoft.Security", "CA2116:AptcaMethodsShouldOnlyCallAptcaMethods")]
         private void CertificateValidator_CertificateValidation(
@@ -688,8 +677,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
         {
             ContractUtils.EnsuresNotNullResult<INotifier>();
 
-            INotifier result = default(INotifier);
-            return result;
+            return default(INotifier);
         }
         [SuppressMessage("Microsoft.Performance", "CA1822:MarkMembersAsStatic")]
         private void DestroyNotifier([NotNull] INotifier notifier)
@@ -745,8 +733,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
             // The instance must already carry an application configuration before its client
             // certificate is checked or created.
             Contract.Requires<ArgumentException>(sdkInstance.ApplicationConfiguration != null);
-            Exception result = default(Exception);
-            return result;
+            return default(Exception);
         }
         #endregion
     }

@@ -902,8 +902,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
             }
 
             // Only an explicit Yes accepts the certificate. Any other dialog result rejects it.
-            var result = dialogResult == DialogResult.Yes;
-            return result;
+            return dialogResult == DialogResult.Yes;
         }
 
         [SuppressMessage("Microsoft.Security", "CA2116:AptcaMethodsShouldOnlyCallAptcaMethods")]

@@ -301,8 +301,7 @@ public partial class UAClientSubscriptionBase : UASubscription, IDisposable
         // Overrides must return a non-null SDK subscription.
         ContractUtils.EnsuresNotNullResult<Opc.Ua.Client.Subscription>();
 
-        ToolkitSubscription result = null;
-        return result;
+        return null;
     }
 
     #region "OnClientSessionChange" method implementation
@@ -544,8 +543,7 @@ public partial class UAClientSubscriptionBase : UASubscription, IDisposable
     {
         ContractUtils.RequiresNotNullState(InternalClientSession, Resource1.UAClientSubscriptionBase_CheckRevisedMaxKeepAliveCount_InternalClientSessionNotSet);
 
-        Exception result = null;
-        return result;
+        return null;
     }
 
     [CanBeNull]
@@ -553,8 +551,7 @@ public partial class UAClientSubscriptionBase : UASubscription, IDisposable
     {
         ContractUtils.RequiresNotNullState(InternalClientSession, Resource1.UAClientSubscriptionBase_CheckRevisedPublishingInterval_InternalClientSessionNotSet);
 
-        Exception result = null;
-        return result;
+        return null;
     }
 
     [SuppressMessage("Microsoft.Security", "CA2116:AptcaMethodsShouldOnlyCallAptcaMethods")]

@@ -261,8 +261,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents
             {
                 // The Lazy wrapper builds the name table once, on first use. With the default Lazy
                 // mode, concurrent first callers share a single build.
-                var result = LazyStandardNamedValues.Value;
-                return result;
+                return LazyStandardNamedValues.Value;
             }
         }
 

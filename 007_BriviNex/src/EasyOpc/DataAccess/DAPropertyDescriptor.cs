@@ -198,8 +198,7 @@ namespace BriviNex.EasyOpc.DataAccess
 			{
 				// XmlQualifiedName.Empty has an empty name and namespace, which is what IsNull and
 				// ShouldSerializeQualifiedName test against.
-				XmlQualifiedName retValue = XmlQualifiedName.Empty;
-				return retValue;
+				return XmlQualifiedName.Empty;
 			}
 		}
 
@@ -905,8 +904,7 @@ namespace BriviNex.EasyOpc.DataAccess
 			Contract.Requires<ArgumentNullException>(s != null, "s");
 
 			// A string without an explicit namespace is placed in DefaultNamespace.
-			XmlQualifiedName retValue = XmlQualifiedNameUtilities.Parse(s, DefaultNamespace);
-			return retValue;
+			return XmlQualifiedNameUtilities.Parse(s, DefaultNamespace);
 		}
 
 		/// <summary>

@@ -33,8 +33,7 @@ namespace BriviNex.BaseLib.Browsing.Extensions
 
             // Each call creates a new wrapper, so two calls on one source give two separate
             // caches.
-            var result = new CachedBrowseable(browseable);
-            return result;
+            return new CachedBrowseable(browseable);
         }
 
         /// <summary>
@@ -58,8 +57,7 @@ namespace BriviNex.BaseLib.Browsing.Extensions
             
             // The first graft goes through the fluent Extend on the new wrapper, so it follows the
             // same rules as later chained Extend calls.
-            var result = new ExtensionBrowseable(browseable).Extend(parentNode, extenderBrowseable);
-            return result;
+            return new ExtensionBrowseable(browseable).Extend(parentNode, extenderBrowseable);
         }
 
         /// <summary>
@@ -89,8 +87,7 @@ namespace BriviNex.BaseLib.Browsing.Extensions
 
             // This overload passes no type list; the documentation on the typed overload says a
             // null list treats every leaf as a branch.
-            var result = new LeavesToBranchesBrowseable(browseable, keepOriginalLeaves, cacheBase);
-            return result;
+            return new LeavesToBranchesBrowseable(browseable, keepOriginalLeaves, cacheBase);
         }
 
         /// <summary>
@@ -125,8 +122,7 @@ namespace BriviNex.BaseLib.Browsing.Extensions
 
             // With cacheBase true, the wrapper caches the base source, because evaluating many
             // converted leaves would otherwise call it repeatedly.
-            var result = new LeavesToBranchesBrowseable(browseable, types, keepOriginalLeaves, cacheBase);
-            return result;
+            return new LeavesToBranchesBrowseable(browseable, types, keepOriginalLeaves, cacheBase);
         }
 
         /// <summary>
@@ -150,8 +146,7 @@ namespace BriviNex.BaseLib.Browsing.Extensions
 
             // The root node is only checked for null here; whether it belongs to the source is not
             // checked.
-            var result = new RootedBrowseable(browseable, rootNode);
-            return result;
+            return new RootedBrowseable(browseable, rootNode);
         }
 
         /// <summary>
@@ -176,8 +171,7 @@ namespace BriviNex.BaseLib.Browsing.Extensions
 
             // The set is passed as given, so later changes to it by the caller may be seen by the
             // wrapper.
-            var result = new TypeMatchBrowseable(browseable, matchTypes);
-            return result;
+            return new TypeMatchBrowseable(browseable, matchTypes);
         }
     }
 }

@@ -264,8 +264,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Browsing
             {
             Contract.Requires<ArgumentNullException>(parentNode != null, "parentNode");
             }
-            System.Collections.Generic.IEnumerable<System.Type> result = Enumerable.Empty<System.Type>();
-            return result;
+            return Enumerable.Empty<System.Type>();
         }
 
         /// <summary>
@@ -276,8 +275,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Browsing
             {
             Contract.Requires<ArgumentNullException>(parentNode != null, "parentNode");
             }
-            System.Collections.Generic.IEnumerable<System.Type> result = Enumerable.Empty<System.Type>();
-            return result;
+            return Enumerable.Empty<System.Type>();
         }
 
         /// <summary>

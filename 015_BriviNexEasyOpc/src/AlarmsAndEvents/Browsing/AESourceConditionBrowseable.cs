@@ -160,8 +160,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Browsing
             {
             Contract.Requires<ArgumentNullException>(parentNode != null, "parentNode");
             }
-            System.Collections.Generic.IEnumerable<System.Type> result = Enumerable.Empty<System.Type>();
-            return result;
+            return Enumerable.Empty<System.Type>();
         }
 
         ///<summary>
@@ -172,8 +171,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Browsing
             {
             Contract.Requires<ArgumentNullException>(parentNode != null, "parentNode");
             }
-            System.Collections.Generic.IEnumerable<System.Type> result = Enumerable.Empty<System.Type>();
-            return result;
+            return Enumerable.Empty<System.Type>();
         }
 
         /// <summary>
@@ -217,8 +215,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Browsing
             }
             // Conditions are shown only as leaves here; their subconditions are reached through a
             // separate browseable.
-            bool result = false;
-            return result;
+            return false;
         }
 
         /// <summary>

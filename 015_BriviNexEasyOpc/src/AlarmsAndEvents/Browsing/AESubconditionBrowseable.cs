@@ -105,8 +105,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Browsing
             {
             Contract.Requires<ArgumentNullException>(parentNode != null, "parentNode");
             }
-            System.Collections.Generic.IEnumerable<System.Type> result = Enumerable.Empty<System.Type>();
-            return result;
+            return Enumerable.Empty<System.Type>();
         }
 
         ///<summary>
@@ -117,8 +116,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Browsing
             {
             Contract.Requires<ArgumentNullException>(parentNode != null, "parentNode");
             }
-            System.Collections.Generic.IEnumerable<System.Type> result = Enumerable.Empty<System.Type>();
-            return result;
+            return Enumerable.Empty<System.Type>();
         }
 
         /// <summary>
@@ -171,8 +169,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Browsing
             Contract.Requires<ArgumentNullException>(node != null, "node");
             }
             // Subconditions are the bottom of the tree, so no node is ever a branch here.
-            bool result = false;
-            return result;
+            return false;
         }
 
         /// <summary>

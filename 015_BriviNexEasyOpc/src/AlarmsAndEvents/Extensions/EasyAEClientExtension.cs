@@ -33,8 +33,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Extensions
             AECategoryElementCollection categoryElements = easyAEClient.QueryEventCategories(serverDescriptor);
             // When the id is not present, TryGetValue returns false and sets categoryElement to
             // its default.
-            bool found = categoryElements.TryGetValue(categoryId, out categoryElement);
-            return found;
+            return categoryElements.TryGetValue(categoryId, out categoryElement);
         }
 
         /// <summary>
@@ -62,8 +61,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Extensions
 
             // The condition name is looked up only within the category that was found. The same
             // name under another category is not matched.
-            bool found = categoryElement.ConditionElements.TryGetValue(conditionName, out conditionElement);
-            return found;
+            return categoryElement.ConditionElements.TryGetValue(conditionName, out conditionElement);
         }
 
         /// <summary>
@@ -135,8 +133,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Extensions
             // A null callback selects the overload that takes a callback. Passing null untyped
             // would be ambiguous, and the typed parameter resolves the call to that overload
             // instead of recursing into this method.
-            int[] handleArray = easyAEClient.SubscribeMultipleEvents(eventsSubscriptionArgumentsArray, null);
-            return handleArray;
+            return easyAEClient.SubscribeMultipleEvents(eventsSubscriptionArgumentsArray, null);
         }
 
         /// <summary>
@@ -159,8 +156,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Extensions
             // keeps the input order.
             EasyAEEventsSubscriptionArguments[] easyArgs = Array.ConvertAll(eventsSubscriptionArgumentsArray,
                 eventsSubscriptionArguments => new EasyAEEventsSubscriptionArguments(eventsSubscriptionArguments, callback));
-            int[] handleArray = easyAEClient.SubscribeMultipleEvents(easyArgs);
-            return handleArray;
+            return easyAEClient.SubscribeMultipleEvents(easyArgs);
         }
 
         /// <summary>

@@ -368,8 +368,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Reactive
             Contract.Requires(arguments == null || Contract.ForAll(arguments, args => args != null));
 
             // The caller's sequence is enumerated inside the constructor, which copies it.
-            var observable = new AENotificationObservable(DefaultClientSelector, arguments);
-            return observable;
+            return new AENotificationObservable(DefaultClientSelector, arguments);
         }
 
         /// <summary>
@@ -403,9 +402,8 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Reactive
 
             // The server descriptor and subscription parameters are combined into one arguments
             // object, giving a single subscription.
-            var observable = Create(new AEEventsSubscriptionArguments(serverDescriptor, subscriptionParameters,
+            return Create(new AEEventsSubscriptionArguments(serverDescriptor, subscriptionParameters,
                 refreshWhenActive, state));
-            return observable;
         }
 
         /// <summary>
@@ -455,9 +453,8 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Reactive
 
             // The argument order passed to the constructor differs from this method's parameter
             // order, with state placed fourth.
-            var observable = Create(new AEEventsSubscriptionArguments(machineName, serverClass,
+            return Create(new AEEventsSubscriptionArguments(machineName, serverClass,
                 notificationRate, state, filter, returnedAttributesByCategory, active, refreshWhenActive));
-            return observable;
         }
 
         /// <summary>
@@ -503,8 +500,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Reactive
                 int[] handles = client.SubscribeMultipleEvents(easyArgumentsList.ToArray());
                 // The token takes ownership of the client, the observer and the returned handles,
                 // so disposing it undoes exactly this call.
-                var subscriptionToken = new AEEventsSubscription(this, client, observer, handles);
-                return subscriptionToken;
+                return new AEEventsSubscription(this, client, observer, handles);
             }
             catch (Exception)
             {

@@ -259,8 +259,7 @@ namespace BriviNex.EasyOpc.DataAccess.Browsing
             if (parentNode == null) throw new ArgumentNullException(nameof(parentNode));
             Contract.EndContractBlock();
 
-            IEnumerable<Type> result = Enumerable.Empty<Type>();
-            return result;
+            return Enumerable.Empty<Type>();
         }
 
         public IEnumerable<Type> GetAddableLeafTypes(object parentNode)
@@ -268,8 +267,7 @@ namespace BriviNex.EasyOpc.DataAccess.Browsing
             if (parentNode == null) throw new ArgumentNullException(nameof(parentNode));
             Contract.EndContractBlock();
 
-            IEnumerable<Type> result = Enumerable.Empty<Type>();
-            return result;
+            return Enumerable.Empty<Type>();
         }
 
         /// <summary>

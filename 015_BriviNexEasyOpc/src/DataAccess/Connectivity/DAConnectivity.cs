@@ -115,8 +115,7 @@ namespace BriviNex.EasyOpc.DataAccess.Connectivity
                 }
                 // A clone of the current template is returned, so callers get an independent
                 // parameters object. Changing it does not alter the component's template.
-                object obj = src.Clone();
-                return obj;
+                return src.Clone();
             }
         }
 

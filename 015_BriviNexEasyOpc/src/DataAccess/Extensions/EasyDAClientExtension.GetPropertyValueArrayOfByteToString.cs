@@ -42,8 +42,7 @@ namespace BriviNex.EasyOpc.DataAccess.Extensions
             // to 255. The array from GetPropertyValue is returned as is, without copying, so the
             // NotNull on this method depends on that call. Nothing here catches exceptions, so a
             // failed read reaches the caller unchanged.
-            var result = easyDAClient.GetPropertyValue<byte[]>(serverDescriptor, nodeDescriptor, propertyDescriptor);
-            return result;
+            return easyDAClient.GetPropertyValue<byte[]>(serverDescriptor, nodeDescriptor, propertyDescriptor);
         }
 
         /// <summary>
@@ -79,8 +78,7 @@ namespace BriviNex.EasyOpc.DataAccess.Extensions
             // A new ServerDescriptor is built from machineName and serverClass on every call. The
             // read itself happens in the overload called here, which receives itemId and
             // propertyId unchanged.
-            var result = easyDAClient.GetPropertyValueArrayOfByte(new ServerDescriptor(machineName, serverClass), itemId, propertyId);
-            return result;
+            return easyDAClient.GetPropertyValueArrayOfByte(new ServerDescriptor(machineName, serverClass), itemId, propertyId);
         }
 
 
@@ -112,8 +110,7 @@ namespace BriviNex.EasyOpc.DataAccess.Extensions
             // A char element is one UTF-16 code unit, not a whole character, so a character above
             // U+FFFF takes two elements as a surrogate pair. The result is not joined into a
             // string here.
-            var result = easyDAClient.GetPropertyValue<char[]>(serverDescriptor, nodeDescriptor, propertyDescriptor);
-            return result;
+            return easyDAClient.GetPropertyValue<char[]>(serverDescriptor, nodeDescriptor, propertyDescriptor);
         }
 
         /// <summary>
@@ -146,8 +143,7 @@ namespace BriviNex.EasyOpc.DataAccess.Extensions
 
             // Only the server part is wrapped here. itemId and propertyId go on unchanged to the
             // overload that performs the read.
-            var result = easyDAClient.GetPropertyValueArrayOfChar(new ServerDescriptor(machineName, serverClass), itemId, propertyId);
-            return result;
+            return easyDAClient.GetPropertyValueArrayOfChar(new ServerDescriptor(machineName, serverClass), itemId, propertyId);
         }
 
 
@@ -178,8 +174,7 @@ namespace BriviNex.EasyOpc.DataAccess.Extensions
 
             // Each DateTime carries a Kind. Nothing here converts between local time and UTC, so
             // the values keep whatever Kind the client gives them.
-            var result = easyDAClient.GetPropertyValue<System.DateTime[]>(serverDescriptor, nodeDescriptor, propertyDescriptor);
-            return result;
+            return easyDAClient.GetPropertyValue<System.DateTime[]>(serverDescriptor, nodeDescriptor, propertyDescriptor);
         }
 
         /// <summary>
@@ -212,8 +207,7 @@ namespace BriviNex.EasyOpc.DataAccess.Extensions
 
             // This builds the ServerDescriptor from the two strings and passes the rest through,
             // so this overload and the descriptor overload return elements of the same type.
-            var result = easyDAClient.GetPropertyValueArrayOfDateTime(new ServerDescriptor(machineName, serverClass), itemId, propertyId);
-            return result;
+            return easyDAClient.GetPropertyValueArrayOfDateTime(new ServerDescriptor(machineName, serverClass), itemId, propertyId);
         }
 
 
@@ -244,8 +238,7 @@ namespace BriviNex.EasyOpc.DataAccess.Extensions
 
             // A decimal element takes 16 bytes and holds 28 to 29 significant digits. Nothing here
             // rounds or scales the values.
-            var result = easyDAClient.GetPropertyValue<decimal[]>(serverDescriptor, nodeDescriptor, propertyDescriptor);
-            return result;
+            return easyDAClient.GetPropertyValue<decimal[]>(serverDescriptor, nodeDescriptor, propertyDescriptor);
         }
 
         /// <summary>
@@ -276,8 +269,7 @@ namespace BriviNex.EasyOpc.DataAccess.Extensions
 
             // A new ServerDescriptor is built on every call, and the read happens in the overload
             // called here.
-            var result = easyDAClient.GetPropertyValueArrayOfDecimal(new ServerDescriptor(machineName, serverClass), itemId, propertyId);
-            return result;
+            return easyDAClient.GetPropertyValueArrayOfDecimal(new ServerDescriptor(machineName, serverClass), itemId, propertyId);
         }
 
 
@@ -307,8 +299,7 @@ namespace BriviNex.EasyOpc.DataAccess.Extensions
 
             // A double keeps about 15 to 17 significant digits, so above 2^53
             // (9,007,199,254,740,992) not every integer is exact. Nothing here rounds the values.
-            var result = easyDAClient.GetPropertyValue<double[]>(serverDescriptor, nodeDescriptor, propertyDescriptor);
-            return result;
+            return easyDAClient.GetPropertyValue<double[]>(serverDescriptor, nodeDescriptor, propertyDescriptor);
         }
 
         /// <summary>
@@ -340,8 +331,7 @@ namespace BriviNex.EasyOpc.DataAccess.Extensions
             Contract.Requires<System.ArgumentNullException>(propertyId != null, "propertyId");
 
             // Only the server part is wrapped, and itemId and propertyId go on unchanged.
-            var result = easyDAClient.GetPropertyValueArrayOfDouble(new ServerDescriptor(machineName, serverClass), itemId, propertyId);
-            return result;
+            return easyDAClient.GetPropertyValueArrayOfDouble(new ServerDescriptor(machineName, serverClass), itemId, propertyId);
         }
 
 
@@ -372,8 +362,7 @@ namespace BriviNex.EasyOpc.DataAccess.Extensions
 
             // Requesting short[] fixes each element at 16 bits, with a range of -32,768 to 32,767,
             // so use the overload whose width fits the property.
-            var result = easyDAClient.GetPropertyValue<short[]>(serverDescriptor, nodeDescriptor, propertyDescriptor);
-            return result;
+            return easyDAClient.GetPropertyValue<short[]>(serverDescriptor, nodeDescriptor, propertyDescriptor);
         }
 
         /// <summary>
@@ -406,8 +395,7 @@ namespace BriviNex.EasyOpc.DataAccess.Extensions
 
             // The ServerDescriptor is built here, and the element type stays short, matching the
             // descriptor overload.
-            var result = easyDAClient.GetPropertyValueArrayOfInt16(new ServerDescriptor(machineName, serverClass), itemId, propertyId);
-            return result;
+            return easyDAClient.GetPropertyValueArrayOfInt16(new ServerDescriptor(machineName, serverClass), itemId, propertyId);
         }
 
 
@@ -438,8 +426,7 @@ namespace BriviNex.EasyOpc.DataAccess.Extensions
 
             // An int element holds -2,147,483,648 to 2,147,483,647. The array is returned without
             // copying.
-            var result = easyDAClient.GetPropertyValue<int[]>(serverDescriptor, nodeDescriptor, propertyDescriptor);
-            return result;
+            return easyDAClient.GetPropertyValue<int[]>(serverDescriptor, nodeDescriptor, propertyDescriptor);
         }
 
         /// <summary>
@@ -472,8 +459,7 @@ namespace BriviNex.EasyOpc.DataAccess.Extensions
 
             // A new ServerDescriptor is built on every call, and the read happens in the overload
             // called here.
-            var result = easyDAClient.GetPropertyValueArrayOfInt32(new ServerDescriptor(machineName, serverClass), itemId, propertyId);
-            return result;
+            return easyDAClient.GetPropertyValueArrayOfInt32(new ServerDescriptor(machineName, serverClass), itemId, propertyId);
         }
 
 
@@ -504,8 +490,7 @@ namespace BriviNex.EasyOpc.DataAccess.Extensions
 
             // A long element holds -9,223,372,036,854,775,808 to 9,223,372,036,854,775,807.
             // Nothing here narrows or widens the values.
-            var result = easyDAClient.GetPropertyValue<long[]>(serverDescriptor, nodeDescriptor, propertyDescriptor);
-            return result;
+            return easyDAClient.GetPropertyValue<long[]>(serverDescriptor, nodeDescriptor, propertyDescriptor);
         }
 
         /// <summary>
@@ -536,8 +521,7 @@ namespace BriviNex.EasyOpc.DataAccess.Extensions
             Contract.Requires<System.ArgumentNullException>(propertyId != null, "propertyId");
 
             // Only the server part is wrapped, and the element type stays long.
-            var result = easyDAClient.GetPropertyValueArrayOfInt64(new ServerDescriptor(machineName, serverClass), itemId, propertyId);
-            return result;
+            return easyDAClient.GetPropertyValueArrayOfInt64(new ServerDescriptor(machineName, serverClass), itemId, propertyId);
         }
 
 
@@ -569,8 +553,7 @@ namespace BriviNex.EasyOpc.DataAccess.Extensions
             // IntPtr.Size is 4 in a 32-bit process and 8 in a 64-bit process. The same call
             // therefore returns elements of a different width depending on the process that runs
             // it.
-            var result = easyDAClient.GetPropertyValue<System.IntPtr[]>(serverDescriptor, nodeDescriptor, propertyDescriptor);
-            return result;
+            return easyDAClient.GetPropertyValue<System.IntPtr[]>(serverDescriptor, nodeDescriptor, propertyDescriptor);
         }
 
         /// <summary>
@@ -603,8 +586,7 @@ namespace BriviNex.EasyOpc.DataAccess.Extensions
 
             // A new ServerDescriptor is built on every call. The element width still follows the
             // bitness of the running process.
-            var result = easyDAClient.GetPropertyValueArrayOfIntPtr(new ServerDescriptor(machineName, serverClass), itemId, propertyId);
-            return result;
+            return easyDAClient.GetPropertyValueArrayOfIntPtr(new ServerDescriptor(machineName, serverClass), itemId, propertyId);
         }
 
 
@@ -635,8 +617,7 @@ namespace BriviNex.EasyOpc.DataAccess.Extensions
 
             // A float keeps about 7 significant digits. For example, 16,777,217 is stored as
             // 16,777,216, and nothing here rounds or widens the values.
-            var result = easyDAClient.GetPropertyValue<float[]>(serverDescriptor, nodeDescriptor, propertyDescriptor);
-            return result;
+            return easyDAClient.GetPropertyValue<float[]>(serverDescriptor, nodeDescriptor, propertyDescriptor);
         }
 
         /// <summary>
@@ -667,8 +648,7 @@ namespace BriviNex.EasyOpc.DataAccess.Extensions
             Contract.Requires<System.ArgumentNullException>(propertyId != null, "propertyId");
 
             // Only the server part is wrapped, and itemId and propertyId go on unchanged.
-            var result = easyDAClient.GetPropertyValueArrayOfSingle(new ServerDescriptor(machineName, serverClass), itemId, propertyId);
-            return result;
+            return easyDAClient.GetPropertyValueArrayOfSingle(new ServerDescriptor(machineName, serverClass), itemId, propertyId);
         }
 
 
@@ -699,8 +679,7 @@ namespace BriviNex.EasyOpc.DataAccess.Extensions
 
             // The NotNull on this method covers the returned array, not its elements, so it makes
             // no claim about the individual strings. The array is returned without copying.
-            var result = easyDAClient.GetPropertyValue<string[]>(serverDescriptor, nodeDescriptor, propertyDescriptor);
-            return result;
+            return easyDAClient.GetPropertyValue<string[]>(serverDescriptor, nodeDescriptor, propertyDescriptor);
         }
 
         /// <summary>
@@ -733,8 +712,7 @@ namespace BriviNex.EasyOpc.DataAccess.Extensions
 
             // A new ServerDescriptor is built on every call, and the read happens in the overload
             // called here.
-            var result = easyDAClient.GetPropertyValueArrayOfString(new ServerDescriptor(machineName, serverClass), itemId, propertyId);
-            return result;
+            return easyDAClient.GetPropertyValueArrayOfString(new ServerDescriptor(machineName, serverClass), itemId, propertyId);
         }
     }
 }

@@ -104,8 +104,7 @@ Contract.Requires<System.ArgumentNullException>(serverDescriptor != null, "serve
 Contract.Requires<System.ArgumentNullException>(nodeDescriptor != null, "nodeDescriptor != null");
 // Conversion to long[] is done by the generic ReadItemValue<T>. Per the documented contract, a
 // server value that cannot be converted surfaces as InvalidCastException.
-long[] returnValue = easyDAClient.ReadItemValue<long[]>(serverDescriptor, nodeDescriptor);
-return returnValue;
+return easyDAClient.ReadItemValue<long[]>(serverDescriptor, nodeDescriptor);
 }
 
 /// <summary>Read item value as a <see cref="System.Array">System.Array</see> of
@@ -154,8 +153,7 @@ Contract.Requires<System.ArgumentNullException>(nodeDescriptor != null, "nodeDes
 Contract.Requires<System.ArgumentNullException>(readParameters != null, "readParameters != null");
 // The read parameters are passed through untouched, so the value age and other read options in
 // them govern this read.
-long[] returnValue = easyDAClient.ReadItemValue<long[]>(serverDescriptor, nodeDescriptor, readParameters);
-return returnValue;
+return easyDAClient.ReadItemValue<long[]>(serverDescriptor, nodeDescriptor, readParameters);
 }
 
 /// <summary>Read item value as a <see cref="System.Array">System.Array</see> of
@@ -196,8 +194,7 @@ Contract.Requires<System.ArgumentNullException>(serverClass != null, "serverClas
 Contract.Requires<System.ArgumentNullException>(itemId != null, "itemId != null");
 // A new ServerDescriptor is built for each call from machineName and serverClass. Repeated calls
 // therefore do not share a descriptor instance.
-long[] returnValue = easyDAClient.ReadItemValueArrayOfInt64(new BriviNex.EasyOpc.ServerDescriptor(machineName, serverClass), itemId);
-return returnValue;
+return easyDAClient.ReadItemValueArrayOfInt64(new BriviNex.EasyOpc.ServerDescriptor(machineName, serverClass), itemId);
 }
 
 /// <summary>Read item value as a <see cref="System.Array">System.Array</see> of
@@ -245,8 +242,7 @@ Contract.Requires<System.ArgumentNullException>(serverClass != null, "serverClas
 Contract.Requires<System.ArgumentNullException>(itemId != null, "itemId != null");
 Contract.Requires<System.ArgumentOutOfRangeException>(DAUtilities.IsValidValueAge(valueAge), "DAUtilities.IsValidValueAge(valueAge)");
 // Delegates with the already-validated valueAge.
-long[] returnValue = easyDAClient.ReadItemValueArrayOfInt64(new BriviNex.EasyOpc.ServerDescriptor(machineName, serverClass), itemId, valueAge);
-return returnValue;
+return easyDAClient.ReadItemValueArrayOfInt64(new BriviNex.EasyOpc.ServerDescriptor(machineName, serverClass), itemId, valueAge);
 }
 
 // ReadItemValueArrayOfIntPtr
@@ -286,8 +282,7 @@ Contract.Requires<System.ArgumentNullException>(serverDescriptor != null, "serve
 Contract.Requires<System.ArgumentNullException>(nodeDescriptor != null, "nodeDescriptor != null");
 // The element type is the native-sized integer. Its width follows the bitness of the running
 // process, so converted values may differ between 32-bit and 64-bit hosts.
-nint[] returnValue = easyDAClient.ReadItemValue<nint[]>(serverDescriptor, nodeDescriptor);
-return returnValue;
+return easyDAClient.ReadItemValue<nint[]>(serverDescriptor, nodeDescriptor);
 }
 
 /// <summary>Read item value as a <see cref="System.Array">System.Array</see> of
@@ -334,8 +329,7 @@ Contract.Requires<System.ArgumentNullException>(serverDescriptor != null, "serve
 Contract.Requires<System.ArgumentNullException>(nodeDescriptor != null, "nodeDescriptor != null");
 Contract.Requires<System.ArgumentNullException>(readParameters != null, "readParameters != null");
 // The value age is taken from readParameters, not from a separate argument.
-nint[] returnValue = easyDAClient.ReadItemValue<nint[]>(serverDescriptor, nodeDescriptor, readParameters);
-return returnValue;
+return easyDAClient.ReadItemValue<nint[]>(serverDescriptor, nodeDescriptor, readParameters);
 }
 
 /// <summary>Read item value as a <see cref="System.Array">System.Array</see> of
@@ -374,8 +368,7 @@ Contract.Requires<System.ArgumentNullException>(machineName != null, "machineNam
 Contract.Requires<System.ArgumentNullException>(serverClass != null, "serverClass != null");
 Contract.Requires<System.ArgumentNullException>(itemId != null, "itemId != null");
 // Delegates to the ServerDescriptor-based IntPtr overload without a value age.
-nint[] returnValue = easyDAClient.ReadItemValueArrayOfIntPtr(new BriviNex.EasyOpc.ServerDescriptor(machineName, serverClass), itemId);
-return returnValue;
+return easyDAClient.ReadItemValueArrayOfIntPtr(new BriviNex.EasyOpc.ServerDescriptor(machineName, serverClass), itemId);
 }
 
 /// <summary>Read item value as a <see cref="System.Array">System.Array</see> of
@@ -423,8 +416,7 @@ Contract.Requires<System.ArgumentNullException>(serverClass != null, "serverClas
 Contract.Requires<System.ArgumentNullException>(itemId != null, "itemId != null");
 Contract.Requires<System.ArgumentOutOfRangeException>(DAUtilities.IsValidValueAge(valueAge), "DAUtilities.IsValidValueAge(valueAge)");
 // Delegates with the validated valueAge.
-nint[] returnValue = easyDAClient.ReadItemValueArrayOfIntPtr(new BriviNex.EasyOpc.ServerDescriptor(machineName, serverClass), itemId, valueAge);
-return returnValue;
+return easyDAClient.ReadItemValueArrayOfIntPtr(new BriviNex.EasyOpc.ServerDescriptor(machineName, serverClass), itemId, valueAge);
 }
 
 // ReadItemValueArrayOfSingle
@@ -464,8 +456,7 @@ Contract.Requires<System.ArgumentNullException>(serverDescriptor != null, "serve
 Contract.Requires<System.ArgumentNullException>(nodeDescriptor != null, "nodeDescriptor != null");
 // Conversion to float[] happens inside ReadItemValue<T>. A value that cannot be converted is
 // reported as InvalidCastException.
-float[] returnValue = easyDAClient.ReadItemValue<float[]>(serverDescriptor, nodeDescriptor);
-return returnValue;
+return easyDAClient.ReadItemValue<float[]>(serverDescriptor, nodeDescriptor);
 }
 
 /// <summary>Read item value as a <see cref="System.Array">System.Array</see> of
@@ -512,8 +503,7 @@ Contract.Requires<System.ArgumentNullException>(serverDescriptor != null, "serve
 Contract.Requires<System.ArgumentNullException>(nodeDescriptor != null, "nodeDescriptor != null");
 Contract.Requires<System.ArgumentNullException>(readParameters != null, "readParameters != null");
 // The read parameters are forwarded as given.
-float[] returnValue = easyDAClient.ReadItemValue<float[]>(serverDescriptor, nodeDescriptor, readParameters);
-return returnValue;
+return easyDAClient.ReadItemValue<float[]>(serverDescriptor, nodeDescriptor, readParameters);
 }
 
 /// <summary>Read item value as a <see cref="System.Array">System.Array</see> of
@@ -552,8 +542,7 @@ Contract.Requires<System.ArgumentNullException>(machineName != null, "machineNam
 Contract.Requires<System.ArgumentNullException>(serverClass != null, "serverClass != null");
 Contract.Requires<System.ArgumentNullException>(itemId != null, "itemId != null");
 // Delegates without a value age.
-float[] returnValue = easyDAClient.ReadItemValueArrayOfSingle(new BriviNex.EasyOpc.ServerDescriptor(machineName, serverClass), itemId);
-return returnValue;
+return easyDAClient.ReadItemValueArrayOfSingle(new BriviNex.EasyOpc.ServerDescriptor(machineName, serverClass), itemId);
 }
 
 /// <summary>Read item value as a <see cref="System.Array">System.Array</see> of
@@ -600,8 +589,7 @@ Contract.Requires<System.ArgumentNullException>(serverClass != null, "serverClas
 Contract.Requires<System.ArgumentNullException>(itemId != null, "itemId != null");
 Contract.Requires<System.ArgumentOutOfRangeException>(DAUtilities.IsValidValueAge(valueAge), "DAUtilities.IsValidValueAge(valueAge)");
 // Delegates with the validated valueAge.
-float[] returnValue = easyDAClient.ReadItemValueArrayOfSingle(new BriviNex.EasyOpc.ServerDescriptor(machineName, serverClass), itemId, valueAge);
-return returnValue;
+return easyDAClient.ReadItemValueArrayOfSingle(new BriviNex.EasyOpc.ServerDescriptor(machineName, serverClass), itemId, valueAge);
 }
 
 // ReadItemValueArrayOfString
@@ -641,8 +629,7 @@ Contract.Requires<System.ArgumentNullException>(serverDescriptor != null, "serve
 Contract.Requires<System.ArgumentNullException>(nodeDescriptor != null, "nodeDescriptor != null");
 // The method is marked NotNull, so callers rely on the string[] array itself not being null. This
 // says nothing about its individual elements.
-string[] returnValue = easyDAClient.ReadItemValue<string[]>(serverDescriptor, nodeDescriptor);
-return returnValue;
+return easyDAClient.ReadItemValue<string[]>(serverDescriptor, nodeDescriptor);
 }
 
 /// <summary>Read item value as a <see cref="System.Array">System.Array</see> of
@@ -689,8 +676,7 @@ Contract.Requires<System.ArgumentNullException>(serverDescriptor != null, "serve
 Contract.Requires<System.ArgumentNullException>(nodeDescriptor != null, "nodeDescriptor != null");
 Contract.Requires<System.ArgumentNullException>(readParameters != null, "readParameters != null");
 // The read parameters are forwarded as given.
-string[] returnValue = easyDAClient.ReadItemValue<string[]>(serverDescriptor, nodeDescriptor, readParameters);
-return returnValue;
+return easyDAClient.ReadItemValue<string[]>(serverDescriptor, nodeDescriptor, readParameters);
 }
 
 /// <summary>Read item value as a <see cref="System.Array">System.Array</see> of
@@ -729,8 +715,7 @@ Contract.Requires<System.ArgumentNullException>(machineName != null, "machineNam
 Contract.Requires<System.ArgumentNullException>(serverClass != null, "serverClass != null");
 Contract.Requires<System.ArgumentNullException>(itemId != null, "itemId != null");
 // Delegates without a value age.
-string[] returnValue = easyDAClient.ReadItemValueArrayOfString(new BriviNex.EasyOpc.ServerDescriptor(machineName, serverClass), itemId);
-return returnValue;
+return easyDAClient.ReadItemValueArrayOfString(new BriviNex.EasyOpc.ServerDescriptor(machineName, serverClass), itemId);
 }
 
 /// <summary>Read item value as a <see cref="System.Array">System.Array</see> of
@@ -777,8 +762,7 @@ Contract.Requires<System.ArgumentNullException>(serverClass != null, "serverClas
 Contract.Requires<System.ArgumentNullException>(itemId != null, "itemId != null");
 Contract.Requires<System.ArgumentOutOfRangeException>(DAUtilities.IsValidValueAge(valueAge), "DAUtilities.IsValidValueAge(valueAge)");
 // Delegates with the validated valueAge.
-string[] returnValue = easyDAClient.ReadItemValueArrayOfString(new BriviNex.EasyOpc.ServerDescriptor(machineName, serverClass), itemId, valueAge);
-return returnValue;
+return easyDAClient.ReadItemValueArrayOfString(new BriviNex.EasyOpc.ServerDescriptor(machineName, serverClass), itemId, valueAge);
 }
 
 // ReadItemValueBoolean
@@ -817,8 +801,7 @@ Contract.Requires<System.ArgumentNullException>(serverDescriptor != null, "serve
 Contract.Requires<System.ArgumentNullException>(nodeDescriptor != null, "nodeDescriptor != null");
 // A server value that cannot be converted to bool surfaces as InvalidCastException. No default is
 // substituted.
-bool returnValue = easyDAClient.ReadItemValue<bool>(serverDescriptor, nodeDescriptor);
-return returnValue;
+return easyDAClient.ReadItemValue<bool>(serverDescriptor, nodeDescriptor);
 }
 
 /// <summary>Read item value as a of <see cref="System.Boolean">Boolean</see> value, using certain
@@ -863,8 +846,7 @@ Contract.Requires<System.ArgumentNullException>(serverDescriptor != null, "serve
 Contract.Requires<System.ArgumentNullException>(nodeDescriptor != null, "nodeDescriptor != null");
 Contract.Requires<System.ArgumentNullException>(readParameters != null, "readParameters != null");
 // The read parameters are forwarded as given.
-bool returnValue = easyDAClient.ReadItemValue<bool>(serverDescriptor, nodeDescriptor, readParameters);
-return returnValue;
+return easyDAClient.ReadItemValue<bool>(serverDescriptor, nodeDescriptor, readParameters);
 }
 
 /// <summary>Read item value as a of <see cref="System.Boolean">Boolean</see> value.</summary>
@@ -901,8 +883,7 @@ Contract.Requires<System.ArgumentNullException>(machineName != null, "machineNam
 Contract.Requires<System.ArgumentNullException>(serverClass != null, "serverClass != null");
 Contract.Requires<System.ArgumentNullException>(itemId != null, "itemId != null");
 // Delegates without a value age.
-bool returnValue = easyDAClient.ReadItemValueBoolean(new BriviNex.EasyOpc.ServerDescriptor(machineName, serverClass), itemId);
-return returnValue;
+return easyDAClient.ReadItemValueBoolean(new BriviNex.EasyOpc.ServerDescriptor(machineName, serverClass), itemId);
 }
 
 /// <summary>Read item value as a of <see cref="System.Boolean">Boolean</see> value, using certain
@@ -948,8 +929,7 @@ Contract.Requires<System.ArgumentNullException>(serverClass != null, "serverClas
 Contract.Requires<System.ArgumentNullException>(itemId != null, "itemId != null");
 Contract.Requires<System.ArgumentOutOfRangeException>(DAUtilities.IsValidValueAge(valueAge), "DAUtilities.IsValidValueAge(valueAge)");
 // Delegates with the validated valueAge.
-bool returnValue = easyDAClient.ReadItemValueBoolean(new BriviNex.EasyOpc.ServerDescriptor(machineName, serverClass), itemId, valueAge);
-return returnValue;
+return easyDAClient.ReadItemValueBoolean(new BriviNex.EasyOpc.ServerDescriptor(machineName, serverClass), itemId, valueAge);
 }
 
 // ReadItemValueByte
@@ -987,8 +967,7 @@ Contract.Requires<System.ArgumentNullException>(serverDescriptor != null, "serve
 Contract.Requires<System.ArgumentNullException>(nodeDescriptor != null, "nodeDescriptor != null");
 // Conversion to byte happens inside ReadItemValue<T>. A value that cannot be represented as a byte
 // is reported through the documented exceptions.
-byte returnValue = easyDAClient.ReadItemValue<byte>(serverDescriptor, nodeDescriptor);
-return returnValue;
+return easyDAClient.ReadItemValue<byte>(serverDescriptor, nodeDescriptor);
 }
 
 /// <summary>Read item value as a of <see cref="System.Byte">Byte</see> value, using certain value age
@@ -1033,8 +1012,7 @@ Contract.Requires<System.ArgumentNullException>(serverDescriptor != null, "serve
 Contract.Requires<System.ArgumentNullException>(nodeDescriptor != null, "nodeDescriptor != null");
 Contract.Requires<System.ArgumentNullException>(readParameters != null, "readParameters != null");
 // The read parameters are forwarded as given.
-byte returnValue = easyDAClient.ReadItemValue<byte>(serverDescriptor, nodeDescriptor, readParameters);
-return returnValue;
+return easyDAClient.ReadItemValue<byte>(serverDescriptor, nodeDescriptor, readParameters);
 }
 
 /// <summary>Read item value as a of <see cref="System.Byte">Byte</see> value.</summary>
@@ -1071,8 +1049,7 @@ Contract.Requires<System.ArgumentNullException>(machineName != null, "machineNam
 Contract.Requires<System.ArgumentNullException>(serverClass != null, "serverClass != null");
 Contract.Requires<System.ArgumentNullException>(itemId != null, "itemId != null");
 // Delegates without a value age.
-byte returnValue = easyDAClient.ReadItemValueByte(new BriviNex.EasyOpc.ServerDescriptor(machineName, serverClass), itemId);
-return returnValue;
+return easyDAClient.ReadItemValueByte(new BriviNex.EasyOpc.ServerDescriptor(machineName, serverClass), itemId);
 }
 
 }

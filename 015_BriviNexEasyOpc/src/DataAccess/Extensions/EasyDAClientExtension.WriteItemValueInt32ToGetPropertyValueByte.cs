@@ -328,9 +328,8 @@ public static partial class EasyDAClientExtension
         // Reading the record's own PropertyIds with allowFailures set to true means a property the
         // server cannot supply is silently skipped. This overload therefore never throws for a
         // single failed property, only for invalid values the server returns.
-        DAItemPropertyRecord itemPropertyRecord = easyDAClient.GetItemPropertyRecord(serverDescriptor, nodeDescriptor,
+        return easyDAClient.GetItemPropertyRecord(serverDescriptor, nodeDescriptor,
             DAItemPropertyRecord.PropertyIds, true);
-        return itemPropertyRecord;
     }
 
     /// <summary>
@@ -443,9 +442,8 @@ public static partial class EasyDAClientExtension
 
         // This overload reads the default property set with failures allowed, through the
         // descriptor-based overload.
-        DAItemPropertyRecord itemPropertyRecord = easyDAClient.GetItemPropertyRecord(
+        return easyDAClient.GetItemPropertyRecord(
             new ServerDescriptor(machineName, serverClass), itemId);
-        return itemPropertyRecord;
     }
 
     /// <summary>
@@ -484,9 +482,8 @@ public static partial class EasyDAClientExtension
         Contract.Requires<ArgumentNullException>(propertyIds != null, "propertyIds");
         // allowFailures is passed through unchanged, so the string and descriptor forms behave the
         // same on failed properties.
-        DAItemPropertyRecord itemPropertyRecord = easyDAClient.GetItemPropertyRecord(
+        return easyDAClient.GetItemPropertyRecord(
             new ServerDescriptor(machineName, serverClass), itemId, propertyIds, allowFailures);
-        return itemPropertyRecord;
     }
 
     /// <summary>
@@ -514,9 +511,8 @@ public static partial class EasyDAClientExtension
 
         // With no property ids given, the default set is the one the record type knows about. The
         // dictionary and the record overloads therefore read the same properties.
-        DAPropertyValueDictionary result = easyDAClient.GetPropertyValueDictionary(serverDescriptor, nodeDescriptor,
+        return easyDAClient.GetPropertyValueDictionary(serverDescriptor, nodeDescriptor,
             DAItemPropertyRecord.PropertyIds);
-        return result;
     }
 
     /// <summary>
@@ -590,9 +586,8 @@ public static partial class EasyDAClientExtension
         // This delegates to the string-based overload that takes property ids, which builds the
         // ServerDescriptor itself. As a result, the descriptor is created in exactly one place for
         // this path.
-        DAPropertyValueDictionary result = easyDAClient.GetPropertyValueDictionary(machineName, serverClass,
+        return easyDAClient.GetPropertyValueDictionary(machineName, serverClass,
             itemId, DAItemPropertyRecord.PropertyIds);
-        return result;
     }
 
     /// <summary>
@@ -627,9 +622,8 @@ public static partial class EasyDAClientExtension
         Contract.Requires<ArgumentNullException>(propertyIds != null, "propertyIds");
         // The ids are forwarded lazily. They are materialized only once, in the descriptor-based
         // overload.
-        DAPropertyValueDictionary result = easyDAClient.GetPropertyValueDictionary(
+        return easyDAClient.GetPropertyValueDictionary(
             new ServerDescriptor(machineName, serverClass), itemId, propertyIds);
-        return result;
     }
 
     /// <summary>
@@ -666,8 +660,7 @@ public static partial class EasyDAClientExtension
         object value = easyDAClient.GetPropertyValue(serverDescriptor, nodeDescriptor, propertyDescriptor);
         // ConvertToNonNull rejects a null value, so T is never returned as null even when T is a
         // reference type. A value whose type does not fit T fails here instead of at the caller.
-        T result = OpcUtilities.ConvertToNonNull<T>(value);
-        return result;
+        return OpcUtilities.ConvertToNonNull<T>(value);
     }
 
     /// <summary>
@@ -703,8 +696,7 @@ public static partial class EasyDAClientExtension
         Contract.Requires<ArgumentNullException>(propertyId != null, "propertyId");
         // The itemId string is passed where a node descriptor is expected, relying on a conversion
         // to DANodeDescriptor, and the propertyId likewise stands in for a property descriptor.
-        T result = easyDAClient.GetPropertyValue<T>(new ServerDescriptor(machineName, serverClass), itemId, propertyId);
-        return result;
+        return easyDAClient.GetPropertyValue<T>(new ServerDescriptor(machineName, serverClass), itemId, propertyId);
     }
 
     /// <summary>
@@ -734,8 +726,7 @@ public static partial class EasyDAClientExtension
         Contract.Requires<ArgumentNullException>(propertyDescriptor != null, "propertyDescriptor");
         // Going through the generic overload means a null or non-boolean server value fails in the
         // shared conversion rather than becoming false.
-        bool result = easyDAClient.GetPropertyValue<bool>(serverDescriptor, nodeDescriptor, propertyDescriptor);
-        return result;
+        return easyDAClient.GetPropertyValue<bool>(serverDescriptor, nodeDescriptor, propertyDescriptor);
     }
 
     /// <summary>
@@ -769,8 +760,7 @@ public static partial class EasyDAClientExtension
         Contract.Requires<ArgumentNullException>(propertyId != null, "propertyId");
         // This routes to the descriptor-based overload, so the non-null and type checks happen
         // there.
-        bool result = easyDAClient.GetPropertyValueBoolean(new ServerDescriptor(machineName, serverClass), itemId, propertyId);
-        return result;
+        return easyDAClient.GetPropertyValueBoolean(new ServerDescriptor(machineName, serverClass), itemId, propertyId);
     }
 
     /// <summary>
@@ -800,8 +790,7 @@ public static partial class EasyDAClientExtension
         Contract.Requires<ArgumentNullException>(propertyDescriptor != null, "propertyDescriptor");
         // A null value or one that does not convert to byte fails in the shared conversion; it is
         // never returned as zero.
-        byte result = easyDAClient.GetPropertyValue<byte>(serverDescriptor, nodeDescriptor, propertyDescriptor);
-        return result;
+        return easyDAClient.GetPropertyValue<byte>(serverDescriptor, nodeDescriptor, propertyDescriptor);
     }
 }
 }

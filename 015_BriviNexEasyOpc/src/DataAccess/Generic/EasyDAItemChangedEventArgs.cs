@@ -69,8 +69,7 @@ namespace BriviNex.EasyOpc.DataAccess.Generic
             Contract.Requires<ArgumentException>(
                 (eventArgs == null) || (eventArgs.Exception == null) || (eventArgs.ErrorCode <= 0));
 
-            DAVtqResult<T> result = ToDAVtqResult(eventArgs);
-            return result;
+            return ToDAVtqResult(eventArgs);
         }
 
         [CanBeNull]

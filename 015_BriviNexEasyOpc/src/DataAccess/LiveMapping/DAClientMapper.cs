@@ -122,8 +122,7 @@ namespace BriviNex.EasyOpc.DataAccess.LiveMapping
 
             object value = valueMapping.GetTargetValue(valueMapping.ItemType);
 
-            DAItemValueArguments result = new DAItemValueArguments(itemSource.ServerDescriptor, itemSource.ItemDescriptor, value, state);
-            return result;
+            return new DAItemValueArguments(itemSource.ServerDescriptor, itemSource.ItemDescriptor, value, state);
         }
 
         [NotNull, SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods")]
@@ -135,8 +134,7 @@ namespace BriviNex.EasyOpc.DataAccess.LiveMapping
 
             DAVtq value = ObtainItemVtq(vtqMapping);
 
-            DAItemVtqArguments result = new DAItemVtqArguments(itemSource.ServerDescriptor, itemSource.ItemDescriptor, value, state);
-            return result;
+            return new DAItemVtqArguments(itemSource.ServerDescriptor, itemSource.ItemDescriptor, value, state);
         }
 
         [NotNull, SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods"), SuppressMessage("Microsoft.Design", "CA1011:ConsiderPassingBaseTypesAsParameters")]
@@ -154,8 +152,7 @@ namespace BriviNex.EasyOpc.DataAccess.LiveMapping
 
             DAVtq value = ObtainItemVtq(valueMapping, timestampMapping, timestampLocalMapping, qualityMapping);
 
-            DAItemVtqArguments result = new DAItemVtqArguments(itemSource.ServerDescriptor, itemSource.ItemDescriptor, value, state);
-            return result;
+            return new DAItemVtqArguments(itemSource.ServerDescriptor, itemSource.ItemDescriptor, value, state);
         }
 
         private static void CollectWriteMappings([NotNull] IEnumerable<DAClientItemMapping> clientItemMappings, [CanBeNull] out DAClientItemMapping vtqMapping, [CanBeNull] out DAClientItemMapping valueMapping, [CanBeNull] out DAClientItemMapping timestampMapping, [CanBeNull] out DAClientItemMapping timestampLocalMapping, [CanBeNull] out DAClientItemMapping qualityMapping)
@@ -457,8 +454,7 @@ namespace BriviNex.EasyOpc.DataAccess.LiveMapping
             Contract.Requires<ArgumentNullException>((mappingContext == null) || (mappingContext.ServerDescriptor != null), "ServerDescriptor is not null in the MappingContext.");
             Contract.Requires<ArgumentNullException>(memberMappingDefinition != null, "memberMappingDefinition");
 
-            DAFolderSource result = null;
-            return result;
+            return null;
         }
 
         /// <summary>
@@ -473,8 +469,7 @@ namespace BriviNex.EasyOpc.DataAccess.LiveMapping
         {
             Contract.Requires<ArgumentNullException>(itemAttribute != null, "itemAttribute");
 
-            DAItemMapping result = new DAClientItemMapping(parent, itemAttribute.ItemType, itemAttribute.Kind, itemAttribute.Operations);
-            return result;
+            return new DAClientItemMapping(parent, itemAttribute.ItemType, itemAttribute.Kind, itemAttribute.Operations);
         }
 
         /// <summary>
@@ -527,8 +522,7 @@ namespace BriviNex.EasyOpc.DataAccess.LiveMapping
         {
             Contract.Requires<ArgumentNullException>(propertyAttribute != null, "propertyAttribute");
 
-            DAPropertyMapping result = new DAClientPropertyMapping(parent, propertyAttribute.PropertyType, propertyAttribute.Kind);
-            return result;
+            return new DAClientPropertyMapping(parent, propertyAttribute.PropertyType, propertyAttribute.Kind);
         }
 
         /// <summary>

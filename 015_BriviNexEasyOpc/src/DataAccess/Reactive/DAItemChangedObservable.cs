@@ -53,8 +53,7 @@ namespace BriviNex.EasyOpc.DataAccess.Reactive
 
             // The sequence is passed as given and is not enumerated or copied here, so a lazy
             // sequence is evaluated later by the observable.
-            var observable = new DAItemChangedObservable<TValue>(DAReactive.DefaultClientSelector, arguments);
-            return observable;
+            return new DAItemChangedObservable<TValue>(DAReactive.DefaultClientSelector, arguments);
         }
 
         [SuppressMessage("Microsoft.Design", "CA1026:DefaultParametersShouldNotBeUsed")]

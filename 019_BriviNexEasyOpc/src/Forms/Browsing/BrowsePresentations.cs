@@ -129,8 +129,7 @@ namespace BriviNex.EasyOpc.Forms.Browsing
 			if (exception == null)
 				throw new ArgumentNullException("exception");
 
-			string result = DefaultBrowsePresentation.Instance.GetExceptionText(exception);
-			return result;
+			return DefaultBrowsePresentation.Instance.GetExceptionText(exception);
 		}
 
 		public BrowseIcon GetIcon(BrowseNodesFormIcon iconId)
@@ -253,8 +252,7 @@ namespace BriviNex.EasyOpc.Forms.Browsing
 			if (exception == null)
 				throw new ArgumentNullException("exception");
 
-			string result = DefaultBrowsePresentation.Instance.GetExceptionText(exception);
-			return result;
+			return DefaultBrowsePresentation.Instance.GetExceptionText(exception);
 		}
 
 		public BrowseIcon GetIcon(BrowseNodesFormIcon iconId)

@@ -439,8 +439,7 @@ namespace BriviNex.EasyOpc.Forms.Browsing
                 // Example: with the anchor at Server (3) and selection at DANode (4), this gives 3
                 // - 2 + 1 = 2. Because the anchor is clamped by SafeAnchorDepth, an anchor deeper
                 // than the selection cannot raise the minimum level past the selectable one.
-                var minimumLevel = SafeAnchorDepth - RootDepth + 1;
-                return minimumLevel;
+                return SafeAnchorDepth - RootDepth + 1;
             }
         }
 
@@ -554,8 +553,7 @@ namespace BriviNex.EasyOpc.Forms.Browsing
             if (node == null)
                 throw new ArgumentNullException(nameof(node));
 
-            var allowSelect = AllowSelect(node);
-            return allowSelect;
+            return AllowSelect(node);
         }
 
         #endregion
@@ -582,8 +580,7 @@ namespace BriviNex.EasyOpc.Forms.Browsing
         {
             get
             {
-                var depth = GetDepth(Mode.AnchorElementType);
-                return depth;
+                return GetDepth(Mode.AnchorElementType);
             }
         }
 
@@ -596,8 +593,7 @@ namespace BriviNex.EasyOpc.Forms.Browsing
             {
                 // The root is the network root (depth 1) only when the anchor is None. Every other
                 // anchor roots the tree at the computer level (depth 2).
-                var depth = AnchorDepth == 1 ? 1 : 2;
-                return depth;
+                return AnchorDepth == 1 ? 1 : 2;
             }
         }
 
@@ -616,8 +612,7 @@ namespace BriviNex.EasyOpc.Forms.Browsing
         {
             get
             {
-                var depth = GetDepth(Mode.SelectElementType);
-                return depth;
+                return GetDepth(Mode.SelectElementType);
             }
         }
 
@@ -907,8 +902,7 @@ namespace BriviNex.EasyOpc.Forms.Browsing
 
             // rootTypes is empty when no section applied, for example when the selected type is
             // None.
-            var resultBrowseable = compoundBrowseable.TypeMatch(rootTypes);
-            return resultBrowseable;
+            return compoundBrowseable.TypeMatch(rootTypes);
         }
 
         [NotNull]
@@ -1003,8 +997,7 @@ namespace BriviNex.EasyOpc.Forms.Browsing
         {
             return browseNodeDescriptors.Select(delegate(OpcBrowseNodeDescriptor descriptor)
             {
-                System.Collections.Generic.IEnumerable<object> result = MakeNodePath(descriptor);
-                return result;
+                return MakeNodePath(descriptor);
             });
         }
 
@@ -1158,8 +1151,7 @@ namespace BriviNex.EasyOpc.Forms.Browsing
         /// </summary>
         private bool NeedBrowseElementType(int rootDepth, OpcElementType elementType)
         {
-            var result = (GetDepth(elementType) > rootDepth) && IsBrowseable(elementType);
-            return result;
+            return (GetDepth(elementType) > rootDepth) && IsBrowseable(elementType);
         }
 
         /// <summary>
@@ -1169,8 +1161,7 @@ namespace BriviNex.EasyOpc.Forms.Browsing
         /// </summary>
         private bool NeedPresentElementType(int rootDepth, OpcElementType elementType)
         {
-            var result = (GetDepth(elementType) >= rootDepth) && IsBrowseable(elementType);
-            return result;
+            return (GetDepth(elementType) >= rootDepth) && IsBrowseable(elementType);
         }
 
         [SuppressMessage("Microsoft.Performance", "CA1820:TestForEmptyStringsUsingStringLength")]

@@ -79,8 +79,7 @@ namespace BriviNex.EasyOpc.UA.Forms.Browsing
         {
             Contract.Requires<ArgumentNullException>(item != null, "item");
 
-            bool result = Contains((UABrowseNodeDescriptor)item);
-            return result;
+            return Contains((UABrowseNodeDescriptor)item);
         }
 
         /// <summary>
@@ -99,8 +98,7 @@ namespace BriviNex.EasyOpc.UA.Forms.Browsing
         {
             Contract.Requires<ArgumentNullException>(item != null, "item");
 
-            int result = IndexOf((UABrowseNodeDescriptor)item);
-            return result;
+            return IndexOf((UABrowseNodeDescriptor)item);
         }
 
         /// <summary>
@@ -122,8 +120,7 @@ namespace BriviNex.EasyOpc.UA.Forms.Browsing
         {
             Contract.Requires<ArgumentNullException>(item != null, "item");
 
-            bool result = Remove((UABrowseNodeDescriptor)item);
-            return result;
+            return Remove((UABrowseNodeDescriptor)item);
         }
 
         #endregion

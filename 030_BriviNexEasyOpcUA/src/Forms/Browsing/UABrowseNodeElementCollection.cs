@@ -75,8 +75,7 @@ namespace BriviNex.EasyOpc.UA.Forms.Browsing
         {
             Contract.Requires<ArgumentNullException>(item != null, "item");
 
-            bool result = Contains((UABrowseNodeElement)item);
-            return result;
+            return Contains((UABrowseNodeElement)item);
         }
 
         /// <summary>
@@ -94,8 +93,7 @@ namespace BriviNex.EasyOpc.UA.Forms.Browsing
         {
             Contract.Requires<ArgumentNullException>(item != null, "item");
 
-            int result = IndexOf((UABrowseNodeElement)item);
-            return result;
+            return IndexOf((UABrowseNodeElement)item);
         }
 
         /// <summary>
@@ -115,8 +113,7 @@ namespace BriviNex.EasyOpc.UA.Forms.Browsing
         {
             Contract.Requires<ArgumentNullException>(item != null, "item");
 
-            bool result = Remove((UABrowseNodeElement)item);
-            return result;
+            return Remove((UABrowseNodeElement)item);
         }
 
         #endregion

@@ -153,8 +153,7 @@ namespace BriviNex.EasyOpc.UA.Forms.Browsing
 				throw new ArgumentNullException(nameof(exception));
 			Contract.EndContractBlock();
 
-			var result = DefaultBrowsePresentation.Instance.GetExceptionText(exception);
-			return result;
+			return DefaultBrowsePresentation.Instance.GetExceptionText(exception);
 		}
 
 		/// <summary>

@@ -106,8 +106,7 @@ namespace BriviNex.EasyOpc.UA.Forms.Browsing
             {
                 // Properties are never treated as branches, so they cannot be expanded in the
                 // tree.
-                bool returnValue = !nodeElement.IsProperty();
-                return returnValue;
+                return !nodeElement.IsProperty();
             }
         }
 
@@ -121,8 +120,7 @@ namespace BriviNex.EasyOpc.UA.Forms.Browsing
             if (nodeElement == null) throw new ArgumentNullException("nodeElement");
             {
                 // Only Variable nodes count as leaves.
-                bool returnValue = nodeElement.NodeClass == UANodeClass.Variable;
-                return returnValue;
+                return nodeElement.NodeClass == UANodeClass.Variable;
             }
         }
 
@@ -362,8 +360,7 @@ namespace BriviNex.EasyOpc.UA.Forms.Browsing
         {
             get
             {
-                IEnumerable<object> returnValue = MakeNodePath(InputsOutputs.CurrentNodeDescriptor);
-                return returnValue;
+                return MakeNodePath(InputsOutputs.CurrentNodeDescriptor);
             }
         }
 
@@ -392,8 +389,7 @@ namespace BriviNex.EasyOpc.UA.Forms.Browsing
         {
             get
             {
-                bool returnValue = Mode.MultiSelect;
-                return returnValue;
+                return Mode.MultiSelect;
             }
         }
 
@@ -526,8 +522,7 @@ namespace BriviNex.EasyOpc.UA.Forms.Browsing
         {
             if (node == null) throw new ArgumentNullException("node");
             {
-                bool returnValue = AllowSelect(node);
-                return returnValue;
+                return AllowSelect(node);
             }
         }
 
@@ -542,8 +537,7 @@ namespace BriviNex.EasyOpc.UA.Forms.Browsing
         {
             get
             {
-                int returnValue = GetDepth(Mode.AnchorElementType);
-                return returnValue;
+                return GetDepth(Mode.AnchorElementType);
             }
         }
 
@@ -557,8 +551,7 @@ namespace BriviNex.EasyOpc.UA.Forms.Browsing
             {
                 // A None anchor keeps the synthetic root node (depth 1) in the tree. Any other
                 // anchor starts the tree at the host level (depth 2).
-                int returnValue = AnchorDepth == 1 ? 1 : 2;
-                return returnValue;
+                return AnchorDepth == 1 ? 1 : 2;
             }
         }
 
@@ -584,8 +577,7 @@ namespace BriviNex.EasyOpc.UA.Forms.Browsing
         {
             get
             {
-                int returnValue = GetDepth(Mode.SelectElementType);
-                return returnValue;
+                return GetDepth(Mode.SelectElementType);
             }
         }
 
@@ -597,8 +589,7 @@ namespace BriviNex.EasyOpc.UA.Forms.Browsing
         {
             get
             {
-                bool returnValue = Mode.ManualNodes;
-                return returnValue;
+                return Mode.ManualNodes;
             }
         }
 
@@ -785,8 +776,7 @@ namespace BriviNex.EasyOpc.UA.Forms.Browsing
             {
                 // The list was built deepest-first, so reversing it yields a root-first path that
                 // matches what the tree expects.
-                IEnumerable<object> returnValue = nodePath.AsEnumerable().Reverse();
-                return returnValue;
+                return nodePath.AsEnumerable().Reverse();
             }
         }
 
@@ -798,8 +788,7 @@ namespace BriviNex.EasyOpc.UA.Forms.Browsing
         {
             return browseNodeDescriptors.Select(descriptor =>
             {
-                IEnumerable<object> returnValue1 = MakeNodePath(descriptor);
-                return returnValue1;
+                return MakeNodePath(descriptor);
             });
         }
 
@@ -839,8 +828,7 @@ namespace BriviNex.EasyOpc.UA.Forms.Browsing
                             IEnumerable<UANodeDescriptor> pathDescriptors = UANodeDescriptor.MakePathDescriptors(browseNodeDescriptor.NodeDescriptor.BrowsePath);
                             if (converter == null)
                                 converter = nodeDescriptor => new UANodeBrowseNode(browseNodeDescriptor.EndpointDescriptor, nodeDescriptor);
-                            IEnumerable<object> returnValue2 = pathDescriptors.Select(converter);
-                            return returnValue2;
+                            return pathDescriptors.Select(converter);
                         }
                         IEnumerable<object> returnValue1 = new object[] { new UANodeBrowseNode(
                                         browseNodeDescriptor.EndpointDescriptor,
@@ -864,16 +852,14 @@ namespace BriviNex.EasyOpc.UA.Forms.Browsing
         {
             // A browseable is only needed strictly below the root depth, because the root level's
             // own nodes come from the parent association.
-            bool returnValue = (GetDepth(elementType) > rootDepth) && IsBrowseable(elementType);
-            return returnValue;
+            return (GetDepth(elementType) > rootDepth) && IsBrowseable(elementType);
         }
 
         private bool NeedPresentElementType(int rootDepth, UAElementType elementType)
         {
             // Presentations include the root depth itself (>=), because nodes at that level are
             // still shown.
-            bool returnValue = (GetDepth(elementType) >= rootDepth) && IsBrowseable(elementType);
-            return returnValue;
+            return (GetDepth(elementType) >= rootDepth) && IsBrowseable(elementType);
         }
 
         // This test specifically excludes "void" endpoints - since we support the browse mode dropdown,

@@ -106,8 +106,7 @@ namespace BriviNex.EasyOpc.UA.Forms.Browsing
         {
             System.Diagnostics.Contracts.Contract.Requires<System.ArgumentNullException>(exception != null);
 
-            var result = DefaultBrowsePresentation.Instance.GetExceptionText(exception);
-            return result;
+            return DefaultBrowsePresentation.Instance.GetExceptionText(exception);
         }
 
         public BrowseIcon GetIcon(BrowseNodesFormIcon iconId)

@@ -115,9 +115,8 @@ namespace BriviNex.EasyOpc.UA.Sdk.Shims
             Contract.Requires<ArgumentNullException>(setupSession != null);
 
             // By default, do not make domain check.
-            var sessionShim = Create(configuration, endpoint, updateBeforeConnect, false, sessionName, millisecondsSessionTimeout,
+            return Create(configuration, endpoint, updateBeforeConnect, false, sessionName, millisecondsSessionTimeout,
                 identity, preferredLocales, DomainCheckError, setupSession);
-            return sessionShim;
         }
 
         /// <summary>

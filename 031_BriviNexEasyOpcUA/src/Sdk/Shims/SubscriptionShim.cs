@@ -78,8 +78,7 @@ namespace BriviNex.EasyOpc.UA.Sdk.Shims
             {
                 // The base property is declared here as never null, so callers can enumerate it
                 // without a check.
-                IEnumerable<MonitoredItem> monitoredItems = base.MonitoredItems!;
-                return monitoredItems;
+                return base.MonitoredItems!;
             }
         }
 
@@ -96,8 +95,7 @@ namespace BriviNex.EasyOpc.UA.Sdk.Shims
             {
                 // The session that owns the subscription is declared non-null here; CreateItems
                 // calls CreateMonitoredItems on it directly.
-                Session session = base.Session!;
-                return session;
+                return base.Session!;
             }
         }
 
@@ -244,8 +242,7 @@ namespace BriviNex.EasyOpc.UA.Sdk.Shims
                 FieldInfo fieldInfo = typeof(Subscription).GetField("m_cache", BindingFlags.Instance | BindingFlags.NonPublic)!;
                 // This reads the base class's private m_cache field by name; if that field is
                 // renamed, GetField returns null and this getter fails.
-                object value = fieldInfo.GetValue(this)!;
-                return value;
+                return fieldInfo.GetValue(this)!;
             }
         }
 

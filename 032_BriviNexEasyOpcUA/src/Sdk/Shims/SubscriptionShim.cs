@@ -72,8 +72,7 @@ namespace BriviNex.EasyOpc.UA.Sdk.Shims
 			[SuppressMessage("BriviNex.Contracts", "CX5101:ReturnValueNotNullEnsures")]
 			get
 			{
-				IEnumerable<MonitoredItem> helperResult = base.MonitoredItems;
-				return helperResult;
+				return base.MonitoredItems;
 			}
 		}
 
@@ -88,8 +87,7 @@ namespace BriviNex.EasyOpc.UA.Sdk.Shims
 			[SuppressMessage("BriviNex.Contracts", "CX5101:ReturnValueNotNullEnsures")]
 			get
 			{
-				Session helperResult = base.Session;
-				return helperResult;
+				return base.Session;
 			}
 		}
 
@@ -238,8 +236,7 @@ namespace BriviNex.EasyOpc.UA.Sdk.Shims
 				// Reads the base class's private field by name through reflection; if that field
 				// is renamed or removed, the field lookup returns null and the next line throws.
 				FieldInfo fieldInfo = typeof(Subscription).GetField("m_cache", BindingFlags.NonPublic | BindingFlags.Instance);
-				Object value = fieldInfo.GetValue(this);
-				return value;
+				return fieldInfo.GetValue(this);
 			}
 		}
 

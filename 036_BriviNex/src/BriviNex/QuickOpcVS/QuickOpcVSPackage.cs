@@ -75,8 +75,7 @@ namespace BriviNex.QuickOpcVS
         private static System.Collections.ICollection ObtainToolboxItems(
             [NotNull] AssemblyName assemblyName)
         {
-            System.Collections.ICollection toolboxItems = ToolboxService.GetToolboxItems(assemblyName);
-            return toolboxItems;
+            return ToolboxService.GetToolboxItems(assemblyName);
         }
 
         /// <summary>

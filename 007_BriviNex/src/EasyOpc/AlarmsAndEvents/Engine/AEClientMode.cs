@@ -194,8 +194,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Engine
 			// The result starts as true and there are no members to compare yet. Any member added
 			// later must be combined into result here, and included in GetHashCode.
 			Contracts.Requires<ArgumentNullException>(clientMode != null, "clientMode");
-			bool result = true;
-			return result;
+			return true;
 		}
 
 		/// <summary>

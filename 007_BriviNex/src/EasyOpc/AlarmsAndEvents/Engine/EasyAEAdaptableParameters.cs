@@ -189,8 +189,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Engine
 			// The result starts as true and there are no members to compare yet. New members must
 			// be combined into result here, and also reflected in GetHashCode.
 			Contracts.Requires<ArgumentNullException>(other != null, "other");
-			bool result = true;
-			return result;
+			return true;
 		}
 
 		/// <summary>

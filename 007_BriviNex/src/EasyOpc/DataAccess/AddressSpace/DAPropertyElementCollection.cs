@@ -164,8 +164,7 @@ namespace BriviNex.EasyOpc.DataAccess.AddressSpace
                 Contract.Requires<ArgumentNullException>(key != null, nameof(key));
                 // The key from COM must be a DAPropertyDescriptor; any other type fails with an
                 // invalid cast, and a missing key throws from the indexer.
-                DAPropertyElement returnValue = (this[(DAPropertyDescriptor)key]);
-                return returnValue;
+                return (this[(DAPropertyDescriptor)key]);
             }
         }
 
@@ -189,8 +188,7 @@ namespace BriviNex.EasyOpc.DataAccess.AddressSpace
         {
             Contract.Requires<ArgumentNullException>(key != null, nameof(key));
             // A key of another type throws an invalid cast instead of returning false.
-            bool returnValue = Contains((DAPropertyDescriptor)key);
-            return returnValue;
+            return Contains((DAPropertyDescriptor)key);
 
         }
 

@@ -148,8 +148,7 @@ public class EasyDAAdaptableParameters : Parameters, _EasyDAAdaptableParameters,
         {
             // A constant hash stays consistent with Equals, because all instances of one type
             // compare equal.
-            var result = 0;
-            return result;
+            return 0;
         }
     }
 
@@ -215,8 +214,7 @@ public class EasyDAAdaptableParameters : Parameters, _EasyDAAdaptableParameters,
         // Precondition: other must not be null.
         Contract.Requires<ArgumentNullException>(other != null, nameof(other));
         // With no members to compare, the result is always true for a non-null argument.
-        bool result = true;
-        return result;
+        return true;
     }
 
     /// <summary>

@@ -65,8 +65,7 @@ namespace BriviNex.BaseLib.Connectivity.Point.Composition
             // fails here rather than returning null.
             ContractUtils.EnsuresNotNullResult<TInterface>();
 
-            TInterface result = this.FindInterface(point);
-            return result;
+            return this.FindInterface(point);
         }
     }
 }

@@ -153,8 +153,7 @@ namespace BriviNex.Boxing.Redistributables
             ContractUtils.RequiresNotNull(fileName, nameof(fileName));
 
             // Zero is the bitness used when the caller states none.
-            var exception = BoxUABinary(fileName, 0);
-            return exception;
+            return BoxUABinary(fileName, 0);
         }
 
         [CanBeNull]
@@ -164,8 +163,7 @@ namespace BriviNex.Boxing.Redistributables
             ContractUtils.RequiresNotNull(fileName, nameof(fileName));
 
             // Takes the instance's WeakBoxing, which may come from configuration on first use.
-            var exception = BoxUABinary(fileName, this.WeakBoxing, executionBitness);
-            return exception;
+            return BoxUABinary(fileName, this.WeakBoxing, executionBitness);
         }
 
         [CanBeNull]

@@ -196,8 +196,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Reactive
 
             // The handler forwards every notification to OnNext; errors are never sent to the
             // observer's OnError.
-            var result = new EasyAEEventsSubscriptionArguments(eventsSubscriptionArguments, (_, e) => observer.OnNext(e));
-            return result;
+            return new EasyAEEventsSubscriptionArguments(eventsSubscriptionArguments, (_, e) => observer.OnNext(e));
         }
     }
 }

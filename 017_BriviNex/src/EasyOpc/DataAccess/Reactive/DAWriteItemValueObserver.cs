@@ -21,8 +21,7 @@ namespace BriviNex.EasyOpc.DataAccess.Reactive
             // at call time.
             Contract.Requires<ArgumentNullException>(itemArguments != null, "itemArguments");
 
-            var instance = new DAWriteItemValueObserver<TValue>(DAReactive.DefaultClientSelector, itemArguments);
-            return instance;
+            return new DAWriteItemValueObserver<TValue>(DAReactive.DefaultClientSelector, itemArguments);
         }
 
         /// <summary>
@@ -38,10 +37,9 @@ namespace BriviNex.EasyOpc.DataAccess.Reactive
 
             // The server and item descriptors are bundled into one set of item arguments, so every
             // overload builds the same kind of observer.
-            var instance = new DAWriteItemValueObserver<TValue>(DAReactive.DefaultClientSelector, new DAItemArguments(
+            return new DAWriteItemValueObserver<TValue>(DAReactive.DefaultClientSelector, new DAItemArguments(
                 serverDescriptor, itemDescriptor
                 ));
-            return instance;
         }
 
 
@@ -58,10 +56,9 @@ namespace BriviNex.EasyOpc.DataAccess.Reactive
             Contract.Requires<ArgumentNullException>(itemId != null, "itemId");
 
             // The three strings are passed through unchanged; only null is rejected here.
-            var instance = new DAWriteItemValueObserver<TValue>(DAReactive.DefaultClientSelector, new DAItemArguments(
+            return new DAWriteItemValueObserver<TValue>(DAReactive.DefaultClientSelector, new DAItemArguments(
                 machineName, serverClass, itemId
                 ));
-            return instance;
         }
     }
 }

@@ -178,8 +178,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Forms.Browsing
         {
             Contract.Requires<ArgumentNullException>(exception != null, "exception");
 
-            var result = DefaultBrowsePresentation.Instance.GetExceptionText(exception);
-            return result;
+            return DefaultBrowsePresentation.Instance.GetExceptionText(exception);
         }
 
         public BrowseIcon GetIcon(BrowseNodesFormIcon iconId)

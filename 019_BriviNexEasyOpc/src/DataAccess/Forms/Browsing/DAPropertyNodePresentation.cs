@@ -220,8 +220,7 @@ namespace BriviNex.EasyOpc.DataAccess.Forms.Browsing
 			if (node == null)
 				throw new ArgumentNullException("node");
 
-			IEnumerable<System.Windows.Forms.ToolStripItem> menuItems = Enumerable.Empty<System.Windows.Forms.ToolStripItem>();
-			return menuItems;
+			return Enumerable.Empty<System.Windows.Forms.ToolStripItem>();
 		}
 
 		[CanBeNull]
@@ -311,8 +310,7 @@ namespace BriviNex.EasyOpc.DataAccess.Forms.Browsing
 			if (node == null)
 				throw new ArgumentNullException("node");
 
-			IEnumerable<Guid?> iconGuids = Enumerable.Empty<Guid?>();
-			return iconGuids;
+			return Enumerable.Empty<Guid?>();
 		}
 
 		public IEnumerable<Guid> GetTypeColumns(Type type)

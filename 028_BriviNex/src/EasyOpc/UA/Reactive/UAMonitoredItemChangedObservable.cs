@@ -66,9 +66,8 @@ namespace BriviNex.EasyOpc.UA.Reactive
             Contract.Requires<ArgumentNullException>(monitoringParameters != null);
             Contract.Requires<ArgumentNullException>(subscriptionParameters != null);
 
-            var result = Create<TValue>(new UAMonitoredItemArguments(state, endpointDescriptor, nodeDescriptor,
+            return Create<TValue>(new UAMonitoredItemArguments(state, endpointDescriptor, nodeDescriptor,
                 monitoringParameters, subscriptionParameters));
-            return result;
         }
 
         /// <summary>
@@ -90,9 +89,8 @@ namespace BriviNex.EasyOpc.UA.Reactive
             // an invalid value throws ArgumentOutOfRangeException.
             Contract.Requires<ArgumentOutOfRangeException>(UAUtilities.IsValidSamplingInterval(samplingInterval));
 
-            var result = Create<TValue>(new UAMonitoredItemArguments(null, endpointDescriptor, nodeDescriptor,
+            return Create<TValue>(new UAMonitoredItemArguments(null, endpointDescriptor, nodeDescriptor,
                 new UAMonitoringParameters(samplingInterval, new UADataChangeFilter(UADeadbandType.Absolute, absoluteDeadbandValue))));
-            return result;
         }
     }
 

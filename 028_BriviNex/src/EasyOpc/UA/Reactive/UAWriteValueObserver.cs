@@ -26,8 +26,7 @@ namespace BriviNex.EasyOpc.UA.Reactive
             // Uses the selector current at call time; later changes to DefaultClientSelector do
             // not affect the returned observer.
             Contract.Requires<ArgumentNullException>(attributeArguments != null);
-            var result = new UAWriteValueObserver<TValue>(UAReactive.DefaultClientSelector, attributeArguments);
-            return result;
+            return new UAWriteValueObserver<TValue>(UAReactive.DefaultClientSelector, attributeArguments);
         }
 
         /// <summary>
@@ -44,9 +43,8 @@ namespace BriviNex.EasyOpc.UA.Reactive
 
             // Only the endpoint and node are given here, so the attribute written is whatever
             // UAAttributeArguments selects by default.
-            var result = new UAWriteValueObserver<TValue>(UAReactive.DefaultClientSelector,
+            return new UAWriteValueObserver<TValue>(UAReactive.DefaultClientSelector,
                 new UAAttributeArguments(endpointDescriptor, nodeDescriptor));
-            return result;
         }
     }
 
