@@ -262,7 +262,7 @@ public partial class UAIndexRangeList : List<UAIndexRange>, _UAIndexRangeList
     [BaseLib.Testing.PropertyBehavior(true)]
     [BaseLib.Testing.InvalidValue(-2000, typeof(ArgumentOutOfRangeException))]
     [BaseLib.Testing.InvalidValue(-1, typeof(ArgumentOutOfRangeException))]
-    [BaseLib.Testing.InvalidValue(-2147483648, typeof(ArgumentOutOfRangeException))]
+    [BaseLib.Testing.InvalidValue(int.MinValue, typeof(ArgumentOutOfRangeException))]
     [DefaultValue(0)]
     [SuppressMessage("Microsoft.Portability", "CA1903:UseOnlyApiFromTargetedFramework", MessageId = "System.Runtime.Serialization.IgnoreDataMemberAttribute")]
     [IgnoreDataMember]

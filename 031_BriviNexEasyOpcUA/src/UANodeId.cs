@@ -1091,7 +1091,7 @@ namespace BriviNex.EasyOpc.UA
                 // The range is that of uint, which the SDK conversion in MakeExpandedText
                 // requires.
                 Contract.Requires((0 <= value));
-                Contract.Requires((value <= 4294967295));
+                Contract.Requires((value <= uint.MaxValue));
 
                 _nodeIdType = UANodeIdType.Numeric;
                 _identifier = value;

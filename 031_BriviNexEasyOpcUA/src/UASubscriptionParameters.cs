@@ -319,11 +319,11 @@ public class UASubscriptionParameters : Parameters, _UASubscriptionParameters, I
     [Editor("BriviNex.BaseLib.Design.MillisecondsInt32Editor, BriviNex.BaseLibDesign, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddca41dacb409", typeof(UITypeEditor))]
     [DefaultValue(DefaultPublishingInterval)]
     [ValidValue(1000)]
-    [ValidValue(2147483647)]
+    [ValidValue(int.MaxValue)]
     [InvalidValue(-1, typeof(ArgumentOutOfRangeException))]
     [ValidValue(1)]
     [InvalidValue(-1000, typeof(ArgumentOutOfRangeException))]
-    [InvalidValue(-2147483648, typeof(ArgumentOutOfRangeException))]
+    [InvalidValue(int.MinValue, typeof(ArgumentOutOfRangeException))]
     [ValidValue(0)]
     public int PublishingInterval
     {

@@ -155,7 +155,7 @@ public static class UAUtilities
     {
         // NaN is rejected explicitly because it fails every comparison. The upper bound is
         // int.MaxValue, so a valid value can later be held in an int without overflow.
-        return !double.IsNaN(maximumAge) && 0 <= maximumAge && maximumAge <= 2147483647;
+        return !double.IsNaN(maximumAge) && 0 <= maximumAge && maximumAge <= int.MaxValue;
     }
 
 

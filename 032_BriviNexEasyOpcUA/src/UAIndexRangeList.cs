@@ -260,7 +260,7 @@ public class UAIndexRangeList: List<UAIndexRange>, _UAIndexRangeList
     #pragma warning disable 618
     [Browsable(false)]
     [DefaultValue(0)]
-    [InvalidValue(-2147483648, typeof(ArgumentOutOfRangeException))]
+    [InvalidValue(int.MinValue, typeof(ArgumentOutOfRangeException))]
     [InvalidValue(-2000, typeof(ArgumentOutOfRangeException))]
     [InvalidValue(-1, typeof(ArgumentOutOfRangeException))]
     [ValidValue(0)]

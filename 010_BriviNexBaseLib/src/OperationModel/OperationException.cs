@@ -168,7 +168,7 @@ namespace BriviNex.BaseLib.OperationModel
         [DefaultValue(DefaultErrorCode)]
         [ValidValue(-1)]
         [ValidValue(-2)]
-        [ValidValue(-2147483648)]
+        [ValidValue(int.MinValue)]
         public int ErrorCode
         {
             get; private set;

@@ -46,7 +46,7 @@ namespace BriviNex.EasyOpc.Design.AlarmsAndEvents
         [ValidValue(99999999L)]
         [ValidValue(4294967294L)]
         [ValidValue(4294967295L)]
-        [InvalidValue(-2147483648, typeof(System.ArgumentOutOfRangeException))]
+        [InvalidValue(int.MinValue, typeof(System.ArgumentOutOfRangeException))]
         public static long AttributeId { get; set; }
 
         /// <summary>
@@ -60,7 +60,7 @@ namespace BriviNex.EasyOpc.Design.AlarmsAndEvents
         [ValidValue(4294967294L)]
         [ValidValue(4294967295L)]
         [ValidValue(0L)]
-        [InvalidValue(-2147483648, typeof(System.ArgumentOutOfRangeException))]
+        [InvalidValue(int.MinValue, typeof(System.ArgumentOutOfRangeException))]
         [InvalidValue(-2000, typeof(System.ArgumentOutOfRangeException))]
         [InvalidValue(-1, typeof(System.ArgumentOutOfRangeException))]
         [InvalidValue(4294967296L, typeof(System.ArgumentOutOfRangeException))]

@@ -162,11 +162,11 @@ namespace BriviNex.EasyOpc.UA.Engine
         [PropertyBehavior(true)]
         [ValidValue(1)]
         [ValidValue(2000)]
-        [ValidValue(2147483647)]
+        [ValidValue(int.MaxValue)]
         [InvalidValue(0, typeof(ArgumentOutOfRangeException))]
         [InvalidValue(-1, typeof(ArgumentOutOfRangeException))]
         [InvalidValue(-2000, typeof(ArgumentOutOfRangeException))]
-        [InvalidValue(-2147483648, typeof(ArgumentOutOfRangeException))]
+        [InvalidValue(int.MinValue, typeof(ArgumentOutOfRangeException))]
         [Description("A delay before the component will try to recreate the monitored item (in milliseconds).")]
         [Editor("BriviNex.BaseLib.Design.NonZeroMillisecondsInt32Editor, BriviNex.BaseLibDesign, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddca41dacb409", typeof(UITypeEditor))]
         public int RetrialDelay

@@ -355,11 +355,11 @@ namespace BriviNex.EasyOpc.UA.Engine
         [PropertyBehavior(true)]
         [InvalidValue(-1, typeof(ArgumentOutOfRangeException))]
         [InvalidValue(-2000, typeof(ArgumentOutOfRangeException))]
-        [InvalidValue(-2147483648, typeof(ArgumentOutOfRangeException))]
+        [InvalidValue(int.MinValue, typeof(ArgumentOutOfRangeException))]
         [ValidValue(0)]
         [ValidValue(1)]
         [ValidValue(2000)]
-        [ValidValue(2147483647)]
+        [ValidValue(int.MaxValue)]
         public int AcknowledgedMessagesLimit
         {
             // The limit may be 0, unlike the timeouts, which must be at least 1.
@@ -470,11 +470,11 @@ namespace BriviNex.EasyOpc.UA.Engine
         [PropertyBehavior(true)]
         [InvalidValue(-1, typeof(ArgumentOutOfRangeException))]
         [InvalidValue(-2000, typeof(ArgumentOutOfRangeException))]
-        [InvalidValue(-2147483648, typeof(ArgumentOutOfRangeException))]
+        [InvalidValue(int.MinValue, typeof(ArgumentOutOfRangeException))]
         [InvalidValue(0, typeof(ArgumentOutOfRangeException))]
         [ValidValue(1)]
         [ValidValue(2000)]
-        [ValidValue(2147483647)]
+        [ValidValue(int.MaxValue)]
         public int CloseTimeout
         {
             // The value must be at least 1 ms. 0 and every negative value, including -1
@@ -554,11 +554,11 @@ namespace BriviNex.EasyOpc.UA.Engine
         [PropertyBehavior(true)]
         [InvalidValue(-1, typeof(ArgumentOutOfRangeException))]
         [InvalidValue(-2000, typeof(ArgumentOutOfRangeException))]
-        [InvalidValue(-2147483648, typeof(ArgumentOutOfRangeException))]
+        [InvalidValue(int.MinValue, typeof(ArgumentOutOfRangeException))]
         [InvalidValue(0, typeof(ArgumentOutOfRangeException))]
         [ValidValue(1)]
         [ValidValue(2000)]
-        [ValidValue(2147483647)]
+        [ValidValue(int.MaxValue)]
         public int EndpointSelectionTimeout
         {
             // The value must be at least 1 ms. Infinite (-1) is rejected here, unlike
@@ -581,11 +581,11 @@ namespace BriviNex.EasyOpc.UA.Engine
         [PropertyBehavior(true)]
         [InvalidValue(-1, typeof(ArgumentOutOfRangeException))]
         [InvalidValue(-2000, typeof(ArgumentOutOfRangeException))]
-        [InvalidValue(-2147483648, typeof(ArgumentOutOfRangeException))]
+        [InvalidValue(int.MinValue, typeof(ArgumentOutOfRangeException))]
         [InvalidValue(0, typeof(ArgumentOutOfRangeException))]
         [ValidValue(1)]
         [ValidValue(2000)]
-        [ValidValue(2147483647)]
+        [ValidValue(int.MaxValue)]
         public int KeepAliveInterval
         {
             // The value must be at least 1 ms. The default of 5000 means one ping every 5 seconds.
@@ -607,11 +607,11 @@ namespace BriviNex.EasyOpc.UA.Engine
         [PropertyBehavior(true)]
         [InvalidValue(-1, typeof(ArgumentOutOfRangeException))]
         [InvalidValue(-2000, typeof(ArgumentOutOfRangeException))]
-        [InvalidValue(-2147483648, typeof(ArgumentOutOfRangeException))]
+        [InvalidValue(int.MinValue, typeof(ArgumentOutOfRangeException))]
         [InvalidValue(0, typeof(ArgumentOutOfRangeException))]
         [ValidValue(1)]
         [ValidValue(2000)]
-        [ValidValue(2147483647)]
+        [ValidValue(int.MaxValue)]
         public int KeepAliveIntervalDebug
         {
             // The value must be at least 1 ms. The default of 86400000 equals 24 h × 60 min × 60 s
@@ -660,11 +660,11 @@ namespace BriviNex.EasyOpc.UA.Engine
         [PropertyBehavior(true)]
         [InvalidValue(-1, typeof(ArgumentOutOfRangeException))]
         [InvalidValue(-2000, typeof(ArgumentOutOfRangeException))]
-        [InvalidValue(-2147483648, typeof(ArgumentOutOfRangeException))]
+        [InvalidValue(int.MinValue, typeof(ArgumentOutOfRangeException))]
         [ValidValue(0)]
         [ValidValue(1)]
         [ValidValue(2000)]
-        [ValidValue(2147483647)]
+        [ValidValue(int.MaxValue)]
         public int PendingMessagesLimit
         {
             // The limit may be 0. Any negative value throws.
@@ -768,11 +768,11 @@ namespace BriviNex.EasyOpc.UA.Engine
         [RefreshProperties(RefreshProperties.All)]
         [InvalidValue(-1, typeof(ArgumentOutOfRangeException))]
         [InvalidValue(-2000, typeof(ArgumentOutOfRangeException))]
-        [InvalidValue(-2147483648, typeof(ArgumentOutOfRangeException))]
+        [InvalidValue(int.MinValue, typeof(ArgumentOutOfRangeException))]
         [InvalidValue(0, typeof(ArgumentOutOfRangeException))]
         [ValidValue(1)]
         [ValidValue(2000)]
-        [ValidValue(2147483647)]
+        [ValidValue(int.MaxValue)]
         public int RetrialDelay
         {
             // The value must be at least 1 ms, so a reconnect is never attempted with no delay at
@@ -818,7 +818,7 @@ namespace BriviNex.EasyOpc.UA.Engine
         [ValidValue(-1)]
         [ValidValue(1)]
         [ValidValue(2000)]
-        [ValidValue(2147483647)]
+        [ValidValue(int.MaxValue)]
         public int SessionConnectTimeout
         {
             // The valid range is -1 (System.Threading.Timeout.Infinite, meaning wait with no
@@ -843,11 +843,11 @@ namespace BriviNex.EasyOpc.UA.Engine
         [RefreshProperties(RefreshProperties.All)]
         [InvalidValue(-1, typeof(ArgumentOutOfRangeException))]
         [InvalidValue(-2000, typeof(ArgumentOutOfRangeException))]
-        [InvalidValue(-2147483648, typeof(ArgumentOutOfRangeException))]
+        [InvalidValue(int.MinValue, typeof(ArgumentOutOfRangeException))]
         [InvalidValue(0, typeof(ArgumentOutOfRangeException))]
         [ValidValue(1)]
         [ValidValue(2000)]
-        [ValidValue(2147483647)]
+        [ValidValue(int.MaxValue)]
         public int SessionTimeout
         {
             // The value must be at least 1 ms.

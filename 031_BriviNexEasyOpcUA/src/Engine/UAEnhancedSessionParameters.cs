@@ -143,7 +143,7 @@ namespace BriviNex.EasyOpc.UA.Engine
         [InvalidValue(-1, typeof(ArgumentOutOfRangeException))]
         [Description("Retrial delay after server shutdown (in milliseconds).")]
         [Editor("BriviNex.BaseLib.Design.MillisecondsInt32Editor, BriviNex.BaseLibDesign, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddca41dacb409", typeof(UITypeEditor))]
-        [InvalidValue(-2147483648, typeof(ArgumentOutOfRangeException))]
+        [InvalidValue(int.MinValue, typeof(ArgumentOutOfRangeException))]
         [PropertyBehavior(true)]
         [InvalidValue(0, typeof(ArgumentOutOfRangeException))]
         [ValidValue(1)]
@@ -171,7 +171,7 @@ namespace BriviNex.EasyOpc.UA.Engine
         [ValidValue(-1)]
         [Editor("BriviNex.BaseLib.Design.MillisecondsInt32Editor, BriviNex.BaseLibDesign, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddca41dacb409", typeof(UITypeEditor))]
         [DefaultValue(DefaultStatusSubscriptionSamplingInterval)]
-        [InvalidValue(-2147483648, typeof(ArgumentOutOfRangeException))]
+        [InvalidValue(int.MinValue, typeof(ArgumentOutOfRangeException))]
         [InvalidValue(-1000, typeof(ArgumentOutOfRangeException))]
         [PropertyBehavior(true)]
         public int StatusSubscriptionSamplingInterval

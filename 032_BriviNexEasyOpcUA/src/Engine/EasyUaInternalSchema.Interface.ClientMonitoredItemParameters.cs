@@ -184,13 +184,13 @@ namespace BriviNex.EasyOpc.UA.Engine
 		[DefaultValue(60000)]
 		[Description("A delay before the component will try to recreate the monitored item (in milliseconds).")]
 		[Editor("BriviNex.BaseLib.Design.NonZeroMillisecondsInt32Editor, BriviNex.BaseLibDesign, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddca41dacb409", typeof(UITypeEditor))]
-		[InvalidValue((int)-2147483648, typeof(ArgumentOutOfRangeException))]
+		[InvalidValue((int)int.MinValue, typeof(ArgumentOutOfRangeException))]
 		[InvalidValue((int)-2000, typeof(ArgumentOutOfRangeException))]
 		[InvalidValue(-1, typeof(ArgumentOutOfRangeException))]
 		[InvalidValue(0, typeof(ArgumentOutOfRangeException))]
 		[ValidValue(1)]
 		[ValidValue(2000)]
-		[ValidValue(2147483647)]
+		[ValidValue(int.MaxValue)]
 		[PropertyBehavior(true)]
 		public int RetrialDelay { get; set; }
 

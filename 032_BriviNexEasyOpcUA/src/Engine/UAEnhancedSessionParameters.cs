@@ -117,7 +117,7 @@ namespace BriviNex.EasyOpc.UA.Engine
 		[DefaultValue(DefaultStatusSubscriptionSamplingInterval)]
 		[Editor("BriviNex.BaseLib.Design.MillisecondsInt32Editor, BriviNex.BaseLibDesign, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddca41dacb409", typeof(UITypeEditor))]
 		[ValidValue(0)]
-		[InvalidValue(-2147483648, typeof(ArgumentOutOfRangeException))]
+		[InvalidValue(int.MinValue, typeof(ArgumentOutOfRangeException))]
 		[ValidValue(2000)]
 		[InvalidValue(-1000, typeof(ArgumentOutOfRangeException))]
 		[ValidValue(-1)]

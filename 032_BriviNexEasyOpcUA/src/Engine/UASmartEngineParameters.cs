@@ -153,10 +153,10 @@ namespace BriviNex.EasyOpc.UA.Engine
         [InvalidValue(-1, typeof(ArgumentOutOfRangeException))] // Too small
         [InvalidValue(0, typeof(ArgumentOutOfRangeException))] //  Too small
         [InvalidValue(-2000, typeof(ArgumentOutOfRangeException))] // Too small
-        [InvalidValue(-2147483648, typeof(ArgumentOutOfRangeException))] // Too small
+        [InvalidValue(int.MinValue, typeof(ArgumentOutOfRangeException))] // Too small
         [ValidValue(1)]
         [ValidValue(2000)]
-        [ValidValue(2147483647)]
+        [ValidValue(int.MaxValue)]
         public int GarbageCollectionPeriod { get; set; }
 
         #endregion

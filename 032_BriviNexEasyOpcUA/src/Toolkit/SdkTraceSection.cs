@@ -37,7 +37,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
 		public const string DefaultOutputFilePath = "";
 
 		/// <summary>Default value of property <see cref="TraceMasks"/>. The value is 2147483647.</summary>
-		public const int DefaultTraceMasks = 2147483647;
+		public const int DefaultTraceMasks = int.MaxValue;
 
 		/// <summary>Default value of property <see cref="TraceOutput"/>. The value is 1.</summary>
 		public const int DefaultTraceOutput = 1;

@@ -361,14 +361,14 @@ namespace BriviNex.EasyOpc.DataAccess
         [ValidValue(1L)]
         [ValidValue(1000L)]
         [ValidValue(4294967294)]
-        [ValidValue(4294967295)]
+        [ValidValue(uint.MaxValue)]
         [ValidValue(99999999L)]
         [InvalidValue(-2000, typeof(ArgumentOutOfRangeException))]
         [InvalidValue(-1, typeof(ArgumentOutOfRangeException))]
-        [InvalidValue(-2147483648, typeof(ArgumentOutOfRangeException))]
+        [InvalidValue(int.MinValue, typeof(ArgumentOutOfRangeException))]
         [InvalidValue(4294967296, typeof(ArgumentOutOfRangeException))]
         [InvalidValue(-9223372036854775808, typeof(ArgumentOutOfRangeException))]
-        [InvalidValue(9223372036854775807, typeof(ArgumentOutOfRangeException))]
+        [InvalidValue(long.MaxValue, typeof(ArgumentOutOfRangeException))]
         [PropertyBehavior(true)]
         public long Locale
         {

@@ -281,14 +281,14 @@ public partial class DAReadParameters : Parameters, _DAReadParameters, INotifyPr
     [Editor("BriviNex.EasyOpc.Design.OpcMillisecondsInt32Editor, BriviNex.EasyOpcClassicDesign, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddca41dacb409",
         typeof(UITypeEditor))]
     [PropertyBehavior(true)]
-    [InvalidValue(-2147483648, typeof(ArgumentOutOfRangeException))]
+    [InvalidValue(int.MinValue, typeof(ArgumentOutOfRangeException))]
     [InvalidValue(-2, typeof(ArgumentOutOfRangeException))]
     [ValidValue(-1)]
     [ValidValue(0)]
     [ValidValue(1)]
     [ValidValue(2222)]
     [ValidValue(33333333)]
-    [ValidValue(2147483647)]
+    [ValidValue(int.MaxValue)]
     public int ValueAge {
         get { return _valueAge; }
         set

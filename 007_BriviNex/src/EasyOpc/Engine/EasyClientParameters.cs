@@ -243,9 +243,9 @@ namespace BriviNex.EasyOpc.Engine
         [ValidValue(1)]
         [ValidValue(2222)]
         [ValidValue(33333333)]
-        [ValidValue(2147483647)]
+        [ValidValue(int.MaxValue)]
         [InvalidValue(-1, typeof(ArgumentOutOfRangeException))]
-        [InvalidValue(-2147483648, typeof(ArgumentOutOfRangeException))]
+        [InvalidValue(int.MinValue, typeof(ArgumentOutOfRangeException))]
         public int ClientReconnectDelay
         {
             get { return _clientReconnectDelay; }
@@ -309,9 +309,9 @@ namespace BriviNex.EasyOpc.Engine
         [ValidValue(1)]
         [ValidValue(2222)]
         [ValidValue(33333333)]
-        [ValidValue(2147483647)]
+        [ValidValue(int.MaxValue)]
         [InvalidValue(-1, typeof(ArgumentOutOfRangeException))]
-        [InvalidValue(-2147483648, typeof(ArgumentOutOfRangeException))]
+        [InvalidValue(int.MinValue, typeof(ArgumentOutOfRangeException))]
         public int ServerFailedReconnectDelay
         {
             get { return _serverFailedReconnectDelay; }
@@ -340,9 +340,9 @@ namespace BriviNex.EasyOpc.Engine
         [ValidValue(1)]
         [ValidValue(2222)]
         [ValidValue(33333333)]
-        [ValidValue(2147483647)]
+        [ValidValue(int.MaxValue)]
         [InvalidValue(-1, typeof(ArgumentOutOfRangeException))]
-        [InvalidValue(-2147483648, typeof(ArgumentOutOfRangeException))]
+        [InvalidValue(int.MinValue, typeof(ArgumentOutOfRangeException))]
         public int ServerShutdownReconnectDelay
         {
             get { return _serverShutdownReconnectDelay; }
@@ -371,9 +371,9 @@ namespace BriviNex.EasyOpc.Engine
         [ValidValue(1)]
         [ValidValue(2222)]
         [ValidValue(33333333)]
-        [ValidValue(2147483647)]
+        [ValidValue(int.MaxValue)]
         [InvalidValue(0, typeof(ArgumentOutOfRangeException))]
-        [InvalidValue(-2147483648, typeof(ArgumentOutOfRangeException))]
+        [InvalidValue(int.MinValue, typeof(ArgumentOutOfRangeException))]
         public int ServerStatusCheckPeriod
         {
             get { return _serverStatusCheckPeriod; }

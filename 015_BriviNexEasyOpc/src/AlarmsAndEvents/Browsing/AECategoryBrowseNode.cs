@@ -165,7 +165,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Browsing
         [InvalidValue(-1, typeof(ArgumentOutOfRangeException))]
         [InvalidValue(-2000, typeof(ArgumentOutOfRangeException))]
         [InvalidValue(long.MinValue, typeof(ArgumentOutOfRangeException))]
-        [InvalidValue(-2147483648, typeof(ArgumentOutOfRangeException))]
+        [InvalidValue(int.MinValue, typeof(ArgumentOutOfRangeException))]
         [InvalidValue((long)UInt32.MaxValue + 1, typeof(ArgumentOutOfRangeException))]
         [InvalidValue(long.MaxValue, typeof(ArgumentOutOfRangeException))]
         [SuppressMessage("BriviNex.VSI", "CX5201:DefaultValueSupport")]

@@ -115,7 +115,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Browsing
 		/// </summary>
 		[InvalidValue(4294967296L, typeof(ArgumentOutOfRangeException)), 
 		InvalidValue(-9223372036854775808L, typeof(ArgumentOutOfRangeException)), 
-		ValidValue(4294967294L), InvalidValue(-2147483648, typeof(ArgumentOutOfRangeException)), 
+		ValidValue(4294967294L), InvalidValue(int.MinValue, typeof(ArgumentOutOfRangeException)), 
 		InvalidValue(-2000, typeof(ArgumentOutOfRangeException)), 
 		InvalidValue(-1, typeof(ArgumentOutOfRangeException)),
 		ValidValue(4294967295L), InvalidValue(9223372036854775807L, typeof(ArgumentOutOfRangeException)), 
@@ -152,7 +152,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Browsing
 
 		[InvalidValue(4294967296L, typeof(ArgumentOutOfRangeException)), ValidValue(4294967294L), 
 		InvalidValue(-9223372036854775808L, typeof(ArgumentOutOfRangeException)), 
-		InvalidValue(-2147483648, typeof(ArgumentOutOfRangeException)), ValidValue(4294967295L),
+		InvalidValue(int.MinValue, typeof(ArgumentOutOfRangeException)), ValidValue(4294967295L),
 		SuppressMessage("BriviNex.VSI", "CX5201:DefaultValueSupport"), InvalidValue(-1, typeof(ArgumentOutOfRangeException)), ValidValue(0L), 
 		ValidValue(1L), InvalidValue(-2000, typeof(ArgumentOutOfRangeException)), ValidValue(1000L), 
 		ValidValue(99999999L), InvalidValue(9223372036854775807L, typeof(ArgumentOutOfRangeException))]

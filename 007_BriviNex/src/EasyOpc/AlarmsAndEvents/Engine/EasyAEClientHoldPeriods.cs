@@ -158,13 +158,13 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Engine
         [Description("After a server object is detached, connection to the OPC server will be maintained " +
             "at least for the time period specified here.")]
         [DefaultValue(10000)]
-        [ValidValue(2147483647)]
+        [ValidValue(int.MaxValue)]
         [ValidValue(33333333)]
         [ValidValue(2222)]
         [ValidValue(1)]
         [ValidValue(0)]
         [InvalidValue(-1, typeof(ArgumentOutOfRangeException))]
-        [InvalidValue(-2147483648, typeof(ArgumentOutOfRangeException))]
+        [InvalidValue(int.MinValue, typeof(ArgumentOutOfRangeException))]
         [PropertyBehavior(true)]
         [Editor("BriviNex.BaseLib.Design.MillisecondsInt32Editor, BriviNex.BaseLibDesign, Version=5.35.1173.1, Culture=neutral, PublicKeyToken=6faddca41dacb409", typeof(UITypeEditor))]
         public int ServerDetach

@@ -133,9 +133,9 @@ namespace BriviNex.EasyOpc.DataAccess.Engine {
         /// int.MinValue must throw ArgumentOutOfRangeException. They have to agree with the
         /// setter's check of 1 or more.
         /// </summary>
-        [ValidValueAttribute(2147483647)]
+        [ValidValueAttribute(int.MaxValue)]
         [InvalidValueAttribute(-1, typeof(ArgumentOutOfRangeException))]
-        [InvalidValueAttribute(-2147483648, typeof(ArgumentOutOfRangeException))]
+        [InvalidValueAttribute(int.MinValue, typeof(ArgumentOutOfRangeException))]
         [ValidValueAttribute(33333333)]
         [InvalidValueAttribute(0, typeof(ArgumentOutOfRangeException))]
         [PropertyBehaviorAttribute(true)]
@@ -160,10 +160,10 @@ namespace BriviNex.EasyOpc.DataAccess.Engine {
         }
 
         [DefaultValue(DefaultLinkCallbackQueueSize)]
-        [ValidValueAttribute(2147483647)]
+        [ValidValueAttribute(int.MaxValue)]
         [ValidValueAttribute(33333333)]
         [Description("Size of the internal queue that holds callback data from the OPC server.")]
-        [InvalidValueAttribute(-2147483648, typeof(ArgumentOutOfRangeException))]
+        [InvalidValueAttribute(int.MinValue, typeof(ArgumentOutOfRangeException))]
         [InvalidValueAttribute(-1, typeof(ArgumentOutOfRangeException))]
         [InvalidValueAttribute(0, typeof(ArgumentOutOfRangeException))]
         [PropertyBehaviorAttribute(true)]
@@ -185,11 +185,11 @@ namespace BriviNex.EasyOpc.DataAccess.Engine {
         }
 
         [ValidValueAttribute(33333333)]
-        [ValidValueAttribute(2147483647)]
+        [ValidValueAttribute(int.MaxValue)]
         [InvalidValueAttribute(-1, typeof(ArgumentOutOfRangeException))]
         [ValidValueAttribute(2222)]
         [Description("The maximum number of responses in a global queue.")]
-        [InvalidValueAttribute(-2147483648, typeof(ArgumentOutOfRangeException))]
+        [InvalidValueAttribute(int.MinValue, typeof(ArgumentOutOfRangeException))]
         [DefaultValue(DefaultResponseQueueSize)]
         [InvalidValueAttribute(0, typeof(ArgumentOutOfRangeException))]
         [PropertyBehaviorAttribute(true)]
@@ -211,10 +211,10 @@ namespace BriviNex.EasyOpc.DataAccess.Engine {
 
         [ValidValueAttribute(1)]
         [Description("Number of nodes requested in one call when browsing for OPC nodes.")]
-        [InvalidValueAttribute(-2147483648, typeof(ArgumentOutOfRangeException))]
+        [InvalidValueAttribute(int.MinValue, typeof(ArgumentOutOfRangeException))]
         [InvalidValueAttribute(-1, typeof(ArgumentOutOfRangeException))]
         [ValidValueAttribute(33333333)]
-        [ValidValueAttribute(2147483647)]
+        [ValidValueAttribute(int.MaxValue)]
         [DefaultValue(DefaultBrowseNodesChunk)]
         [ValidValueAttribute(2222)]
         [PropertyBehaviorAttribute(true)]
@@ -242,8 +242,8 @@ namespace BriviNex.EasyOpc.DataAccess.Engine {
         [ValidValueAttribute(0)]
         [InvalidValueAttribute(-1, typeof(ArgumentOutOfRangeException))]
         [PropertyBehaviorAttribute(true)]
-        [ValidValueAttribute(2147483647)]
-        [InvalidValueAttribute(-2147483648, typeof(ArgumentOutOfRangeException))]
+        [ValidValueAttribute(int.MaxValue)]
+        [InvalidValueAttribute(int.MinValue, typeof(ArgumentOutOfRangeException))]
         [ValidValueAttribute(1)]
         [ValidValueAttribute(2222)]
         [ValidValueAttribute(33333333)]

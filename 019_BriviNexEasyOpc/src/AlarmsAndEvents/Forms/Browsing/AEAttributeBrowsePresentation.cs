@@ -57,7 +57,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Forms.Browsing
         /// </summary>
 
         [ValidValue(0xFFFFFFFFL)]
-        [InvalidValue(-2147483648, typeof(ArgumentOutOfRangeException))]
+        [InvalidValue(int.MinValue, typeof(ArgumentOutOfRangeException))]
         [InvalidValue(0x100000000, typeof(ArgumentOutOfRangeException))]
         [InvalidValue(long.MaxValue, typeof(ArgumentOutOfRangeException))]
         [ValidValue(0L)]

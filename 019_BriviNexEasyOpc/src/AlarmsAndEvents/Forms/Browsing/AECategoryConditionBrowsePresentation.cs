@@ -52,7 +52,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Forms.Browsing
         [ValidValue(1L)]
         [InvalidValue(-1, typeof(ArgumentOutOfRangeException))]
         [InvalidValue(-9223372036854775808L, typeof(ArgumentOutOfRangeException))]
-        [InvalidValue(-2147483648, typeof(ArgumentOutOfRangeException))]
+        [InvalidValue(int.MinValue, typeof(ArgumentOutOfRangeException))]
         [ValidValue(1000L)]
         [InvalidValue(-2000, typeof(ArgumentOutOfRangeException))]
         public long CategoryId { get; private set; }
