@@ -497,7 +497,7 @@ internal partial class NetApiOpcDaServer : IDisposable
 			{
 				// A shutdown notice stops the status timer at once so no tick races the teardown
 				// below; the timer is rescheduled at the end of this method.
-				_timerServerStatus.Change(-1, -1);
+				_timerServerStatus.Change(Timeout.Infinite, Timeout.Infinite);
 			}
 
 			bool wasBadSettled = false;

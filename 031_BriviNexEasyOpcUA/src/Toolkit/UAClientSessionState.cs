@@ -54,7 +54,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
             // Make sure the session is completely closed, just in case the server is still available
             // at the current endpoint.
 
-            ClientSession.DisconnectWait(-1);
+            ClientSession.DisconnectWait(System.Threading.Timeout.Infinite);
 
             // The session is fully disconnected before the base records the failure, so a retry
             // never overlaps a half-open session on the same endpoint.

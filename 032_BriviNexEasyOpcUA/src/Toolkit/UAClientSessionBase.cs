@@ -178,7 +178,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
         {
             // The exception is cleared only after DisconnectWait returns, so it cannot be cleared
             // while the disconnect is still running.
-            DisconnectWait(-1);
+            DisconnectWait(Timeout.Infinite);
             SessionException = null;
         }
 

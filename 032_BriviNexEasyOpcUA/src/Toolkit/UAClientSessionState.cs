@@ -81,7 +81,7 @@ namespace BriviNex.EasyOpc.UA.Toolkit
         {
             // The session is disconnected before the base class records the failure, so the retry
             // starts from a closed session. The -1 is passed through as given to DisconnectWait.
-            ClientSession.DisconnectWait(-1);
+            ClientSession.DisconnectWait(System.Threading.Timeout.Infinite);
 
             // The log call below reads FailureTick and RetrialDelay, so it has to come after the
             // base class has handled the failure.
