@@ -1,70 +1,80 @@
-#pragma warning disable 1591
-
 using System;
 using System.Collections.Generic;
+using System.Diagnostics.CodeAnalysis;
 using System.Diagnostics.Contracts;
+using System.Runtime.InteropServices;
+
 using JetBrains.Annotations;
+
 
 namespace BriviNex.BaseLib.Persistence
 {
     /// <summary>
-    /// Base interface for an instance store.
-    /// An instance store is capable of storing named instance objects.
+    /// Specifies what method, if any, will be used for storing an instance 
     /// </summary>
-    // The interface IInstanceStore itself is declared in _IInstanceStore.cs.
+    [ComVisible(false)]
+    public enum CloneInstanceMethod
+    {
+        /// <summary>
+        /// Cloning not allowed - save instances directly
+        /// </summary>
+        None = 0,
+
+        /// <summary>
+        /// Use the <see cref="ICloneable"/> method for cloning and serialization.
+        /// </summary>
+        Cloneable = 1,
+
+        /// <summary>
+        /// Use a special constructor for cloning and serialization.
+        /// </summary>
+        Constructor = 2,
+
+        /// <summary>
+        /// Treat object as a structure, just copy its value.
+        /// </summary>
+        ValueType = 3,
+    }
 
     /// <summary>
-    /// Contract class for <see cref="IInstanceStore"/>.
+    /// Common interface for all instance stores.
     /// </summary>
-    [ContractClassFor(typeof(IInstanceStore))]
-    internal abstract partial class IInstanceStoreContract : IInstanceStore
+    /// <unmanaged-prefix>BriviNex_BaseLib_Persistence</unmanaged-prefix>
+    [CLSCompliant(true), ComVisible(false)]
+    [ContractClass(typeof(IInstanceStoreContract))]
+    public interface IInstanceStore
     {
-        #region IInstanceStore Members
-
-        public Type GetInstanceType(string instanceName)
-        {
-            Contract.Requires(instanceName != null, "instanceName");
-            // Every implementation inherits these contracts: a null name fails the first
-            // requirement, and an empty name throws ArgumentException.
-            Contract.Requires<ArgumentException>(instanceName == null || !string.IsNullOrEmpty(instanceName), "Name of an instance (in an instance store) must not be empty.");
-            return default(Type);
-        }
-
-        public bool InstanceExists(string instanceName)
-        {
-            Contract.Requires(instanceName != null, "instanceName");
-            // The name rules are the same for every member, so any name that can be saved can also
-            // be queried and removed.
-            Contract.Requires<ArgumentException>(instanceName == null || !string.IsNullOrEmpty(instanceName), "Name of an instance (in an instance store) must not be empty.");
-            return default(bool);
-        }
-
-        public object LoadInstance(string instanceName)
-        {
-            Contract.Requires(instanceName != null, "instanceName");
-            Contract.Requires<ArgumentException>(instanceName == null || !string.IsNullOrEmpty(instanceName), "Name of an instance (in an instance store) must not be empty.");
-            return default(object);
-        }
+        /// <summary>
+        /// Gets the type of the instance stored under the given name.
+        /// </summary>
+        [CanBeNull]
+        Type GetInstanceType([NotNull] string instanceName);
 
         /// <summary>
-        /// No rule is given for a missing name, so each implementation decides whether removing an
-        /// absent name throws.
+        /// Determines whether an instance with the given name exists.
         /// </summary>
-        public void RemoveInstance(string instanceName)
-        {
-            Contract.Requires(instanceName != null, "instanceName");
-            Contract.Requires<ArgumentException>(instanceName == null || !string.IsNullOrEmpty(instanceName), "Name of an instance (in an instance store) must not be empty.");
-        }
+        bool InstanceExists([NotNull] string instanceName);
 
         /// <summary>
-        /// Only the name is checked. A null instance is allowed by the interface.
+        /// Loads the instance stored under the given name.
         /// </summary>
-        public void SaveInstance(string instanceName, object instance)
-        {
-            Contract.Requires(instanceName != null, "instanceName");
-            Contract.Requires<ArgumentException>(instanceName == null || !string.IsNullOrEmpty(instanceName), "Name of an instance (in an instance store) must not be empty.");
-        }
+        [CanBeNull]
+        object LoadInstance([NotNull] string instanceName);
 
-        #endregion
+        /// <summary>
+        /// Lists the names of all stored instances.
+        /// </summary>
+        [NotNull]
+        IEnumerable<string> ListInstances();
+
+        /// <summary>
+        /// Removes the instance stored under the given name.
+        /// </summary>
+        void RemoveInstance([NotNull] string instanceName);
+
+        /// <summary>
+        /// Saves an instance under the given name.
+        /// </summary>
+        void SaveInstance([NotNull] string instanceName, [CanBeNull] object instance);
     }
 }
