@@ -290,7 +290,7 @@ namespace BriviNex.EasyOpc.UA
         [ValidValue(0xFFFF)]
         [ValidValue(2000)]
         [InvalidValue(unchecked((int)0x80000000), typeof(ArgumentOutOfRangeException))]
-        [InvalidValue(unchecked(0x7FFFFFFF), typeof(ArgumentOutOfRangeException))]
+        [InvalidValue(0x7FFFFFFF, typeof(ArgumentOutOfRangeException))]
         [InvalidValue(0x10000, typeof(ArgumentOutOfRangeException))]
         [InvalidValue(-1, typeof(ArgumentOutOfRangeException))]
         [InvalidValue(-2000, typeof(ArgumentOutOfRangeException))]
