@@ -89,7 +89,7 @@ public class EasyDAItemChangedEventArgs : System.EventArgs, System.Runtime.Seria
     [CanBeNull] EasyDAItemChangedEventArgs eventArgs2)
     {
         // If both are null refernces, or both have the same reference, return true.
-        if (eventArgs1 == (object) eventArgs2)
+        if ((object) eventArgs1 == (object) eventArgs2)
             return true;
         // If only one is a null reference, return false.
         if (((object) eventArgs1 == null) || ((object) eventArgs2 == null))
@@ -461,7 +461,7 @@ public class EasyDAMultipleItemsChangedEventArgs : System.EventArgs, System.Runt
     [CanBeNull] EasyDAMultipleItemsChangedEventArgs eventArgs2)
     {
         // If both are null refernces, or both have the same reference, return true.
-        if (eventArgs1 == (object) eventArgs2)
+        if ((object) eventArgs1 == (object) eventArgs2)
             return true;
         // If only one is a null reference, return false.
         if (((object) eventArgs1 == null) || ((object) eventArgs2 == null))

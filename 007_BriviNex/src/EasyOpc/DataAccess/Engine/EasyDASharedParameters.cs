@@ -432,7 +432,7 @@ namespace BriviNex.EasyOpc.DataAccess.Engine
                     // no other thread replaced it meanwhile, else retry with the newer list. This
                     // keeps concurrent subscribers from losing one another.
                     current = Interlocked.CompareExchange(ref _propertyChanged, combined, previous);
-                } while (current != (Object) previous);
+                } while ((Object) current != (Object) previous);
             }
 
             remove
@@ -446,7 +446,7 @@ namespace BriviNex.EasyOpc.DataAccess.Engine
                     // Same retry loop as add. Removing a handler that was never added leaves the
                     // list as it was.
                     current = Interlocked.CompareExchange(ref _propertyChanged, removed, previous);
-                } while (current != (Object) previous);
+                } while ((Object) current != (Object) previous);
             }
         }
     }
