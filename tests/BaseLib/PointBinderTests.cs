@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
+using System.Threading;
 using System.Windows.Forms;
 using BriviNex.BaseLib.Connectivity;
 using BriviNex.BaseLib.Connectivity.Point;
@@ -48,7 +49,10 @@ namespace BriviNex.Tests.BaseLib
             using (var form = new Form())
             using (var components = new Container())
             {
-                var textBox = new TextBox();
+                // The subscription sets the text from a worker thread, and Mono's text box and timer list are not safe
+                // for another thread at the same time: out of the tab order the text box takes no focus (so no caret
+                // timer), and once the binder is online the test stops pumping messages and reads the text only there.
+                var textBox = new TextBox { TabStop = false };
                 form.Controls.Add(textBox);
                 var pointBinder = new PointBinder(components);
                 var bindingExtender = new BindingExtender(components);
@@ -69,14 +73,19 @@ namespace BriviNex.Tests.BaseLib
                 Exception failure = null;
                 pointBinder.UpdateFailure += (sender, e) => failure = e.Exception;
 
+                string text = null;
+                var textSet = new ManualResetEventSlim();
+                textBox.TextChanged += (sender, e) => { text = textBox.Text; if (text == "12345") textSet.Set(); };
+
                 form.Show();
                 Stopwatch stopwatch = Stopwatch.StartNew();
-                while ((textBox.Text != "12345") && (failure == null) && (stopwatch.Elapsed < TimeSpan.FromSeconds(10)))
+                while (!pointBinder.Online && (failure == null) && (stopwatch.Elapsed < TimeSpan.FromSeconds(10)))
                     Application.DoEvents();
+                textSet.Wait(TimeSpan.FromSeconds(10));
 
                 Assert.Null(failure);
                 Assert.True(pointBinder.Online);
-                Assert.Equal("12345", textBox.Text);
+                Assert.Equal("12345", text);
                 form.Close();
             }
         }
