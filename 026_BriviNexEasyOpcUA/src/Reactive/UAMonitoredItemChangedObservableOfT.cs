@@ -118,11 +118,9 @@ namespace BriviNex.EasyOpc.UA.Reactive
                 // This releases all allocated resources
                 if (client != null)
                 {
-                    // The client goes back to the pool and is then disposed, so a failed
-                    // subscription leaves nothing allocated. The original exception is rethrown
-                    // afterwards.
+                    // The client goes back to the pool, so a failed subscription leaves nothing
+                    // allocated. The original exception is rethrown afterwards.
                     ReturnClient(client);
-                    client.Dispose();
                 }
 
                 throw;

@@ -61,9 +61,6 @@ namespace BriviNex.EasyOpc.UA.Reactive
                 {
                     // Return the client object to the flyweight pool.
                     ReturnClient(client);
-                    // Disposed only on failure; on success the subscription takes ownership of the
-                    // client.
-                    client.Dispose();
                 }
 
                 // Rethrows with the original stack trace; the observer never receives OnError for

@@ -85,10 +85,10 @@ namespace BriviNex.EasyOpc.DataAccess.Reactive
             }
             catch (Exception)
             {
-                // On any failure the client goes back to the pool and is disposed before the
-                // exception is rethrown, so no subscription object exists to release it.
+                // On any failure the client goes back to the pool before the exception is
+                // rethrown, so no subscription object exists to release it. The pool disposes it
+                // once no one else holds it.
                 ReturnClient(client);
-                client.Dispose();
                 throw;
             }
 

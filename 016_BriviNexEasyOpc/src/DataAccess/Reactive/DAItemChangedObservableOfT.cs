@@ -34,10 +34,9 @@ namespace BriviNex.EasyOpc.DataAccess.Reactive
    }
    catch (Exception)
    {
-    // On failure the client is returned and disposed before rethrowing, so a failed subscribe
+    // On failure the client is returned to the pool before rethrowing, so a failed subscribe
     // leaves no client held.
     ReturnClient(client);
-    client.Dispose();
     throw;
    }
   }
