@@ -24,7 +24,7 @@ namespace BriviNex.EasyOpc.UA.Reactive
         private EasyUAClient _client;
 
         /// <summary>
-        /// A private lock object that guards the lazy creation and the release of _client.
+        /// A private lock object that guards the lazy creation, the use and the release of _client.
         /// </summary>
         [NotNull]
         private readonly object _serialize;
@@ -116,11 +116,11 @@ namespace BriviNex.EasyOpc.UA.Reactive
                 {
                     _client = ObtainClient();
                 }
-            }
 
-            // The write happens outside the lock and reads _client again. Writes are therefore not
-            // serialized against each other or against OnCompleted clearing the field.
-            _client.WriteValue(writeValueArguments);
+                // The write happens inside the lock, so OnCompleted cannot clear the field or
+                // return the client while it runs.
+                _client.WriteValue(writeValueArguments);
+            }
         }
 
         /// <summary>

@@ -97,13 +97,12 @@ namespace BriviNex.EasyOpc.UA.Reactive
     [TypeConverter(typeof(ExpandableObjectConverter))]
     public class UAWriteValueObserver<TValue> : UAReactive, IObserver<TValue>
     {
-        // ## NOTE: Not synchronized, the objects are assumed to be used in a given thread.
+        // ## NOTE: Guarded by _serialize; the objects are assumed to be used in a given thread.
         [CanBeNull]
         private EasyUAClient _client;
 
         /// <summary>
-        /// Guards only the lazy creation and release of _client; the write itself runs outside the
-        /// lock.
+        /// Guards the lazy creation, the write and the release of _client.
         /// </summary>
         [NotNull]
         private readonly object _serialize = new object();
@@ -182,11 +181,11 @@ namespace BriviNex.EasyOpc.UA.Reactive
                     // Obtain from the flyweight pool
                     _client = ObtainClient();
                 }
-            }
 
-            // Called outside the lock: a concurrent OnCompleted could clear _client in between, so
-            // calls should come from one thread as the note on _client states.
-            _client.WriteValue(writeValueArguments);
+                // Called inside the lock, so a concurrent OnCompleted cannot clear _client in
+                // between.
+                _client.WriteValue(writeValueArguments);
+            }
         }
 
         /// <summary>

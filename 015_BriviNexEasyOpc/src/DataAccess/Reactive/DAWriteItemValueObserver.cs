@@ -55,17 +55,18 @@ namespace BriviNex.EasyOpc.DataAccess.Reactive
         public void OnNext([CanBeNull] TValue value)
         {
             // The first value obtains the client lazily; the lock keeps concurrent first calls
-            // from obtaining two clients.
+            // from obtaining two clients, and keeps OnCompleted from returning the client while
+            // it writes.
             lock (_serialize)
             {
                 if (_client == null)
                 {
                     _client = ObtainClient();
                 }
-            }
 
-            // ReSharper disable once AssignNullToNotNullAttribute
-            _client.WriteItemValue(ItemArguments.ServerDescriptor, ItemArguments.ItemDescriptor, value);
+                // ReSharper disable once AssignNullToNotNullAttribute
+                _client.WriteItemValue(ItemArguments.ServerDescriptor, ItemArguments.ItemDescriptor, value);
+            }
         }
 
         /// <summary>

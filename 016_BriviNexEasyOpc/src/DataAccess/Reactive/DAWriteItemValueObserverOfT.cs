@@ -57,16 +57,15 @@ public class DAWriteItemValueObserver<TValue> : DAReactive, IObserver<TValue>
     /// <inheritdoc />
     public void OnNext([CanBeNull] TValue value)
     {
-        // The lock makes sure concurrent first OnNext calls obtain only one client.
+        // The lock makes sure concurrent first OnNext calls obtain only one client, and that a
+        // concurrent OnCompleted does not return the client during the write.
         lock (_serialize)
         {
             if (_client == null)
                 _client = ObtainClient();
-        }
 
-        // The write runs outside the lock. A concurrent OnCompleted can set _client to null
-        // between the check and this call.
-        _client.WriteItemValue(ItemArguments.ServerDescriptor, ItemArguments.ItemDescriptor, value);
+            _client.WriteItemValue(ItemArguments.ServerDescriptor, ItemArguments.ItemDescriptor, value);
+        }
     }
 
     /// <inheritdoc />
