@@ -249,12 +249,9 @@ namespace BriviNex.EasyOpc.UA
         ///</summary>
         public override int GetHashCode()
         {
-            // DisplayName and NodeClass are hashed although equality ignores them, so two equal
-            // elements that differ only in those two can get different hash codes in hash-based
-            // collections.
+            // DisplayName and NodeClass are left out, as in Equals.
             return
                 BrowseName.GetHashCode() ^ NodeId.GetHashCode() ^ IsForward.GetHashCode() ^
-                DisplayName.GetHashCode() ^ NodeClass.GetHashCode() ^
                 ReferenceTypeId.GetHashCode() ^ TypeDefinition.GetHashCode() ^ BrowsePath.GetHashCode();
         }
 

@@ -43,6 +43,32 @@ namespace BriviNex.Tests.UAExtensions
             }
         }
 
+        [UAType]
+        public class TwoEndpointsObject
+        {
+            [UAEndpoint(UrlString = Demo.Url)]
+            [UANode(NodeId = Demo.ReadOnlyInt32Id)]
+            [UAData]
+            public int Here { get; set; }
+
+            [UAEndpoint(UrlString = "opc.tcp://localhost:4841")]
+            [UANode(NodeId = Demo.ReadOnlyInt32Id)]
+            [UAData]
+            public int There { get; set; }
+        }
+
+        [Fact]
+        public void SameNodeOnAnotherEndpointIsAnotherSource()
+        {
+            using (var mapper = new UAClientMapper(new EasyUAClient()))
+            {
+                mapper.Map(new TwoEndpointsObject());
+                UAClientDataMappingSource[] sources = mapper.Mappings.OfType<UAClientDataMapping>().Select(m => m.MappingSource).ToArray();
+                Assert.Equal(2, sources.Length);
+                Assert.NotEqual(sources[0], sources[1]);
+            }
+        }
+
         [Fact]
         public void ReadIsRefusedWithoutALicence()
         {

@@ -332,8 +332,8 @@ namespace BriviNex.EasyOpc.UA.LiveMapping
             // Uses "as" rather than an exact type check, so an instance of a derived class can
             // equal a base instance with the same fields.
             var other = obj as UAClientDataMappingSource;
-            // Calls the protected overload, which compares node, attribute, index ranges and
-            // parameters but not the endpoint.
+            // Calls the protected overload, which compares endpoint, node, attribute, index ranges
+            // and parameters.
             return other != null && Equals(other);
         }
 
@@ -345,8 +345,7 @@ namespace BriviNex.EasyOpc.UA.LiveMapping
         /// </returns>
         public override int GetHashCode()
         {
-            // The base hash is the endpoint's hash, mixing in a field that Equals here does not
-            // compare.
+            // The base hash is the endpoint's hash.
             int result = base.GetHashCode();
             // Multiplying by 397 spreads the endpoint hash before the node hash is XORed in; later
             // fields are XORed without a multiplier.
@@ -435,6 +434,7 @@ namespace BriviNex.EasyOpc.UA.LiveMapping
 
             // Easy comparisons first, slower later
             return
+                Equals(other.EndpointDescriptor, EndpointDescriptor) &&
                 Equals(other.NodeDescriptor, NodeDescriptor) &&
                 Equals(other.AttributeId, AttributeId) &&
                 Equals(other.IndexRangeList, IndexRangeList) &&

@@ -88,11 +88,9 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.Browsing
 			{
 				int hashCode = ServerDescriptor.GetHashCode();
 				hashCode = (hashCode*397) ^ CategoryId.GetHashCode();
+				// AttributeElement is left out, as in Equals, so a node built from an ID hashes like
+				// one built from an element with that ID.
 				hashCode = (hashCode*397) ^ AttributeId.GetHashCode();
-				// The hash includes AttributeElement but Equals does not, so two nodes that are
-				// Equal can still have different hash codes when only one of them carries an
-				// element.
-				hashCode = (hashCode*397) ^ (AttributeElement != null ? AttributeElement.GetHashCode() : 0);
 				return hashCode;
 			}
 		}
