@@ -1,6 +1,7 @@
 using BriviNex.BaseLib;
 using BriviNex.EasyOpc.UA;
 using BriviNex.EasyOpc.UA.AddressSpace;
+using BriviNex.EasyOpc.UA.Parsing;
 using Xunit;
 
 namespace BriviNex.Tests.UA
@@ -45,6 +46,15 @@ namespace BriviNex.Tests.UA
             Assert.Null(UAIndexRangeList.TryParse("1:3,2", out list));
             Assert.Equal(2, list.Count);
             Assert.Equal("[1:3, 2]", list.ToString());
+        }
+
+        [Fact]
+        public void MalformedQualifiedNameLeavesTheNameAsItWas()
+        {
+            var qualifiedName = new UAQualifiedName("http://x", "abc");
+            Assert.Throws<UAQualifiedNameFormatException>(() => qualifiedName.ExpandedText = "i=5");
+            Assert.Equal("http://x", qualifiedName.NamespaceUriString);
+            Assert.Equal("abc", qualifiedName.Name);
         }
 
         [Fact]

@@ -436,16 +436,17 @@ namespace BriviNex.EasyOpc.UA.AddressSpace
                 else
                 {
                     // The parser gets no default namespace, so a namespace is set only when the
-                    // text names one explicitly. The parser writes the two part fields directly
-                    // through out parameters.
+                    // text names one explicitly. The parts are assigned only after a successful
+                    // parse, so a format exception leaves the object as it was.
                     var parser = new UAQualifiedNameParser(null);
+                    string namespaceUriString;
+                    string name;
                     IStringParsingError result = parser.TryParse(value,
-                        out _namespaceUriString, out _name);
-                    // The parts may already hold parsed values when this throws. The cached text
-                    // is then left as it was, so the object can be inconsistent until the next
-                    // successful set.
+                        out namespaceUriString, out name);
                     if (result != null)
                         throw new UAQualifiedNameFormatException(result.Message, result.InnerException);
+                    _namespaceUriString = namespaceUriString;
+                    _name = name;
                 }
                 // The text is rebuilt from the parts, not copied from the input, so different
                 // notations of the same name end up with one canonical form and compare equal.
