@@ -74,10 +74,11 @@ namespace BriviNex.EasyOpc.UA.Forms.Browsing
 					return "";
 
 				case BrowseNodesTextId.ErrorText_CannotConnect:
-					// The builder receives no content before being converted, so the result is the
-					// rich-text form of empty text and not null.
+					// The default text, in the rich-text form and the error style of this
+					// presentation's scheme.
 					using (var builder = new RichTextBuilder())
 					{
+						builder.SetStyle(PresentationScheme.ErrorStyle).AppendText(DefaultBrowsePresentation.Instance.GetText(id));
 						return builder.ToString();
 					}
 
