@@ -78,6 +78,9 @@ namespace BriviNex.EasyOpc.NetApi.DataAccess
             // Contract
             ContractUtils.RequiresNotNull(netApiEasyDaClient, "netApiEasyDaClient");
             ContractUtils.RequiresNotNull(subscriptionHandleManager, "subscriptionHandleManager");
+            _netApiEasyDaClient = netApiEasyDaClient;
+            _subscriptionHandleManager = subscriptionHandleManager;
+            _opcServerCache = NetApiOpcServerCache.GlobalNetApiOpcServerCache;
         }
 
         #endregion

@@ -43,7 +43,7 @@ namespace BriviNex.EasyOpc.UA
         /// <summary>
         /// The default value of <see cref="AcceptAnyCertificate" /> property.
         /// </summary>
-        public const bool DefaultAcceptAnyCertificate = true;
+        public const bool DefaultAcceptAnyCertificate = false;
 
         /// <summary>
         /// The default value of <see cref="AllowUserAcceptCertificate" /> property.
@@ -88,7 +88,7 @@ namespace BriviNex.EasyOpc.UA
         [ValidValue(true)]
         [Description("Determines whether the client accepts any server certificate, even if a certificate validation error occurs.")]
         [ValidValue(false)]
-        [DefaultValue(true)]
+        [DefaultValue(false)]
         [PropertyBehavior(true)]
         public bool AcceptAnyCertificate
         {

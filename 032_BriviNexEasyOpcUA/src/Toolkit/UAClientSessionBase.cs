@@ -101,6 +101,9 @@ namespace BriviNex.EasyOpc.UA.Toolkit
             : base(endpointDescriptor)
         {
             RequiresNotNull(endpointDescriptor, nameof(endpointDescriptor));
+            _sessionState = CreateClientSessionState();
+            ClientSessionParameters = CreateClientSessionParameters();
+            Counters = new SymbolicCounters();
         }
 
         public int ConnectSequenceNumber { get; private set; }
