@@ -143,7 +143,7 @@ namespace BriviNex.EasyOpc.UA.Reactive
             // Code contracts
             Contract.Requires<ArgumentNullException>(client != null, "client");
 
-            // This releases the object back to the pool but does not dispose it.
+            // This releases the object back to the pool, which disposes it once no one else holds it.
             EasyUAClientProvider.Instance.ReleaseObject(client);
         }
 
