@@ -345,7 +345,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-                return new UANodeId(437);
+                return new UANodeId(434);
             }
         }
 
@@ -364,7 +364,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-                return new UANodeId(12193);
+                return new UANodeId(437);
             }
         }
 
@@ -383,7 +383,7 @@ namespace BriviNex.EasyOpc.UA
             get
             {
                 BriviNex.BaseLib.Contracts.ContractUtils.EnsuresNotNullResult<UANodeId>();
-                return new UANodeId(12196);
+                return new UANodeId(440);
             }
         }
 

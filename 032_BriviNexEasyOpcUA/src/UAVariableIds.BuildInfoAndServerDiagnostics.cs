@@ -384,10 +384,7 @@ namespace BriviNex.EasyOpc.UA
 			get
 			{
 				ContractUtils.EnsuresNotNullResult<UANodeId>();
-				// CurrentSessionCount uses 2277, one above CumulatedSessionCount's 2276 even
-				// though it is declared first. Don't reorder the numbers to match the member
-				// order.
-				return new UANodeId(2277); // I=2277
+				return new UANodeId(2276); // I=2276
 			}
 		}
 
@@ -406,9 +403,7 @@ namespace BriviNex.EasyOpc.UA
 			get
 			{
 				ContractUtils.EnsuresNotNullResult<UANodeId>();
-				// 2276 belongs to CumulatedSessionCount, the entry declared after
-				// CurrentSessionCount.
-				return new UANodeId(2276); // I=2276
+				return new UANodeId(2277); // I=2277
 			}
 		}
 

@@ -17,6 +17,17 @@ namespace BriviNex.Tests.UA
         }
 
         [Fact]
+        public void RegisterServerEncodingIdsAreTheStacksOwn()
+        {
+            Assert.Equal(System.Convert.ToInt64(Opc.Ua.ObjectIds.RegisteredServer_Encoding_DefaultBinary.Identifier),
+                UAObjectIds.RegisteredServer_Encoding_DefaultBinary.NumericIdentifier);
+            Assert.Equal(System.Convert.ToInt64(Opc.Ua.ObjectIds.RegisterServerRequest_Encoding_DefaultBinary.Identifier),
+                UAObjectIds.RegisterServerRequest_Encoding_DefaultBinary.NumericIdentifier);
+            Assert.Equal(System.Convert.ToInt64(Opc.Ua.ObjectIds.RegisterServerResponse_Encoding_DefaultBinary.Identifier),
+                UAObjectIds.RegisterServerResponse_Encoding_DefaultBinary.NumericIdentifier);
+        }
+
+        [Fact]
         public void MalformedNodeIdGivesAnError()
         {
             UANodeId nodeId;
