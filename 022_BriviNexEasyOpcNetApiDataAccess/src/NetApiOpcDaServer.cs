@@ -354,8 +354,9 @@ internal partial class NetApiOpcDaServer : IDisposable
 	/// <param name="server"></param>
 	/// <param name="networkSecurity"></param>
 	/// <param name="connectionGroupName"></param>
+	/// <param name="exception">The exception that the connection attempt gave, or <c>null</c> on success.</param>
 	private static void ConnectToServer([CanBeNull] WebProxy proxy, [NotNull] Opc.Server server,
-		[NotNull] NetworkSecurity networkSecurity, [CanBeNull] string connectionGroupName)
+		[NotNull] NetworkSecurity networkSecurity, [CanBeNull] string connectionGroupName, [CanBeNull] out Exception exception)
 	{
 		ContractUtils.RequiresNotNull(server, "server");
 		ContractUtils.RequiresNotNull(networkSecurity, "networkSecurity");
@@ -364,7 +365,7 @@ internal partial class NetApiOpcDaServer : IDisposable
 		Opc.ConnectData connectData = new Opc.ConnectData((NetworkCredential)(NetworkCredential2)networkSecurity.Credentials, proxy);
 		connectData.ConnectionGroupName = connectionGroupName;
 
-		ServerConnect(server, connectData, out Exception exception);
+		ServerConnect(server, connectData, out exception);
 	}
 
 	[SuppressMessage("Microsoft.Reliability", "CA2000:Dispose objects before losing scope")]

@@ -84,13 +84,14 @@ namespace BriviNex.EasyOpc.UA
 			// invariant being true.
 			Contract.Requires(clientIsolator.Discovery != null);
 
-			// Members are shared by reference with the source, not copied, so a clone and its
-			// source see each other's changes to nested parameters.
-			Discovery = clientIsolator.Discovery;
+			// Each part is built through its own copy constructor, so a clone and its source do not
+			// see each other's changes to nested parameters. Host is still shared by reference: this
+			// UAHostParameters has no copy constructor.
+			Discovery = new UADiscoveryParameters(clientIsolator.Discovery);
 			Host = clientIsolator.Host;
-			MonitoredItem = clientIsolator.MonitoredItem;
-			Session = clientIsolator.Session;
-			Subscription = clientIsolator.Subscription;
+			MonitoredItem = new UAClientMonitoredItemParameters(clientIsolator.MonitoredItem);
+			Session = new UASmartSessionParameters(clientIsolator.Session);
+			Subscription = new UAClientSubscriptionParameters(clientIsolator.Subscription);
 		}
 
 		/// <summary>
@@ -243,7 +244,7 @@ namespace BriviNex.EasyOpc.UA
 		}
 
 		/// <summary>
-		/// A shallow clone through the copy constructor; nested parameter objects stay shared.
+		/// A clone through the copy constructor, which copies the nested parameter objects except Host.
 		/// </summary>
 		public virtual object Clone()
 		{

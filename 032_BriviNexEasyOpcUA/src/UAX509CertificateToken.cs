@@ -40,14 +40,13 @@ namespace BriviNex.EasyOpc.UA
         public const string DefaultPassword = "";
 
         /// <summary>
-        /// Also sets the default key storage flags, which the two-argument constructor leaves at
-        /// zero.
+        /// Takes the default file name and password; the key storage flags get their default in
+        /// the two-argument constructor.
         /// </summary>
         [SuppressMessage("Microsoft.Usage", "CA2214:DoNotCallOverridableMethodsInConstructors")]
         public UAX509CertificateToken()
             : this(DefaultFileName, DefaultPassword)
         {
-            KeyStorageFlags = DefaultKeyStorageFlags;
         }
 
         [SuppressMessage("Microsoft.Usage", "CA2214:DoNotCallOverridableMethodsInConstructors")]
@@ -58,6 +57,7 @@ namespace BriviNex.EasyOpc.UA
 
             FileName = fileName;
             Password = password;
+            KeyStorageFlags = DefaultKeyStorageFlags;
         }
 
         /// <summary>

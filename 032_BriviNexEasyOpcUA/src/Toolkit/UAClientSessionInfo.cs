@@ -18,9 +18,14 @@ internal class UAClientSessionInfo
     [SuppressMessage("Microsoft.Security", "CA2116:AptcaMethodsShouldOnlyCallAptcaMethods")]
     public UAClientSessionInfo([NotNull] UAClientSessionBase clientSession)
     {
-        // Only the argument is checked here; no property is assigned, so the invariant below
-        // relies on EndpointDescriptor being set elsewhere before it is checked.
         ContractUtils.RequiresNotNull(clientSession, "clientSession");
+
+        UASessionRecord sessionRecord = clientSession.GetSessionRecord();
+
+        EndpointDescriptor = clientSession.EndpointDescriptor;
+        SdkAuthenticationToken = sessionRecord.SdkSession.AuthenticationToken;
+        SdkSessionId = ((Opc.Ua.SessionClient) sessionRecord.SdkSession).SessionId;
+        ServerNonceFromCreateSession = sessionRecord.SdkSession.ServerNonceFromCreateSession;
     }
 
     /// <summary>
