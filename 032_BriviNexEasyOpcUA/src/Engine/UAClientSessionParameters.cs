@@ -257,7 +257,16 @@ namespace BriviNex.EasyOpc.UA.Engine
         [InvalidValue(-2000, typeof(ArgumentOutOfRangeException))]
         [InvalidValue(Int32.MinValue, typeof(ArgumentOutOfRangeException))]
         [PropertyBehavior(unattendedOperation: true)]
-        public int AcknowledgedMessagesLimit { get; set; } = DefaultAcknowledgedMessagesLimit;
+        public int AcknowledgedMessagesLimit
+        {
+            get { return _acknowledgedMessagesLimit; }
+            set
+            {
+                Contract.Requires<ArgumentOutOfRangeException>(value >= 0);
+                _acknowledgedMessagesLimit = value;
+            }
+        }
+        private int _acknowledgedMessagesLimit = DefaultAcknowledgedMessagesLimit;
 
         /// <summary>
         /// Determines whether the component can interact with the user when checking the host name in the endpoint URL
@@ -342,7 +351,16 @@ namespace BriviNex.EasyOpc.UA.Engine
         [InvalidValue(-2000, typeof(ArgumentOutOfRangeException))]
         [InvalidValue(Int32.MinValue, typeof(ArgumentOutOfRangeException))]
         [PropertyBehavior(unattendedOperation: true)]
-        public int CloseTimeout { get; set; } = DefaultCloseTimeout;
+        public int CloseTimeout
+        {
+            get { return _closeTimeout; }
+            set
+            {
+                Contract.Requires<ArgumentOutOfRangeException>(value > 0);
+                _closeTimeout = value;
+            }
+        }
+        private int _closeTimeout = DefaultCloseTimeout;
 
         /// <summary>
         /// The types of vendor-specific diagnostics to be returned by the server in the responses.
@@ -392,7 +410,16 @@ namespace BriviNex.EasyOpc.UA.Engine
         [InvalidValue(-2000, typeof(ArgumentOutOfRangeException))]
         [InvalidValue(Int32.MinValue, typeof(ArgumentOutOfRangeException))]
         [PropertyBehavior(unattendedOperation: true)]
-        public int EndpointSelectionTimeout { get; set; } = DefaultEndpointSelectionTimeout;
+        public int EndpointSelectionTimeout
+        {
+            get { return _endpointSelectionTimeout; }
+            set
+            {
+                Contract.Requires<ArgumentOutOfRangeException>(value > 0);
+                _endpointSelectionTimeout = value;
+            }
+        }
+        private int _endpointSelectionTimeout = DefaultEndpointSelectionTimeout;
 
         /// <summary>
         /// How frequently the server is pinged to see if communication is still working (in milliseconds).
@@ -410,7 +437,16 @@ namespace BriviNex.EasyOpc.UA.Engine
         [InvalidValue(-2000, typeof(ArgumentOutOfRangeException))]
         [InvalidValue(Int32.MinValue, typeof(ArgumentOutOfRangeException))]
         [PropertyBehavior(unattendedOperation: true)]
-        public int KeepAliveInterval { get; set; } = DefaultKeepAliveInterval;
+        public int KeepAliveInterval
+        {
+            get { return _keepAliveInterval; }
+            set
+            {
+                Contract.Requires<ArgumentOutOfRangeException>(value > 0);
+                _keepAliveInterval = value;
+            }
+        }
+        private int _keepAliveInterval = DefaultKeepAliveInterval;
 
         /// <summary>
         /// Keep alive interval used when a debugger is attached (in milliseconds).
@@ -426,7 +462,16 @@ namespace BriviNex.EasyOpc.UA.Engine
         [InvalidValue(-2000, typeof(ArgumentOutOfRangeException))]
         [InvalidValue(Int32.MinValue, typeof(ArgumentOutOfRangeException))]
         [PropertyBehavior(unattendedOperation: true)]
-        public int KeepAliveIntervalDebug { get; set; } = DefaultKeepAliveIntervalDebug;
+        public int KeepAliveIntervalDebug
+        {
+            get { return _keepAliveIntervalDebug; }
+            set
+            {
+                Contract.Requires<ArgumentOutOfRangeException>(value > 0);
+                _keepAliveIntervalDebug = value;
+            }
+        }
+        private int _keepAliveIntervalDebug = DefaultKeepAliveIntervalDebug;
 
         /// <summary>
         /// Locale id to be used by the server for localized strings.
@@ -468,7 +513,16 @@ namespace BriviNex.EasyOpc.UA.Engine
         [InvalidValue(-2000, typeof(ArgumentOutOfRangeException))]
         [InvalidValue(Int32.MinValue, typeof(ArgumentOutOfRangeException))]
         [PropertyBehavior(unattendedOperation: true)]
-        public int PendingMessagesLimit { get; set; } = DefaultPendingMessagesLimit;
+        public int PendingMessagesLimit
+        {
+            get { return _pendingMessagesLimit; }
+            set
+            {
+                Contract.Requires<ArgumentOutOfRangeException>(value >= 0);
+                _pendingMessagesLimit = value;
+            }
+        }
+        private int _pendingMessagesLimit = DefaultPendingMessagesLimit;
 
         /// <summary>
         /// Enforces that the server must provide software certificates matching the product URIs.
@@ -561,7 +615,16 @@ namespace BriviNex.EasyOpc.UA.Engine
         [InvalidValue(-2000, typeof(ArgumentOutOfRangeException))]
         [InvalidValue(Int32.MinValue, typeof(ArgumentOutOfRangeException))]
         [PropertyBehavior(unattendedOperation: true)]
-        public int RetrialDelay { get; set; } = DefaultRetrialDelay;
+        public int RetrialDelay
+        {
+            get { return _retrialDelay; }
+            set
+            {
+                Contract.Requires<ArgumentOutOfRangeException>(value > 0);
+                _retrialDelay = value;
+            }
+        }
+        private int _retrialDelay = DefaultRetrialDelay;
 
         /// <summary>
         /// Sanitize the reference descriptions (from browsing).
@@ -593,7 +656,16 @@ namespace BriviNex.EasyOpc.UA.Engine
         [InvalidValue(0, typeof(ArgumentOutOfRangeException))]
         [InvalidValue(-2000, typeof(ArgumentOutOfRangeException))]
         [PropertyBehavior(unattendedOperation: true)]
-        public int SessionConnectTimeout { get; set; } = DefaultSessionConnectTimeout;
+        public int SessionConnectTimeout
+        {
+            get { return _sessionConnectTimeout; }
+            set
+            {
+                Contract.Requires<ArgumentOutOfRangeException>(value == System.Threading.Timeout.Infinite || value > 0);
+                _sessionConnectTimeout = value;
+            }
+        }
+        private int _sessionConnectTimeout = DefaultSessionConnectTimeout;
 
         /// <summary>
         /// A session timeout (in milliseconds).
@@ -610,7 +682,16 @@ namespace BriviNex.EasyOpc.UA.Engine
         [InvalidValue(-2000, typeof(ArgumentOutOfRangeException))]
         [InvalidValue(Int32.MinValue, typeof(ArgumentOutOfRangeException))]
         [PropertyBehavior(unattendedOperation: true)]
-        public int SessionTimeout { get; set; } = DefaultSessionTimeout;
+        public int SessionTimeout
+        {
+            get { return _sessionTimeout; }
+            set
+            {
+                Contract.Requires<ArgumentOutOfRangeException>(value > 0);
+                _sessionTimeout = value;
+            }
+        }
+        private int _sessionTimeout = DefaultSessionTimeout;
 
         /// <summary>
         /// Shortest allowed revised session timeout (in milliseconds).
@@ -630,7 +711,16 @@ namespace BriviNex.EasyOpc.UA.Engine
         [InvalidValue(Double.NegativeInfinity, typeof(ArgumentOutOfRangeException))]
         [InvalidValue(Double.PositiveInfinity, typeof(ArgumentOutOfRangeException))]
         [PropertyBehavior(unattendedOperation: true)]
-        public double ShortestAllowedRevisedSessionTimeout { get; set; } = DefaultShortestAllowedRevisedSessionTimeout;
+        public double ShortestAllowedRevisedSessionTimeout
+        {
+            get { return _shortestAllowedRevisedSessionTimeout; }
+            set
+            {
+                Contract.Requires<ArgumentOutOfRangeException>((value >= 0.0) && !double.IsPositiveInfinity(value));
+                _shortestAllowedRevisedSessionTimeout = value;
+            }
+        }
+        private double _shortestAllowedRevisedSessionTimeout = DefaultShortestAllowedRevisedSessionTimeout;
 
         /// <summary>
         /// Whether to update the endpoint description with information from the server's discovery endpoint.

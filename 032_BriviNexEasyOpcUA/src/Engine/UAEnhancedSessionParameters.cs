@@ -108,7 +108,16 @@ namespace BriviNex.EasyOpc.UA.Engine
 		[InvalidValue(-2000, typeof(ArgumentOutOfRangeException))]
 		[ValidValue(1)]
 		[PropertyBehavior(true)]
-		public int ServerShutdownRetrialDelay { get; set; }
+		public int ServerShutdownRetrialDelay
+		{
+			get { return _serverShutdownRetrialDelay; }
+			set
+			{
+				Contract.Requires<ArgumentOutOfRangeException>(value > 0);
+				_serverShutdownRetrialDelay = value;
+			}
+		}
+		private int _serverShutdownRetrialDelay;
 
 		/// <summary>
 		/// How frequently the client samples the server status information (in milliseconds).

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Diagnostics.Contracts;
 using System.Runtime.InteropServices;
 using System.Xml;
 using JetBrains.Annotations;
@@ -157,7 +158,16 @@ namespace BriviNex.EasyOpc.UA.Engine
         [ValidValue(1)]
         [ValidValue(2000)]
         [ValidValue(int.MaxValue)]
-        public int GarbageCollectionPeriod { get; set; }
+        public int GarbageCollectionPeriod
+        {
+            get { return _garbageCollectionPeriod; }
+            set
+            {
+                Contract.Requires<ArgumentOutOfRangeException>(value > 0);
+                _garbageCollectionPeriod = value;
+            }
+        }
+        private int _garbageCollectionPeriod;
 
         #endregion
 
