@@ -185,11 +185,13 @@ namespace BriviNex.EasyOpc.UA
 
                 return _networkCredential;
             }
+            // Keeps the surrogate that XML serialization writes in step with the credential.
             set
             {
                 ContractUtils.RequiresNotNull(value, "value");
 
                 _networkCredential = value;
+                _networkCredentialSurrogate = new NetworkCredentialSurrogate(value.UserName, value.Password, value.Domain);
             }
         }
 

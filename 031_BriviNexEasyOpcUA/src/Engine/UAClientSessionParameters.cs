@@ -1232,6 +1232,7 @@ namespace BriviNex.EasyOpc.UA.Engine
             // members already read keep their new values.
             AcknowledgedMessagesLimit = reader.ReadElementContentAsInt("AcknowledgedMessagesLimit", XmlNs);
             AllowEndpointDomainPrompt = reader.ReadElementContentAsBoolean("AllowEndpointDomainPrompt", XmlNs);
+            CertificateAcceptancePolicy = reader.DeserializeNotNull<UACertificateAcceptancePolicy>("CertificateAcceptancePolicy", XmlNs);
             CheckAvailableSequenceNumbers = reader.ReadElementContentAsBoolean("CheckAvailableSequenceNumbers", XmlNs);
             CheckBrowseResults = reader.ReadElementContentAsBoolean("CheckBrowseResults", XmlNs);
             CheckEndpointDomain = reader.ReadElementContentAsBoolean("CheckEndpointDomain", XmlNs);
@@ -1253,6 +1254,7 @@ namespace BriviNex.EasyOpc.UA.Engine
             RequireNonEmptyServerSignature = reader.ReadElementContentAsBoolean("RequireNonEmptyServerSignature", XmlNs);
             RequireServerEndpointsMatchDiscovery = reader.ReadElementContentAsBoolean("RequireServerEndpointsMatchDiscovery", XmlNs);
             RequireTimestampsAsRequested = reader.ReadElementContentAsBoolean("RequireTimestampsAsRequested", XmlNs);
+            RequireUniqueAuthenticationToken = reader.ReadElementContentAsBoolean("RequireUniqueAuthenticationToken", XmlNs);
             RequireUniqueServerNonce = reader.ReadElementContentAsBoolean("RequireUniqueServerNonce", XmlNs);
             RequireValidAuthenticationToken = reader.ReadElementContentAsBoolean("RequireValidAuthenticationToken", XmlNs);
             RequireValidServerNonce = reader.ReadElementContentAsBoolean("RequireValidServerNonce", XmlNs);
@@ -1286,6 +1288,7 @@ namespace BriviNex.EasyOpc.UA.Engine
             // data-contract form.
             writer.WriteElementStringAsInt("AcknowledgedMessagesLimit", XmlNs, AcknowledgedMessagesLimit);
             writer.WriteElementStringAsBoolean("AllowEndpointDomainPrompt", XmlNs, AllowEndpointDomainPrompt);
+            writer.Serialize("CertificateAcceptancePolicy", XmlNs, CertificateAcceptancePolicy);
             writer.WriteElementStringAsBoolean("CheckAvailableSequenceNumbers", XmlNs, CheckAvailableSequenceNumbers);
             writer.WriteElementStringAsBoolean("CheckBrowseResults", XmlNs, CheckBrowseResults);
             writer.WriteElementStringAsBoolean("CheckEndpointDomain", XmlNs, CheckEndpointDomain);
@@ -1304,6 +1307,7 @@ namespace BriviNex.EasyOpc.UA.Engine
             writer.WriteElementStringAsBoolean("RequireNonEmptyServerSignature", XmlNs, RequireNonEmptyServerSignature);
             writer.WriteElementStringAsBoolean("RequireServerEndpointsMatchDiscovery", XmlNs, RequireServerEndpointsMatchDiscovery);
             writer.WriteElementStringAsBoolean("RequireTimestampsAsRequested", XmlNs, RequireTimestampsAsRequested);
+            writer.WriteElementStringAsBoolean("RequireUniqueAuthenticationToken", XmlNs, RequireUniqueAuthenticationToken);
             writer.WriteElementStringAsBoolean("RequireUniqueServerNonce", XmlNs, RequireUniqueServerNonce);
             writer.WriteElementStringAsBoolean("RequireValidAuthenticationToken", XmlNs, RequireValidAuthenticationToken);
             writer.WriteElementStringAsBoolean("RequireValidServerNonce", XmlNs, RequireValidServerNonce);
