@@ -13,8 +13,11 @@ namespace BriviNex.BaseLib
 		private void UpdateClsidFromClsidString()
 		{
 			System.Guid guid;
-			// Text that is not a valid GUID leaves Clsid unchanged instead of throwing.
-			if (System.Guid.TryParse(_clsidString, out guid))
+			// The empty string stands for no CLSID, as UpdateClsidStringFromClsid writes it. Other
+			// text that is not a valid GUID leaves Clsid unchanged instead of throwing.
+			if (_clsidString == DefaultClsidString)
+				Clsid = DefaultClsid;
+			else if (System.Guid.TryParse(_clsidString, out guid))
 				Clsid = guid;
 		}
 

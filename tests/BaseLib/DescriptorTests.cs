@@ -21,6 +21,14 @@ namespace BriviNex.Tests.BaseLib
         }
 
         [Fact]
+        public void EmptyClsidStringClearsTheClsid()
+        {
+            var descriptor = new ObjectDescriptor { Clsid = new System.Guid("0c678470-8b0b-4fdd-9e6e-3f1b0e2b7e31") };
+            descriptor.ClsidString = "";
+            Assert.Equal(System.Guid.Empty, descriptor.Clsid);
+        }
+
+        [Fact]
         public void EndpointDescriptorSplitsItsUrl()
         {
             var descriptor = new EndpointDescriptor("opc.tcp://localhost:4840/x");

@@ -30,5 +30,15 @@ namespace BriviNex.Tests.BaseLib
             new ObjectMemberMappingTarget(valueTarget).SetValue(typeof(string), "title");
             Assert.Equal("title", form.Text);
         }
+
+        [Fact]
+        public void CloneRaisesNoChangesToTheOriginalsHandlers()
+        {
+            var original = new ValueTarget(new TextBox(), "Text", null);
+            int changes = 0;
+            original.PropertyChanged += (sender, e) => changes++;
+            original.Clone().TargetPath = "Name";
+            Assert.Equal(0, changes);
+        }
     }
 }

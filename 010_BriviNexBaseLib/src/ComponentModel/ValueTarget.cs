@@ -500,9 +500,10 @@ namespace BriviNex.BaseLib.ComponentModel
             // Modify all members.
             result._targetPath = this.TargetPath;
             // The clone gets its own cache, rebuilt on first use, rather than sharing this
-            // instance's array. TargetComponent, ExtenderProvider and the PropertyChanged delegate
-            // are copied by reference from this instance.
+            // instance's array. TargetComponent and ExtenderProvider are copied by reference from
+            // this instance; the clone starts with no PropertyChanged handlers of its own.
             result._targetPathElements = null;
+            result.PropertyChanged = null;
             return result;
         }
 
