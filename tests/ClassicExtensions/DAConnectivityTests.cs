@@ -49,6 +49,23 @@ namespace BriviNex.Tests.ClassicExtensions
         }
 
         [Fact]
+        public void SubscriberDroppedWhileItsClientLivesOnIsCollected()
+        {
+            // Behind the check: a subscriber as DAConnectivity.CreateSubscriber makes it, dropped by its user.
+            using (var client = new EasyDAClient())
+            {
+                WeakReference subscriber = null;
+                var thread = new System.Threading.Thread(() => subscriber = new WeakReference(new DAPointSubscriber(client)));
+                thread.Start();
+                thread.Join();
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+                GC.Collect();
+                Assert.False(subscriber.IsAlive);
+            }
+        }
+
+        [Fact]
         public void ReaderIsRefusedWithoutALicence()
         {
             using (var connectivity = new DAConnectivity())

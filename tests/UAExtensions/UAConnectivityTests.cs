@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -67,6 +68,23 @@ namespace BriviNex.Tests.UAExtensions
                 subscriber.Thaw();
                 Thread.Sleep(1000);
                 Assert.Equal(0, changes);
+            }
+        }
+
+        [Fact]
+        public void SubscriberDroppedWhileItsClientLivesOnIsCollected()
+        {
+            // Behind the check: a subscriber as UAConnectivity.CreateSubscriber makes it, dropped by its user.
+            using (var client = new EasyUAClient())
+            {
+                WeakReference subscriber = null;
+                var thread = new Thread(() => subscriber = new WeakReference(new UAPointSubscriber(client)));
+                thread.Start();
+                thread.Join();
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+                GC.Collect();
+                Assert.False(subscriber.IsAlive);
             }
         }
 

@@ -44,8 +44,10 @@ namespace BriviNex.EasyOpc.UA.Connectivity
 
             Client = client;
             // Changes of the monitored items of the client come back through this handler, which
-            // the finalizer detaches.
-            Client.MonitoredItemChanged += ClientOnMonitoredItemChanged;
+            // the finalizer detaches. The handler holds this instance only weakly, so the client
+            // does not keep a dropped subscriber alive, and the finalizer can run.
+            _clientMonitoredItemChangedHandler = WeakMonitoredItemChangedHandler(new WeakReference(this));
+            Client.MonitoredItemChanged += _clientMonitoredItemChangedHandler;
         }
 
         /// <summary>
@@ -56,7 +58,26 @@ namespace BriviNex.EasyOpc.UA.Connectivity
             // When the object is collected, this detaches its handler from the client's
             // MonitoredItemChanged event. It runs on the finalizer thread, not on the thread that
             // created the subscriber.
-            Client.MonitoredItemChanged -= ClientOnMonitoredItemChanged;
+            Client.MonitoredItemChanged -= _clientMonitoredItemChangedHandler;
+        }
+
+        /// <summary>
+        /// The handler attached to the client's <see cref="IEasyUAClient.MonitoredItemChanged"/> event.
+        /// </summary>
+        private readonly EasyUAMonitoredItemChangedEventHandler _clientMonitoredItemChangedHandler;
+
+        /// <summary>
+        /// Makes a handler that passes the client's monitored item changes to the subscriber while it is alive.
+        /// </summary>
+        [NotNull]
+        private static EasyUAMonitoredItemChangedEventHandler WeakMonitoredItemChangedHandler([NotNull] WeakReference weakSubscriber)
+        {
+            return (sender, e) =>
+            {
+                var subscriber = (UAPointSubscriber)weakSubscriber.Target;
+                if (subscriber != null)
+                    subscriber.ClientOnMonitoredItemChanged(sender, e);
+            };
         }
 
         /// <summary>

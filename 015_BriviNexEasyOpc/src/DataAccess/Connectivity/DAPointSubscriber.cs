@@ -46,14 +46,36 @@ namespace BriviNex.EasyOpc.DataAccess.Connectivity
 
             this.Client = client;
             // Subscribing here means any item change raised by this client reaches this instance,
-            // including changes for subscriptions made through other code sharing the client.
-            this.Client.ItemChanged += ClientOnItemChanged;
+            // including changes for subscriptions made through other code sharing the client. The
+            // handler holds this instance only weakly, so the client does not keep a dropped
+            // subscriber alive, and the finalizer can run.
+            _clientItemChangedHandler = WeakItemChangedHandler(new WeakReference(this));
+            this.Client.ItemChanged += _clientItemChangedHandler;
         }
 
         ~DAPointSubscriber()
         {
             // The finalizer detaches the handler from the client.
-            this.Client.ItemChanged -= ClientOnItemChanged;
+            this.Client.ItemChanged -= _clientItemChangedHandler;
+        }
+
+        /// <summary>
+        /// The handler attached to the client's <see cref="IEasyDAClient.ItemChanged"/> event.
+        /// </summary>
+        private readonly EasyDAItemChangedEventHandler _clientItemChangedHandler;
+
+        /// <summary>
+        /// Makes a handler that passes the client's item changes to the subscriber while it is alive.
+        /// </summary>
+        [NotNull]
+        private static EasyDAItemChangedEventHandler WeakItemChangedHandler([NotNull] WeakReference weakSubscriber)
+        {
+            return (sender, e) =>
+            {
+                var subscriber = (DAPointSubscriber)weakSubscriber.Target;
+                if (subscriber != null)
+                    subscriber.ClientOnItemChanged(sender, e);
+            };
         }
 
         /// <summary>
