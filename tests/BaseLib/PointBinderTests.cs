@@ -39,6 +39,72 @@ namespace BriviNex.Tests.BaseLib
             public void Dispose() { }
         }
 
+        /// <summary>
+        /// UAConnectivity's write point service, with a writer that counts the writes the binder makes; the binder
+        /// subscribes through the subscribe point service behind the check.
+        /// </summary>
+        private sealed class CountingWriteService : IConnectivity, IWritePointService
+        {
+            private readonly SubscribeServiceBehindTheCheck _subscribeService;
+            private readonly IWritePointService _service;
+            public int Writes;
+
+            public CountingWriteService(UAConnectivity connectivity, IEasyUAClient client)
+            {
+                _subscribeService = new SubscribeServiceBehindTheCheck(connectivity, client);
+                _service = connectivity.GetService<IWritePointService>();
+            }
+
+            public object GetService(Type serviceType) { return (serviceType == typeof(IWritePointService)) ? this : _subscribeService.GetService(serviceType); }
+            public bool Supports(object point) { return _service.Supports(point); }
+            public Type GetArgumentsType(object point) { return _service.GetArgumentsType(point); }
+            public Type GetParametersType(object point) { return _service.GetParametersType(point); }
+            public IPointWriter CreateWriter() { return new CountingWriter(this); }
+            public bool Succeeded(object point, object arguments) { return _service.Succeeded(point, arguments); }
+            public void Dispose() { }
+
+            private sealed class CountingWriter : PointActor, IPointWriter
+            {
+                private readonly CountingWriteService _service;
+                public CountingWriter(CountingWriteService service) { _service = service; }
+                public void Write(object point, object parameters, object arguments) { Interlocked.Increment(ref _service.Writes); }
+            }
+        }
+
+        [Fact]
+        public void WriteWhoseInputCannotBeReadIsNotMade()
+        {
+            using (var client = new EasyUAClient())
+            using (var uaConnectivity = new UAConnectivity())
+            using (var components = new Container())
+            {
+                var textBox = new TextBox { Text = "8" };
+                var pointBinder = new PointBinder(components);
+                var bindingExtender = new BindingExtender(components);
+                var pointBinding = new PointBinding(components);
+                var service = new CountingWriteService(uaConnectivity, client);
+                ((ISupportInitialize) bindingExtender).BeginInit();
+                pointBinder.BindingExtender = bindingExtender;
+                pointBinder.Connectivity = service;
+                bindingExtender.SetBindingBag(textBox, new BindingBag(pointBinding));
+                pointBinding.BindingOperations = PointBindingOperations.Write;
+                pointBinding.ArgumentsPath = "NoSuchMember";
+                pointBinding.Point = new UAAttributePoint(Demo.Endpoint, Demo.Node("Static.Int32"));
+                pointBinding.WriteParameters = new UAAttributePointWriteParameters();
+                pointBinding.ValueTarget.TargetComponent = textBox;
+                pointBinding.ValueTarget.TargetPath = "Text";
+                ((ISupportInitialize) bindingExtender).EndInit();
+                var failed = new ManualResetEventSlim();
+                pointBinder.UpdateFailure += (sender, e) => failed.Set();
+
+                pointBinder.Online = true;
+                pointBinder.Write();
+                Assert.True(failed.Wait(TimeSpan.FromSeconds(10)));
+                Thread.Sleep(500);
+                Assert.Equal(0, service.Writes);
+            }
+        }
+
         [Fact]
         public void BinderMovesTheSubscribedPointsValueIntoTheTargetOnceTheFormIsShown()
         {

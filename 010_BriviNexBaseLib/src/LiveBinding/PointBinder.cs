@@ -901,9 +901,11 @@ namespace BriviNex.BaseLib.LiveBinding
 
             retrieveOutputActionList = null;
 
-            foreach (OperationValue operationValue in operationDictionary.Values)
+            foreach (KeyValuePair<OperationKey, OperationValue> pair in operationDictionary.ToList())
             {
                 // Get input values for this group of operations
+                OperationKey operationKey = pair.Key;
+                OperationValue operationValue = pair.Value;
                 object arguments = operationValue.Arguments;
                 foreach (PointBinding binding in operationValue.BindingList)
                 {
@@ -911,8 +913,10 @@ namespace BriviNex.BaseLib.LiveBinding
                     // bindings that give input and bindings that take results.
                     ArgumentDirections effectiveDirections = binding.EffectiveDirections(argumentDirections);
                     LinkingTarget argumentLinkingTarget = binding.ArgumentLinkingTarget;
-                    if ((effectiveDirections & ArgumentDirections.Input) != 0)
-                        CollectInput(binding, arguments);
+                    // An input that cannot be read leaves the group out: its operation is not
+                    // invoked, and no result or output is retrieved for it.
+                    if (((effectiveDirections & ArgumentDirections.Input) != 0) && !CollectInput(binding, arguments))
+                        operationDictionary.Remove(operationKey);
                     if ((effectiveDirections & (ArgumentDirections.Result | ArgumentDirections.Output)) != 0)
                     {
                         // Prepare the postponed operation of reading result and output value
@@ -922,8 +926,11 @@ namespace BriviNex.BaseLib.LiveBinding
                         // closure runs later, after the operations, in the fourth pass of Operate.
                         retrieveOutputActionList.Add(
                             () =>
-                                RetrieveResultAndOutput(binding, argumentLinkingTarget, arguments,
-                                    succeededFunc, effectiveDirections));
+                            {
+                                if (operationDictionary.ContainsKey(operationKey))
+                                    RetrieveResultAndOutput(binding, argumentLinkingTarget, arguments,
+                                        succeededFunc, effectiveDirections);
+                            });
                     }
                 } // end foreach binding
             } // end foreach operationValue
