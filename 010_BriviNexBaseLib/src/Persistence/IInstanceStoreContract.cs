@@ -11,7 +11,7 @@ namespace BriviNex.BaseLib.Persistence
     /// Base interface for an instance store.
     /// An instance store is capable of storing named instance objects.
     /// </summary>
-    // The interface IInstanceStore itself is declared in _IInstanceStore.cs.
+    // The interface IInstanceStore itself is declared in IInstanceStore.cs.
 
     /// <summary>
     /// Contract class for <see cref="IInstanceStore"/>.
